@@ -1,0 +1,1214 @@
+using System.Threading;
+using MSXML2;
+
+internal partial class Module1
+{
+	internal unsafe static void delete(void* A_0, void* A_1)
+	{
+	}
+
+	/// <summary>
+	/// Out-of-memory HRESULTs become the memory exception; every other code, including success
+	/// codes, becomes an OLE exception. The caller should pass only failures.
+	/// </summary>
+	internal static void dpd(int hr)
+	{
+		if (hr == -2147024882)
+		{
+			AfxThrowMemoryException();
+		}
+		AfxThrowOleException(hr);
+	}
+
+	/// <summary>
+	/// Bounds-checked element access: valid indices are 0 to m_nSize-1, anything else throws. The
+	/// trailing return is never reached.
+	/// </summary>
+	internal unsafe static CObject** dpf(CObArray* e, int nIndex)
+	{
+		if (nIndex >= 0 && nIndex < e->m_nSize)
+		{
+			return e->m_pData + nIndex;
+		}
+		AfxThrowInvalidArgException();
+		return null;
+	}
+
+	internal unsafe static void dpg(CObject* e)
+	{
+	}
+
+	internal unsafe static void dph(void* p)
+	{
+		delete(p);
+	}
+
+	internal unsafe static void* dpi(uint nSize)
+	{
+		return @new(nSize);
+	}
+
+	internal static void dpj()
+	{
+		_atexit_m(dpk);
+	}
+
+	/// <summary>
+	/// Releases the held data block and zeroes the slot, so a later release on the same object does
+	/// nothing.
+	/// </summary>
+	internal unsafe static void dpv(_bstr_t* e)
+	{
+		uint num = *(uint*)e;
+		if (num != 0)
+		{
+			dpx((_bstr_t.Data_t*)num);
+			*(int*)e = 0;
+		}
+	}
+
+	internal unsafe static void dpw(_bstr_t* e)
+	{
+		uint num = *(uint*)e;
+		if (num != 0)
+		{
+			dpx((_bstr_t.Data_t*)num);
+			*(int*)e = 0;
+		}
+	}
+
+	/// <summary>
+	/// Drops one reference on the shared string data; the counter sits at byte offset 8. When it
+	/// reaches zero, the owned strings are released first, then the block itself.
+	/// </summary>
+	internal unsafe static uint dpx(_bstr_t.Data_t* e)
+	{
+		uint num = (uint)Interlocked.Decrement(ref *(int*)((byte*)e + 8));
+		if (num == 0 && e != null)
+		{
+			dpy(e);
+			delete(e);
+		}
+		return num;
+	}
+
+	/// <summary>
+	/// Frees the wide string at offset 0 and the narrow copy at offset 4 independently. Each slot
+	/// is zeroed so a second release is harmless.
+	/// </summary>
+	internal unsafe static void dpy(_bstr_t.Data_t* e)
+	{
+		uint num = *(uint*)e;
+		if (num != 0)
+		{
+			SysFreeString(num);
+			*(int*)e = 0;
+		}
+		num = *(uint*)((byte*)e + 4);
+		if (num != 0)
+		{
+			gfp(num);
+			*(int*)((byte*)e + 4) = 0;
+		}
+	}
+
+	internal unsafe static void dpz(_variant_t* e)
+	{
+		VariantClear((tagVARIANT*)e);
+	}
+
+	internal unsafe static void dqd(CVektorArray* e)
+	{
+		ecq((em*)e);
+	}
+
+	internal unsafe static void dqf(CKollQaderArray* e)
+	{
+		ecs((eo*)e);
+	}
+
+	internal unsafe static void dql(cd* e)
+	{
+		gev((CObArray*)e);
+	}
+
+	internal unsafe static void dqs(CToolPlaceArray* e)
+	{
+		ecu((eq*)e);
+	}
+
+	internal unsafe static void dqu(CTringleArray* e)
+	{
+		ecv((er*)e);
+	}
+
+	internal unsafe static void dqw(CToolPlace* e)
+	{
+	}
+
+	internal unsafe static void dqy(CVectorArrayWithType* e)
+	{
+		ecq((em*)e);
+	}
+
+	internal unsafe static void drm(CMagazinePlaceMainDataArray* e)
+	{
+		ecz((ev*)e);
+	}
+
+	internal unsafe static void drq(cj* e)
+	{
+		gev((CObArray*)e);
+	}
+
+	internal unsafe static void drt(ck* e)
+	{
+		gev((CObArray*)e);
+	}
+
+	internal unsafe static void dry(CClampPositionArray* e)
+	{
+		edc((ey*)e);
+	}
+
+	internal unsafe static void dsc(CProfileDataDrateria* e)
+	{
+		ghj((CProfilDaten*)e);
+	}
+
+	internal unsafe static void dsg(PROFIL_KENNDATEN_MACHINING_CENTER* e)
+	{
+	}
+
+	internal unsafe static void dsj(CProfileDataPbs* e)
+	{
+		ghj((CProfilDaten*)e);
+	}
+
+	internal unsafe static void dsl(CProfileDataPbz* e)
+	{
+		ghj((CProfilDaten*)e);
+	}
+
+	internal unsafe static void dsn(CProfileDataAF500* e)
+	{
+		ghj((CProfilDaten*)e);
+	}
+
+	internal unsafe static void dsp(PROFIL_KENNDATEN_AS100* e)
+	{
+	}
+
+	internal unsafe static CCamArticle* dtn(CCamArticle* e, CCamArticle* CamArticle)
+	{
+		gbv((ATL.aj*)&e->m_strGeoFileName, (ATL.aj*)&CamArticle->m_strGeoFileName);
+		gbv((ATL.aj*)&e->m_strAddParamFileName, (ATL.aj*)&CamArticle->m_strAddParamFileName);
+		gbv((ATL.aj*)&e->m_strForExport, (ATL.aj*)&CamArticle->m_strForExport);
+		e->m_dLengthForProeductionNumber = CamArticle->m_dLengthForProeductionNumber;
+		e->m_dDurchmesserOuter = CamArticle->m_dDurchmesserOuter;
+		e->m_dDurchmesserInner = CamArticle->m_dDurchmesserInner;
+		return e;
+	}
+
+	internal unsafe static void dtt(CCamElementPointer* e)
+	{
+	}
+
+	internal unsafe static void dtw(CCoordinateSystemIdentifer* e)
+	{
+		gbu((ATL.aj*)&e->m_strNotation);
+	}
+
+	internal unsafe static void dtz(cl* e)
+	{
+		gev((CObArray*)e);
+	}
+
+	/// <summary>
+	/// Each array is resized to the source size and then copied element-wise. Copying onto itself
+	/// is skipped, because resizing first would alter the source.
+	/// </summary>
+	internal unsafe static CPresetting* dun(CPresetting* e, CPresetting* Presetting)
+	{
+		ff* ptr = (ff*)&Presetting->m_ClampPresetting_Array;
+		ff* ptr2 = (ff*)&e->m_ClampPresetting_Array;
+		if (ptr2 != ptr)
+		{
+			efm(ptr2, ptr->m_nSize, -1);
+			efn(ptr2->m_pData, ptr->m_pData, ptr->m_nSize);
+		}
+		fg* ptr3 = (fg*)&Presetting->m_Machining_Array;
+		fg* ptr4 = (fg*)&e->m_Machining_Array;
+		if (ptr4 != ptr3)
+		{
+			efo(ptr4, ptr3->m_nSize, -1);
+			efp(ptr4->m_pData, ptr3->m_pData, ptr3->m_nSize);
+		}
+		em* ptr5 = (em*)&Presetting->m_Profile;
+		em* ptr6 = (em*)&e->m_Profile;
+		if (ptr6 != ptr5)
+		{
+			efe(ptr6, ptr5->m_nSize, -1);
+			eff(ptr6->m_pData, ptr5->m_pData, ptr5->m_nSize);
+		}
+		return e;
+	}
+
+	internal unsafe static void dup(CClampPresetting_Array* e)
+	{
+		edi((ff*)e);
+	}
+
+	internal unsafe static void duq(CMachining_Array* e)
+	{
+		edj((fg*)e);
+	}
+
+	internal unsafe static void duz(CCurve* e)
+	{
+		edo((fk*)e);
+	}
+
+	internal unsafe static CGeoArcElement* dvk(CGeoArcElement* e, CGeoArcElement* GeoArcElement)
+	{
+		ggw((CCamVector*)e, (CCamVector*)GeoArcElement);
+		ggw((CCamVector*)&e->m_StartPosition, (CCamVector*)&GeoArcElement->m_StartPosition);
+		ggw((CCamVector*)&e->m_CenterPosition, (CCamVector*)&GeoArcElement->m_CenterPosition);
+		return e;
+	}
+
+	internal unsafe static CGeoLineElement* dvn(CGeoLineElement* e, CGeoLineElement* GeoLineElement)
+	{
+		ggw((CCamVector*)e, (CCamVector*)GeoLineElement);
+		ggw((CCamVector*)&e->m_StartPosition, (CCamVector*)&GeoLineElement->m_StartPosition);
+		return e;
+	}
+
+	/// <summary>
+	/// Only the variant matching the element type is copied: 1 is arc, 2 is line. Other types copy
+	/// just the type field.
+	/// </summary>
+	internal unsafe static CGeoCurveElement* dvq(CGeoCurveElement* e, CGeoCurveElement* GeoCurveElement)
+	{
+		e->m_nGeoElementType = GeoCurveElement->m_nGeoElementType;
+		switch (e->m_nGeoElementType)
+		{
+		case 1:
+			dvk(&e->m_ArcElement, &GeoCurveElement->m_ArcElement);
+			break;
+		case 2:
+		{
+			CGeoLineElement* source = &GeoCurveElement->m_LineElement;
+			CGeoLineElement* target = &e->m_LineElement;
+			ggw((CCamVector*)target, (CCamVector*)source);
+			ggw((CCamVector*)&target->m_StartPosition, (CCamVector*)&source->m_StartPosition);
+			break;
+		}
+		}
+		return e;
+	}
+
+	internal unsafe static void dvu(CGeoCurve* e)
+	{
+		edr((fo*)e);
+	}
+
+	internal unsafe static void dwf(cm* e)
+	{
+		gev((CObArray*)e);
+	}
+
+	internal unsafe static void dwh(CCamParameterArray* e)
+	{
+		edg((fc*)e);
+	}
+
+	internal unsafe static void dwv(cn* e)
+	{
+		gev((CObArray*)e);
+	}
+
+	internal unsafe static COldMacroData* dwy(COldMacroData* e, COldMacroData* OldMacroData)
+	{
+		gbv((ATL.aj*)&e->strSubPath, (ATL.aj*)&OldMacroData->strSubPath);
+		gbv((ATL.aj*)&e->NCFileName, (ATL.aj*)&OldMacroData->NCFileName);
+		e->lCentertyp = OldMacroData->lCentertyp;
+		e->bShowCenterIDRange = OldMacroData->bShowCenterIDRange;
+		gbv((ATL.aj*)&e->strPRGPath, (ATL.aj*)&OldMacroData->strPRGPath);
+		gbv((ATL.aj*)&e->strConfigFilePath, (ATL.aj*)&OldMacroData->strConfigFilePath);
+		e->nInnerOuterShift = OldMacroData->nInnerOuterShift;
+		return e;
+	}
+
+	internal unsafe static void dxc(CShiftCut* e)
+	{
+	}
+
+	internal unsafe static void dxg(CPresetting_Array* e)
+	{
+		edl((fh*)e);
+	}
+
+	/// <summary>
+	/// The head pointer and size are zeroed before eci runs, so the container is consistent if
+	/// allocating the head node fails.
+	/// </summary>
+	internal unsafe static CCamSurfaces* dxi(CCamSurfaces* e)
+	{
+		*(int*)e = 0;
+		e->m_nAnzahlFlaeche = 0;
+		*(int*)e = eci((std.dl*)e);
+		return e;
+	}
+
+	internal unsafe static void dxm(CStabPtrArray* e)
+	{
+		gev((CObArray*)e);
+	}
+
+	internal unsafe static void dxy(ARRAY_SPANNBOCKLISTE* e)
+	{
+		edu((fs*)e);
+	}
+
+	internal unsafe static void dyg(CProfilePresetting_Array* e)
+	{
+		edm((fi*)e);
+	}
+
+	internal unsafe static void dyh(CBarLink_Array* e)
+	{
+		edv((ft*)e);
+	}
+
+	internal unsafe static CXml_Exception* dym(CXml_Exception* e, CXml_Exception* Xml_Exception)
+	{
+		gbv((ATL.aj*)&e->m_strFilename, (ATL.aj*)&Xml_Exception->m_strFilename);
+		gbv((ATL.aj*)&e->m_strModulNameAndError, (ATL.aj*)&Xml_Exception->m_strModulNameAndError);
+		e->m_nLine = Xml_Exception->m_nLine;
+		return e;
+	}
+
+	internal unsafe static void dyr(CXmlBarOffset* e)
+	{
+		dyq((CXml_Base*)e);
+	}
+
+	internal unsafe static void dzh(CXmlVector* e)
+	{
+	}
+
+	internal unsafe static CCamSurfaces* eah(CCamSurfaces* e, CCamSurfaces* A_0)
+	{
+		ebc((std.cz*)e, (std.cz*)A_0);
+		return e;
+	}
+
+	/// <summary>
+	/// The notification handle is cleared even when it was already zero, but only if the control
+	/// with ID 1822 exists.
+	/// </summary>
+	internal unsafe static void eam(CAdsOcxDialog_Hs100* e)
+	{
+		CAdsOcx* adsOcx = (CAdsOcx*)gci((CWnd*)e, 1822);
+		if (adsOcx != null)
+		{
+			int num = e->m_hAdsNotification;
+			if (num != 0)
+			{
+				gcq(adsOcx, num);
+			}
+			e->m_hAdsNotification = 0;
+			e->m_bAdsNotificationActive = false;
+		}
+	}
+
+	internal unsafe static std.cq* eaq(std.cq* e)
+	{
+		*(int*)e = 0;
+		e->_Mysize = 0;
+		*(int*)e = ecj((std.dq*)e);
+		return e;
+	}
+
+	internal unsafe static void eau(std.dc* e)
+	{
+		delete(e->_Myptr);
+	}
+
+	internal unsafe static void eav(std.dd* e)
+	{
+		delete(e->_Myptr);
+	}
+
+	internal unsafe static void eaw(std.de* e)
+	{
+		delete(e->_Myptr);
+	}
+
+	internal unsafe static std.cz* ebb(std.cz* e, std.dj* _Parg, std.dk* _Al)
+	{
+		*(int*)e = 0;
+		e->_Mysize = 0;
+		*(int*)e = eci((std.dl*)e);
+		return e;
+	}
+
+	internal unsafe static std.da* ebe(std.da* e, std.dj* _Parg, std.dm* _Al)
+	{
+		*(int*)e = 0;
+		e->_Mysize = 0;
+		*(int*)e = ecj((std.dq*)e);
+		return e;
+	}
+
+	internal unsafe static std.dn* ebf(std.da* e, std.dn* p)
+	{
+		*(int*)p = *(int*)e;
+		return p;
+	}
+
+	internal unsafe static std.ds* ebh(std.db* e, std.ds* p)
+	{
+		*(int*)p = *(int*)e;
+		return p;
+	}
+
+	internal unsafe static bool ebj(std.bz* e, std.bz* _Right)
+	{
+		return *(int*)e == *(int*)_Right;
+	}
+
+	internal unsafe static bool ebk(std.ca* e, std.ca* _Right)
+	{
+		return *(int*)e == *(int*)_Right;
+	}
+
+	internal unsafe static std.dz* ebl(std.cz* e, std.dz* p)
+	{
+		*(int*)p = *(int*)e;
+		return p;
+	}
+
+	internal unsafe static void ebo(std.dl* e, std.eb* _Pnode)
+	{
+		delete(_Pnode);
+	}
+
+	internal unsafe static std.de* ebt(std.de* e, std.dj* unused, std.dr* _Al)
+	{
+		*(int*)e = 0;
+		e->_Mysize = 0;
+		*(int*)e = eck((std.du*)e);
+		return e;
+	}
+
+	internal unsafe static bool ebx(std.cc* e, std.cc* _Right)
+	{
+		return *(int*)e == *(int*)_Right;
+	}
+
+	/// <summary>
+	/// Frees a tree. It recurses into the right subtree and walks left iteratively. A non-zero byte
+	/// at offset 13 marks the sentinel node, which is never freed.
+	/// </summary>
+	internal unsafe static void eca(std.da* e, std.dp* _Rootnode)
+	{
+		std.dp* ptr = _Rootnode;
+		if (*((byte*)_Rootnode + 13) == 0)
+		{
+			do
+			{
+				eca(e, _Rootnode->_Right);
+				ptr = *(std.dp**)ptr;
+				std.dv* sheredArrysOfAlreadyPassedContours = &_Rootnode->_Myval.second.sheredArrysOfAlreadyPassedContours;
+				gbu((ATL.aj*)sheredArrysOfAlreadyPassedContours);
+				delete(_Rootnode);
+				_Rootnode = ptr;
+			}
+			while (*((byte*)ptr + 13) == 0);
+		}
+	}
+
+	internal unsafe static std.dw* ecg(std.dw* e, std.dp* _Pnode, std.ec* _Plist)
+	{
+		*(int*)e = (int)_Pnode;
+		return e;
+	}
+
+	internal unsafe static std.dy* ech(std.dy* e, std.dt* _Pnode, std.ed* _Plist)
+	{
+		*(int*)e = (int)_Pnode;
+		return e;
+	}
+
+	internal unsafe static std.el* ecn(std.el* e, std.eb* _Pnode, std.ee* _Plist)
+	{
+		*(int*)e = (int)_Pnode;
+		return e;
+	}
+
+	/// <summary>
+	/// Resets all counters and frees the stack buffer. The list is only walked; its nodes are not
+	/// freed here.
+	/// </summary>
+	internal unsafe static void ecx(eu* e)
+	{
+		eu.CNode* left = e->_Head._Left;
+		if (left != null)
+		{
+			do
+			{
+				left = ((eu.CNode*)left)->forward;
+			}
+			while (left != null);
+		}
+		e->m_size = 0U;
+		e->m_uStackTop = 0;
+		e->m_uStackSize = 0;
+		e->_Head._Left = null;
+		gfh(e->m_pStack);
+		e->m_pStack = null;
+	}
+
+	internal unsafe static int eds(fq* e)
+	{
+		return e->m_nSize;
+	}
+
+	/// <summary>
+	/// Writes the element count when storing, or reads it and resizes the array before loading, so
+	/// efu always sees a buffer of m_nSize elements.
+	/// </summary>
+	internal unsafe static void edw(ft* e, CArchive* A_0)
+	{
+		if ((*((int*)A_0 + 6) & 1) == 0)
+		{
+			gcf(A_0, (uint)e->m_nSize);
+		}
+		else
+		{
+			uint num = gce(A_0);
+			eft(e, (int)num, -1);
+		}
+		efu(A_0, (CBarLink*)e->m_pData, e->m_nSize);
+	}
+
+	/// <summary>
+	/// Node allocators: the count limit is 0xFFFFFFFF / element size (40 bytes here), which
+	/// prevents the multiply from wrapping. An oversized count or a failed allocation ends in ghd.
+	/// </summary>
+	internal unsafe static std.eb* edz(uint _Count, std.eb* hint)
+	{
+		void* ptr = null;
+		if (_Count != 0)
+		{
+			if (_Count <= 107374182)
+			{
+				ptr = @new(_Count * 40u);
+			}
+			if (ptr == null)
+			{
+				ghd();
+				return null;
+			}
+		}
+		return (std.eb*)ptr;
+	}
+
+	/// <summary>
+	/// Same guard for 28-byte nodes.
+	/// </summary>
+	internal unsafe static std.dp* eea(uint _Count, std.dp* hint)
+	{
+		void* ptr = null;
+		if (_Count != 0)
+		{
+			if (_Count <= 153391689)
+			{
+				ptr = @new(_Count * 28u);
+			}
+			if (ptr == null)
+			{
+				ghd();
+				return null;
+			}
+		}
+		return (std.dp*)ptr;
+	}
+
+	/// <summary>
+	/// Same guard for 24-byte nodes.
+	/// </summary>
+	internal unsafe static std.dt* eeb(uint _Count, std.dt* hint)
+	{
+		void* ptr = null;
+		if (_Count != 0)
+		{
+			if (_Count <= 178956970)
+			{
+				ptr = @new(_Count * 24u);
+			}
+			if (ptr == null)
+			{
+				ghd();
+				return null;
+			}
+		}
+		return (std.dt*)ptr;
+	}
+
+	/// <summary>
+	/// Copies element by element using the fixed distance between the two buffers. A non-zero count
+	/// with a null pointer throws; a count of zero touches nothing.
+	/// </summary>
+	internal unsafe static void eff(CVektor* pDest, CVektor* pSrc, int nCount)
+	{
+		if (nCount != 0)
+		{
+			if (pDest == null || pSrc == null)
+			{
+				AfxThrowInvalidArgException();
+			}
+			long num = (byte*)pDest - (byte*)pSrc;
+			do
+			{
+				nCount--;
+				ggb((CVektor*)((byte*)pSrc + num), pSrc);
+				pSrc++;
+			}
+			while (nCount != 0);
+		}
+	}
+
+	/// <summary>
+	/// Storing is chosen when bit 0 of the archive mode word is clear; otherwise the data is
+	/// loaded. Ints are moved in chunks of at most 536870911 elements, so count*4 bytes never
+	/// overflows the 32-bit length.
+	/// </summary>
+	internal unsafe static void efi(CArchive* ar, int* pElements, int nCount)
+	{
+		if (nCount != 0 && pElements == null)
+		{
+			AfxThrowInvalidArgException();
+		}
+		if ((*((int*)ar + 6) & 1) == 0)
+		{
+			uint num2 = (uint)nCount;
+			while (num2 > 0)
+			{
+				uint num = (num2 >= 536870911) ? 536870911u : num2;
+				gcd(ar, pElements, num * 4);
+				num2 -= num;
+				pElements += num;
+			}
+			return;
+		}
+		uint num3 = (uint)nCount;
+		while (num3 > 0)
+		{
+			uint num5 = (num3 >= 536870911) ? 536870911u : num3;
+			uint num6 = num5 * 4;
+			// A short read means a truncated archive and raises an archive exception instead of
+			// leaving part of the array unfilled.
+			if (gcc(ar, pElements, num6) != num6)
+			{
+				AfxThrowArchiveException(3, null);
+				return;
+			}
+			num3 -= num5;
+			pElements += num5;
+		}
+	}
+
+	/// <summary>
+	/// A negative index throws. An index past the end grows the array to index+1 before the item is
+	/// assigned.
+	/// </summary>
+	internal unsafe static void efk(fa* e, int nIndex, CProdTableItem* newElement)
+	{
+		if (nIndex < 0)
+		{
+			AfxThrowInvalidArgException();
+		}
+		if (nIndex >= e->m_nSize)
+		{
+			efj(e, nIndex + 1, -1);
+		}
+		CProdTableItem* ptr = e->m_pData + nIndex;
+		gbv((ATL.aj*)&ptr->strCamFileName, (ATL.aj*)&newElement->strCamFileName);
+		ptr->lProduction_number = newElement->lProduction_number;
+	}
+
+	internal unsafe static void efn(CClampPresetting* pDest, CClampPresetting* pSrc, int nCount)
+	{
+		if (nCount != 0)
+		{
+			if (pDest == null || pSrc == null)
+			{
+				AfxThrowInvalidArgException();
+			}
+			do
+			{
+				nCount--;
+				pDest->m_dClampPosition = pSrc->m_dClampPosition;
+				pDest++;
+				pSrc++;
+			}
+			while (nCount != 0);
+		}
+	}
+
+	internal unsafe static void efp(CMachiningSetting* pDest, CMachiningSetting* pSrc, int nCount)
+	{
+		if (nCount != 0)
+		{
+			if (pDest == null || pSrc == null)
+			{
+				AfxThrowInvalidArgException();
+			}
+			long num = (byte*)pDest - (byte*)pSrc;
+			do
+			{
+				nCount--;
+				gcw((CMachiningSetting*)((byte*)pSrc + num), pSrc);
+				pSrc++;
+			}
+			while (nCount != 0);
+		}
+	}
+
+	/// <summary>
+	/// The record is 64 bytes each; chunks are capped at 33554431 elements so the byte count stays
+	/// within 32 bits.
+	/// </summary>
+	internal unsafe static void efu(CArchive* ar, CBarLink* pElements, int nCount)
+	{
+		if (nCount != 0 && pElements == null)
+		{
+			AfxThrowInvalidArgException();
+		}
+		if ((*((int*)ar + 6) & 1) == 0)
+		{
+			uint num2 = (uint)nCount;
+			while (num2 > 0)
+			{
+				uint num3 = (num2 >= 33554431) ? 33554431u : num2;
+				uint num4 = num3 * 64;
+				gcd(ar, pElements, num4);
+				num2 -= num3;
+				pElements += num3;
+			}
+			return;
+		}
+		uint num5 = (uint)nCount;
+		while (num5 > 0)
+		{
+			uint num = (num5 >= 33554431) ? 33554431u : num5;
+			uint num7 = num * 64;
+			if (gcc(ar, pElements, num7) != num7)
+			{
+				AfxThrowArchiveException(3, null);
+				return;
+			}
+			num5 -= num;
+			pElements += num;
+		}
+	}
+
+	internal unsafe static void ega(std.da* e, std.dp* _Newnode)
+	{
+		std.dv* sheredArrysOfAlreadyPassedContours = &_Newnode->_Myval.second.sheredArrysOfAlreadyPassedContours;
+		gbu((ATL.aj*)sheredArrysOfAlreadyPassedContours);
+		delete(_Newnode);
+	}
+
+	internal unsafe static void egv(CSingleLock* e)
+	{
+		ghw(e);
+	}
+
+	internal unsafe static CRuntimeClass* ehi()
+	{
+		return ghx();
+	}
+
+	internal unsafe static bool ehn(CTaskCoordination_Hs100* e)
+	{
+		e->m_nSelectedToolProductionNr = 5;
+		return true;
+	}
+
+	internal unsafe static bool eho(CTaskCoordination_Hs100* e, bool bLoad, CToolData* pToolData)
+	{
+		return true;
+	}
+
+	/// <summary>
+	/// A true flag is refused without touching state; false clears m_bAnular.
+	/// </summary>
+	internal unsafe static bool ehp(CTaskCoordination_Hs100* e, bool bFlag)
+	{
+		if (bFlag)
+		{
+			return false;
+		}
+		e->m_bAnular = false;
+		return true;
+	}
+
+	internal unsafe static bool ehq(CTaskCoordination_Hs100* e)
+	{
+		return true;
+	}
+
+	internal unsafe static bool ehr(CTaskCoordination_Hs100* e)
+	{
+		return e->m_bAnular;
+	}
+
+	internal unsafe static CRuntimeClass* eig()
+	{
+		return gim();
+	}
+
+	/// <summary>
+	/// Appends the tool types allowed for the work unit to the existing list. Unknown units append
+	/// nothing and return false.
+	/// </summary>
+	internal unsafe static bool ein(CToolStockManager_Hs100* e, int a_nWorkUnit, CUIntArray* a_anToolTypes)
+	{
+		bool result = true;
+		switch (a_nWorkUnit)
+		{
+		case 0:
+			gik(a_anToolTypes, a_anToolTypes->m_nSize, 2u);
+			break;
+		case 1:
+			gik(a_anToolTypes, a_anToolTypes->m_nSize, 4u);
+			break;
+		case 2:
+			gik(a_anToolTypes, a_anToolTypes->m_nSize, 2u);
+			gik(a_anToolTypes, a_anToolTypes->m_nSize, 6u);
+			gik(a_anToolTypes, a_anToolTypes->m_nSize, 7u);
+			gik(a_anToolTypes, a_anToolTypes->m_nSize, 4u);
+			gik(a_anToolTypes, a_anToolTypes->m_nSize, 10u);
+			break;
+		default:
+			result = false;
+			break;
+		}
+		return result;
+	}
+
+	/// <summary>
+	/// Builds a 12-byte shared block (wide string, narrow cache, count 1). An allocation failure of
+	/// either the block or a non-null source string raises E_OUTOFMEMORY.
+	/// </summary>
+	internal unsafe static _bstr_t* ejb(_bstr_t* e, ushort* s)
+	{
+		_bstr_t.Data_t* ptr = (_bstr_t.Data_t*)@new(12u);
+		bool flag = false;
+		_bstr_t.Data_t* ptr2;
+		try
+		{
+			if (ptr != null)
+			{
+				*(int*)((byte*)ptr + 4) = 0;
+				*(int*)((byte*)ptr + 8) = 1;
+				ushort* num = SysAllocString(s);
+				*(int*)ptr = (int)num;
+				if (num == null && s != null)
+				{
+					_com_issue_error(-2147024882);
+				}
+				ptr2 = ptr;
+				flag = true;
+			}
+			else
+			{
+				ptr2 = null;
+				flag = true;
+			}
+		}
+		finally
+		{
+			if (!flag)
+			{
+				delete(ptr);
+			}
+		}
+		*(int*)e = (int)ptr2;
+		if (ptr2 == null)
+		{
+			_com_issue_error(-2147024882);
+		}
+		return e;
+	}
+
+	/// <summary>
+	/// Same layout as the wide-string overload, but the wide string comes from gki. Only a failed
+	/// block allocation is reported here.
+	/// </summary>
+	internal unsafe static _bstr_t* ejb(_bstr_t* e, sbyte* s)
+	{
+		_bstr_t.Data_t* ptr = (_bstr_t.Data_t*)@new(12u);
+		bool flag = false;
+		_bstr_t.Data_t* ptr2;
+		try
+		{
+			if (ptr != null)
+			{
+				*(int*)((byte*)ptr + 4) = 0;
+				*(int*)((byte*)ptr + 8) = 1;
+				*(int*)ptr = (int)gki(s);
+				ptr2 = ptr;
+				flag = true;
+			}
+			else
+			{
+				ptr2 = null;
+				flag = true;
+			}
+		}
+		finally
+		{
+			if (!flag)
+			{
+				delete(ptr);
+			}
+		}
+		*(int*)e = (int)ptr2;
+		if (ptr2 == null)
+		{
+			_com_issue_error(-2147024882);
+		}
+		return e;
+	}
+
+	internal unsafe static void ejj(CXml_Hs100_ProfilBearb* e)
+	{
+	}
+
+	/// <summary>
+	/// Feed for both cutters comes from the tool's production value times 16.666…, i.e. divided by
+	/// 60 (for example 600 becomes 10). Which source field feeds drilling and which feeds milling
+	/// depends on the production type.
+	/// </summary>
+	internal unsafe static bool ekc(double* rdFraesVorschub, double* rdBohrVorschub, CToolData* rToolData)
+	{
+		switch (rToolData->m_nToolProductionTyp)
+		{
+		case 1:
+		case 3:
+		case 5:
+			*rdBohrVorschub = rToolData->m_dToolProductionLeistung * 16.666666666666668;
+			*rdFraesVorschub = rToolData->m_dToolProductionLeistung * 16.666666666666668;
+			break;
+		// Type 2 mixes sources: drilling uses m_dToolProductionLeistung, milling uses
+		// m_dToolProductionLeafting.
+		case 2:
+			*rdBohrVorschub = rToolData->m_dToolProductionLeistung * 16.666666666666668;
+			*rdFraesVorschub = rToolData->m_dToolProductionLeafting * 16.666666666666668;
+			break;
+		case 4:
+		case 6:
+		case 7:
+			*rdBohrVorschub = rToolData->m_dToolProductionLeafting * 16.666666666666668;
+			*rdFraesVorschub = rToolData->m_dToolProductionLeafting * 16.666666666666668;
+			break;
+		// An unknown production type zeroes both outputs and returns false before any rounding.
+		default:
+			*rdBohrVorschub = 0.0;
+			*rdFraesVorschub = 0.0;
+			return false;
+		}
+		*rdBohrVorschub = DoubleRound(*rdBohrVorschub, 2, 5);
+		*rdFraesVorschub = DoubleRound(*rdFraesVorschub, 2, 5);
+		return true;
+	}
+
+	/// <summary>
+	/// A null interface pointer raises E_POINTER instead of returning null.
+	/// </summary>
+	internal unsafe static IXMLDOMDocument* ekg(cg* e)
+	{
+		uint num = *(uint*)e;
+		if (num == 0)
+		{
+			_com_issue_error(-2147467261);
+		}
+		return (IXMLDOMDocument*)num;
+	}
+
+	internal unsafe static CCoordinateSystem** ekh(cl* e, int nIndex)
+	{
+		if (nIndex >= 0 && nIndex < e->m_nSize)
+		{
+			return e->m_pData + nIndex;
+		}
+		AfxThrowInvalidArgException();
+		return null;
+	}
+
+	internal unsafe static CParameterEintrag* ekj(fj* e, int nIndex)
+	{
+		if (nIndex >= 0 && nIndex < e->m_nSize)
+		{
+			return e->m_pData + nIndex;
+		}
+		AfxThrowInvalidArgException();
+		return null;
+	}
+
+	internal unsafe static CGraphikElement* ekk(fn* e, int nIndex)
+	{
+		if (nIndex >= 0 && nIndex < e->m_nSize)
+		{
+			return e->m_pData + nIndex;
+		}
+		AfxThrowInvalidArgException();
+		return null;
+	}
+
+	internal unsafe static void ekl(COleVariant* e)
+	{
+		VariantClear((tagVARIANT*)e);
+	}
+
+	/// <summary>
+	/// The type is zeroed (VT_EMPTY) first so gko does not treat uninitialised memory as an old
+	/// value.
+	/// </summary>
+	internal unsafe static COleVariant* ekm(COleVariant* e, ATL.aj* strSrc)
+	{
+		*(short*)e = 0;
+		gko(e, strSrc);
+		return e;
+	}
+
+	/// <summary>
+	/// Initialised before copying so VariantCopy never clears garbage. A failed copy is raised as a
+	/// COM error.
+	/// </summary>
+	internal unsafe static _variant_t* ekn(_variant_t* e, tagVARIANT* varSrc)
+	{
+		VariantInit((tagVARIANT*)e);
+		int num = VariantCopy((tagVARIANT*)e, varSrc);
+		if (num < 0)
+		{
+			_com_issue_error(num);
+		}
+		return e;
+	}
+
+	/// <summary>
+	/// The old content is cleared before the variant is retyped as a BSTR (VT 8) holding the
+	/// converted string.
+	/// </summary>
+	internal unsafe static _variant_t* eko(_variant_t* e, sbyte* pSrc)
+	{
+		int num = VariantClear((tagVARIANT*)e);
+		if (num < 0)
+		{
+			_com_issue_error(num);
+		}
+		*(short*)e = 8;
+		*(int*)((byte*)e + 8) = (int)gki(pSrc);
+		return e;
+	}
+
+	internal unsafe static bool eku(CXmlOutput_Hs100* e, CStabPtrArray* ptrArrayProfile, std.cr* NcContourMap, ATL.aj* strOutputDirectory)
+	{
+		gbu(strOutputDirectory);
+		return false;
+	}
+
+	internal unsafe static void ekv(CXmlOutput_Hs100* e)
+	{
+	}
+
+	internal unsafe static void emp(CArtikleData* e)
+	{
+		gbu((ATL.aj*)&e->m_PlacedOnTrayDateTime);
+	}
+
+	internal unsafe static IXMLDOMNode* emt(cf* e)
+	{
+		uint num = *(uint*)e;
+		if (num == 0)
+		{
+			_com_issue_error(-2147467261);
+		}
+		return (IXMLDOMNode*)num;
+	}
+
+	internal unsafe static IXMLDOMElement* emw(ch* e)
+	{
+		uint num = *(uint*)e;
+		if (num == 0)
+		{
+			_com_issue_error(-2147467261);
+		}
+		return (IXMLDOMElement*)num;
+	}
+
+	internal unsafe static IXMLDOMElement* emx(ch* e)
+	{
+		uint num = *(uint*)e;
+		if (num == 0)
+		{
+			_com_issue_error(-2147467261);
+		}
+		return (IXMLDOMElement*)num;
+	}
+
+	internal unsafe static std.ka* emz(std.jz* e, std.ka* p)
+	{
+		*(int*)p = *(int*)e;
+		return p;
+	}
+
+	internal unsafe static std.ke* enf(std.kd* e, std.ke* p)
+	{
+		*(int*)p = *(int*)e;
+		return p;
+	}
+
+	internal unsafe static void enh(std.kg* e)
+	{
+		delete(e->_Myptr);
+	}
+
+	internal unsafe static void eni(std.kh* e)
+	{
+		delete(e->_Myptr);
+	}
+
+	internal unsafe static std.jz* enl(std.jz* e, std.di* _Parg, std.kl* _Al)
+	{
+		*(int*)e = 0;
+		e->_Mysize = 0;
+		*(int*)e = eol((std.kn*)e);
+		return e;
+	}
+
+	/// <summary>
+	/// Same teardown as eca, for nodes without a string payload.
+	/// </summary>
+	internal unsafe static void enm(std.jz* e, std.km* _Rootnode)
+	{
+		std.km* ptr = _Rootnode;
+		if (*((byte*)_Rootnode + 13) == 0)
+		{
+			do
+			{
+				enm(e, _Rootnode->_Right);
+				ptr = *(std.km**)ptr;
+				delete(_Rootnode);
+				_Rootnode = ptr;
+			}
+			while (*((byte*)ptr + 13) == 0);
+		}
+	}
+}
