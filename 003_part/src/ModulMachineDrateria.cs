@@ -22,10 +22,10 @@ internal unsafe partial class ModulMachineDrateria
 
 	internal static CXml_Exception* CopyXmlException(CXml_Exception* e, CXml_Exception* Xml_Exception)
 	{
-		hlv((ATL.aq*)e, (ATL.aq*)Xml_Exception);
+		hlv((ATL.aj*)e, (ATL.aj*)Xml_Exception);
 		// The second string member lies 4 bytes in, and the int at offset 8 is copied directly.
 		// Returning e allows chained assignment.
-		hlv((ATL.aq*)((int)e + 4), (ATL.aq*)((int)Xml_Exception + 4));
+		hlv((ATL.aj*)((int)e + 4), (ATL.aj*)((int)Xml_Exception + 4));
 		*(int*)((int)e + 8) = *(int*)((int)Xml_Exception + 8);
 		return e;
 	}
@@ -195,7 +195,7 @@ internal unsafe partial class ModulMachineDrateria
 				i = *(std.iw **)i;
 				std.iz* p = (std.iz*)((int)_Rootnode + 16);
 				// The string at offset 16 is released before its node's memory is freed.
-				hlu((ATL.aq*)p);
+				hlu((ATL.aj*)p);
 				delete(_Rootnode);
 				_Rootnode = i;
 			}
@@ -391,7 +391,7 @@ internal unsafe partial class ModulMachineDrateria
 	internal static void FreeIwNode(std.io* e, std.iw* _Newnode)
 	{
 		std.iz* i = (std.iz*)((int)_Newnode + 16);
-		hlu((ATL.aq*)i);
+		hlu((ATL.aj*)i);
 		delete(_Newnode);
 	}
 
@@ -994,13 +994,13 @@ internal unsafe partial class ModulMachineDrateria
 		return nIndex / 2;
 	}
 
-	internal static bool ReleaseProfileName(CMachine_Drateria* e, ATL.aq* strProfile)
+	internal static bool ReleaseProfileName(CMachine_Drateria* e, ATL.aj* strProfile)
 	{
 		hlu(strProfile);
 		return true;
 	}
 
-	internal static bool ReleaseBarName(CMachine_Drateria* e, ATL.aq* strBar)
+	internal static bool ReleaseBarName(CMachine_Drateria* e, ATL.aj* strBar)
 	{
 		hlu(strBar);
 		return true;

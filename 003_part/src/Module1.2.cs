@@ -17,7 +17,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool CMagazinplatz_Drateria_GetNullPosition(CMagazinplatz_Drateria* e, CVektor* VektorNullPosition, CBgDaten* pBgDaten, CMachine* pMachine, CMachineData* pMachineData, CStoerkonturVariableArray* pVariablenArray, ATL.aq* rstrError)
+    internal static unsafe bool CMagazinplatz_Drateria_GetNullPosition(CMagazinplatz_Drateria* e, CVektor* VektorNullPosition, CBgDaten* pBgDaten, CMachine* pMachine, CMachineData* pMachineData, CStoerkonturVariableArray* pVariablenArray, ATL.aj* rstrError)
     {
         // When the field at +276 is set, the vector at +104 is returned as is, and neither ibd nor
         // ibe runs.
@@ -786,7 +786,7 @@ internal partial class Module1
     internal static unsafe void CPLC_Daten_Drateria_DeleteTexts(CPLC_Daten_Drateria* e)
     {
         // The two single texts at +2648 and +2644 are freed first, each only when it is nonnull.
-        ATL.aq* text = (ATL.aq*)(*(int*)((nint)e + 2648));
+        ATL.aj* text = (ATL.aj*)(*(int*)((nint)e + 2648));
         if (text != null)
         {
             hlu(text);
@@ -794,7 +794,7 @@ internal partial class Module1
         }
         if (*(int*)((nint)e + 2644) != 0)
         {
-            hlu((ATL.aq*)(*(int*)((nint)e + 2644)));
+            hlu((ATL.aj*)(*(int*)((nint)e + 2644)));
             @delete((void*)(*(int*)((nint)e + 2644)));
         }
         // The table holds 4 rows of 101 pointers from +872, which is 404 slots or 1616 bytes
@@ -807,7 +807,7 @@ internal partial class Module1
             CPLC_Daten_Drateria* entry = row;
             for (uint column = 101u; column > 0; column--)
             {
-                ATL.aq* item = (ATL.aq*)(*(int*)entry);
+                ATL.aj* item = (ATL.aj*)(*(int*)entry);
                 if (item != null)
                 {
                     hlu(item);

@@ -410,7 +410,7 @@ internal partial class Module1
 		// the other fields are zeroed.
 		for (ne.CNode* node = *(ne.CNode**)((byte*)self + 4); node != null; node = *(ne.CNode**)node)
 		{
-			Module1.hlu((ATL.aq*)((byte*)node + 8));
+			Module1.hlu((ATL.aj*)((byte*)node + 8));
 		}
 		*(int*)((byte*)self + 12) = 0;
 		*(int*)((byte*)self + 16) = 0;
@@ -422,7 +422,7 @@ internal partial class Module1
 
 	internal unsafe static void ReleaseXmlWrapper(VericutXmlWrapper* self)
 	{
-		Module1.hlu((ATL.aq*)self);
+		Module1.hlu((ATL.aj*)self);
 	}
 
 	internal unsafe static void SetRightHandSystem(CCoordinateSystem* self, [MarshalAs(UnmanagedType.U1)] bool bRightHand_System)

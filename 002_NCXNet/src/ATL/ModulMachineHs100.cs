@@ -31,6 +31,20 @@ public class CToolIdent_Entry : IDisposable
 		GC.SuppressFinalize(this);
 	}
 
+	/// <summary>
+	/// Matches the ident against the native tool record, at the offsets ToolData reads: type 28,
+	/// lengths 72 and 80, radii 88 and 96, cut length 104, angle-head name 248.
+	/// </summary>
+	public unsafe bool IsEqual(CToolData* ToolData)
+	{
+		byte* raw = (byte*)ToolData;
+		return m_nToolTyp == *(int*)(raw + 28)
+			&& m_ToolLength_1 == *(double*)(raw + 72) && m_ToolLength_2 == *(double*)(raw + 80)
+			&& m_ToolRadius_1 == *(double*)(raw + 88) && m_ToolRadius_2 == *(double*)(raw + 96)
+			&& m_dCutLength == *(double*)(raw + 104)
+			&& m_strAngleHeadName == new string(Module1.gbq((ATL.aj*)(raw + 248)));
+	}
+
 	public long m_nToolTyp;
 
 	public string m_strAngleHeadName;
@@ -338,6 +352,17 @@ public class CXMlLoadMap_Entry : IDisposable
 		return m_strElementRefName;
     }
 
+    /// <summary>
+    /// Marks the entry started and stamps its start time, as seconds and as text.
+    /// </summary>
+    public void SetStart()
+    {
+        DateTime now = DateTime.Now;
+        m_bStart = true;
+        m_nStartTime = new DateTimeOffset(now).ToUnixTimeSeconds();
+        m_strStartTime = now.ToString("yyyy-MM-dd HH:mm:ss");
+    }
+
     protected virtual void Dispose(bool disposing)
     {
     }
@@ -555,7 +580,7 @@ internal struct CVektor
 
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct _bstr_t
+internal partial struct _bstr_t
 {
     /// <summary>
     /// The 4-byte value points to shared string data. Copying shares it and, when it is not null,
@@ -581,7 +606,7 @@ internal struct _bstr_t
         uint num = (uint)(*(int*)target);
         if (num != 0U)
         {
-            Module1.dpx(num);
+            Module1.dpx((_bstr_t.Data_t*)num);
             *(int*)target = 0;
         }
     }

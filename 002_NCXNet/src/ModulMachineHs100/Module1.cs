@@ -675,7 +675,7 @@ internal partial class Module1
 		}
 
 		int num;
-		if (gbw((ATL.aj*)((nint)self + 8), gbq((ATL.cu*)((nint)CoordinateSystemIdentifer + 8))) == 0)
+		if (gbw((ATL.aj*)((nint)self + 8), gbq((ATL.aj*)((nint)CoordinateSystemIdentifer + 8))) == 0)
 		{
 			num = 0;
 		}
@@ -760,12 +760,12 @@ internal partial class Module1
 	internal static unsafe bool IsNumeric(CXmlParameter* self)
 	{
 		CXmlParameter* ptr = (CXmlParameter*)((nint)self + 40);
-		if (gbs((ATL.cu*)ptr))
+		if (gbs((ATL.aj*)ptr))
 		{
 			return false;
 		}
 
-		sbyte* ptr2 = gbq((ATL.cu*)ptr);
+		sbyte* ptr2 = gbq((ATL.aj*)ptr);
 		bool flag = false;
 		if (isspace(*ptr2) != 0)
 		{
