@@ -4,6 +4,7 @@ extern alias Hf;
 using System;
 using System.IO;
 using Hf::Handfunktionen;
+using NCXNet;
 
 internal static class Program
 {
@@ -14,6 +15,10 @@ internal static class Program
 			if (file.EndsWith(".xml", StringComparison.OrdinalIgnoreCase))
 			{
 				PrintLayout(file);
+			}
+			else if (file.EndsWith(".ncx", StringComparison.OrdinalIgnoreCase))
+			{
+				PrintJob(file);
 			}
 		}
 		return 0;
@@ -40,5 +45,57 @@ internal static class Program
 				}
 			}
 		}
+	}
+
+	private static void PrintJob(string file)
+	{
+		NCX2CamXml converter = new NCX2CamXml(file);
+		converter.readCamProxNCX();
+		if (converter.getErrorState())
+		{
+			Console.WriteLine("NCX job not read: " + converter.getError());
+			return;
+		}
+		CJob job = converter.getJob();
+		Console.WriteLine("NCX job " + job.getJobNo() + " " + job.getIdentNo() + " (" + Path.GetFileName(file) + "): " + job.getInfo());
+		foreach (NCXNetBar bar in job.getBarList())
+		{
+			Console.WriteLine("  Bar " + bar.getIdentNo() + " " + bar.getDescription() + ": " + bar.getLength() + " x " + bar.getWidth() + " x " + bar.getHeight() + ", count " + bar.getCount() + ", " + bar.getColBoxList().Count + " collision box(es)");
+			for (int i = 0; i < bar.getSupportArr().Length; i++)
+			{
+				if (bar.getSupportArr()[i] != null)
+				{
+					Console.WriteLine("    Support " + i + " " + bar.getSupportArr()[i].getIdentNo() + " at " + bar.getSupportArr()[i].getOffsetX());
+				}
+			}
+			foreach (BarElement element in bar.getElementList())
+			{
+				if (element is Cut cut)
+				{
+					Console.WriteLine("    Cut " + cut.getPartNoString() + ": length " + cut.getLength() + ", angles " + cut.getAngleLH() + "/" + cut.getAngleRH());
+				}
+				else if (element is Macro macro)
+				{
+					Console.WriteLine("    Macro " + macro.getMacroIdent() + " at " + macro.getX1() + " on side " + macro.getSide());
+					foreach (CWork work in macro.getWorkList())
+					{
+						PrintWork(work, "      ");
+					}
+				}
+				else if (element is BugElement bug)
+				{
+					Console.WriteLine("    Not read: " + bug.getErrorMessage());
+				}
+				else
+				{
+					PrintWork((CWork)element, "    ");
+				}
+			}
+		}
+	}
+
+	private static void PrintWork(CWork work, string indent)
+	{
+		Console.WriteLine(indent + "Work " + work.getWorkType() + " on side " + work.getSide() + " at " + work.getPoint1().getX() + "/" + work.getPoint1().getY() + ", parameters " + string.Join(" ", work.getArrParam()) + (work is FreeMilling milling ? ", " + milling.getMillingList().Count + " contour points" : ""));
 	}
 }

@@ -189,13 +189,40 @@ class NCX2CamXml : IDisposable
         }
     }
 
-    public void readNCXConverter()
+    public CJob getJob()
     {
-
+        return job;
     }
 
+    /// <summary>
+    /// Reads the file named in the constructor into the job; a failure is kept for getError
+    /// instead of being thrown; after an exception the job stays null.
+    /// </summary>
+    public void readNCXConverter()
+    {
+        NCXParser parser = new NCXParser();
+        parser.setStandardNCX(m_bStandardNCX);
+        try
+        {
+            if (!parser.readFile(m_fileName))
+            {
+                m_strError = m_fileName + ": a section could not be read";
+            }
+            job = parser.getJob();
+        }
+        catch (Exception e)
+        {
+            m_strError = m_fileName + ": " + e.Message;
+        }
+    }
+
+    /// <summary>
+    /// Reads the file as standard NCX.
+    /// </summary>
     public void readCamProxNCX()
     {
+        m_bStandardNCX = true;
+        readNCXConverter();
     }
 
     public void setCadXtractPath(string path)

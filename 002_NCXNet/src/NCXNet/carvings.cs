@@ -54,11 +54,7 @@ public double getTapHoleDiameter(){double coreHoleActiv=(double)getArrParam().Ge
 /// </summary>
 [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 public System.Boolean getDeadEndCoreHole(){double value=(double)getArrParam().GetValue(4);if(value>=0.9){return true;}else{return false;}}
-/// <summary>
-/// Tap is created with the RECTANGLE_POCKET work type, and RectanglePocket with LONGHOLE; code that
-/// switches on the work type sees these values, not the class names.
-/// </summary>
-public Tap():base((System.Enum)WorkType.workType.RECTANGLE_POCKET){}}
+public Tap():base((System.Enum)WorkType.workType.TAP){}}
 class Countersink:CWork{public double getDiameter(){return(double)getArrParam().GetValue(0);}
 public double getAngle(){return(double)getArrParam().GetValue(1);}
 /// <summary>
@@ -76,7 +72,7 @@ public double getCornerRadius(){return(double)getArrParam().GetValue(2);}
 /// <summary>
 /// Parameter slots: 0 length, 1 width, 2 corner radius.
 /// </summary>
-public RectanglePocket():base((System.Enum)WorkType.workType.LONGHOLE){}}class Line:CWork{public double getWidth(){return(double)getArrParam().GetValue(0);}
+public RectanglePocket():base((System.Enum)WorkType.workType.RECTANGLE_POCKET){}}class Line:CWork{public double getWidth(){return(double)getArrParam().GetValue(0);}
 public double getOffset(){return(double)getArrParam().GetValue(1);}
 public double getLengthBetweenCenterPoints(){return(double)getArrParam().GetValue(2);}
 public Line():base((System.Enum)WorkType.workType.LINE){}}class BugElement:BarElement{private String m_strErrorMessage;private CWork m_workElement;public void setErrorMessage(String message){m_strErrorMessage=message;}
