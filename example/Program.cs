@@ -28,7 +28,7 @@ internal static class Program
 			return;
 		}
 		Console.WriteLine("Hand-function layout " + Path.GetFileName(file) + ":");
-		foreach (Group group in layout.m_groupList)
+		foreach (Hf::Handfunktionen.Group group in layout.m_groupList)
 		{
 			Console.WriteLine("  Group " + group.m_name + (group.isHidden() ? " (hidden)" : ""));
 			foreach (Code code in group.m_codeList)

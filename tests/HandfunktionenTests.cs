@@ -6,6 +6,7 @@ using Xunit;
 using HfModule1 = Hf::Module1;
 using HfToolData = Hf::ToolData;
 using HfToolStock = Hf::CToolStockXml;
+using HfGroup = Hf::Handfunktionen.Group;
 
 public class HandfunktionenTests
 {
@@ -13,9 +14,9 @@ public class HandfunktionenTests
 	public void LayoutIsBuiltSavedAndLoaded()
 	{
 		Handfunktion layout = new Handfunktion();
-		Group group = new Group("Saw");
+		HfGroup group = new HfGroup("Saw");
 		Assert.True(layout.addGroup(group));
-		Assert.False(layout.addGroup(new Group("Saw")));
+		Assert.False(layout.addGroup(new HfGroup("Saw")));
 		Code code = new Code(7);
 		Assert.True(code.addButton(new Button("A", "up")));
 		Assert.True(code.addButton(new Button("B", "down")));
@@ -40,8 +41,8 @@ public class HandfunktionenTests
 	[Fact]
 	public void OnlyTheExactTextTrueHides()
 	{
-		Assert.True(new Group { m_strHide = "True" }.isHidden());
-		Assert.False(new Group { m_strHide = "true" }.isHidden());
+		Assert.True(new HfGroup { m_strHide = "True" }.isHidden());
+		Assert.False(new HfGroup { m_strHide = "true" }.isHidden());
 		Assert.False(new Code().isHidden());
 		Assert.True(new Code { m_strHide = "True" }.isHidden());
 	}

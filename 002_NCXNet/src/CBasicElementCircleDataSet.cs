@@ -9,6 +9,9 @@ using static Module1;
 [NativeCppClass]
 unsafe struct CBasicElementCircleDataSet
 {
+	public double m_dN03_Tiefe;
+	public double m_dN04_Durchmesser;
+
 	/// <summary>
 	/// Copy constructor. The target A_0 must point at 64 bytes of storage.
 	/// </summary>

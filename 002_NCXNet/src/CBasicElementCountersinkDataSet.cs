@@ -9,6 +9,10 @@ using static Module1;
 [NativeCppClass]
 unsafe struct CBasicElementCountersinkDataSet
 {
+	public double m_dN03_Tiefe;
+	public double m_dN04_Durchmesser;
+	public double m_dN05_Winkel;
+
 	/// <summary>
 	/// Copy constructor. The target A_0 must point at 96 bytes of storage.
 	/// </summary>

@@ -262,6 +262,16 @@ public class NewBasicElementLineDefaultValues : NewBasicElementCommonDefaultValu
         this.dWidth = 6;
     }
 
+    public unsafe void SetData(CNewBasicElement* rElement)
+    {
+        base.SetData(rElement);
+        this.dX2_Position = rElement->getX2_Position();
+        this.dY2_Position = rElement->getY2_Position();
+        this.dZ2_Position = rElement->getZ2_Position();
+        this.dDepth = rElement->getLineDepth();
+        this.dWidth = rElement->getLineWidth();
+    }
+
     /// <summary>
     /// The depth and width are written through the line-specific setters, not the ones used by
     /// slots.
