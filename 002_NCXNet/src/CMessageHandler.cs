@@ -93,12 +93,12 @@ internal partial class CMessageHandler
 	}
 
 	/// <summary>
-	/// The recipient is added to any recipients that are already present. The sender actually used
-	/// is m_from, which the overload below assigns.
+	/// The recipient is added to any recipients that are already present. The sender becomes
+	/// m_from, which the overload below puts on the message.
 	/// </summary>
 	public bool sendMessage(string from, string to, string subject, string body)
 	{
-		m_message.From.Address.Insert(0, from);
+		m_from = new MailAddress(from);
 		m_message.To.Add(to);
 		return sendMessage(subject, body);
 	}

@@ -213,9 +213,11 @@ internal partial class CSharpZipLib {
 			zipStream.Password = password;
 
 			try {
-				// Only a FileNotFoundException is caught here; a missing path fails later at
-				// GetAttributes.
+				// A path that is neither a file nor a folder is skipped.
 				FileInfo touchFile = new FileInfo(zipInfo.getFilePath());
+				if (!touchFile.Exists && !Directory.Exists(zipInfo.getFilePath())) {
+					continue;
+				}
 			} catch (FileNotFoundException e) {
 				continue;
 			}
@@ -236,7 +238,7 @@ internal partial class CSharpZipLib {
 			// GetParent returns null above the root, which leaves the offset at 0 and keeps the
 			// full path.
 			if (parentDir != null) {
-				folderOffset = parentDir.ToString().LastIndexOf('\\') + 1;
+				folderOffset = parentDir.ToString().LastIndexOf(Path.DirectorySeparatorChar) + 1;
 			}
 
 			if ((attr & FileAttributes.Directory) != 0) {
@@ -292,6 +294,8 @@ internal partial class CSharpZipLib {
 		// The input stream stays open so that it can be closed before the original file is
 		// deleted.
 		zipFile.IsStreamOwner = false;
+		// The entries are read with the same password the archive is written with.
+		zipFile.Password = password;
 		foreach (ZipEntry entry in zipFile) {
 			if (!entry.IsFile) continue;
 			string name = entry.Name;
