@@ -125,11 +125,12 @@ internal unsafe partial class Module1
 	}
 
 	/// <summary>
-	/// Puts a copy of value into the native string, in the narrow (Latin-1) code page.
+	/// Puts a copy of value into the native string, in the system's narrow code page (the one that
+	/// new string(sbyte*) reads).
 	/// </summary>
 	internal static void SetText(ATL.aj* e, string value)
 	{
-		byte[] bytes = Encoding.GetEncoding(28591).GetBytes(value + "\0");
+		byte[] bytes = Encoding.Default.GetBytes(value + "\0");
 		fixed (byte* text = bytes)
 		{
 			SetText(e, (sbyte*)text);
