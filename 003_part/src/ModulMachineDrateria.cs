@@ -1,3 +1,5 @@
+using static Module1;
+
 internal unsafe partial class ModulMachineDrateria
 {
 	internal static void DestroyBcArray(bc* e)
@@ -475,7 +477,7 @@ internal unsafe partial class ModulMachineDrateria
 		{
 			if (!s)
 			{
-				___CxxCallUnwindDelDtor(ejo, i);
+				___CxxCallUnwindDelDtor(&ejo, i);
 			}
 		}
 		*a_pExportPbz = p;
@@ -533,7 +535,7 @@ internal unsafe partial class ModulMachineDrateria
 		{
 			if (!s)
 			{
-				___CxxCallUnwindDelDtor(ejo, i);
+				___CxxCallUnwindDelDtor(&ejo, i);
 			}
 		}
 		*pProfilDaten = (CProfilDaten*)p;
@@ -570,7 +572,7 @@ internal unsafe partial class ModulMachineDrateria
 		{
 			if (!s)
 			{
-				___CxxCallUnwindDelDtor(ejo, i);
+				___CxxCallUnwindDelDtor(&ejo, i);
 			}
 		}
 		return (CProfilVergleichDlg*)p;
@@ -598,7 +600,7 @@ internal unsafe partial class ModulMachineDrateria
 		{
 			if (!s)
 			{
-				___CxxCallUnwindDelDtor(ejo, i);
+				___CxxCallUnwindDelDtor(&ejo, i);
 			}
 		}
 		*pNcProgram = (CNcProgram*)p;
@@ -627,7 +629,7 @@ internal unsafe partial class ModulMachineDrateria
 		{
 			if (!s)
 			{
-				___CxxCallUnwindDelDtor(ejo, i);
+				___CxxCallUnwindDelDtor(&ejo, i);
 			}
 		}
 		*pWorkflow = (CWorkflow*)p;
@@ -656,7 +658,7 @@ internal unsafe partial class ModulMachineDrateria
 		{
 			if (!s)
 			{
-				___CxxCallUnwindDelDtor(ejo, i);
+				___CxxCallUnwindDelDtor(&ejo, i);
 			}
 		}
 		*a_pdlgToolData = (CToolDataDlg*)p;
@@ -690,7 +692,7 @@ internal unsafe partial class ModulMachineDrateria
 		{
 			if (!s)
 			{
-				___CxxCallUnwindDelDtor(ejo, i);
+				___CxxCallUnwindDelDtor(&ejo, i);
 			}
 		}
 		*a_pImportKonfiguration = (CImportKonfiguration*)p;
@@ -952,7 +954,7 @@ internal unsafe partial class ModulMachineDrateria
 		{
 			if (!p)
 			{
-				___CxxCallUnwindDelDtor(ejo, e);
+				___CxxCallUnwindDelDtor(&ejo, e);
 			}
 		}
 		return (CObject*)i;
@@ -1038,7 +1040,7 @@ internal unsafe partial class ModulMachineDrateria
 		{
 			if (!p)
 			{
-				___CxxCallUnwindDelDtor(ejo, e);
+				___CxxCallUnwindDelDtor(&ejo, e);
 			}
 		}
 		return (CObject*)i;

@@ -577,7 +577,7 @@ internal partial class Module1
             // exception. Elements already read stay in the buffer.
             if (hma(ar, target, expectedBytes) != expectedBytes)
             {
-                AfxThrowArchiveException(3, null);
+                AfxThrowArchiveException(3, 0);
                 return;
             }
             remainingToRead -= readCount;
@@ -970,7 +970,7 @@ internal partial class Module1
             // exception.
             if (hma(ar, target, expectedBytes) != expectedBytes)
             {
-                AfxThrowArchiveException(3, null);
+                AfxThrowArchiveException(3, 0);
                 return;
             }
             remainingToRead -= readCount;

@@ -1,0 +1,1003 @@
+// Stand-in for the program's native classes that the Drateria module builds on and no file here
+// declares: the machine, magazine and clamping places, PLC data, NC program and elements, the MFC
+// CArray instantiations and std containers, and the functions of them that the module calls. Sizes
+// are those the code states (allocations, element strides); the functions are plain stand-ins
+// except where the contract is known (array size and copies, records copied as bytes).
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+[NativeCppClass]
+internal struct ARRAY_SPANNBOCKLISTE
+{
+}
+
+[NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size = 16)]
+internal struct BEREICH
+{
+}
+
+[NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size = 64)]
+internal struct CAufspannplatz
+{
+}
+
+[NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size = 56)]
+internal struct CAxisData
+{
+}
+
+[NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size = 64)]
+internal struct CBarLink
+{
+}
+
+[NativeCppClass]
+internal struct CBarLink_Array
+{
+}
+
+[NativeCppClass]
+internal struct CBasisEintrag
+{
+}
+
+[NativeCppClass]
+internal struct CBearbeitungseinheit
+{
+}
+
+[NativeCppClass]
+internal struct CBearbeitungseinheit_Drateria
+{
+}
+
+[NativeCppClass]
+internal struct CBgDaten
+{
+}
+
+[NativeCppClass]
+internal struct CCheckTableValueArray
+{
+}
+
+[NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size = 216)]
+internal struct CClampData
+{
+}
+
+[NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size = 352)]
+internal struct CContourClamp
+{
+}
+
+[NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size = 96)]
+internal struct CDatenAnschlag
+{
+}
+
+[NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size = 224)]
+internal struct CDatenSpanneinheit
+{
+}
+
+[NativeCppClass]
+internal struct CElementAnfahrweg
+{
+}
+
+[NativeCppClass]
+internal struct CElementAnfahrweg_Drateria
+{
+}
+
+[NativeCppClass]
+internal struct CElementAnschlag
+{
+}
+
+[NativeCppClass]
+internal struct CElementAnschlag_Drateria
+{
+}
+
+[NativeCppClass]
+internal struct CElementBase
+{
+}
+
+[NativeCppClass]
+internal struct CElementBasisEintrag
+{
+}
+
+[NativeCppClass]
+internal struct CElementBasisEintrag_Drateria
+{
+}
+
+[NativeCppClass]
+internal struct CElementFreePosition
+{
+}
+
+[NativeCppClass]
+internal struct CElementFreePosition_Drateria
+{
+}
+
+[NativeCppClass]
+internal struct CElementKopfschwenken
+{
+}
+
+[NativeCppClass]
+internal struct CElementKopfschwenken_Drateria
+{
+}
+
+[NativeCppClass]
+internal struct CElementLeereintrag_Drateria
+{
+}
+
+[NativeCppClass]
+internal struct CElementSpanneinheit
+{
+}
+
+[NativeCppClass]
+internal struct CElementSpanneinheit_Drateria
+{
+}
+
+[NativeCppClass]
+internal struct CElementSpindeldrehzahl
+{
+}
+
+[NativeCppClass]
+internal struct CElementSpindeldrehzahl_Drateria
+{
+}
+
+[NativeCppClass]
+internal struct CElementSyncPunkt
+{
+}
+
+[NativeCppClass]
+internal struct CElementSyncPunkt_Drateria
+{
+}
+
+[NativeCppClass]
+internal struct CElementWerkzeugwechsel
+{
+}
+
+[NativeCppClass]
+internal struct CElementWerkzeugwechsel_Drateria
+{
+}
+
+[NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size = 64)]
+internal struct CErrorEntry
+{
+}
+
+[NativeCppClass]
+internal struct CErrorEntryArray
+{
+}
+
+[NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size = 60)]
+internal struct CExportPbz
+{
+}
+
+[NativeCppClass]
+internal struct CGlobalMachineAccess_Drateria
+{
+}
+
+[NativeCppClass]
+internal struct CImportKonfiguration
+{
+}
+
+[NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size = 1024)]
+internal struct CImportKonfiguration_Drateria
+{
+}
+
+[NativeCppClass]
+internal struct CLanguageData
+{
+}
+
+[NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size = 72)]
+internal struct CLinie
+{
+}
+
+[NativeCppClass]
+internal struct CMachine
+{
+}
+
+[NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size = 224)]
+internal struct CMachine_Drateria
+{
+}
+
+[NativeCppClass]
+internal struct CMachineData
+{
+}
+
+[NativeCppClass]
+internal struct CMagazinplatz
+{
+}
+
+[NativeCppClass]
+internal struct CMagazinplatz_Drateria
+{
+}
+
+[NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size = 4)]
+internal struct CMagazinplatzPointer
+{
+}
+
+[NativeCppClass]
+internal struct CMakroEintrag
+{
+}
+
+[NativeCppClass]
+internal struct CNcProgram
+{
+}
+
+[NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size = 352)]
+internal struct CNcProgram_Drateria
+{
+}
+
+[NativeCppClass]
+internal struct CNcSyncPunkte
+{
+}
+
+[NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size = 28)]
+internal struct CNewMenuItem
+{
+}
+
+[NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size = 224)]
+internal struct CPageCalcWorkTime_Drateria
+{
+}
+
+[NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size = 3896)]
+internal struct CPLC_Daten_Drateria
+{
+}
+
+[NativeCppClass]
+internal struct CProfilDatenListe
+{
+}
+
+[NativeCppClass]
+internal struct CProfilePresetting_Array
+{
+}
+
+[NativeCppClass]
+internal struct CProfilVergleichDlg
+{
+}
+
+[NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size = 3168)]
+internal struct CProfilVergleichDlg_Drateria
+{
+}
+
+[NativeCppClass]
+internal struct CSavePLC_Daten
+{
+}
+
+[NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size = 184)]
+internal struct CSpannbockDaten
+{
+}
+
+[NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size = 116)]
+internal struct CTaskCoordination_Drateria
+{
+}
+
+[NativeCppClass]
+internal struct CTaskCoordination_SingleWorkArea
+{
+}
+
+[NativeCppClass]
+internal struct CToolDataDlg
+{
+}
+
+[NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size = 1280)]
+internal struct CToolDataDlg_Drateria
+{
+}
+
+[NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size = 216)]
+internal struct CVirtualNcChannel
+{
+}
+
+[NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size = 40)]
+internal struct CWandung
+{
+}
+
+[NativeCppClass]
+internal struct CWorkflow
+{
+}
+
+[NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size = 12)]
+internal struct CWorkflow_Drateria
+{
+}
+
+[NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size = 20)]
+internal struct CWorkGroup
+{
+}
+
+[NativeCppClass]
+internal struct CWorkGroupArray
+{
+}
+
+[NativeCppClass]
+internal struct CXml_Base
+{
+}
+
+[NativeCppClass]
+internal struct CXml_Exception
+{
+}
+
+[NativeCppClass]
+internal struct CXmlBarOffset
+{
+}
+
+[NativeCppClass]
+internal struct CXmlVector
+{
+}
+
+[NativeCppClass]
+internal struct bc
+{
+}
+
+/// <summary>
+/// CArray of CContourClamp: data at 4, size at 8.
+/// </summary>
+[NativeCppClass]
+internal struct cv
+{
+}
+
+/// <summary>
+/// CArray of CClampData: data at 4, size at 8.
+/// </summary>
+[NativeCppClass]
+internal struct cz
+{
+}
+
+/// <summary>
+/// CArray of CAxisData: data at 4, size at 8.
+/// </summary>
+[NativeCppClass]
+internal struct dc
+{
+}
+
+/// <summary>
+/// CArray of CMagazinePlaceIdent: data at 4, size at 8.
+/// </summary>
+[NativeCppClass]
+internal struct dd
+{
+}
+
+/// <summary>
+/// CArray of CErrorEntry: data at 4, size at 8.
+/// </summary>
+[NativeCppClass]
+internal struct de
+{
+}
+
+/// <summary>
+/// CArray of CLinie: data at 4, size at 8.
+/// </summary>
+[NativeCppClass]
+internal struct dk
+{
+}
+
+[NativeCppClass]
+internal struct dp
+{
+}
+
+[NativeCppClass]
+internal struct dw
+{
+}
+
+/// <summary>
+/// CArray of CNewMenuItem: data at 4, size at 8.
+/// </summary>
+[NativeCppClass]
+internal struct dx
+{
+}
+
+/// <summary>
+/// CArray of CAufspannplatz: data at 4, size at 8.
+/// </summary>
+[NativeCppClass]
+internal struct hv
+{
+}
+
+/// <summary>
+/// CArray of CSpannbockDaten: data at 4, size at 8.
+/// </summary>
+[NativeCppClass]
+internal struct hw
+{
+}
+
+/// <summary>
+/// CArray of CBarLink: data at 4, size at 8.
+/// </summary>
+[NativeCppClass]
+internal struct je
+{
+}
+
+[NativeCppClass]
+internal struct jj
+{
+}
+
+/// <summary>
+/// CArray of CDatenAnschlag: data at 4, size at 8.
+/// </summary>
+[NativeCppClass]
+internal struct jk
+{
+}
+
+/// <summary>
+/// CArray of CDatenSpanneinheit: data at 4, size at 8.
+/// </summary>
+[NativeCppClass]
+internal struct jl
+{
+}
+
+/// <summary>
+/// CArray of CSpannbock: data at 4, size at 8.
+/// </summary>
+[NativeCppClass]
+internal struct jo
+{
+}
+
+/// <summary>
+/// CArray of CVirtualNcChannel: data at 4, size at 8.
+/// </summary>
+[NativeCppClass]
+internal struct jq
+{
+}
+
+/// <summary>
+/// CArray of BEREICH: data at 4, size at 8.
+/// </summary>
+[NativeCppClass]
+internal struct lz
+{
+}
+
+namespace std
+{
+	[NativeCppClass]
+	internal struct _Container_base0
+	{
+	}
+
+	[NativeCppClass]
+	internal struct _Scalar_ptr_iterator_tag
+	{
+	}
+
+	[NativeCppClass]
+	internal struct br
+	{
+	}
+
+	[NativeCppClass]
+	internal struct bt
+	{
+	}
+
+	[NativeCppClass]
+	internal struct cc
+	{
+	}
+
+	[NativeCppClass]
+	internal struct ch
+	{
+	}
+
+	[NativeCppClass]
+	internal struct il
+	{
+	}
+
+	[NativeCppClass]
+	internal struct im
+	{
+	}
+
+	[NativeCppClass]
+	internal struct io
+	{
+	}
+
+	[NativeCppClass]
+	internal struct ip
+	{
+	}
+
+	[NativeCppClass]
+	internal struct ir
+	{
+	}
+
+	[NativeCppClass]
+	internal struct iu
+	{
+	}
+
+	[NativeCppClass]
+	internal struct iv
+	{
+	}
+
+	[NativeCppClass]
+	internal struct iw
+	{
+	}
+
+	[NativeCppClass]
+	internal struct ix
+	{
+	}
+
+	[NativeCppClass]
+	internal struct iy
+	{
+	}
+
+	[NativeCppClass]
+	internal struct iz
+	{
+	}
+
+	[NativeCppClass]
+	internal struct ja
+	{
+	}
+
+	[NativeCppClass]
+	internal struct jb
+	{
+	}
+
+	[NativeCppClass]
+	internal struct kj
+	{
+	}
+
+	[NativeCppClass]
+	internal struct kl
+	{
+	}
+
+	[NativeCppClass]
+	internal struct kn
+	{
+	}
+
+	[NativeCppClass]
+	internal struct ko
+	{
+	}
+
+	[NativeCppClass]
+	internal struct kp
+	{
+	}
+
+	[NativeCppClass]
+	internal struct kq
+	{
+	}
+
+	[NativeCppClass]
+	internal struct kr
+	{
+	}
+
+	[NativeCppClass]
+	internal struct kt
+	{
+	}
+
+	[NativeCppClass]
+	internal struct ku
+	{
+	}
+
+	[NativeCppClass]
+	internal struct kx
+	{
+	}
+
+	[NativeCppClass]
+	internal struct ly
+	{
+	}
+}
+
+internal enum EMachineWorkArea
+{
+}
+
+internal enum eTaskOrder
+{
+}
+
+internal unsafe partial class Module1
+{
+	/// <summary>
+	/// The global machine manager of the program (native global).
+	/// </summary>
+	internal static CGlobalMachineManager* pGlobalMachineManager;
+
+	/// <summary>
+	/// The PLC data record the machine manager hands out (hzp); set by the host.
+	/// </summary>
+	internal static CSavePLC_Daten* savePlcDaten;
+
+	private static void CopyBytes(void* target, void* source, int size)
+	{
+		if (target != source)
+		{
+			Buffer.MemoryCopy(source, target, size, size);
+		}
+	}
+
+	internal static void* memmove(void* _Dst, void* _Src, uint _Size)
+	{
+		Buffer.MemoryCopy(_Src, _Dst, _Size, _Size);
+		return _Dst;
+	}
+
+	/// <summary>
+	/// Compares two doubles within the tolerance.
+	/// </summary>
+	internal static bool VergleicheDouble(double dWert1, double dWert2, double dToleranz)
+	{
+		return Math.Abs(dWert1 - dWert2) <= dToleranz;
+	}
+
+	// CArray instantiations: SetSize, destructor.
+	internal static void fgf(dk* e, int nNewSize, int nGrowBy) => ArraySetSize(e, nNewSize, 72);
+
+	internal static void fgj(je* e, int nNewSize, int nGrowBy) => ArraySetSize(e, nNewSize, 64);
+
+	internal static void flv(dx* e, int nNewSize, int nGrowBy) => ArraySetSize(e, nNewSize, 28);
+
+	internal static void fly(hw* e, int nNewSize, int nGrowBy) => ArraySetSize(e, nNewSize, 184);
+
+	internal static void fma(hv* e, int nNewSize, int nGrowBy) => ArraySetSize(e, nNewSize, 64);
+
+	internal static void frg(cv* e, int nNewSize, int nGrowBy) => ArraySetSize(e, nNewSize, 352);
+
+	internal static void frh(dd* e, int nNewSize, int nGrowBy) => ArraySetSize(e, nNewSize, 16);
+
+	internal static void fzg(jl* e, int nNewSize, int nGrowBy) => ArraySetSize(e, nNewSize, 224);
+
+	internal static void fzq(jk* e, int nNewSize, int nGrowBy) => ArraySetSize(e, nNewSize, 96);
+
+	internal static void fzt(lz* e, int nNewSize, int nGrowBy) => ArraySetSize(e, nNewSize, 16);
+
+	internal static void gcl(de* e, int nNewSize, int nGrowBy) => ArraySetSize(e, nNewSize, 64);
+
+	internal static void ffk(dp* e) => ArrayFree(e);
+
+	internal static void ffp(dw* e) => ArrayFree(e);
+
+	internal static void ffq(je* e) => ArrayFree(e);
+
+	internal static void flh(jo* e) => ArrayFree(e);
+
+	internal static void gci(de* e) => ArrayFree(e);
+
+	// Element copies: the records as bytes.
+	internal static void hog(CContourClamp* e, CContourClamp* source) => CopyBytes(e, source, 352);
+
+	internal static void huh(CLinie* e, CLinie* source) => CopyBytes(e, source, 72);
+
+	internal static void hwi(CNewMenuItem* e, CNewMenuItem* source) => CopyBytes(e, source, 28);
+
+	internal static void hxn(CSpannbock* e, CSpannbock* source) => CSpannbock._002Ector(e, source);
+
+	internal static void iay(CMagazinePlaceIdent* e, CMagazinePlaceIdent* source) => CopyBytes(e, source, 16);
+
+	internal static void iea(CDatenSpanneinheit* e, CDatenSpanneinheit* source) => CopyBytes(e, source, 224);
+
+	internal static void iet(CDatenAnschlag* e, CDatenAnschlag* source) => CopyBytes(e, source, 96);
+
+	internal static void iac(CMagazinplatzPointer* e, CMagazinplatzPointer* source) => CopyBytes(e, source, 4);
+
+	/// <summary>
+	/// std::vector of CVektorArray pointers: makes room for count more (first 0, last 4, end 8).
+	/// </summary>
+	internal static void feq(std.ip* e, uint _Count)
+	{
+		int* v = (int*)e;
+		int size = (v[1] - v[0]) >> 2;
+		int capacity = (v[2] - v[0]) >> 2;
+		if (capacity - size >= _Count)
+		{
+			return;
+		}
+		int grown = Math.Max(capacity + capacity / 2, size + (int)_Count);
+		int data = (int)@new((uint)grown * 4);
+		if (v[0] != 0)
+		{
+			CopyBytes((void*)data, (void*)v[0], size * 4);
+			delete((void*)v[0]);
+		}
+		v[0] = data;
+		v[1] = data + size * 4;
+		v[2] = data + grown * 4;
+	}
+
+	/// <summary>
+	/// Head node of a std tree: its links point at itself, black, marked as the sentinel (13).
+	/// </summary>
+	internal static int ffb(std.ix* e)
+	{
+		byte* node = (byte*)@new(28);
+		*(int*)node = (int)node;
+		*(int*)(node + 4) = (int)node;
+		*(int*)(node + 8) = (int)node;
+		node[12] = 1;
+		node[13] = 1;
+		return (int)node;
+	}
+
+	internal static void htj(std._Container_base0* e)
+	{
+	}
+
+	// Constructors.
+	internal static CMachine_Drateria* foz(CMachine_Drateria* e) => e;
+
+	internal static CExportPbz* hwx(CExportPbz* e) => e;
+
+	internal static CProfileDataDrateria* hwv(CProfileDataDrateria* e) => e;
+
+	internal static CProfilVergleichDlg_Drateria* fkg(CProfilVergleichDlg_Drateria* e) => e;
+
+	internal static CNcProgram_Drateria* fxa(CNcProgram_Drateria* e) => e;
+
+	internal static CWorkflow_Drateria* giz(CWorkflow_Drateria* e) => e;
+
+	internal static CToolDataDlg_Drateria* gfm(CToolDataDlg_Drateria* e, int pParent) => e;
+
+	internal static CImportKonfiguration_Drateria* fms(CImportKonfiguration_Drateria* e) => e;
+
+	internal static CPLC_Daten_Drateria* gbp(CPLC_Daten_Drateria* e) => e;
+
+	internal static CTaskCoordination_Drateria* ged(CTaskCoordination_Drateria* e) => e;
+
+	internal static CPageCalcWorkTime_Drateria* gam(CPageCalcWorkTime_Drateria* e) => e;
+
+	internal static void hvu(CMagazinplatz* e, CMagazinplatz* Magazinplatz)
+	{
+	}
+
+	internal static void hxa(CMagazinePlaceMainData* e, CMagazinePlaceMainData* MagazinePlaceMainData)
+	{
+	}
+
+	// Destructors.
+	internal static void fbg(COldMacroData* e)
+	{
+	}
+
+	internal static void fcd(CXml_Base* e)
+	{
+	}
+
+	internal static void hos(CVektor* e)
+	{
+	}
+
+	internal static void epy(CLanguageData* e)
+	{
+	}
+
+	internal static void hvt(CMagazinplatz* e)
+	{
+	}
+
+	internal static void iam(CBearbeitungseinheit* e)
+	{
+	}
+
+	internal static void idx(CElementAnschlag* e)
+	{
+	}
+
+	internal static void iek(CElementBasisEintrag* e)
+	{
+	}
+
+	internal static void iew(CElementKopfschwenken* e)
+	{
+	}
+
+	internal static void ifp(CElementWerkzeugwechsel* e)
+	{
+	}
+
+	internal static void ifs(CElementSpanneinheit* e)
+	{
+	}
+
+	internal static void ifz(CElementAnfahrweg* e)
+	{
+	}
+
+	internal static void ige(CElementBase* e)
+	{
+	}
+
+	// Runtime classes of the module's classes and their bases.
+	internal static CRuntimeClass* fva() => null;
+
+	internal static CRuntimeClass* ftn() => null;
+
+	internal static CRuntimeClass* gda() => null;
+
+	internal static CRuntimeClass* gak() => null;
+
+	internal static CRuntimeClass* hwm() => null;
+
+	internal static CRuntimeClass* hyi() => null;
+
+	internal static CRuntimeClass* hys() => null;
+
+	internal static CRuntimeClass* iak() => null;
+
+	internal static CRuntimeClass* iah() => null;
+
+	internal static CRuntimeClass* ibc() => null;
+
+	internal static CRuntimeClass* iey() => null;
+
+	internal static CRuntimeClass* igx() => null;
+
+	internal static CRuntimeClass* iif() => null;
+
+	// Machine, magazine place and PLC data.
+	internal static void fqo(CMachine_Drateria* e, int nIndex)
+	{
+	}
+
+	internal static void iag(CVektor* e)
+	{
+	}
+
+	internal static bool iaz(CMagazinePlaceIdent* e, CMagazinePlaceIdent* MagazinePlaceIdent) => false;
+
+	internal static bool ibf(CMagazinplatz* e, CVektor* Vektor, CBgDaten* BgDaten, CMachine* pMachine) => true;
+
+	internal static bool ibd(CMagazinplatz* e, CVektor* VektorNullPosition, CBgDaten* pBgDaten, ATL.aj* rstrError) => true;
+
+	internal static bool ibe(CMagazinplatz* e, CVektor* VektorNullPosition, CBgDaten* pBgDaten, CMachine* pMachine, CMachineData* pMachineData, CStoerkonturVariableArray* pVariablenArray, double dValue1, double dValue2) => true;
+
+	internal static CSavePLC_Daten* hzp(CGlobalMachineManager* e, int nMachineType) => savePlcDaten;
+
+	/// <summary>
+	/// GetClampMask of the PLC data: the module's PLC data is a CPLC_Daten_Drateria.
+	/// </summary>
+	internal static int iat(CSavePLC_Daten* e, int nClampMaskIndex)
+	{
+		return CPLC_Daten_Drateria_GetClampMask((CPLC_Daten_Drateria*)e, nClampMaskIndex);
+	}
+
+	internal static bool hzs(CGlobalMachineManager* e) => false;
+
+	internal static CMachine* hqv(CGlobalMachineManager* e, int nIndex) => null;
+
+	internal static int iho(CGlobalMachineManager* e) => 0;
+
+	internal static void ihw(int pPlcData, int nValue, int nMode, EMachineWorkArea eWorkArea)
+	{
+	}
+
+	internal static int htv(CToolPlace* e) => 0;
+
+	// NC program and task coordination.
+	internal static bool fyl(CNcProgram_Drateria* e, CWorkGroup* pWorkGroup) => true;
+
+	internal static bool fye(CNcProgram_Drateria* e, CWorkGroup* pWorkGroup) => true;
+
+	internal static void ieb(CNcSyncPunkte* e, int nKanal, bool bNeu)
+	{
+	}
+
+	internal static bool iii(CTaskCoordination_SingleWorkArea* e, CNcProgram* pNcProgram, eTaskOrder TaskOrder) => true;
+}

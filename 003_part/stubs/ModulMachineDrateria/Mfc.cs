@@ -1,0 +1,259 @@
+// Stand-in for MFC and Win32 as the Drateria module's views, dialogs and pages call them: the view,
+// dialog, page, GDI and print classes, CArray's size handling on the stand-in heap, the message box,
+// brushes, window messages and dialog data exchange. The screens do not exist here: the calls on them
+// are plain stand-ins, and those a handler hands on (a view command, an invalidated window, a posted
+// message) are noted in standInCalls.
+using System;
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+
+[NativeCppClass]
+internal struct CCommonConfigPage
+{
+}
+
+[NativeCppClass]
+internal struct CDC
+{
+}
+
+[NativeCppClass]
+internal struct CException
+{
+}
+
+[NativeCppClass]
+internal struct CFile
+{
+}
+
+[NativeCppClass]
+internal struct CFormView
+{
+}
+
+[NativeCppClass]
+internal struct CGdiObject
+{
+}
+
+[NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size = 296)]
+internal struct CMaschinenBelegungGraphikView
+{
+}
+
+[NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size = 356)]
+internal struct CMaschinenBelegungListeView
+{
+}
+
+[NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size = 224)]
+internal struct CPrintDialog
+{
+}
+
+[NativeCppClass]
+internal struct CPrintInfo
+{
+}
+
+[NativeCppClass]
+internal struct CPropertyPage
+{
+}
+
+[NativeCppClass]
+internal struct CRect
+{
+}
+
+[NativeCppClass]
+internal struct CScrollView
+{
+}
+
+[NativeCppClass]
+internal struct CServiceView
+{
+}
+
+[NativeCppClass]
+internal struct CSingleLock
+{
+}
+
+[NativeCppClass]
+internal struct CView
+{
+}
+
+[NativeCppClass]
+internal struct RECT
+{
+}
+internal unsafe partial class Module1
+{
+	/// <summary>
+	/// What the stand-in was handed by the screens: "fvr 3", "InvalidateRect", "PostMessage 1058 33244".
+	/// </summary>
+	internal static readonly List<string> standInCalls = new List<string>();
+
+	private static int brushes;
+
+	/// <summary>
+	/// CArray::SetSize: data at 4, size at 8, capacity at 12; new elements are zeroed, size 0 frees.
+	/// </summary>
+	internal static void ArraySetSize(void* e, int nNewSize, int elementSize)
+	{
+		int* a = (int*)e;
+		if (nNewSize < 0)
+		{
+			AfxThrowInvalidArgException();
+		}
+		if (nNewSize == 0)
+		{
+			ArrayFree(e);
+			return;
+		}
+		if (nNewSize > a[3])
+		{
+			byte* data = (byte*)@new((uint)(nNewSize * elementSize));
+			if (a[1] != 0)
+			{
+				Buffer.MemoryCopy((void*)a[1], data, a[2] * elementSize, a[2] * elementSize);
+				delete((void*)a[1]);
+			}
+			a[1] = (int)data;
+			a[3] = nNewSize;
+		}
+		else if (nNewSize > a[2])
+		{
+			for (int i = a[2] * elementSize; i < nNewSize * elementSize; i++)
+			{
+				((byte*)a[1])[i] = 0;
+			}
+		}
+		a[2] = nNewSize;
+	}
+
+	/// <summary>
+	/// CArray destructor: frees the buffer; data, size and capacity become 0.
+	/// </summary>
+	internal static void ArrayFree(void* e)
+	{
+		int* a = (int*)e;
+		delete((void*)a[1]);
+		a[1] = 0;
+		a[2] = 0;
+		a[3] = 0;
+	}
+
+	/// <summary>
+	/// Shows the message (its resource ID, as no string table is here) with the buttons and icon of
+	/// nType; returns the button pressed (IDOK, IDCANCEL, ...).
+	/// </summary>
+	internal static int AfxMessageBox(uint nIDPrompt, uint nType, uint nIDHelp)
+	{
+		return (int)MessageBox.Show("#" + nIDPrompt, Application.ProductName, (MessageBoxButtons)(nType & 0xF), (MessageBoxIcon)(nType & 0xF0));
+	}
+
+	internal static int CreateSolidBrush(uint color)
+	{
+		return ++brushes;
+	}
+
+	internal static int InvalidateRect(int hWnd, RECT* lpRect, int bErase)
+	{
+		standInCalls.Add("InvalidateRect");
+		return 1;
+	}
+
+	internal static int PostMessageA(int hWnd, uint Msg, uint wParam, int lParam)
+	{
+		standInCalls.Add("PostMessage " + Msg + " " + lParam);
+		return 1;
+	}
+
+	internal static void DDX_Check(CDataExchange* pDX, int nIDC, int* value)
+	{
+	}
+
+	internal static void DDX_DoubleTextNachkomma1(CDataExchange* pDX, int nIDC, double* value)
+	{
+	}
+
+	internal static void DDV_MinMaxDouble(CDataExchange* pDX, double* value, double minVal, double maxVal)
+	{
+	}
+
+	// Views: constructors, runtime classes, message maps and the base handlers.
+	internal static CMaschinenBelegungGraphikView* ftp(CMaschinenBelegungGraphikView* e) => e;
+
+	internal static CMaschinenBelegungListeView* fvc(CMaschinenBelegungListeView* e) => e;
+
+	internal static CRuntimeClass* icb() => null;
+
+	internal static CRuntimeClass* ido() => null;
+
+	internal static CRuntimeClass* igs() => null;
+
+	internal static AFX_MSGMAP* ftt() => null;
+
+	internal static AFX_MSGMAP* fvh() => null;
+
+	internal static AFX_MSGMAP* gar() => null;
+
+	internal static AFX_MSGMAP* gdg() => null;
+
+	internal static void fvr(CMaschinenBelegungListeView* e, int nCommand)
+	{
+		standInCalls.Add("fvr " + nCommand);
+	}
+
+	internal static void ice(CView* e)
+	{
+	}
+
+	internal static int icf(CView* e, CPrintInfo* pInfo) => 1;
+
+	internal static void icg(CView* e, CDC* pDC, CPrintInfo* pInfo)
+	{
+	}
+
+	internal static void ici(CView* e, CDC* pDC, CPrintInfo* pInfo)
+	{
+	}
+
+	internal static void idn(CScrollView* e, CDC* pDC, CPrintInfo* pInfo)
+	{
+	}
+
+	internal static int idr(CFormView* e, tagCREATESTRUCTA* lpCreateStruct) => 0;
+
+	internal static int ibs(CGdiObject* e, void* hObject) => 1;
+
+	/// <summary>
+	/// CPrintDialog constructor; GetDefaults finds no printer on the stand-in.
+	/// </summary>
+	internal static CPrintDialog* ibx(CPrintDialog* e, int bPrintSetupOnly, uint dwFlags, CWnd* pParentWnd) => e;
+
+	internal static int iby(CPrintDialog* e) => 0;
+
+	// Pages, locks.
+	internal static int hqo(CWnd* e, int bSaveAndValidate) => 1;
+
+	internal static int igu(CPropertyPage* e) => 1;
+
+	internal static void igv(CPropertyPage* e)
+	{
+	}
+
+	internal static void iie(CSingleLock* e)
+	{
+	}
+}
