@@ -146,7 +146,7 @@ internal unsafe partial class ModulMachineDrateria
 
 	internal static void DestroyIrBuffer(std.ir* e)
 	{
-		delete(*(int **)e);
+		delete((int*)*(int*)e);
 	}
 
 	internal static std.io* ConstructIoTree(std.io* e, std.bv* _Parg, std.iu* _Al)
@@ -170,7 +170,7 @@ internal unsafe partial class ModulMachineDrateria
 		if (*(int*)e != 0)
 		{
 			htj((std._Container_base0*)e);
-			delete(*(int**)e);
+			delete((int*)*(int*)e);
 			*(int*)e = 0;
 			*(int*)((int)e + 4) = 0;
 			*(int*)((int)e + 8) = 0;
@@ -193,8 +193,8 @@ internal unsafe partial class ModulMachineDrateria
 				// Recurses into the child at offset 8 and loops along the child at offset 0, so
 				// recursion depth follows one side only. The next node is read before the current
 				// one is freed.
-				EraseIoSubtree(e, *(std.iw **)((int)i + 8));
-				i = *(std.iw **)i;
+				EraseIoSubtree(e, (std.iw*)*(int*)((int)i + 8));
+				i = (std.iw*)*(int*)i;
 				std.iz* p = (std.iz*)((int)_Rootnode + 16);
 				// The string at offset 16 is released before its node's memory is freed.
 				hlu((ATL.aj*)p);
@@ -207,7 +207,7 @@ internal unsafe partial class ModulMachineDrateria
 
 	internal static std.ja* ConstructJaIterator(std.ja* e, std.iw* _Pnode, std.jb* _Plist)
 	{
-		*(std.iw**)e = _Pnode;
+		*(int*)e = (int)_Pnode;
 		return e;
 	}
 
@@ -263,7 +263,7 @@ internal unsafe partial class ModulMachineDrateria
 			uint i = hmc(archive);
 			fgj(e, (int)i, -1);
 		}
-		SerializeBarLinks(archive, *(CBarLink**)((int)e + 4), *(int*)((int)e + 8));
+		SerializeBarLinks(archive, (CBarLink*)*(int*)((int)e + 4), *(int*)((int)e + 8));
 	}
 
 	internal static std.iw* AllocateIwNodes(uint _Count, std.iw* hint)
@@ -701,7 +701,7 @@ internal unsafe partial class ModulMachineDrateria
 
 	internal static void DestroyBtBuffer(std.bt* e)
 	{
-		delete(*(int **)e);
+		delete((int*)*(int*)e);
 	}
 
 	internal static void EraseLanguageSubtree(std.br* e, std.cc* _Rootnode)
@@ -711,8 +711,8 @@ internal unsafe partial class ModulMachineDrateria
 		{
 			do
 			{
-				EraseLanguageSubtree(e, *(std.cc **)((int)i + 8));
-				i = *(std.cc **)i;
+				EraseLanguageSubtree(e, (std.cc*)*(int*)((int)i + 8));
+				i = (std.cc*)*(int*)i;
 				std.ch* p = (std.ch*)((int)_Rootnode + 16);
 				// The language data at offset 20 is destroyed before the node is freed.
 				epy((CLanguageData*)((int)p + 4));
@@ -746,7 +746,7 @@ internal unsafe partial class ModulMachineDrateria
 			uint i = hmc(archive);
 			fly(e, (int)i, -1);
 		}
-		SerializeSpannbockDaten(archive, *(CSpannbockDaten**)((int)e + 4), *(int*)((int)e + 8));
+		SerializeSpannbockDaten(archive, (CSpannbockDaten*)*(int*)((int)e + 4), *(int*)((int)e + 8));
 	}
 
 	internal static void SerializeAufspannplatzArray(hv* e, CArchive* archive)
@@ -760,7 +760,7 @@ internal unsafe partial class ModulMachineDrateria
 			uint i = hmc(archive);
 			fma(e, (int)i, -1);
 		}
-		SerializeAufspannplaetze(archive, *(CAufspannplatz**)((int)e + 4), *(int*)((int)e + 8));
+		SerializeAufspannplaetze(archive, (CAufspannplatz*)*(int*)((int)e + 4), *(int*)((int)e + 8));
 	}
 
 	internal static void CopySpannbockElements(CSpannbock* pDest, CSpannbock* pSrc, int nCount)
@@ -1196,8 +1196,8 @@ internal unsafe partial class ModulMachineDrateria
 		{
 			do
 			{
-				EraseKlSubtree(e, *(std.ko **)((int)i + 8));
-				i = *(std.ko **)i;
+				EraseKlSubtree(e, (std.ko*)*(int*)((int)i + 8));
+				i = (std.ko*)*(int*)i;
 				// These nodes are freed without any member cleanup.
 				delete(_Rootnode);
 				_Rootnode = i;
@@ -1226,7 +1226,7 @@ internal unsafe partial class ModulMachineDrateria
 
 	internal static std.kt* ConstructKtIterator(std.kt* e, std.kq* _Pnode, std.kx* _Plist)
 	{
-		*(std.kq**)e = _Pnode;
+		*(int*)e = (int)_Pnode;
 		return e;
 	}
 

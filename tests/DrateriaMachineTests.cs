@@ -1,0 +1,206 @@
+extern alias Drateria;
+using System;
+using System.IO;
+using System.Runtime.InteropServices;
+using Xunit;
+using CAufspannplatz = Drateria::CAufspannplatz;
+using CMachine_Drateria = Drateria::CMachine_Drateria;
+using CMagazinePlaceIdent = Drateria::CMagazinePlaceIdent;
+using CMagazinplatz_Drateria = Drateria::CMagazinplatz_Drateria;
+using CMagazinplatzPointer = Drateria::CMagazinplatzPointer;
+using CMaschinenBelegungListeView = Drateria::CMaschinenBelegungListeView;
+using CPLC_Daten_Drateria = Drateria::CPLC_Daten_Drateria;
+using CRect = Drateria::CRect;
+using DModule1 = Drateria::Module1;
+using Machine = Drateria::ModulMachineDrateria;
+
+public unsafe class DrateriaMachineTests
+{
+	private static byte* Record(uint size)
+	{
+		return (byte*)NativeHeap.Alloc(size);
+	}
+
+	private static byte[] Bytes(byte* p, int count)
+	{
+		byte[] bytes = new byte[count];
+		Marshal.Copy((IntPtr)p, bytes, 0, count);
+		return bytes;
+	}
+
+	[Fact]
+	public void FactoryMakesTheMachineWithItsTypeLimitsAndSavePlanes()
+	{
+		CMachine_Drateria* machine = (CMachine_Drateria*)Machine.CreateMachineObject();
+		Assert.Equal(224u, NativeHeap.SizeOf(machine));
+		int type = 0;
+		Assert.True(Machine.GetMachineType(null, &type));
+		Assert.Equal(1, type);
+		Assert.Equal(12000.0, Machine.GetMaximumLength(null));
+		Assert.Equal(1.0, Machine.GetUnitFactor(null));
+		Assert.Equal(3.0, Machine.GetDefaultDistance(null));
+		bool[] allowed = new bool[8];
+		for (int plane = 0; plane < 8; plane++)
+		{
+			allowed[plane] = Machine.IsSavePlaneAllowed(machine, plane);
+		}
+		Assert.Equal(new[] { false, true, true, false, true, true, true, false }, allowed);
+		Assert.Equal(2, Machine.GetHalfIndex(machine, 5));
+		Assert.Equal(-1, Machine.GetHalfIndex(machine, -3));
+	}
+
+	[Fact]
+	public void AxesPlacesAndWorkAreaFollowTheMachinesCounts()
+	{
+		byte* machine = (byte*)Machine.CreateMachineObject();
+		*(int*)(machine + 72) = 2;
+		uint axes;
+		Assert.True(Machine.GetPermittedSavePlaneAxes((CMachine_Drateria*)machine, &axes, 1, 2));
+		Assert.Equal(65531u, axes);
+		Assert.False(Machine.GetPermittedSavePlaneAxes((CMachine_Drateria*)machine, &axes, 1, 3));
+		Assert.Equal(65535u, axes);
+		Assert.False(Machine.GetPermittedSavePlaneAxes((CMachine_Drateria*)machine, &axes, 1, -1));
+
+		*(int*)(machine + 4) = 7;
+		*(int*)(machine + 116) = 3;
+		int* ident = (int*)Record(16);
+		Assert.True(Machine.GetMagazinePlaceIdent((CMachine_Drateria*)machine, 2, (CMagazinePlaceIdent*)ident));
+		Assert.Equal(new[] { 7, 2, 2 }, new[] { ident[1], ident[2], ident[3] });
+		Assert.True(Machine.GetMagazinePlaceIdent((CMachine_Drateria*)machine, 3, (CMagazinePlaceIdent*)ident));
+		Assert.Equal(-1, ident[3]);
+
+		int* swapPlaces = (int*)Record(8);
+		swapPlaces[0] = 11;
+		swapPlaces[1] = 22;
+		*(int*)(machine + 132) = (int)swapPlaces;
+		*(int*)(machine + 136) = 2;
+		int place = 0;
+		Assert.True(Machine.GetSwapPlace((CMachine_Drateria*)machine, 1, (CMagazinplatzPointer*)&place));
+		Assert.Equal(22, place);
+		Assert.False(Machine.GetSwapPlace((CMachine_Drateria*)machine, 2, (CMagazinplatzPointer*)&place));
+		Assert.False(Machine.GetSwapPlace((CMachine_Drateria*)machine, -1, (CMagazinplatzPointer*)&place));
+		Assert.Equal(22, place);
+
+		machine[86] = 1;
+		Assert.True(Machine.ResetWorkArea((CMachine_Drateria*)machine, default));
+		Assert.Equal(0, machine[86]);
+	}
+
+	[Fact]
+	public void ClampMaskComesFromThePlcDataAndOnlyForIndicesZeroToThree()
+	{
+		CMachine_Drateria* machine = (CMachine_Drateria*)Machine.CreateMachineObject();
+		DModule1.savePlcDaten = null;
+		Assert.Equal(0, Machine.GetClampMaskValue(machine, 1));
+		byte* plc = (byte*)DModule1.CPLC_Daten_Drateria_CreateObject();
+		*(short*)(plc + 38) = -2;
+		*(short*)(plc + 42) = 9;
+		DModule1.savePlcDaten = (Drateria::CSavePLC_Daten*)plc;
+		Assert.Equal(-2, Machine.GetClampMaskValue(machine, 1));
+		Assert.Equal(9, Machine.GetClampMaskValue(machine, 3));
+		Assert.Equal(0, Machine.GetClampMaskValue(machine, 4));
+		DModule1.CPLC_Daten_Drateria_ResetClampMask((CPLC_Daten_Drateria*)plc, 1);
+		DModule1.CPLC_Daten_Drateria_ResetClampMask((CPLC_Daten_Drateria*)plc, 4);
+		Assert.Equal(0, Machine.GetClampMaskValue(machine, 1));
+		Assert.Equal(9, Machine.GetClampMaskValue(machine, 3));
+		DModule1.savePlcDaten = null;
+	}
+
+	[Fact]
+	public void FixedPositionFieldDecidesNullPositionAndCheck()
+	{
+		byte* place = Record(280);
+		*(double*)(place + 104 + 8) = 1.5;
+		*(double*)(place + 136 + 8) = 2.5;
+		byte* result = Record(32);
+		CMagazinplatz_Drateria* p = (CMagazinplatz_Drateria*)place;
+		Assert.True(DModule1.CMagazinplatz_Drateria_GetNullPosition(p, (CVektor*)result, null, null, null, null, null));
+		Assert.Equal(2.5, *(double*)(result + 8));
+		Assert.True(DModule1.CMagazinplatz_Drateria_CheckPosition(p, null, null));
+
+		*(int*)(place + 276) = 1;
+		Assert.True(DModule1.CMagazinplatz_Drateria_GetNullPosition(p, (CVektor*)result, null, null, null, null, null));
+		Assert.Equal(1.5, *(double*)(result + 8));
+		Assert.False(DModule1.CMagazinplatz_Drateria_CheckPosition(p, null, null));
+	}
+
+	[Fact]
+	public void ListViewHandsMappedCommandsOnAndNormalizesRects()
+	{
+		byte* view = (byte*)DModule1.CMaschinenBelegungListeView_CreateObject();
+		*(int*)(view + 72) = 3;
+		*(int*)(view + 76) = -1;
+		DModule1.standInCalls.Clear();
+		DModule1.CMaschinenBelegungListeView_OnCommandRange((CMaschinenBelegungListeView*)view, 1601);
+		Assert.Empty(DModule1.standInCalls);
+		DModule1.CMaschinenBelegungListeView_OnCommandRange((CMaschinenBelegungListeView*)view, 1600);
+		Assert.Equal(new[] { "fvr 3" }, DModule1.standInCalls);
+
+		int* rect = (int*)Record(16);
+		rect[0] = 10;
+		rect[1] = 5;
+		rect[2] = 2;
+		rect[3] = 1;
+		DModule1.CRect_Normalize((CRect*)rect);
+		Assert.Equal(new[] { 2, 1, 10, 5 }, new[] { rect[0], rect[1], rect[2], rect[3] });
+		rect[2] = 2;
+		DModule1.CRect_Normalize((CRect*)rect);
+		Assert.Equal(new[] { 2, 1, 2, 5 }, new[] { rect[0], rect[1], rect[2], rect[3] });
+	}
+
+	[Fact]
+	public void EmptyAndSyncElementsWriteNoNcCodeAndChecksPass()
+	{
+		int line = 40;
+		Assert.True(DModule1.CElementLeereintrag_Drateria_WriteNcCode(null, null, null, &line, 0, true));
+		Assert.True(DModule1.CElementSyncPunkt_Drateria_WriteNcCode(null, null, null, &line, 1, false));
+		Assert.Equal(40, line);
+		Assert.True(DModule1.CElementAnfahrweg_Drateria_Check(null, null));
+		Assert.True(DModule1.CElementAnschlag_Drateria_Check(null, null));
+		Assert.True(DModule1.CElementAnschlag_Drateria_CheckLimits(null, null));
+		Assert.True(DModule1.CElementSpanneinheit_Drateria_Check(null, null));
+		Assert.True(DModule1.CElementWerkzeugwechsel_Drateria_Check(null, null));
+		Assert.True(DModule1.CElementKopfschwenken_Drateria_Check(null, null));
+	}
+
+	[Fact]
+	public void ClampBlocksAndClampingPlacesGoThroughAnArchiveAndBack()
+	{
+		byte* blocks = Record(20);
+		byte* places = Record(20);
+		DModule1.fly((Drateria::hw*)blocks, 2, -1);
+		DModule1.fma((Drateria::hv*)places, 3, -1);
+		byte* blockData = (byte*)*(int*)(blocks + 4);
+		byte* placeData = (byte*)*(int*)(places + 4);
+		for (int i = 0; i < 2 * 184; i++)
+		{
+			blockData[i] = (byte)i;
+		}
+		for (int i = 0; i < 3 * 64; i++)
+		{
+			placeData[i] = (byte)(255 - i);
+		}
+		Drateria::CArchive* store = DModule1.ArchiveOpen(0, null);
+		Machine.SerializeSpannbockDatenArray((Drateria::hw*)blocks, store);
+		Machine.SerializeAufspannplatzArray((Drateria::hv*)places, store);
+		byte[] bytes = DModule1.ArchiveBytes(store);
+		DModule1.ArchiveClose(store);
+		Assert.Equal(2 + 2 * 184 + 2 + 3 * 64, bytes.Length);
+
+		byte* loadedBlocks = Record(20);
+		byte* loadedPlaces = Record(20);
+		Drateria::CArchive* load = DModule1.ArchiveOpen(1, bytes);
+		Machine.SerializeSpannbockDatenArray((Drateria::hw*)loadedBlocks, load);
+		Machine.SerializeAufspannplatzArray((Drateria::hv*)loadedPlaces, load);
+		DModule1.ArchiveClose(load);
+		Assert.Equal(2, *(int*)(loadedBlocks + 8));
+		Assert.Equal(3, *(int*)(loadedPlaces + 8));
+		Assert.Equal(Bytes(blockData, 2 * 184), Bytes((byte*)*(int*)(loadedBlocks + 4), 2 * 184));
+		Assert.Equal(Bytes(placeData, 3 * 64), Bytes((byte*)*(int*)(loadedPlaces + 4), 3 * 64));
+
+		Drateria::CArchive* shortLoad = DModule1.ArchiveOpen(1, new byte[] { 2, 0, 1, 2, 3 });
+		Assert.Throws<IOException>(() => Machine.SerializeSpannbockDatenArray((Drateria::hw*)Record(20), shortLoad));
+		DModule1.ArchiveClose(shortLoad);
+		Assert.Throws<ArgumentException>(() => Machine.SerializeAufspannplaetze(null, (CAufspannplatz*)null, 1));
+	}
+}
