@@ -1,9 +1,11 @@
 // Does the host's part: creates the real classes of the three parts and sets them going on the
 // files named on the command line.
+extern alias Drateria;
 extern alias Hf;
 using System;
 using System.IO;
 using Hf::Handfunktionen;
+using DrateriaModule = Drateria::ModulMachineDrateria;
 
 internal static class Program
 {
@@ -14,6 +16,10 @@ internal static class Program
 			if (file.EndsWith(".xml", StringComparison.OrdinalIgnoreCase))
 			{
 				PrintLayout(file);
+			}
+			else if (file == "drateria")
+			{
+				PrintDrateriaMachine();
 			}
 		}
 		return 0;
@@ -40,5 +46,27 @@ internal static class Program
 				}
 			}
 		}
+	}
+
+	/// <summary>
+	/// Creates the Drateria machine through the module's factory and prints what the host asks of it.
+	/// The machine access reads nothing of its object, so none is passed.
+	/// </summary>
+	private static unsafe void PrintDrateriaMachine()
+	{
+		Drateria::CMachine_Drateria* machine = (Drateria::CMachine_Drateria*)DrateriaModule.CreateMachineObject();
+		int type;
+		DrateriaModule.GetMachineType(null, &type);
+		Console.WriteLine("Drateria machine: type " + type);
+		Console.WriteLine("  maximum length " + DrateriaModule.GetMaximumLength(null) + ", unit factor " + DrateriaModule.GetUnitFactor(null) + ", default distance " + DrateriaModule.GetDefaultDistance(null));
+		Console.Write("  save planes allowed:");
+		for (int plane = 1; plane <= 6; plane++)
+		{
+			if (DrateriaModule.IsSavePlaneAllowed(machine, plane))
+			{
+				Console.Write(" " + plane);
+			}
+		}
+		Console.WriteLine();
 	}
 }
