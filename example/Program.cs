@@ -1,10 +1,12 @@
 // Does the host's part: creates the real classes of the three parts and sets them going on the
 // files named on the command line.
+extern alias Drateria;
 extern alias Hf;
 using System;
 using System.IO;
 using Hf::Handfunktionen;
 using NCXNet;
+using DrateriaModule = Drateria::ModulMachineDrateria;
 
 internal static class Program
 {
@@ -19,6 +21,10 @@ internal static class Program
 			else if (file.EndsWith(".ncx", StringComparison.OrdinalIgnoreCase))
 			{
 				PrintJob(file);
+			}
+			else if (file == "drateria")
+			{
+				PrintDrateriaMachine();
 			}
 		}
 		return 0;
@@ -97,5 +103,27 @@ internal static class Program
 	private static void PrintWork(CWork work, string indent)
 	{
 		Console.WriteLine(indent + "Work " + work.getWorkType() + " on side " + work.getSide() + " at " + work.getPoint1().getX() + "/" + work.getPoint1().getY() + ", parameters " + string.Join(" ", work.getArrParam()) + (work is FreeMilling milling ? ", " + milling.getMillingList().Count + " contour points" : ""));
+	}
+
+	/// <summary>
+	/// Creates the Drateria machine through the module's factory and prints what the host asks of it.
+	/// The machine access reads nothing of its object, so none is passed.
+	/// </summary>
+	private static unsafe void PrintDrateriaMachine()
+	{
+		Drateria::CMachine_Drateria* machine = (Drateria::CMachine_Drateria*)DrateriaModule.CreateMachineObject();
+		int type;
+		DrateriaModule.GetMachineType(null, &type);
+		Console.WriteLine("Drateria machine: type " + type);
+		Console.WriteLine("  maximum length " + DrateriaModule.GetMaximumLength(null) + ", unit factor " + DrateriaModule.GetUnitFactor(null) + ", default distance " + DrateriaModule.GetDefaultDistance(null));
+		Console.Write("  save planes allowed:");
+		for (int plane = 1; plane <= 6; plane++)
+		{
+			if (DrateriaModule.IsSavePlaneAllowed(machine, plane))
+			{
+				Console.Write(" " + plane);
+			}
+		}
+		Console.WriteLine();
 	}
 }
