@@ -1,0 +1,916 @@
+// Stand-in for the native functions that the Drateria module calls and no file defines: operator
+// new/delete (the stand-in heap of NCXNet, below 2 GiB), the MFC exceptions, arrays (CArray::SetSize and
+// destructors), CArchive (a memory archive here; the native one writes to a CFile), the Win32 calls
+// (windows, messages, code page conversion, pointer encoding), the C runtime (memmove_s, the atexit list
+// and its lock object), BSTR and VARIANT, and the plain stand-ins for the MFC windows and the program's
+// own native classes. Called as members of this assembly's Module1, which shadows NCXNet's.
+using System;
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Text;
+using System.Threading;
+
+internal unsafe partial class Module1
+{
+	/// <summary>
+	/// The deleting destructor as a method group (ejo), for callers that hand it on without taking
+	/// its address.
+	/// </summary>
+	internal delegate void DeletingDestructor(void* p);
+
+	// The C runtime's atexit lists and their lock: the lock object's GCHandle (ebz), its reference
+	// count (eca), the module list (size ebw, begin ebx, end eby) and the app-domain list.
+	internal static void* ebz;
+
+	internal static int eca;
+
+	internal static uint ebw;
+
+	internal static delegate*<void>* ebx;
+
+	internal static delegate*<void>* eby;
+
+	internal static uint __exit_list_size_app_domain;
+
+	internal static delegate*<void>* __onexitbegin_app_domain;
+
+	internal static delegate*<void>* __onexitend_app_domain;
+
+	// Heap
+
+	internal static void* @new(uint size)
+	{
+		return NativeHeap.Alloc(size);
+	}
+
+	internal static void delete(void* p)
+	{
+		NativeHeap.Free(p);
+	}
+
+	/// <summary>
+	/// delete[] of the narrow copy of a _bstr_t.
+	/// </summary>
+	internal static void hoj(uint p)
+	{
+		delete((void*)p);
+	}
+
+	/// <summary>
+	/// std::_Xbad_alloc.
+	/// </summary>
+	internal static void hpq()
+	{
+		throw new OutOfMemoryException();
+	}
+
+	/// <summary>
+	/// Runs the deleting destructor of an object whose construction did not finish.
+	/// </summary>
+	internal static void ___CxxCallUnwindDelDtor(delegate*<void*, void> dtor, void* p)
+	{
+		dtor(p);
+	}
+
+	internal static void ___CxxCallUnwindDelDtor(DeletingDestructor dtor, void* p)
+	{
+		dtor(p);
+	}
+
+	// MFC exceptions, seen by managed callers as managed exceptions
+
+	internal static void AfxThrowInvalidArgException()
+	{
+		throw new ArgumentException("Invalid argument.");
+	}
+
+	internal static void AfxThrowMemoryException()
+	{
+		throw new OutOfMemoryException();
+	}
+
+	internal static void AfxThrowOleException(int sc)
+	{
+		throw new COMException("OLE exception", sc);
+	}
+
+	/// <summary>
+	/// CArchiveException: cause 2 read-only, 3 end of file, 4 write-only.
+	/// </summary>
+	internal static void AfxThrowArchiveException(int cause, sbyte* lpszArchiveName)
+	{
+		if (cause == 3)
+		{
+			throw new EndOfStreamException("Archive exception: end of file.");
+		}
+		throw new IOException("Archive exception, cause " + cause + ".");
+	}
+
+	internal static void AfxThrowArchiveException(int cause, int lpszArchiveName)
+	{
+		AfxThrowArchiveException(cause, (sbyte*)lpszArchiveName);
+	}
+
+	// Native string (ATL.aj of NCXNet: a slot holding a pointer to the text)
+
+	private static sbyte* emptyText;
+
+	/// <summary>
+	/// Destructor.
+	/// </summary>
+	internal static void hlu(ATL.aj* e)
+	{
+		ATL.aj.Destroy(e);
+	}
+
+	/// <summary>
+	/// Assignment: the target gets its own copy of the text.
+	/// </summary>
+	internal static ATL.aj* hlv(ATL.aj* e, ATL.aj* source)
+	{
+		ATL.aj.Assign(e, source);
+		return e;
+	}
+
+	/// <summary>
+	/// The text (operator LPCSTR); an empty slot reads as "".
+	/// </summary>
+	internal static sbyte* hls(ATL.aj* e)
+	{
+		if (*(int*)e != 0)
+		{
+			return (sbyte*)*(int*)e;
+		}
+		if (emptyText == null)
+		{
+			emptyText = (sbyte*)@new(1);
+		}
+		return emptyText;
+	}
+
+	// BSTR and VARIANT (the layouts of NCXNet's stand-in)
+
+	internal static void SysFreeString(uint bstr)
+	{
+		if (bstr != 0)
+		{
+			delete((byte*)bstr - 4);
+		}
+	}
+
+	internal static int VariantClear(tagVARIANT* v)
+	{
+		_variant_t.Destroy((_variant_t*)v);
+		return 0;
+	}
+
+	/// <summary>
+	/// Clears the destination, then copies the source; a BSTR gets its own copy.
+	/// </summary>
+	internal static int VariantCopy(tagVARIANT* target, tagVARIANT* source)
+	{
+		if (target != source)
+		{
+			_variant_t.Destroy((_variant_t*)target);
+			_variant_t.Assign((_variant_t*)target, (_variant_t*)source);
+		}
+		return 0;
+	}
+
+	internal static void _com_issue_error(int hr)
+	{
+		throw new COMException("COM error", hr);
+	}
+
+	internal static int InterlockedDecrement(int* addend)
+	{
+		return Interlocked.Decrement(ref *addend);
+	}
+
+	// C runtime and Win32
+
+	/// <summary>
+	/// memmove_s: EINVAL (22) for a null pointer, ERANGE (34) when the count exceeds the target.
+	/// </summary>
+	internal static int memmove_s(void* dest, uint numberOfElements, void* src, uint count)
+	{
+		if (count == 0)
+		{
+			return 0;
+		}
+		if (dest == null || src == null)
+		{
+			return 22;
+		}
+		if (count > numberOfElements)
+		{
+			return 34;
+		}
+		Buffer.MemoryCopy(src, dest, numberOfElements, count);
+		return 0;
+	}
+
+	/// <summary>
+	/// MultiByteToWideChar on the narrow code page (Latin-1 here): a length of -1 counts the
+	/// terminator; with no target the needed length comes back, with too small a target 0.
+	/// </summary>
+	internal static int MultiByteToWideChar(uint codePage, uint dwFlags, sbyte* lpMultiByteStr, int cbMultiByte, ushort* lpWideCharStr, int cchWideChar)
+	{
+		int length = cbMultiByte;
+		if (length == -1)
+		{
+			length = 0;
+			while (lpMultiByteStr[length] != 0)
+			{
+				length++;
+			}
+			length++;
+		}
+		if (lpWideCharStr == null || cchWideChar == 0)
+		{
+			return length;
+		}
+		if (cchWideChar < length)
+		{
+			return 0;
+		}
+		for (int i = 0; i < length; i++)
+		{
+			lpWideCharStr[i] = (byte)lpMultiByteStr[i];
+		}
+		return length;
+	}
+
+	internal static void* EncodePointer(void* ptr)
+	{
+		return ptr;
+	}
+
+	internal static void* DecodePointer(void* ptr)
+	{
+		return ptr;
+	}
+
+	internal static int GetFocus()
+	{
+		return 0;
+	}
+
+	internal static int GetParent(int hWnd)
+	{
+		return 0;
+	}
+
+	internal static short GetKeyState(int nVirtKey)
+	{
+		return 0;
+	}
+
+	internal static int SendMessageA(int hWnd, uint Msg, uint wParam, int lParam)
+	{
+		return 0;
+	}
+
+	internal static int TranslateMessage(tagMSG* lpMsg)
+	{
+		return 0;
+	}
+
+	internal static int DispatchMessageA(tagMSG* lpMsg)
+	{
+		return 0;
+	}
+
+	// The atexit list's lock object, held through a GCHandle in ebz
+
+	internal static void hcf(object value)
+	{
+		ebz = (void*)GCHandle.ToIntPtr(GCHandle.Alloc(value));
+	}
+
+	internal static object hcg()
+	{
+		if (ebz == null)
+		{
+			return null;
+		}
+		return GCHandle.FromIntPtr(new IntPtr(ebz)).Target;
+	}
+
+	internal static void hch()
+	{
+		if (ebz != null)
+		{
+			GCHandle.FromIntPtr(new IntPtr(ebz)).Free();
+			ebz = null;
+		}
+	}
+
+	/// <summary>
+	/// Registers func on the module's atexit list.
+	/// </summary>
+	internal static int _atexit_m(delegate*<void> func)
+	{
+		fixed (uint* size = &ebw)
+		fixed (delegate*<void>** begin = &ebx)
+		fixed (delegate*<void>** end = &eby)
+		{
+			return _atexit_helper(func, size, end, begin);
+		}
+	}
+
+	/// <summary>
+	/// The atexit destructor that ejq registers: the static object it ends has nothing native here.
+	/// </summary>
+	internal static void ejr()
+	{
+	}
+
+	// Arrays (MFC CArray: the elements at 4, the count at 8, the capacity at 12, the grow-by at 16)
+
+	/// <summary>
+	/// CArray::SetSize: new elements are zeroed (constructed), removed ones destroyed (when the
+	/// elements own something).
+	/// </summary>
+	private static void SetSize(void* e, int nNewSize, int nGrowBy, int elementSize, delegate*<void*, void> destroy = null)
+	{
+		int* a = (int*)e;
+		if (nNewSize < 0)
+		{
+			AfxThrowInvalidArgException();
+		}
+		if (nGrowBy >= 0)
+		{
+			a[4] = nGrowBy;
+		}
+		if (nNewSize == 0)
+		{
+			FreeArray(e, elementSize, destroy);
+			return;
+		}
+		byte* data = (byte*)a[1];
+		if (data != null && nNewSize <= a[3])
+		{
+			for (int i = nNewSize; destroy != null && i < a[2]; i++)
+			{
+				destroy(data + i * elementSize);
+			}
+			for (int i = a[2] * elementSize; i < nNewSize * elementSize; i++)
+			{
+				data[i] = 0;
+			}
+			a[2] = nNewSize;
+			return;
+		}
+		int growBy = a[4];
+		if (growBy == 0)
+		{
+			growBy = Math.Min(1024, Math.Max(4, a[2] / 8));
+		}
+		int newMax = Math.Max(nNewSize, a[3] + growBy);
+		byte* newData = (byte*)@new((uint)(newMax * elementSize));
+		if (newData == null)
+		{
+			AfxThrowMemoryException();
+		}
+		if (data != null)
+		{
+			Buffer.MemoryCopy(data, newData, a[2] * elementSize, a[2] * elementSize);
+			delete(data);
+		}
+		a[1] = (int)newData;
+		a[2] = nNewSize;
+		a[3] = newMax;
+	}
+
+	/// <summary>
+	/// CArray destructor and RemoveAll: each element destroyed, the buffer freed.
+	/// </summary>
+	private static void FreeArray(void* e, int elementSize, delegate*<void*, void> destroy = null)
+	{
+		int* a = (int*)e;
+		for (int i = 0; destroy != null && i < a[2]; i++)
+		{
+			destroy((byte*)a[1] + i * elementSize);
+		}
+		delete((void*)a[1]);
+		a[1] = 0;
+		a[2] = 0;
+		a[3] = 0;
+	}
+
+	private static void DestroyStoerkonturVariable(void* p)
+	{
+		hlu((ATL.aj*)((byte*)p + 4));
+		VariantClear((tagVARIANT*)((byte*)p + 8));
+	}
+
+	private static void DestroyPresetting(void* p)
+	{
+		esb((dl*)((byte*)p + 4));
+		esc((dm*)((byte*)p + 24));
+		eri((ck*)((byte*)p + 44));
+	}
+
+	/// <summary>
+	/// CObArray destructor: the pointer buffer goes, the objects stay.
+	/// </summary>
+	internal static void hnu(CObArray* e)
+	{
+		FreeArray(e, 4);
+	}
+
+	internal static void eti(ck* e, int nNewSize, int nGrowBy)
+	{
+		SetSize(e, nNewSize, nGrowBy, 32);
+	}
+
+	internal static void etr(db* e, int nNewSize, int nGrowBy)
+	{
+		SetSize(e, nNewSize, nGrowBy, 8);
+	}
+
+	internal static void ets(dl* e, int nNewSize, int nGrowBy)
+	{
+		SetSize(e, nNewSize, nGrowBy, 16);
+	}
+
+	internal static void etu(dm* e, int nNewSize, int nGrowBy)
+	{
+		SetSize(e, nNewSize, nGrowBy, 96);
+	}
+
+	internal static void ewz(cn* e, int nNewSize, int nGrowBy)
+	{
+		SetSize(e, nNewSize, nGrowBy, 24, &DestroyStoerkonturVariable);
+	}
+
+	internal static void hko(ni* e, int nNewSize, int nGrowBy)
+	{
+		SetSize(e, nNewSize, nGrowBy, 208);
+	}
+
+	internal static void hkv(nk* e, int nNewSize, int nGrowBy)
+	{
+		SetSize(e, nNewSize, nGrowBy, 200);
+	}
+
+	internal static void hkx(nl* e, int nNewSize, int nGrowBy)
+	{
+		SetSize(e, nNewSize, nGrowBy, 4);
+	}
+
+	internal static void hlc(nn* e, int nNewSize, int nGrowBy)
+	{
+		SetSize(e, nNewSize, nGrowBy, 4);
+	}
+
+	internal static void hhv(np* e, int nNewSize, int nGrowBy)
+	{
+		SetSize(e, nNewSize, nGrowBy, 4);
+	}
+
+	internal static void hle(nq* e, int nNewSize, int nGrowBy)
+	{
+		SetSize(e, nNewSize, nGrowBy, 4);
+	}
+
+	internal static void hlg(nr* e, int nNewSize, int nGrowBy)
+	{
+		SetSize(e, nNewSize, nGrowBy, 4);
+	}
+
+	internal static void hli(ns* e, int nNewSize, int nGrowBy)
+	{
+		SetSize(e, nNewSize, nGrowBy, 32);
+	}
+
+	internal static void hlj(nt* e, int nNewSize, int nGrowBy)
+	{
+		SetSize(e, nNewSize, nGrowBy, 4);
+	}
+
+	internal static void hln(nv* e, int nNewSize, int nGrowBy)
+	{
+		SetSize(e, nNewSize, nGrowBy, 4);
+	}
+
+	internal static void eri(ck* e)
+	{
+		FreeArray(e, 32);
+	}
+
+	internal static void erk(cm* e)
+	{
+		FreeArray(e, 1);
+	}
+
+	internal static void erm(cq* e)
+	{
+		FreeArray(e, 32);
+	}
+
+	internal static void ern(cr* e)
+	{
+		FreeArray(e, 1);
+	}
+
+	internal static void err(cw* e)
+	{
+		FreeArray(e, 104);
+	}
+
+	internal static void erw(db* e)
+	{
+		FreeArray(e, 8);
+	}
+
+	internal static void esb(dl* e)
+	{
+		FreeArray(e, 16);
+	}
+
+	internal static void esc(dm* e)
+	{
+		FreeArray(e, 96);
+	}
+
+	internal static void esd(dn* e)
+	{
+		FreeArray(e, 64, &DestroyPresetting);
+	}
+
+	internal static void esf(dr* e)
+	{
+		FreeArray(e, 1);
+	}
+
+	internal static void ewu(cn* e)
+	{
+		FreeArray(e, 24, &DestroyStoerkonturVariable);
+	}
+
+	internal static void ffd(dh* e)
+	{
+		FreeArray(e, 32);
+	}
+
+	internal static void fff(di* e)
+	{
+		FreeArray(e, 1);
+	}
+
+	internal static void ffm(du* e)
+	{
+		FreeArray(e, 1);
+	}
+
+	/// <summary>
+	/// CPlex::FreeDataChain: each block's first slot links the next.
+	/// </summary>
+	internal static void hod(int pBlocks)
+	{
+		while (pBlocks != 0)
+		{
+			int next = *(int*)pBlocks;
+			delete((void*)pBlocks);
+			pBlocks = next;
+		}
+	}
+
+	/// <summary>
+	/// std::list head node (40 bytes): its links point at itself.
+	/// </summary>
+	internal static std.ca* erb(std.bx* e)
+	{
+		int* node = (int*)esi(1, null);
+		node[0] = (int)node;
+		node[1] = (int)node;
+		return (std.ca*)node;
+	}
+
+	// Record copies
+
+	internal static CVektor* hot(CVektor* e, CVektor* source)
+	{
+		if (e != source)
+		{
+			Buffer.MemoryCopy(source, e, 32, 32);
+		}
+		return e;
+	}
+
+	internal static void hpl(CCamVector* e, CCamVector* source)
+	{
+		CCamVector.Assign(e, source);
+	}
+
+	internal static void hms(CMachiningSetting* e, CMachiningSetting* source)
+	{
+		if (e != source)
+		{
+			Buffer.MemoryCopy(source, e, 96, 96);
+		}
+	}
+
+	// CArchive in memory: the mode at 24 (bit 0 loading), the buffer's start at 28, the current
+	// position at 32, its end at 36.
+
+	/// <summary>
+	/// A storing archive on an empty memory buffer (the stand-in for CArchive(CFile*, store)).
+	/// </summary>
+	internal static CArchive* NewMemoryArchive()
+	{
+		return (CArchive*)@new(40);
+	}
+
+	/// <summary>
+	/// Turns a storing archive into a loading one that reads back what was stored.
+	/// </summary>
+	internal static void LoadFromStart(CArchive* ar)
+	{
+		int* a = (int*)ar;
+		a[6] |= 1;
+		a[9] = a[8];
+		a[8] = a[7];
+	}
+
+	/// <summary>
+	/// CArchive::Write; the buffer grows as needed.
+	/// </summary>
+	internal static void hmb(CArchive* ar, void* lpBuf, uint nMax)
+	{
+		int* a = (int*)ar;
+		if ((a[6] & 1) != 0)
+		{
+			AfxThrowArchiveException(2, null);
+		}
+		if (a[8] + (int)nMax > a[9])
+		{
+			int used = a[8] - a[7];
+			int capacity = Math.Max(64, (used + (int)nMax) * 2);
+			byte* buffer = (byte*)@new((uint)capacity);
+			if (a[7] != 0)
+			{
+				Buffer.MemoryCopy((void*)a[7], buffer, used, used);
+				delete((void*)a[7]);
+			}
+			a[7] = (int)buffer;
+			a[8] = (int)buffer + used;
+			a[9] = (int)buffer + capacity;
+		}
+		Buffer.MemoryCopy(lpBuf, (void*)a[8], nMax, nMax);
+		a[8] += (int)nMax;
+	}
+
+	/// <summary>
+	/// CArchive::Read: the bytes read, fewer at the end of the data.
+	/// </summary>
+	internal static uint hma(CArchive* ar, void* lpBuf, uint nMax)
+	{
+		int* a = (int*)ar;
+		if ((a[6] & 1) == 0)
+		{
+			AfxThrowArchiveException(4, null);
+		}
+		uint n = Math.Min(nMax, (uint)(a[9] - a[8]));
+		Buffer.MemoryCopy((void*)a[8], lpBuf, nMax, n);
+		a[8] += (int)n;
+		return n;
+	}
+
+	private static void ReadExactly(CArchive* ar, void* p, uint size)
+	{
+		if (hma(ar, p, size) != size)
+		{
+			AfxThrowArchiveException(3, null);
+		}
+	}
+
+	/// <summary>
+	/// CArchive::WriteCount: a WORD below 0xFFFF, else 0xFFFF and a DWORD (and 0xFFFFFFFF and a
+	/// 64-bit count above that).
+	/// </summary>
+	internal static void hmd(CArchive* ar, uint dwCount)
+	{
+		ushort word = (ushort)Math.Min(dwCount, 0xFFFFu);
+		hmb(ar, &word, 2);
+		if (word == 0xFFFF)
+		{
+			hmb(ar, &dwCount, 4);
+			if (dwCount == 0xFFFFFFFF)
+			{
+				ulong count = dwCount;
+				hmb(ar, &count, 8);
+			}
+		}
+	}
+
+	/// <summary>
+	/// CArchive::ReadCount.
+	/// </summary>
+	internal static uint hmc(CArchive* ar)
+	{
+		ushort word;
+		ReadExactly(ar, &word, 2);
+		if (word != 0xFFFF)
+		{
+			return word;
+		}
+		uint dword;
+		ReadExactly(ar, &dword, 4);
+		if (dword != 0xFFFFFFFF)
+		{
+			return dword;
+		}
+		ulong count;
+		ReadExactly(ar, &count, 8);
+		return (uint)count;
+	}
+
+	/// <summary>
+	/// SerializeElements of pointer arrays: the 4-byte slots as bytes.
+	/// </summary>
+	private static void SerializeSlots(CArchive* ar, void* pElements, int nCount)
+	{
+		if (nCount != 0 && pElements == null)
+		{
+			AfxThrowInvalidArgException();
+		}
+		if ((*(int*)((byte*)ar + 24) & 1) == 0)
+		{
+			hmb(ar, pElements, (uint)nCount * 4);
+		}
+		else
+		{
+			ReadExactly(ar, pElements, (uint)nCount * 4);
+		}
+	}
+
+	internal static void hld(CArchive* ar, CNewBasicElement_pArray** pElements, int nCount)
+	{
+		SerializeSlots(ar, pElements, nCount);
+	}
+
+	internal static void hlf(CArchive* ar, nj** pElements, int nCount)
+	{
+		SerializeSlots(ar, pElements, nCount);
+	}
+
+	internal static void hlh(CArchive* ar, CNewBasicElement** pElements, int nCount)
+	{
+		SerializeSlots(ar, pElements, nCount);
+	}
+
+	internal static void hlk(CArchive* ar, nu** pElements, int nCount)
+	{
+		SerializeSlots(ar, pElements, nCount);
+	}
+
+	// MFC windows, dialogs and controls: plain stand-ins (no windows here)
+
+	internal static void DDX_Control(CDataExchange* pDX, int nIDC, CWnd* rControl)
+	{
+	}
+
+	/// <summary>
+	/// CWnd::FromHandle: no window maps to a handle here.
+	/// </summary>
+	internal static CWnd* hqd(int hWnd)
+	{
+		return null;
+	}
+
+	/// <summary>
+	/// CWnd::Default: the default window procedure's result.
+	/// </summary>
+	internal static int hqt(CWnd* e)
+	{
+		return 0;
+	}
+
+	internal static void hqe(CWnd* e)
+	{
+	}
+
+	internal static int hqf(CWnd* e)
+	{
+		return 0;
+	}
+
+	internal static void hqg(CWnd* e, sbyte* lpszString)
+	{
+	}
+
+	internal static void hql(CWnd* e, int nCmdShow)
+	{
+	}
+
+	internal static CWnd* hqm(CWnd* e)
+	{
+		return null;
+	}
+
+	internal static void hqq(CWnd* e, uint nSBCode, uint nPos, CScrollBar* pScrollBar)
+	{
+	}
+
+	internal static void hqr(CWnd* e, uint nSBCode, uint nPos, CScrollBar* pScrollBar)
+	{
+	}
+
+	internal static int hqs(CWnd* e, tagMSG* pMsg)
+	{
+		return 0;
+	}
+
+	internal static void* hqw(int hObject)
+	{
+		return null;
+	}
+
+	internal static CWnd* hmg(CWnd* e, int nID)
+	{
+		return null;
+	}
+
+	internal static void hmn(CAdsOcx* e, int handle)
+	{
+	}
+
+	internal static void hrb(CDialog* e)
+	{
+	}
+
+	internal static int hrc(CDialog* e, tagMSG* pMsg)
+	{
+		return 0;
+	}
+
+	internal static CImageList* hrw(int hImageList)
+	{
+		return null;
+	}
+
+	internal static AFX_MSGMAP* eur()
+	{
+		return null;
+	}
+
+	internal static AFX_MSGMAP* evj()
+	{
+		return null;
+	}
+
+	internal static AFX_MSGMAP* evt()
+	{
+		return null;
+	}
+
+	internal static AFX_MSGMAP* ewe()
+	{
+		return null;
+	}
+
+	internal static CRuntimeClass* hsk()
+	{
+		return null;
+	}
+
+	internal static CRuntimeClass* hsy()
+	{
+		return null;
+	}
+
+	internal static void ewj(CAufspannpositionDialog* e, int nPosition)
+	{
+	}
+
+	// The program's own native classes: plain stand-ins
+
+	/// <summary>
+	/// CContourClamp_Drateria constructor: the zeroed record.
+	/// </summary>
+	internal static CContourClamp_Drateria* ext(CContourClamp_Drateria* e)
+	{
+		return e;
+	}
+
+	internal static void hpt(CProfilDaten* e)
+	{
+	}
+
+	internal static void inv(CCoordinateSystem* e)
+	{
+	}
+
+	internal static bool hvf(CCoordinateSystem* e, CVektor* Vector, bool bIsPoint, CCoordinateSystem* pMainCoordinateSystem)
+	{
+		return false;
+	}
+
+	internal static bool hvg(CCoordinateSystem* e, CVektor* Vector, bool bIsPoint, CCoordinateSystem* pMainCoordinateSystem)
+	{
+		return false;
+	}
+}
