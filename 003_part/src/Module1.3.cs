@@ -144,7 +144,7 @@ internal partial class Module1
 	}
 
 	[SecurityCritical]
-	internal unsafe static int _atexit_helper(delegate*<void> func, uint* __pexit_list_size, delegate*<void>** __ponexitend_e, delegate*<void>** __ponexitbegin_e)
+	internal unsafe static int _atexit_helper(delegate*<void> func, uint* __pexit_list_size, int** __ponexitend_e, int** __ponexitbegin_e)
 	{
 		bool locked = true;
 		delegate*<void> registered = null;
@@ -160,8 +160,8 @@ internal partial class Module1
 			{
 				// The begin and end pointers are stored encoded, so they are decoded before use
 				// and encoded again before they are written back.
-				delegate*<void>* begin = (delegate*<void>*)Module1.DecodePointer(*__ponexitbegin_e);
-				delegate*<void>* end = (delegate*<void>*)Module1.DecodePointer(*__ponexitend_e);
+				int* begin = (int*)Module1.DecodePointer(*__ponexitbegin_e);
+				int* end = (int*)Module1.DecodePointer(*__ponexitend_e);
 				int usedBytes = (int)((long)end - (long)begin);
 				// The list is full when the used entries (bytes divided by 4) reach the capacity
 				// in entries. For example, with a capacity of 32 and 128 bytes used, 31 < 32, so
@@ -189,8 +189,8 @@ internal partial class Module1
 						// The end pointer is rebuilt from the byte offset, because the
 						// reallocation may move the block and leave the old begin and end pointers
 						// dangling.
-						end = (delegate*<void>*)((byte*)newBlock.ToPointer() + usedBytes);
-						begin = (delegate*<void>*)newBlock.ToPointer();
+						end = (int*)((byte*)newBlock.ToPointer() + usedBytes);
+						begin = (int*)newBlock.ToPointer();
 						uint listSize = *__pexit_list_size;
 						uint growEntries;
 						// The capacity grows by the same amount as the byte growth, counted in
@@ -210,16 +210,16 @@ internal partial class Module1
 						IntPtr newSize = new IntPtr((int)(*__pexit_list_size * 4U + 8U));
 						IntPtr oldBlock = new IntPtr(begin);
 						IntPtr newBlock = Marshal.ReAllocHGlobal(oldBlock, newSize);
-						end = (delegate*<void>*)((byte*)newBlock.ToPointer() + ((byte*)end - (byte*)begin));
-						begin = (delegate*<void>*)newBlock.ToPointer();
+						end = (int*)((byte*)newBlock.ToPointer() + ((byte*)end - (byte*)begin));
+						begin = (int*)newBlock.ToPointer();
 						*__pexit_list_size += 4U;
 					}
 				}
-				*end = func;
-				end = (delegate*<void>*)((byte*)end + 4);
+				*end = (int)func;
+				end = (int*)((byte*)end + 4);
 				registered = func;
-				*__ponexitbegin_e = (delegate*<void>*)Module1.EncodePointer(begin);
-				*__ponexitend_e = (delegate*<void>*)Module1.EncodePointer(end);
+				*__ponexitbegin_e = (int*)Module1.EncodePointer(begin);
+				*__ponexitend_e = (int*)Module1.EncodePointer(end);
 			}
 			catch (OutOfMemoryException)
 			{
@@ -250,7 +250,7 @@ internal partial class Module1
 			// The block holds 128 bytes, which is 32 entries of 4 bytes each. Begin and end start
 			// out equal, which marks the list as empty.
 			IntPtr block = Marshal.AllocHGlobal(128);
-			delegate*<void>* encoded = (delegate*<void>*)Module1.EncodePointer(block.ToPointer());
+			int* encoded = (int*)Module1.EncodePointer(block.ToPointer());
 			Module1.ebx = encoded;
 			Module1.eby = encoded;
 			Module1.ebw = 32U;
@@ -270,7 +270,7 @@ internal partial class Module1
 			return 1;
 		}
 		IntPtr block = Marshal.AllocHGlobal(128);
-		delegate*<void>* encoded = (delegate*<void>*)Module1.EncodePointer(block.ToPointer());
+		int* encoded = (int*)Module1.EncodePointer(block.ToPointer());
 		Module1.__onexitbegin_app_domain = encoded;
 		Module1.__onexitend_app_domain = Module1.__onexitbegin_app_domain;
 		Module1.__exit_list_size_app_domain = 32U;
@@ -408,7 +408,7 @@ internal partial class Module1
 	{
 		// Each node's payload is released while the links are still intact, before the head and
 		// the other fields are zeroed.
-		for (ne.CNode* node = *(ne.CNode**)((byte*)self + 4); node != null; node = *(ne.CNode**)node)
+		for (ne.CNode* node = (ne.CNode*)*(int*)((byte*)self + 4); node != null; node = (ne.CNode*)*(int*)node)
 		{
 			Module1.hlu((ATL.aj*)((byte*)node + 8));
 		}
@@ -484,13 +484,13 @@ internal partial class Module1
 	{
 		// The list must hold at least three nodes, because the links are followed without null
 		// checks. A node's payload starts 8 bytes in, after its next link.
-		nj.CNode* first = *(nj.CNode**)((byte*)list + 4);
-		__POSITION* secondPosition = *(__POSITION**)first;
+		nj.CNode* first = (nj.CNode*)*(int*)((byte*)list + 4);
+		__POSITION* secondPosition = (__POSITION*)*(int*)first;
 		// Each append passes the current count as the index, so the three lines are added after
 		// the existing ones, in list order.
 		Module1.SetLineAtGrow(arr, *(int*)((byte*)arr + 8), (CGeoLineElement*)((byte*)first + 8));
 		nj.CNode* second = (nj.CNode*)secondPosition;
-		__POSITION* thirdPosition = *(__POSITION**)secondPosition;
+		__POSITION* thirdPosition = (__POSITION*)*(int*)secondPosition;
 		Module1.SetLineAtGrow(arr, *(int*)((byte*)arr + 8), (CGeoLineElement*)((byte*)second + 8));
 		Module1.SetLineAtGrow(arr, *(int*)((byte*)arr + 8), (CGeoLineElement*)((byte*)thirdPosition + 8));
 	}
@@ -561,19 +561,19 @@ internal partial class Module1
 		}
 		// The count is always transferred before the elements, and the element pass uses the count
 		// field as it stands after any resize.
-		Module1.SerializeLineElements(ar, *(CGeoLineElement**)((byte*)self + 4), *(int*)((byte*)self + 8));
+		Module1.SerializeLineElements(ar, (CGeoLineElement*)*(int*)((byte*)self + 4), *(int*)((byte*)self + 8));
 	}
 
 	internal unsafe static __POSITION* GetLineListHead(nj* self)
 	{
-		return *(__POSITION**)((byte*)self + 4);
+		return (__POSITION*)*(int*)((byte*)self + 4);
 	}
 
 	internal unsafe static CGeoLineElement* GetNextLine(nj* self, __POSITION** rPosition)
 	{
 		// The position moves to the next node, held in the node's first field, and becomes null
 		// after the last node. The line returned is the one at the old position.
-		nj.CNode* node = *(nj.CNode**)rPosition;
+		nj.CNode* node = (nj.CNode*)*(int*)rPosition;
 		*(int*)rPosition = *(int*)node;
 		return (CGeoLineElement*)((byte*)node + 8);
 	}
@@ -610,7 +610,7 @@ internal partial class Module1
 			uint count = Module1.hmc(ar);
 			Module1.hkv(self, (int)count, -1);
 		}
-		Module1.SerializeFaceElements(ar, *(CFlaeche**)((byte*)self + 4), *(int*)((byte*)self + 8));
+		Module1.SerializeFaceElements(ar, (CFlaeche*)*(int*)((byte*)self + 4), *(int*)((byte*)self + 8));
 	}
 
 	internal unsafe static int GetBarCount(nl* self)
@@ -645,7 +645,7 @@ internal partial class Module1
 			uint count = Module1.hmc(ar);
 			Module1.hkx(self, (int)count, -1);
 		}
-		Module1.SerializeBarElements(ar, *(CXmlBarElement***)((byte*)self + 4), *(int*)((byte*)self + 8));
+		Module1.SerializeBarElements(ar, (CXmlBarElement**)*(int*)((byte*)self + 4), *(int*)((byte*)self + 8));
 	}
 
 	internal unsafe static int GetNmListCount(nm* self)
@@ -665,7 +665,7 @@ internal partial class Module1
 			uint count = Module1.hmc(ar);
 			Module1.hlc(self, (int)count, -1);
 		}
-		Module1.SerializeMacroElements(ar, *(CXml_McNew_Macro***)((byte*)self + 4), *(int*)((byte*)self + 8));
+		Module1.SerializeMacroElements(ar, (CXml_McNew_Macro**)*(int*)((byte*)self + 4), *(int*)((byte*)self + 8));
 	}
 
 	internal unsafe static int GetBasicArrayCount(np* self)
@@ -694,7 +694,7 @@ internal partial class Module1
 			uint count = Module1.hmc(ar);
 			Module1.hhv(self, (int)count, -1);
 		}
-		Module1.hld(ar, *(CNewBasicElement_pArray***)((byte*)self + 4), *(int*)((byte*)self + 8));
+		Module1.hld(ar, (CNewBasicElement_pArray**)*(int*)((byte*)self + 4), *(int*)((byte*)self + 8));
 	}
 
 	internal unsafe static int GetLineListCount(nq* self)
@@ -723,7 +723,7 @@ internal partial class Module1
 			uint count = Module1.hmc(ar);
 			Module1.hle(self, (int)count, -1);
 		}
-		Module1.hlf(ar, *(nj***)((byte*)self + 4), *(int*)((byte*)self + 8));
+		Module1.hlf(ar, (nj**)*(int*)((byte*)self + 4), *(int*)((byte*)self + 8));
 	}
 
 	internal unsafe static int GetBasicElementCount(nr* self)
@@ -762,7 +762,7 @@ internal partial class Module1
 			uint count = Module1.hmc(ar);
 			Module1.hlg(self, (int)count, -1);
 		}
-		Module1.hlh(ar, *(CNewBasicElement***)((byte*)self + 4), *(int*)((byte*)self + 8));
+		Module1.hlh(ar, (CNewBasicElement**)*(int*)((byte*)self + 4), *(int*)((byte*)self + 8));
 	}
 
 	internal unsafe static int GetVectorCount(ns* self)
@@ -837,7 +837,7 @@ internal partial class Module1
 			uint count = Module1.hmc(ar);
 			Module1.hlj(self, (int)count, -1);
 		}
-		Module1.hlk(ar, *(nu***)((byte*)self + 4), *(int*)((byte*)self + 8));
+		Module1.hlk(ar, (nu**)*(int*)((byte*)self + 4), *(int*)((byte*)self + 8));
 	}
 
 	internal unsafe static int GetIntListItemCount(nu* self)
@@ -865,11 +865,11 @@ internal partial class Module1
 		// is returned.
 		if (startAfter == null)
 		{
-			node = *(nu.CNode**)((byte*)self + 4);
+			node = (nu.CNode*)*(int*)((byte*)self + 4);
 		}
 		else
 		{
-			node = *(nu.CNode**)startAfter;
+			node = (nu.CNode*)*(int*)startAfter;
 		}
 		while (node != null)
 		{
@@ -883,7 +883,7 @@ internal partial class Module1
 			{
 				return (__POSITION*)node;
 			}
-			node = *(nu.CNode**)node;
+			node = (nu.CNode*)*(int*)node;
 		}
 		return null;
 	}
@@ -914,7 +914,7 @@ internal partial class Module1
 			uint count = Module1.hmc(ar);
 			Module1.hln(self, (int)count, -1);
 		}
-		Module1.etn(ar, *(int**)((byte*)self + 4), *(int*)((byte*)self + 8));
+		Module1.etn(ar, (int*)*(int*)((byte*)self + 4), *(int*)((byte*)self + 8));
 	}
 
 	internal unsafe static void ClearNwList(nw* self)

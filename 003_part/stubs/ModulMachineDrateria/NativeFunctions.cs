@@ -26,15 +26,15 @@ internal unsafe partial class Module1
 
 	internal static uint ebw;
 
-	internal static delegate*<void>* ebx;
+	internal static int* ebx;
 
-	internal static delegate*<void>* eby;
+	internal static int* eby;
 
 	internal static uint __exit_list_size_app_domain;
 
-	internal static delegate*<void>* __onexitbegin_app_domain;
+	internal static int* __onexitbegin_app_domain;
 
-	internal static delegate*<void>* __onexitend_app_domain;
+	internal static int* __onexitend_app_domain;
 
 	// Heap
 
@@ -312,8 +312,8 @@ internal unsafe partial class Module1
 	internal static int _atexit_m(delegate*<void> func)
 	{
 		fixed (uint* size = &ebw)
-		fixed (delegate*<void>** begin = &ebx)
-		fixed (delegate*<void>** end = &eby)
+		fixed (int** begin = &ebx)
+		fixed (int** end = &eby)
 		{
 			return _atexit_helper(func, size, end, begin);
 		}

@@ -1,0 +1,200 @@
+extern alias Drateria;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using Xunit;
+using D = Drateria::Module1;
+using DMessageHandler = Drateria::CMessageHandler;
+using DProducedBarEntry = Drateria::CProduced_Bar_Entry;
+
+/// <summary>
+/// ModulMachineDrateria: D5 the archive serialization of Module1.cs and Module1.3.cs, D6 mail and
+/// produced bar entry (003's copies), D7 module start-up and locks. Records come from the stand-in heap.
+/// </summary>
+public unsafe class DrateriaModuleTests
+{
+	private static void Counted()
+	{
+	}
+
+	/// <summary>Runs f while a WinForms timer closes every open form (message boxes); counts them.</summary>
+	private static T ClosingBoxes<T>(Func<T> f, out int closed)
+	{
+		HashSet<Form> seen = new HashSet<Form>();
+		System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
+		timer.Tick += (s, e) => { foreach (Form form in Application.OpenForms.Cast<Form>().ToList()) { form.Close(); seen.Add(form); } };
+		timer.Start();
+		try { return f(); }
+		finally { timer.Stop(); timer.Dispose(); closed = seen.Count; }
+	}
+
+	/// <summary>Accepts one SMTP session on 127.0.0.1 and keeps every line the client sent.</summary>
+	private static int StartSmtpSink(List<string> lines, out Thread thread)
+	{
+		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+		listener.Start();
+		thread = new Thread(() =>
+		{
+			using (TcpClient client = listener.AcceptTcpClient())
+			using (NetworkStream stream = client.GetStream())
+			{
+				StreamReader reader = new StreamReader(stream, Encoding.ASCII);
+				StreamWriter writer = new StreamWriter(stream, Encoding.ASCII) { AutoFlush = true, NewLine = "\r\n" };
+				writer.WriteLine("220 localhost");
+				bool data = false;
+				string line;
+				while ((line = reader.ReadLine()) != null)
+				{
+					lines.Add(line);
+					if (data) { if (line == ".") { data = false; writer.WriteLine("250 queued"); } continue; }
+					string verb = line.Split(' ')[0].ToUpperInvariant();
+					if (verb == "DATA") { data = true; writer.WriteLine("354 go on"); }
+					else if (verb == "QUIT") { writer.WriteLine("221 bye"); break; }
+					else writer.WriteLine("250 OK");
+				}
+			}
+			listener.Stop();
+		});
+		thread.IsBackground = true;
+		thread.Start();
+		return ((IPEndPoint)listener.LocalEndpoint).Port;
+	}
+
+	[Fact]
+	public void ArraysGoThroughAnArchiveAndBack()
+	{
+		Drateria::nv* ints = (Drateria::nv*)NativeHeap.Alloc(20);
+		D.hln(ints, 3, -1);
+		for (int i = 0; i < 3; i++)
+		{
+			*D.GetIntAt(ints, i) = 100 + i;
+		}
+		Drateria::ni* lines = (Drateria::ni*)NativeHeap.Alloc(20);
+		CGeoLineElement* line = (CGeoLineElement*)NativeHeap.Alloc(208);
+		for (int i = 0; i < 2; i++)
+		{
+			*(double*)((byte*)line + 8) = 1.5 + i;
+			*(double*)((byte*)line + 104 + 96) = -7 - i;
+			Assert.Equal(i, D.AddLine(lines, line));
+		}
+
+		Drateria::CArchive* ar = D.NewMemoryArchive();
+		D.SerializeIntArray(ints, ar);
+		D.SerializeLineArray(lines, ar);
+		D.LoadFromStart(ar);
+		Drateria::nv* intsBack = (Drateria::nv*)NativeHeap.Alloc(20);
+		Drateria::ni* linesBack = (Drateria::ni*)NativeHeap.Alloc(20);
+		D.SerializeIntArray(intsBack, ar);
+		D.SerializeLineArray(linesBack, ar);
+		Assert.Equal(3, D.GetIntCount(intsBack));
+		Assert.Equal(new[] { 100, 101, 102 }, Enumerable.Range(0, 3).Select(i => *D.GetIntAt(intsBack, i)).ToArray());
+		Assert.Equal(2, D.GetLineCount(linesBack));
+		Assert.Equal(2.5, *(double*)((byte*)D.GetLineAt(linesBack, 1) + 8));
+		Assert.Equal(-8.0, *(double*)((byte*)D.GetLineAt(linesBack, 1) + 200));
+		Assert.Throws<ArgumentException>(() => D.GetLineAt(linesBack, 2));
+
+		// Data that runs out before the count is met ends the load with the end-of-file exception.
+		Drateria::CArchive* ints3 = D.NewMemoryArchive();
+		D.SerializeIntArray(ints, ints3);
+		D.LoadFromStart(ints3);
+		Assert.Throws<EndOfStreamException>(() => D.SerializeLineArray(linesBack, ints3));
+		// No elements with a count is refused before anything is transferred.
+		Assert.Throws<ArgumentException>(() => D.etn(ar, null, 1));
+	}
+
+	[Fact]
+	public void MailGoesToTheServerAndFailuresShowABox()
+	{
+		List<string> lines = new List<string>();
+		int port = StartSmtpSink(lines, out Thread sink);
+		DMessageHandler handler = new DMessageHandler("127.0.0.1", port);
+		handler.setMailAddressFrom("machine@example.com", "Drateria");
+		handler.addMailAddressTo("operator@example.com", "Operator", false);
+		handler.addMailAddressTo("lead@example.com", "Lead", true);
+		Assert.True(handler.sendMessage("Bar 7 done", "Profile 4711 cut"));
+		Assert.True(sink.Join(10000));
+		Assert.Contains(lines, l => l.StartsWith("MAIL FROM:<machine@example.com>"));
+		Assert.Contains(lines, l => l.StartsWith("RCPT TO:<operator@example.com>"));
+		Assert.Contains(lines, l => l.StartsWith("RCPT TO:<lead@example.com>"));
+		Assert.Contains(lines, l => l.StartsWith("Subject: Bar 7 done"));
+
+		// A malformed address is shown in a box, not thrown; a failed send is shown, reported and
+		// drops the message.
+		ClosingBoxes(() => { handler.addMailAddressTo("no address", "Nobody", false); return 0; }, out int closed);
+		Assert.Equal(1, closed);
+		TcpListener unused = new TcpListener(IPAddress.Loopback, 0);
+		unused.Start();
+		int closedPort = ((IPEndPoint)unused.LocalEndpoint).Port;
+		unused.Stop();
+		DMessageHandler failing = new DMessageHandler("127.0.0.1", closedPort);
+		failing.setMailAddressFrom("machine@example.com");
+		failing.addMailAddressTo("operator@example.com", "Operator", false);
+		Assert.False(ClosingBoxes(() => failing.sendMessage("s", "b"), out closed));
+		Assert.Equal(1, closed);
+		Assert.Null(failing.getMessage());
+	}
+
+	[Fact]
+	public void ProducedBarEntryIsWrittenAndReadAsXml()
+	{
+		DProducedBarEntry entry = new DProducedBarEntry("Bar 7", 3, "Job 12") { m_strUID = "u1", m_nStatus = 2 };
+		XmlSerializer serializer = new XmlSerializer(typeof(DProducedBarEntry));
+		StringWriter text = new StringWriter();
+		serializer.Serialize(text, entry);
+		Assert.Contains("Job=\"Job 12\"", text.ToString());
+		Assert.Contains("<ElementCount>3</ElementCount>", text.ToString());
+		DProducedBarEntry back = (DProducedBarEntry)serializer.Deserialize(new StringReader(text.ToString()));
+		Assert.Equal(("Bar 7", 3L, "Job 12", "u1", "", 2L), (back.m_ElementName, back.m_nElementCount, back.m_Jobname, back.m_strUID, back.m_strArtikelnummer, back.m_nStatus));
+		back.init("Bar 8", 1, "Job 12", "A1", "P1", "u2");
+		Assert.Equal(0L, back.m_nStatus);
+	}
+
+	[Fact]
+	public void ModuleStartUpHoldsTheLockAndKeepsTheAtexitList()
+	{
+		// The first use of the module started it: the lock, the two lists, ejr registered first.
+		Assert.True(D.IsLockInitialized());
+		int references = D.eca;
+		Assert.Equal(2, references);
+		int* begin = (int*)D.DecodePointer(D.ebx);
+		Assert.Equal((int)(delegate*<void>)&D.ejr, begin[0]);
+		int count = (int)((int*)D.DecodePointer(D.eby) - begin);
+		Assert.Equal(32u, D.ebw);
+
+		// References count up and down; the last release ends the lock, and nothing registers
+		// without it; the next reference makes a new lock counting from 1.
+		D.AcquireLockReference();
+		Assert.Equal(3, D.eca);
+		for (int i = 0; i < 3; i++)
+		{
+			D.ReleaseLockReference();
+		}
+		Assert.False(D.IsLockInitialized());
+		Assert.False(D.TryEnterLock());
+		Assert.Equal(-1, D._atexit_m(&Counted));
+		Assert.True(D.InitializeLock());
+		Assert.Equal(1, D.eca);
+		Assert.True(D.TryEnterLock());
+		Assert.True(D.TryExitLock());
+		D.AcquireLockReference();
+
+		// The list grows from 32 to 64 slots, keeping what it holds; a null function is refused.
+		for (int i = 0; i < 40; i++)
+		{
+			Assert.Equal(0, D._atexit_m(&Counted));
+		}
+		Assert.Equal(-1, D._atexit_m(null));
+		Assert.Equal(64u, D.ebw);
+		begin = (int*)D.DecodePointer(D.ebx);
+		Assert.Equal(count + 40, (int)((int*)D.DecodePointer(D.eby) - begin));
+		Assert.Equal((int)(delegate*<void>)&D.ejr, begin[0]);
+		Assert.Equal((int)(delegate*<void>)&Counted, begin[count + 39]);
+	}
+}
