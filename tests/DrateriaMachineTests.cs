@@ -180,27 +180,29 @@ public unsafe class DrateriaMachineTests
 		{
 			placeData[i] = (byte)(255 - i);
 		}
-		Drateria::CArchive* store = DModule1.ArchiveOpen(0, null);
-		Machine.SerializeSpannbockDatenArray((Drateria::hw*)blocks, store);
-		Machine.SerializeAufspannplatzArray((Drateria::hv*)places, store);
-		byte[] bytes = DModule1.ArchiveBytes(store);
-		DModule1.ArchiveClose(store);
-		Assert.Equal(2 + 2 * 184 + 2 + 3 * 64, bytes.Length);
+		Drateria::CArchive* archive = DModule1.NewMemoryArchive();
+		Machine.SerializeSpannbockDatenArray((Drateria::hw*)blocks, archive);
+		Machine.SerializeAufspannplatzArray((Drateria::hv*)places, archive);
+		Assert.Equal(2 + 2 * 184 + 2 + 3 * 64, *(int*)((byte*)archive + 32) - *(int*)((byte*)archive + 28));
 
 		byte* loadedBlocks = Record(20);
 		byte* loadedPlaces = Record(20);
-		Drateria::CArchive* load = DModule1.ArchiveOpen(1, bytes);
-		Machine.SerializeSpannbockDatenArray((Drateria::hw*)loadedBlocks, load);
-		Machine.SerializeAufspannplatzArray((Drateria::hv*)loadedPlaces, load);
-		DModule1.ArchiveClose(load);
+		DModule1.LoadFromStart(archive);
+		Machine.SerializeSpannbockDatenArray((Drateria::hw*)loadedBlocks, archive);
+		Machine.SerializeAufspannplatzArray((Drateria::hv*)loadedPlaces, archive);
 		Assert.Equal(2, *(int*)(loadedBlocks + 8));
 		Assert.Equal(3, *(int*)(loadedPlaces + 8));
 		Assert.Equal(Bytes(blockData, 2 * 184), Bytes((byte*)*(int*)(loadedBlocks + 4), 2 * 184));
 		Assert.Equal(Bytes(placeData, 3 * 64), Bytes((byte*)*(int*)(loadedPlaces + 4), 3 * 64));
 
-		Drateria::CArchive* shortLoad = DModule1.ArchiveOpen(1, new byte[] { 2, 0, 1, 2, 3 });
-		Assert.Throws<IOException>(() => Machine.SerializeSpannbockDatenArray((Drateria::hw*)Record(20), shortLoad));
-		DModule1.ArchiveClose(shortLoad);
+		Drateria::CArchive* shortLoad = DModule1.NewMemoryArchive();
+		byte[] shortData = { 2, 0, 1, 2, 3 };
+		fixed (byte* data = shortData)
+		{
+			DModule1.hmb(shortLoad, data, 5);
+		}
+		DModule1.LoadFromStart(shortLoad);
+		Assert.Throws<EndOfStreamException>(() => Machine.SerializeSpannbockDatenArray((Drateria::hw*)Record(20), shortLoad));
 		Assert.Throws<ArgumentException>(() => Machine.SerializeAufspannplaetze(null, (CAufspannplatz*)null, 1));
 	}
 }
