@@ -540,7 +540,7 @@ namespace ATL
 /// </summary>
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 608)]
-public struct CToolData
+public partial struct CToolData
 {
     public static unsafe void Assign(CToolData* target, CToolData* source)
     {
@@ -708,7 +708,7 @@ internal struct CCamElementPointer
 
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 12)]
-internal struct CCoordinateSystemIdentifer
+internal partial struct CCoordinateSystemIdentifer
 {
     /// <summary>
     /// The first two 32-bit fields are plain values and are copied as is. The ATL member at offset
@@ -733,7 +733,7 @@ internal struct CCoordinateSystemIdentifer
 
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 208)]
-internal struct CGeoLineElement
+internal partial struct CGeoLineElement
 {
     public static unsafe void Assign(CGeoLineElement* target, CGeoLineElement* source)
     {

@@ -1,0 +1,414 @@
+// Stand-in for the native functions src/Module1.cs and src/Module1.2.cs call and no file defines:
+// the MFC exceptions (AfxThrow*), CArchive on an in-memory file, CArray SetSize/SetAtGrow and
+// destructors, the STL head nodes and allocation failure, BSTR/VARIANT conversions, the C runtime's
+// free and the managed atexit, the program's rounding (DoubleRound) and record assignments; the
+// rest (dialog items, ADS notifications, locks, runtime classes, destructors of records that own
+// nothing here) is a plain stand-in.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Text;
+
+internal unsafe partial class Module1
+{
+	private static readonly List<MemoryStream> archiveFiles = new List<MemoryStream>();
+
+	private static readonly Stack<Action> exitHandlers = new Stack<Action>();
+
+	internal static void AfxThrowInvalidArgException()
+	{
+		throw new ArgumentException("Invalid argument.");
+	}
+
+	internal static void AfxThrowMemoryException()
+	{
+		throw new OutOfMemoryException();
+	}
+
+	internal static void AfxThrowOleException(int sc)
+	{
+		throw new COMException("OLE error.", sc);
+	}
+
+	/// <summary>
+	/// The archive exception; its cause (3: end of file) is the HResult.
+	/// </summary>
+	internal static void AfxThrowArchiveException(int cause, sbyte* lpszArchiveName)
+	{
+		throw new IOException("Archive error.", cause);
+	}
+
+	/// <summary>
+	/// std::_Xbad_alloc: an allocation that cannot be made.
+	/// </summary>
+	internal static void ghd()
+	{
+		throw new OutOfMemoryException();
+	}
+
+	/// <summary>
+	/// Rounds to nDigits decimals, away from zero when the next digit is nRoundFrom or more.
+	/// </summary>
+	internal static double DoubleRound(double dValue, int nDigits, int nRoundFrom)
+	{
+		double factor = Math.Pow(10.0, nDigits);
+		double scaled = Math.Abs(dValue) * factor;
+		double whole = Math.Floor(scaled);
+		if (scaled - whole >= nRoundFrom / 10.0 - 1e-9)
+		{
+			whole += 1.0;
+		}
+		return Math.Sign(dValue) * whole / factor;
+	}
+
+	/// <summary>
+	/// Managed atexit: the handlers run in reverse order when the process ends.
+	/// </summary>
+	internal static int _atexit_m(Action func)
+	{
+		lock (exitHandlers)
+		{
+			if (exitHandlers.Count == 0)
+			{
+				AppDomain.CurrentDomain.ProcessExit += delegate
+				{
+					while (exitHandlers.Count > 0)
+					{
+						exitHandlers.Pop()();
+					}
+				};
+			}
+			exitHandlers.Push(func);
+		}
+		return 0;
+	}
+
+	internal static void dpk()
+	{
+	}
+
+	internal static void gfh(void* p)
+	{
+		delete(p);
+	}
+
+	internal static void gfh(int p)
+	{
+		delete((void*)p);
+	}
+
+	internal static void gfp(uint p)
+	{
+		delete((void*)p);
+	}
+
+	/// <summary>
+	/// The in-memory file of the archive: its number (from 1) at 0, 0 until first used. Writes
+	/// append, reads go on from where the last read stopped.
+	/// </summary>
+	private static MemoryStream ArchiveFile(CArchive* ar)
+	{
+		lock (archiveFiles)
+		{
+			if (*(int*)ar == 0)
+			{
+				archiveFiles.Add(new MemoryStream());
+				*(int*)ar = archiveFiles.Count;
+			}
+			return archiveFiles[*(int*)ar - 1];
+		}
+	}
+
+	internal static void gcd(CArchive* ar, void* lpBuf, uint nMax)
+	{
+		byte[] bytes = new byte[nMax];
+		Marshal.Copy((IntPtr)lpBuf, bytes, 0, (int)nMax);
+		MemoryStream file = ArchiveFile(ar);
+		long read = file.Position;
+		file.Seek(0, SeekOrigin.End);
+		file.Write(bytes, 0, bytes.Length);
+		file.Position = read;
+	}
+
+	/// <summary>
+	/// Reads up to nMax bytes; returns how many there were.
+	/// </summary>
+	internal static uint gcc(CArchive* ar, void* lpBuf, uint nMax)
+	{
+		byte[] bytes = new byte[nMax];
+		int count = ArchiveFile(ar).Read(bytes, 0, (int)nMax);
+		Marshal.Copy(bytes, 0, (IntPtr)lpBuf, count);
+		return (uint)count;
+	}
+
+	/// <summary>
+	/// WriteCount: a WORD, or 0xFFFF and a DWORD for larger counts.
+	/// </summary>
+	internal static void gcf(CArchive* ar, uint dwCount)
+	{
+		ushort word = dwCount < 0xFFFF ? (ushort)dwCount : (ushort)0xFFFF;
+		gcd(ar, &word, 2);
+		if (word == 0xFFFF)
+		{
+			gcd(ar, &dwCount, 4);
+		}
+	}
+
+	internal static uint gce(CArchive* ar)
+	{
+		ushort word = 0;
+		if (gcc(ar, &word, 2) != 2)
+		{
+			AfxThrowArchiveException(3, null);
+		}
+		if (word != 0xFFFF)
+		{
+			return word;
+		}
+		uint count = 0;
+		if (gcc(ar, &count, 4) != 4)
+		{
+			AfxThrowArchiveException(3, null);
+		}
+		return count;
+	}
+
+	/// <summary>
+	/// CArray::SetSize on the array layout (data 4, size 8, capacity 12, grow-by 16); new elements
+	/// are zero, as the stand-in's records are when constructed.
+	/// </summary>
+	private static void SetArraySize(void* array, int nNewSize, int nGrowBy, int elementSize)
+	{
+		int* a = (int*)array;
+		if (nNewSize < 0)
+		{
+			AfxThrowInvalidArgException();
+		}
+		if (nGrowBy >= 0)
+		{
+			a[4] = nGrowBy;
+		}
+		if (nNewSize == 0)
+		{
+			FreeArray(array);
+			return;
+		}
+		if (nNewSize > a[3])
+		{
+			int grow = a[4] != 0 ? a[4] : Math.Min(1024, Math.Max(4, a[2] / 8));
+			int max = a[1] == 0 ? Math.Max(nNewSize, a[4]) : Math.Max(nNewSize, a[3] + grow);
+			byte* data = (byte*)@new((uint)(max * elementSize));
+			if (data == null)
+			{
+				AfxThrowMemoryException();
+			}
+			if (a[1] != 0)
+			{
+				Buffer.MemoryCopy((void*)a[1], data, (long)max * elementSize, (long)a[2] * elementSize);
+				delete((void*)a[1]);
+			}
+			a[1] = (int)data;
+			a[3] = max;
+		}
+		else
+		{
+			for (long i = (long)a[2] * elementSize; i < (long)nNewSize * elementSize; i++)
+			{
+				((byte*)a[1])[i] = 0;
+			}
+		}
+		a[2] = nNewSize;
+	}
+
+	/// <summary>
+	/// Array destructor / RemoveAll: frees the data and empties the array.
+	/// </summary>
+	private static void FreeArray(void* array)
+	{
+		int* a = (int*)array;
+		delete((void*)a[1]);
+		a[1] = 0;
+		a[2] = 0;
+		a[3] = 0;
+	}
+
+	internal static void efe(em* e, int nNewSize, int nGrowBy)
+	{
+		SetArraySize(e, nNewSize, nGrowBy, sizeof(CVektor));
+	}
+
+	internal static void efj(fa* e, int nNewSize, int nGrowBy)
+	{
+		SetArraySize(e, nNewSize, nGrowBy, sizeof(CProdTableItem));
+	}
+
+	internal static void efm(ff* e, int nNewSize, int nGrowBy)
+	{
+		SetArraySize(e, nNewSize, nGrowBy, sizeof(CClampPresetting));
+	}
+
+	internal static void efo(fg* e, int nNewSize, int nGrowBy)
+	{
+		SetArraySize(e, nNewSize, nGrowBy, sizeof(CMachiningSetting));
+	}
+
+	internal static void eft(ft* e, int nNewSize, int nGrowBy)
+	{
+		SetArraySize(e, nNewSize, nGrowBy, sizeof(CBarLink));
+	}
+
+	/// <summary>
+	/// CUIntArray::SetAtGrow.
+	/// </summary>
+	internal static void gik(CUIntArray* e, int nIndex, uint newElement)
+	{
+		if (nIndex < 0)
+		{
+			AfxThrowInvalidArgException();
+		}
+		if (nIndex >= e->m_nSize)
+		{
+			SetArraySize(e, nIndex + 1, -1, 4);
+		}
+		((uint*)*((int*)e + 1))[nIndex] = newElement;
+	}
+
+	internal static void gev(CObArray* e) => FreeArray(e);
+	internal static void ecq(em* e) => FreeArray(e);
+	internal static void ecs(eo* e) => FreeArray(e);
+	internal static void ecu(eq* e) => FreeArray(e);
+	internal static void ecv(er* e) => FreeArray(e);
+	internal static void ecz(ev* e) => FreeArray(e);
+	internal static void edc(ey* e) => FreeArray(e);
+	internal static void edg(fc* e) => FreeArray(e);
+	internal static void edi(ff* e) => FreeArray(e);
+	internal static void edj(fg* e) => FreeArray(e);
+	internal static void edl(fh* e) => FreeArray(e);
+	internal static void edm(fi* e) => FreeArray(e);
+	internal static void edo(fk* e) => FreeArray(e);
+	internal static void edr(fo* e) => FreeArray(e);
+	internal static void edu(fs* e) => FreeArray(e);
+	internal static void edv(ft* e) => FreeArray(e);
+
+	/// <summary>
+	/// Head node of an empty list: next and previous point at itself.
+	/// </summary>
+	private static int ListHead(uint size)
+	{
+		int* node = (int*)@new(size);
+		if (node == null)
+		{
+			ghd();
+		}
+		node[0] = (int)node;
+		node[1] = (int)node;
+		return (int)node;
+	}
+
+	/// <summary>
+	/// Head node of an empty tree: left, parent and right point at itself; black and nil.
+	/// </summary>
+	private static int TreeHead(uint size)
+	{
+		int* node = (int*)@new(size);
+		if (node == null)
+		{
+			ghd();
+		}
+		node[0] = node[1] = node[2] = (int)node;
+		((byte*)node)[12] = 1;
+		((byte*)node)[13] = 1;
+		return (int)node;
+	}
+
+	internal static int eci(std.dl* e) => ListHead((uint)sizeof(std.eb));
+	internal static int eck(std.du* e) => ListHead((uint)sizeof(std.dt));
+	internal static int ecj(std.dq* e) => TreeHead((uint)sizeof(std.dp));
+	internal static int eol(std.kn* e) => TreeHead((uint)sizeof(std.km));
+
+	internal static void ebc(std.cz* e, std.cz* right)
+	{
+	}
+
+	internal static void ggb(CVektor* e, CVektor* right)
+	{
+		CopyRecord(e, right, sizeof(CVektor));
+	}
+
+	internal static void ggw(CCamVector* e, CCamVector* right)
+	{
+		CopyRecord(e, right, sizeof(CCamVector));
+	}
+
+	internal static void gcw(CMachiningSetting* e, CMachiningSetting* right)
+	{
+		CopyRecord(e, right, sizeof(CMachiningSetting));
+	}
+
+	/// <summary>
+	/// _com_util::ConvertStringToBSTR: the narrow (Latin-1) text as a new BSTR; null stays null.
+	/// </summary>
+	internal static ushort* gki(sbyte* pSrc)
+	{
+		if (pSrc == null)
+		{
+			return null;
+		}
+		fixed (char* text = new string(pSrc, 0, Strlen(pSrc), Encoding.GetEncoding(28591)))
+		{
+			return SysAllocString((ushort*)text);
+		}
+	}
+
+	private static int Strlen(sbyte* text)
+	{
+		int length = 0;
+		while (text[length] != 0)
+		{
+			length++;
+		}
+		return length;
+	}
+
+	/// <summary>
+	/// COleVariant = CString: clears the variant, then holds the text as a BSTR.
+	/// </summary>
+	internal static void gko(COleVariant* e, ATL.aj* strSrc)
+	{
+		VariantClear((tagVARIANT*)e);
+		*(int*)((byte*)e + 8) = (int)gki(gbq(strSrc));
+		*(ushort*)e = VT_BSTR;
+	}
+
+	internal static CWnd* gci(CWnd* e, int nID)
+	{
+		return null;
+	}
+
+	internal static void gcq(CAdsOcx* e, int hNotification)
+	{
+	}
+
+	internal static void ghw(CSingleLock* e)
+	{
+	}
+
+	internal static void ghj(CProfilDaten* e)
+	{
+	}
+
+	internal static void dyq(CXml_Base* e)
+	{
+	}
+
+	internal static CRuntimeClass* ghx()
+	{
+		return null;
+	}
+
+	internal static CRuntimeClass* gim()
+	{
+		return null;
+	}
+}
