@@ -246,4 +246,29 @@ public unsafe class Hs100BridgeTests
 		uint* data = (uint*)*((int*)types + 1);
 		Assert.Equal(new uint[] { 2, 6, 7, 4, 10, 4 }, new[] { data[0], data[1], data[2], data[3], data[4], data[5] });
 	}
+	[Fact]
+	public void ContourMapIsFreedNodeByNode()
+	{
+		std.da* map = New<std.da>(8);
+		Module1.ebe(map, null, null);
+		int head = *(int*)map;
+		int* root = (int*)Module1.eea(1, null);
+		int* child = (int*)Module1.eea(1, null);
+		root[0] = (int)child;
+		root[1] = root[2] = child[0] = child[2] = head;
+		child[1] = (int)root;
+		byte* rootText = SetContour(root, 'r');
+		byte* childText = SetContour(child, 'c');
+		Module1.eca(map, (std.dp*)root);
+		// Both contour texts went back to the heap; the head node stays.
+		Assert.True(NativeHeap.Alloc(501) == childText);
+		Assert.True(NativeHeap.Alloc(501) == rootText);
+		Assert.Equal(1, ((byte*)head)[13]);
+	}
+
+	private static byte* SetContour(int* node, char c)
+	{
+		Module1.SetText((ATL.aj*)((byte*)node + 20), new string(c, 500));
+		return (byte*)*(int*)((byte*)node + 20);
+	}
 }

@@ -520,7 +520,7 @@ internal partial class Module1
 			do
 			{
 				eca(e, _Rootnode->_Right);
-				ptr = *(std.dp**)ptr;
+				ptr = (std.dp*)*(int*)ptr;
 				std.dv* sheredArrysOfAlreadyPassedContours = &_Rootnode->_Myval.second.sheredArrysOfAlreadyPassedContours;
 				gbu((ATL.aj*)sheredArrysOfAlreadyPassedContours);
 				delete(_Rootnode);
@@ -1204,7 +1204,7 @@ internal partial class Module1
 			do
 			{
 				enm(e, _Rootnode->_Right);
-				ptr = *(std.km**)ptr;
+				ptr = (std.km*)*(int*)ptr;
 				delete(_Rootnode);
 				_Rootnode = ptr;
 			}

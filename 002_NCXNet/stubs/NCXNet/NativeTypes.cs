@@ -33,7 +33,8 @@ internal struct CUIntArray
 }
 
 /// <summary>
-/// MFC archive; the mode word sits at 24 (bit 0 set: loading).
+/// MFC archive; the mode word sits at 24 (bit 0 set: loading). The stand-in keeps the number of
+/// its in-memory file at 0.
 /// </summary>
 [NativeCppClass] [StructLayout(LayoutKind.Sequential, Size = 28)] internal struct CArchive { }
 
