@@ -25,6 +25,30 @@ internal struct CWandung
 
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 20)]
+internal struct fc
+{
+}
+
+[NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size = 20)]
+internal struct fh
+{
+}
+
+[NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size = 20)]
+internal struct fi
+{
+}
+
+[NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size = 20)]
+internal struct fo
+{
+}
+
+[NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size = 20)]
 internal struct fd
 {
 }
@@ -255,6 +279,11 @@ namespace ATL
 
 namespace std
 {
+	[NativeCppClass]
+	internal struct kn
+	{
+	}
+
 	[NativeCppClass]
 	[StructLayout(LayoutKind.Sequential, Size = 4)]
 	internal struct jv
