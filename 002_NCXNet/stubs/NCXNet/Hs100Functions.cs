@@ -127,7 +127,7 @@ namespace ModulMachineHs100
 
 		internal static void AfxThrowInvalidArgException()
 		{
-			throw new ArgumentException("Invalid argument.");
+			global::Module1.AfxThrowInvalidArgException();
 		}
 
 		/// <summary>
@@ -135,7 +135,7 @@ namespace ModulMachineHs100
 		/// </summary>
 		internal static void ghd()
 		{
-			throw new OutOfMemoryException();
+			global::Module1.ghd();
 		}
 
 		internal static int isspace(int c)
@@ -147,15 +147,6 @@ namespace ModulMachineHs100
 		{
 			return c >= '0' && c <= '9' ? 4 : 0;
 		}
-
-		private static void Zero(byte* p, uint count)
-		{
-			for (uint i = 0; i < count; i++)
-			{
-				p[i] = 0;
-			}
-		}
-
 		/// <summary>
 		/// Copies count bytes; a destination too small is zeroed and ERANGE (34) returned.
 		/// </summary>
@@ -171,7 +162,10 @@ namespace ModulMachineHs100
 			}
 			if (count > destSize)
 			{
-				Zero((byte*)dest, destSize);
+				for (uint i = 0; i < destSize; i++)
+				{
+					((byte*)dest)[i] = 0;
+				}
 				return 34;
 			}
 			Buffer.MemoryCopy(src, dest, destSize, count);
@@ -227,119 +221,58 @@ namespace ModulMachineHs100
 		{
 			dtor(p);
 		}
-
-		/// <summary>
-		/// Head node of a std list or tree: its links point at itself, it is black and the sentinel.
-		/// </summary>
-		private static int HeadNode(uint size)
-		{
-			int* node = (int*)@new(size);
-			if (node == null)
-			{
-				ghd();
-			}
-			node[0] = node[1] = node[2] = (int)node;
-			((byte*)node)[12] = 1;
-			((byte*)node)[13] = 1;
-			return (int)node;
-		}
-
 		internal static int eom(std.kr* e)
 		{
-			return HeadNode(48);
+			return global::Module1.TreeHead(48);
 		}
 
 		internal static int eol(std.kn* e)
 		{
-			return HeadNode(24);
+			return global::Module1.eol(e);
 		}
 
 		internal static int eyu(std.lj* e)
 		{
-			return HeadNode(24);
+			return global::Module1.TreeHead(24);
 		}
-
-		/// <summary>
-		/// CArray::SetSize on the MFC array layout (data 4, size 8, capacity 12, grow-by 16). New
-		/// elements are zeroed; dropped ones own nothing in the stand-in.
-		/// </summary>
-		private static void SetSize(void* array, int nNewSize, int nGrowBy, int elementSize)
-		{
-			int* a = (int*)array;
-			if (nNewSize < 0)
-			{
-				AfxThrowInvalidArgException();
-			}
-			if (nGrowBy >= 0)
-			{
-				a[4] = nGrowBy;
-			}
-			if (nNewSize == 0)
-			{
-				delete((void*)a[1]);
-				a[1] = a[2] = a[3] = 0;
-				return;
-			}
-			if (a[1] != 0 && nNewSize <= a[3])
-			{
-				if (nNewSize > a[2])
-				{
-					Zero((byte*)a[1] + a[2] * elementSize, (uint)((nNewSize - a[2]) * elementSize));
-				}
-				a[2] = nNewSize;
-				return;
-			}
-			int grow = a[4] != 0 ? a[4] : Math.Min(1024, Math.Max(4, a[2] / 8));
-			int max = a[1] == 0 ? Math.Max(nNewSize, a[4]) : Math.Max(nNewSize, a[3] + grow);
-			byte* data = (byte*)@new((uint)(max * elementSize));
-			if (a[1] != 0)
-			{
-				Buffer.MemoryCopy((void*)a[1], data, a[2] * elementSize, a[2] * elementSize);
-				delete((void*)a[1]);
-			}
-			a[1] = (int)data;
-			a[2] = nNewSize;
-			a[3] = max;
-		}
-
 		internal static void efe(em* e, int nNewSize, int nGrowBy)
 		{
-			SetSize(e, nNewSize, nGrowBy, 32);
+			global::Module1.efe(e, nNewSize, nGrowBy);
 		}
 
 		internal static void efl(fc* e, int nNewSize, int nGrowBy)
 		{
-			SetSize(e, nNewSize, nGrowBy, 32);
+			global::Module1.SetArraySize(e, nNewSize, nGrowBy, 32);
 		}
 
 		internal static void efo(fg* e, int nNewSize, int nGrowBy)
 		{
-			SetSize(e, nNewSize, nGrowBy, 96);
+			global::Module1.efo(e, nNewSize, nGrowBy);
 		}
 
 		internal static void efq(fh* e, int nNewSize, int nGrowBy)
 		{
-			SetSize(e, nNewSize, nGrowBy, 64);
+			global::Module1.SetArraySize(e, nNewSize, nGrowBy, 64);
 		}
 
 		internal static void efr(fi* e, int nNewSize, int nGrowBy)
 		{
-			SetSize(e, nNewSize, nGrowBy, 72);
+			global::Module1.SetArraySize(e, nNewSize, nGrowBy, 72);
 		}
 
 		internal static void efs(fo* e, int nNewSize, int nGrowBy)
 		{
-			SetSize(e, nNewSize, nGrowBy, 536);
+			global::Module1.SetArraySize(e, nNewSize, nGrowBy, 536);
 		}
 
 		internal static void fko(fd* e, int nNewSize, int nGrowBy)
 		{
-			SetSize(e, nNewSize, nGrowBy, 40);
+			global::Module1.SetArraySize(e, nNewSize, nGrowBy, 40);
 		}
 
 		internal static void fkt(fq* e, int nNewSize, int nGrowBy)
 		{
-			SetSize(e, nNewSize, nGrowBy, 208);
+			global::Module1.SetArraySize(e, nNewSize, nGrowBy, 208);
 		}
 
 		/// <summary>
@@ -353,7 +286,7 @@ namespace ModulMachineHs100
 			}
 			if (nIndex >= *(int*)((byte*)e + 8))
 			{
-				SetSize(e, nIndex + 1, -1, 4);
+				global::Module1.SetArraySize(e, nIndex + 1, -1, 4);
 			}
 			((int*)*(int*)((byte*)e + 4))[nIndex] = (int)newElement;
 		}
@@ -367,45 +300,36 @@ namespace ModulMachineHs100
 			{
 				global::Module1.gid((CToolData*)(*(int*)((byte*)e + 4) + i * 608));
 			}
-			SetSize(e, 0, -1, 608);
+			global::Module1.FreeArray(e);
 		}
 
 		internal static void fjy(fd* e)
 		{
-			SetSize(e, 0, -1, 40);
+			global::Module1.FreeArray(e);
 		}
-
-		private static void Copy(void* target, void* source, int size)
-		{
-			if (target != source)
-			{
-				Buffer.MemoryCopy(source, target, size, size);
-			}
-		}
-
 		internal static void ggb(CVektor* target, CVektor* source)
 		{
-			Copy(target, source, 32);
+			global::Module1.ggb(target, source);
 		}
 
 		internal static void ggi(CCamParameter* target, CCamParameter* source)
 		{
-			Copy(target, source, 32);
+			global::Module1.CopyRecord(target, source, 32);
 		}
 
 		internal static void gcw(CMachiningSetting* target, CMachiningSetting* source)
 		{
-			Copy(target, source, 96);
+			global::Module1.gcw(target, source);
 		}
 
 		internal static void gnh(CTeilabschnitt* target, CTeilabschnitt* source)
 		{
-			Copy(target, source, 208);
+			global::Module1.CopyRecord(target, source, 208);
 		}
 
 		internal static void gha(CCoordinateSystem* target, CCoordinateSystem* source)
 		{
-			Copy(target, source, 456);
+			global::Module1.CopyRecord(target, source, 456);
 		}
 
 		/// <summary>
@@ -453,6 +377,7 @@ namespace ModulMachineHs100
 
 		internal static void dyq(CXml_Base* e)
 		{
+			global::Module1.dyq(e);
 		}
 
 		internal static void fcu(COldMacroData* e)

@@ -213,7 +213,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// Copy helper of the native records without owned members: copies size bytes.
 	/// </summary>
-	private static T* CopyRecord<T>(T* target, T* source, int size) where T : unmanaged
+	internal static T* CopyRecord<T>(T* target, T* source, int size) where T : unmanaged
 	{
 		if (target != source)
 		{

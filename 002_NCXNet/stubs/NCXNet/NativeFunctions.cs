@@ -178,7 +178,7 @@ internal unsafe partial class Module1
 	/// CArray::SetSize on the array layout (data 4, size 8, capacity 12, grow-by 16); new elements
 	/// are zero, as the stand-in's records are when constructed.
 	/// </summary>
-	private static void SetArraySize(void* array, int nNewSize, int nGrowBy, int elementSize)
+	internal static void SetArraySize(void* array, int nNewSize, int nGrowBy, int elementSize)
 	{
 		int* a = (int*)array;
 		if (nNewSize < 0)
@@ -224,7 +224,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// Array destructor / RemoveAll: frees the data and empties the array.
 	/// </summary>
-	private static void FreeArray(void* array)
+	internal static void FreeArray(void* array)
 	{
 		int* a = (int*)array;
 		delete((void*)a[1]);
@@ -309,7 +309,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// Head node of an empty tree: left, parent and right point at itself; black and nil.
 	/// </summary>
-	private static int TreeHead(uint size)
+	internal static int TreeHead(uint size)
 	{
 		int* node = (int*)@new(size);
 		if (node == null)
