@@ -24,49 +24,6 @@ public unsafe class DrateriaModuleTests
 	{
 	}
 
-	/// <summary>Runs f while a WinForms timer closes every open form (message boxes); counts them.</summary>
-	private static T ClosingBoxes<T>(Func<T> f, out int closed)
-	{
-		HashSet<Form> seen = new HashSet<Form>();
-		System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
-		timer.Tick += (s, e) => { foreach (Form form in Application.OpenForms.Cast<Form>().ToList()) { form.Close(); seen.Add(form); } };
-		timer.Start();
-		try { return f(); }
-		finally { timer.Stop(); timer.Dispose(); closed = seen.Count; }
-	}
-
-	/// <summary>Accepts one SMTP session on 127.0.0.1 and keeps every line the client sent.</summary>
-	private static int StartSmtpSink(List<string> lines, out Thread thread)
-	{
-		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-		listener.Start();
-		thread = new Thread(() =>
-		{
-			using (TcpClient client = listener.AcceptTcpClient())
-			using (NetworkStream stream = client.GetStream())
-			{
-				StreamReader reader = new StreamReader(stream, Encoding.ASCII);
-				StreamWriter writer = new StreamWriter(stream, Encoding.ASCII) { AutoFlush = true, NewLine = "\r\n" };
-				writer.WriteLine("220 localhost");
-				bool data = false;
-				string line;
-				while ((line = reader.ReadLine()) != null)
-				{
-					lines.Add(line);
-					if (data) { if (line == ".") { data = false; writer.WriteLine("250 queued"); } continue; }
-					string verb = line.Split(' ')[0].ToUpperInvariant();
-					if (verb == "DATA") { data = true; writer.WriteLine("354 go on"); }
-					else if (verb == "QUIT") { writer.WriteLine("221 bye"); break; }
-					else writer.WriteLine("250 OK");
-				}
-			}
-			listener.Stop();
-		});
-		thread.IsBackground = true;
-		thread.Start();
-		return ((IPEndPoint)listener.LocalEndpoint).Port;
-	}
-
 	[Fact]
 	public void ArraysGoThroughAnArchiveAndBack()
 	{
@@ -113,7 +70,7 @@ public unsafe class DrateriaModuleTests
 	public void MailGoesToTheServerAndFailuresShowABox()
 	{
 		List<string> lines = new List<string>();
-		int port = StartSmtpSink(lines, out Thread sink);
+		int port = TestHelpers.StartSmtpSink(lines, out Thread sink);
 		DMessageHandler handler = new DMessageHandler("127.0.0.1", port);
 		handler.setMailAddressFrom("machine@example.com", "Drateria");
 		handler.addMailAddressTo("operator@example.com", "Operator", false);
@@ -127,7 +84,7 @@ public unsafe class DrateriaModuleTests
 
 		// A malformed address is shown in a box, not thrown; a failed send is shown, reported and
 		// drops the message.
-		ClosingBoxes(() => { handler.addMailAddressTo("no address", "Nobody", false); return 0; }, out int closed);
+		TestHelpers.ClosingBoxes(() => { handler.addMailAddressTo("no address", "Nobody", false); return 0; }, out int closed);
 		Assert.Equal(1, closed);
 		TcpListener unused = new TcpListener(IPAddress.Loopback, 0);
 		unused.Start();
@@ -136,7 +93,7 @@ public unsafe class DrateriaModuleTests
 		DMessageHandler failing = new DMessageHandler("127.0.0.1", closedPort);
 		failing.setMailAddressFrom("machine@example.com");
 		failing.addMailAddressTo("operator@example.com", "Operator", false);
-		Assert.False(ClosingBoxes(() => failing.sendMessage("s", "b"), out closed));
+		Assert.False(TestHelpers.ClosingBoxes(() => failing.sendMessage("s", "b"), out closed));
 		Assert.Equal(1, closed);
 		Assert.Null(failing.getMessage());
 	}

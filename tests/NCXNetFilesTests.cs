@@ -27,17 +27,6 @@ public class NCXNetFilesTests : IDisposable
 			Directory.Delete(root, true);
 	}
 
-	/// <summary>Runs f while a WinForms timer closes every open form (message boxes); counts the closed ones.</summary>
-	static T ClosingBoxes<T>(Func<T> f, out int closed)
-	{
-		HashSet<Form> seen = new HashSet<Form>();
-		System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
-		timer.Tick += (s, e) => { foreach (Form form in Application.OpenForms.Cast<Form>().ToList()) { form.Close(); seen.Add(form); } };
-		timer.Start();
-		try { return f(); }
-		finally { timer.Stop(); timer.Dispose(); closed = seen.Count; }
-	}
-
 	[Fact]
 	public void WindowLayoutStoresAndLoadsEveryKindAndTracksResolution()
 	{
@@ -258,43 +247,11 @@ public class NCXNetFilesTests : IDisposable
 		Assert.NotEqual(text, wrong);
 	}
 
-	/// <summary>Accepts one SMTP session on 127.0.0.1 and keeps every line the client sent.</summary>
-	static int StartSmtpSink(List<string> lines, out Thread thread)
-	{
-		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-		listener.Start();
-		thread = new Thread(() =>
-		{
-			using (TcpClient client = listener.AcceptTcpClient())
-			using (NetworkStream stream = client.GetStream())
-			{
-				StreamReader reader = new StreamReader(stream, Encoding.ASCII);
-				StreamWriter writer = new StreamWriter(stream, Encoding.ASCII) { AutoFlush = true, NewLine = "\r\n" };
-				writer.WriteLine("220 localhost");
-				bool data = false;
-				string line;
-				while ((line = reader.ReadLine()) != null)
-				{
-					lines.Add(line);
-					if (data) { if (line == ".") { data = false; writer.WriteLine("250 queued"); } continue; }
-					string verb = line.Split(' ')[0].ToUpperInvariant();
-					if (verb == "DATA") { data = true; writer.WriteLine("354 go on"); }
-					else if (verb == "QUIT") { writer.WriteLine("221 bye"); break; }
-					else writer.WriteLine("250 OK");
-				}
-			}
-			listener.Stop();
-		});
-		thread.IsBackground = true;
-		thread.Start();
-		return ((IPEndPoint)listener.LocalEndpoint).Port;
-	}
-
 	[Fact]
 	public void MailWithRecipientsAndAttachmentAndFailure()
 	{
 		List<string> lines = new List<string>();
-		int port = StartSmtpSink(lines, out Thread sink);
+		int port = TestHelpers.StartSmtpSink(lines, out Thread sink);
 		string attachment = Path.Combine(TempDir(), "report.txt");
 		File.WriteAllText(attachment, "bar report");
 
@@ -312,7 +269,7 @@ public class NCXNetFilesTests : IDisposable
 
 		// Nothing listens on the port any more: the send fails, a box is shown and false comes back.
 		CMessageHandler failing = new CMessageHandler("127.0.0.1", port);
-		bool sent = ClosingBoxes(() =>
+		bool sent = TestHelpers.ClosingBoxes(() =>
 		{
 			failing.addMailAddressTo("no address", "", false);
 			return failing.sendMessage("machine@example.org", "operator@example.org", "s", "b");
