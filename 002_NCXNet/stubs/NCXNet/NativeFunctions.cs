@@ -16,6 +16,15 @@ internal unsafe partial class Module1
 
 	private static readonly Stack<Action> exitHandlers = new Stack<Action>();
 
+	/// <summary>
+	/// Stands in for the module constructor of the C++/CLI runtime, which runs the module's
+	/// initializer (dpj) before the module is first used.
+	/// </summary>
+	static Module1()
+	{
+		dpj();
+	}
+
 	internal static void AfxThrowInvalidArgException()
 	{
 		throw new ArgumentException("Invalid argument.");
