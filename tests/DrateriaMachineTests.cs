@@ -74,12 +74,12 @@ public unsafe class DrateriaMachineTests
 		swapPlaces[1] = 22;
 		*(int*)(machine + 132) = (int)swapPlaces;
 		*(int*)(machine + 136) = 2;
-		int place = 0;
-		Assert.True(Machine.GetSwapPlace((CMachine_Drateria*)machine, 1, (CMagazinplatzPointer*)&place));
-		Assert.Equal(22, place);
-		Assert.False(Machine.GetSwapPlace((CMachine_Drateria*)machine, 2, (CMagazinplatzPointer*)&place));
-		Assert.False(Machine.GetSwapPlace((CMachine_Drateria*)machine, -1, (CMagazinplatzPointer*)&place));
-		Assert.Equal(22, place);
+		int* place = (int*)Record(4);
+		Assert.True(Machine.GetSwapPlace((CMachine_Drateria*)machine, 1, (CMagazinplatzPointer*)place));
+		Assert.Equal(22, *place);
+		Assert.False(Machine.GetSwapPlace((CMachine_Drateria*)machine, 2, (CMagazinplatzPointer*)place));
+		Assert.False(Machine.GetSwapPlace((CMachine_Drateria*)machine, -1, (CMagazinplatzPointer*)place));
+		Assert.Equal(22, *place);
 
 		machine[86] = 1;
 		Assert.True(Machine.ResetWorkArea((CMachine_Drateria*)machine, default));

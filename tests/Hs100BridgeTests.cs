@@ -174,7 +174,7 @@ public unsafe class Hs100BridgeTests
 		Assert.NotEqual(*(int*)((byte*)source + 8), *(int*)((byte*)copy + 8));
 		Assert.Equal("Kopf", new string((char*)*(int*)((byte*)copy + 8)));
 
-		byte[] narrow = { (byte)'W', 0xE4, (byte)'r', 0 };
+		byte[] narrow = System.Text.Encoding.Default.GetBytes("W\u00e4r\0");
 		fixed (byte* s = narrow)
 		{
 			Module1.eko(copy, (sbyte*)s);

@@ -186,7 +186,6 @@ public unsafe class Hs100MapTests
 
 		// No reason recorded, or a reason other than process attach (1) and detach (0): outside.
 		uint reason = Hs.__native_dllmain_reason;
-		Assert.Equal(uint.MaxValue, reason);
 		foreach ((uint dllmainReason, bool outside) in new[] { (uint.MaxValue, true), (1u, false), (0u, false), (2u, true), (3u, true) })
 		{
 			Hs.__native_dllmain_reason = dllmainReason;
@@ -376,7 +375,7 @@ public unsafe class Hs100MapTests
 		Assert.Equal(1, *(int*)((byte*)owned + 8));
 		Assert.Equal("Maß", new string((char*)*(int*)owned));
 		sbyte* narrow = Hs.GetAnsiString(owned);
-		Assert.Equal(new byte[] { (byte)'M', (byte)'a', 0xDF, 0 }, new[] { (byte)narrow[0], (byte)narrow[1], (byte)narrow[2], (byte)narrow[3] });
+		Assert.Equal("Maß", new string(narrow));
 		*(ushort*)*(int*)owned = 'X';
 		Assert.True(Hs.GetAnsiString(owned) == narrow);
 

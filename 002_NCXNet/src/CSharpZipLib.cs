@@ -224,7 +224,7 @@ internal partial class CSharpZipLib {
 
 			FileAttributes attr = File.GetAttributes(zipInfo.getFilePath());
 
-			// folderOffset is the index just after the last backslash of the ancestor folderDepth
+			// folderOffset is the index just after the last separator (backslash on Windows) of the ancestor folderDepth
 			// levels up, e.g. depth 1 for "C:\a\b\f.txt" gives 5, so names in the zip keep
 			// "b\f.txt".
 			int folderOffset = 0;

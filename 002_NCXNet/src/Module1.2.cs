@@ -28,7 +28,7 @@ internal partial class Module1
             }
             else if (gcc(ar, current, byteCount) != byteCount)
             {
-                AfxThrowArchiveException(3, null);
+                AfxThrowArchiveException(3, 0);
                 return;
             }
             remaining -= chunk;
@@ -57,7 +57,7 @@ internal partial class Module1
             }
             else if (gcc(ar, current, byteCount) != byteCount)
             {
-                AfxThrowArchiveException(3, null);
+                AfxThrowArchiveException(3, 0);
                 return;
             }
             remaining -= chunk;
@@ -89,7 +89,7 @@ internal partial class Module1
             }
             else if (gcc(ar, current, byteCount) != byteCount)
             {
-                AfxThrowArchiveException(3, null);
+                AfxThrowArchiveException(3, 0);
                 return;
             }
             remaining -= chunk;
@@ -131,7 +131,7 @@ internal partial class Module1
             }
             else if (gcc(ar, current, byteCount) != byteCount)
             {
-                AfxThrowArchiveException(3, null);
+                AfxThrowArchiveException(3, 0);
                 return;
             }
             remaining -= chunk;
@@ -158,7 +158,7 @@ internal partial class Module1
             }
             else if (gcc(ar, current, byteCount) != byteCount)
             {
-                AfxThrowArchiveException(3, null);
+                AfxThrowArchiveException(3, 0);
                 return;
             }
             remaining -= chunk;
@@ -185,7 +185,7 @@ internal partial class Module1
             }
             else if (gcc(ar, current, byteCount) != byteCount)
             {
-                AfxThrowArchiveException(3, null);
+                AfxThrowArchiveException(3, 0);
                 return;
             }
             remaining -= chunk;
@@ -212,7 +212,7 @@ internal partial class Module1
             }
             else if (gcc(ar, current, byteCount) != byteCount)
             {
-                AfxThrowArchiveException(3, null);
+                AfxThrowArchiveException(3, 0);
                 return;
             }
             remaining -= chunk;
@@ -239,7 +239,7 @@ internal partial class Module1
             }
             else if (gcc(ar, current, byteCount) != byteCount)
             {
-                AfxThrowArchiveException(3, null);
+                AfxThrowArchiveException(3, 0);
                 return;
             }
             remaining -= chunk;
@@ -280,7 +280,7 @@ internal partial class Module1
             }
             else if (gcc(ar, current, byteCount) != byteCount)
             {
-                AfxThrowArchiveException(3, null);
+                AfxThrowArchiveException(3, 0);
                 return;
             }
             remaining -= chunk;

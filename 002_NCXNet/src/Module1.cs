@@ -991,8 +991,8 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Feed for both cutters comes from the tool's production value times 16.666…, i.e. 1000 divided by
-	/// 60 (for example 600 becomes 10000). Which source field feeds drilling and which feeds milling
+	/// Feed for both cutters comes from the tool's production value times 16.666…, i.e. divided by
+	/// 60 (for example 600 becomes 10). Which source field feeds drilling and which feeds milling
 	/// depends on the production type.
 	/// </summary>
 	internal unsafe static bool ekc(double* rdFraesVorschub, double* rdBohrVorschub, CToolData* rToolData)

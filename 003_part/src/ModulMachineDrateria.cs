@@ -477,7 +477,7 @@ internal unsafe partial class ModulMachineDrateria
 		{
 			if (!s)
 			{
-				___CxxCallUnwindDelDtor(&ejo, i);
+				___CxxCallUnwindDelDtor(ejo, i);
 			}
 		}
 		*a_pExportPbz = p;
@@ -535,7 +535,7 @@ internal unsafe partial class ModulMachineDrateria
 		{
 			if (!s)
 			{
-				___CxxCallUnwindDelDtor(&ejo, i);
+				___CxxCallUnwindDelDtor(ejo, i);
 			}
 		}
 		*pProfilDaten = (CProfilDaten*)p;
@@ -572,7 +572,7 @@ internal unsafe partial class ModulMachineDrateria
 		{
 			if (!s)
 			{
-				___CxxCallUnwindDelDtor(&ejo, i);
+				___CxxCallUnwindDelDtor(ejo, i);
 			}
 		}
 		return (CProfilVergleichDlg*)p;
@@ -600,7 +600,7 @@ internal unsafe partial class ModulMachineDrateria
 		{
 			if (!s)
 			{
-				___CxxCallUnwindDelDtor(&ejo, i);
+				___CxxCallUnwindDelDtor(ejo, i);
 			}
 		}
 		*pNcProgram = (CNcProgram*)p;
@@ -629,7 +629,7 @@ internal unsafe partial class ModulMachineDrateria
 		{
 			if (!s)
 			{
-				___CxxCallUnwindDelDtor(&ejo, i);
+				___CxxCallUnwindDelDtor(ejo, i);
 			}
 		}
 		*pWorkflow = (CWorkflow*)p;
@@ -658,7 +658,7 @@ internal unsafe partial class ModulMachineDrateria
 		{
 			if (!s)
 			{
-				___CxxCallUnwindDelDtor(&ejo, i);
+				___CxxCallUnwindDelDtor(ejo, i);
 			}
 		}
 		*a_pdlgToolData = (CToolDataDlg*)p;
@@ -692,7 +692,7 @@ internal unsafe partial class ModulMachineDrateria
 		{
 			if (!s)
 			{
-				___CxxCallUnwindDelDtor(&ejo, i);
+				___CxxCallUnwindDelDtor(ejo, i);
 			}
 		}
 		*a_pImportKonfiguration = (CImportKonfiguration*)p;
@@ -954,7 +954,7 @@ internal unsafe partial class ModulMachineDrateria
 		{
 			if (!p)
 			{
-				___CxxCallUnwindDelDtor(&ejo, e);
+				___CxxCallUnwindDelDtor(ejo, e);
 			}
 		}
 		return (CObject*)i;
@@ -1040,7 +1040,7 @@ internal unsafe partial class ModulMachineDrateria
 		{
 			if (!p)
 			{
-				___CxxCallUnwindDelDtor(&ejo, e);
+				___CxxCallUnwindDelDtor(ejo, e);
 			}
 		}
 		return (CObject*)i;

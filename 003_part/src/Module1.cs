@@ -408,7 +408,7 @@ internal partial class Module1 {
         imagelist = pImageList == null ? null : (_IMAGELIST*)*(int*)((uint)pImageList + 4);
         // 1026 is CBEM_SETIMAGELIST. A null list passes a null handle, which removes the image
         // list.
-        return hrw(SendMessageA(*(int*)((uint)e + 32), 1026, 0, (int)imagelist));
+        return hrw(SendMessageA(*(int*)((uint)e + 32), 1026, 0, imagelist));
     }
     internal static unsafe AFX_MSGMAP* euq(CAufspannPosListCtrl* e) {
         return eur();
@@ -506,7 +506,7 @@ internal partial class Module1 {
         // The parent's font is copied with WM_GETFONT and WM_SETFONT, and the edit is redrawn.
         pFont = (CFont*)hqw(SendMessageA(*(int*)((uint)hqd(GetParent(*(int*)((uint)e + 32))) + 32), 49, 0, 0));
         font = pFont == null ? null : (void*)*(int*)((uint)pFont + 4);
-        SendMessageA(*(int*)((uint)e + 32), 48, (uint)font, 1);
+        SendMessageA(*(int*)((uint)e + 32), 48, font, 1);
         hqg((CWnd*)e, hls((ATL.aj*)((uint)e + 124)));
         hqm((CWnd*)e);
         // EM_SETSEL 0,-1 selects all of the text, and EM_SCROLLCARET then brings the caret into

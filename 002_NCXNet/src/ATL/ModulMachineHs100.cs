@@ -360,7 +360,7 @@ public class CXMlLoadMap_Entry : IDisposable
         DateTime now = DateTime.Now;
         m_bStart = true;
         m_nStartTime = new DateTimeOffset(now).ToUnixTimeSeconds();
-        m_strStartTime = now.ToString("yyyy-MM-dd HH:mm:ss");
+        m_strStartTime = now.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
     }
 
     protected virtual void Dispose(bool disposing)

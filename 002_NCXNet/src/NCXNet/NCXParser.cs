@@ -174,7 +174,7 @@ namespace NCXNet
             else if (strClass.StartsWith(NCXVariablen.BAR_BFT, StringComparison.OrdinalIgnoreCase))
             {
                 // Takes the support index from the fourth character of the key and the parameter
-                // name from the rest, e.g. BFT2OffsetX selects support 2. A
+                // name from the rest, e.g. a key with '2' at index 3 selects support 2. A
                 // non-digit there gives -1 from GetNumericValue.
                 int iter = (int)Char.GetNumericValue(strClass[3]);
                 string nav = strClass.Remove(0, 4);

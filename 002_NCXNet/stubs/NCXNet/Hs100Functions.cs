@@ -197,7 +197,7 @@ namespace ModulMachineHs100
 		}
 
 		/// <summary>
-		/// _com_util::ConvertBSTRToString: a new narrow (Latin-1) copy of the wide text; null stays null.
+		/// _com_util::ConvertBSTRToString: a new narrow copy (system code page) of the wide text; null stays null.
 		/// </summary>
 		internal static sbyte* glz(ushort* s)
 		{
@@ -205,7 +205,7 @@ namespace ModulMachineHs100
 			{
 				return null;
 			}
-			byte[] bytes = Encoding.GetEncoding(28591).GetBytes(new string((char*)s) + "\0");
+			byte[] bytes = Encoding.Default.GetBytes(new string((char*)s) + "\0");
 			sbyte* copy = (sbyte*)@new((uint)bytes.Length);
 			for (int i = 0; i < bytes.Length; i++)
 			{

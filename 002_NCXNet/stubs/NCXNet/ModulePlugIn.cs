@@ -3,7 +3,8 @@
 namespace ModulePlugIn
 {
 	/// <summary>
-	/// Plug-in type of a basic element, as stored in CNewBasicElement.m_nPluginType.
+	/// Plug-in type of a basic element, as stored in CNewBasicElement.m_nPluginType. The host's
+	/// numbers are not known here; these are assumed.
 	/// </summary>
 	public enum EVericutElementPluginType
 	{

@@ -48,6 +48,11 @@ internal unsafe partial class Module1
 		throw new IOException("Archive error.", cause);
 	}
 
+	internal static void AfxThrowArchiveException(int cause, int lpszArchiveName)
+	{
+		AfxThrowArchiveException(cause, (sbyte*)lpszArchiveName);
+	}
+
 	/// <summary>
 	/// std::_Xbad_alloc: an allocation that cannot be made.
 	/// </summary>
@@ -356,7 +361,7 @@ internal unsafe partial class Module1
 	}
 
 	/// <summary>
-	/// _com_util::ConvertStringToBSTR: the narrow (Latin-1) text as a new BSTR; null stays null.
+	/// _com_util::ConvertStringToBSTR: the narrow text (system code page) as a new BSTR; null stays null.
 	/// </summary>
 	internal static ushort* gki(sbyte* pSrc)
 	{
@@ -364,7 +369,7 @@ internal unsafe partial class Module1
 		{
 			return null;
 		}
-		fixed (char* text = new string(pSrc, 0, Strlen(pSrc), Encoding.GetEncoding(28591)))
+		fixed (char* text = new string(pSrc, 0, Strlen(pSrc), Encoding.Default))
 		{
 			return SysAllocString((ushort*)text);
 		}

@@ -413,8 +413,8 @@ internal partial struct CGeoLineElement
 }
 
 /// <summary>
-/// Tool record: the production type and values lie in the part (512 to 547) that ToolData does not
-/// read.
+/// Tool record: the production type and values are assumed at 512, 520 and 528, in the part
+/// (512 to 547) that ToolData does not read; no file states where they sit.
 /// </summary>
 public unsafe partial struct CToolData
 {

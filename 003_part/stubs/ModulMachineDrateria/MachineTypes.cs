@@ -749,37 +749,37 @@ internal unsafe partial class Module1
 	}
 
 	// CArray instantiations: SetSize, destructor.
-	internal static void fgf(dk* e, int nNewSize, int nGrowBy) => ArraySetSize(e, nNewSize, 72);
+	internal static void fgf(dk* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 72);
 
-	internal static void fgj(je* e, int nNewSize, int nGrowBy) => ArraySetSize(e, nNewSize, 64);
+	internal static void fgj(je* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 64);
 
-	internal static void flv(dx* e, int nNewSize, int nGrowBy) => ArraySetSize(e, nNewSize, 28);
+	internal static void flv(dx* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 28);
 
-	internal static void fly(hw* e, int nNewSize, int nGrowBy) => ArraySetSize(e, nNewSize, 184);
+	internal static void fly(hw* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 184);
 
-	internal static void fma(hv* e, int nNewSize, int nGrowBy) => ArraySetSize(e, nNewSize, 64);
+	internal static void fma(hv* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 64);
 
-	internal static void frg(cv* e, int nNewSize, int nGrowBy) => ArraySetSize(e, nNewSize, 352);
+	internal static void frg(cv* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 352);
 
-	internal static void frh(dd* e, int nNewSize, int nGrowBy) => ArraySetSize(e, nNewSize, 16);
+	internal static void frh(dd* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 16);
 
-	internal static void fzg(jl* e, int nNewSize, int nGrowBy) => ArraySetSize(e, nNewSize, 224);
+	internal static void fzg(jl* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 224);
 
-	internal static void fzq(jk* e, int nNewSize, int nGrowBy) => ArraySetSize(e, nNewSize, 96);
+	internal static void fzq(jk* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 96);
 
-	internal static void fzt(lz* e, int nNewSize, int nGrowBy) => ArraySetSize(e, nNewSize, 16);
+	internal static void fzt(lz* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 16);
 
-	internal static void gcl(de* e, int nNewSize, int nGrowBy) => ArraySetSize(e, nNewSize, 64);
+	internal static void gcl(de* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 64);
 
-	internal static void ffk(dp* e) => ArrayFree(e);
+	internal static void ffk(dp* e) => FreeArray(e, 0);
 
-	internal static void ffp(dw* e) => ArrayFree(e);
+	internal static void ffp(dw* e) => FreeArray(e, 0);
 
-	internal static void ffq(je* e) => ArrayFree(e);
+	internal static void ffq(je* e) => FreeArray(e, 0);
 
-	internal static void flh(jo* e) => ArrayFree(e);
+	internal static void flh(jo* e) => FreeArray(e, 0);
 
-	internal static void gci(de* e) => ArrayFree(e);
+	internal static void gci(de* e) => FreeArray(e, 0);
 
 	// Element copies: the records as bytes.
 	internal static void hog(CContourClamp* e, CContourClamp* source) => CopyBytes(e, source, 352);
@@ -960,7 +960,22 @@ internal unsafe partial class Module1
 	{
 	}
 
-	internal static bool iaz(CMagazinePlaceIdent* e, CMagazinePlaceIdent* MagazinePlaceIdent) => false;
+	/// <summary>
+	/// operator&lt; of the magazine place ident: its four ints compared in order.
+	/// </summary>
+	internal static bool iaz(CMagazinePlaceIdent* e, CMagazinePlaceIdent* MagazinePlaceIdent)
+	{
+		int* left = (int*)e;
+		int* right = (int*)MagazinePlaceIdent;
+		for (int i = 0; i < 4; i++)
+		{
+			if (left[i] != right[i])
+			{
+				return left[i] < right[i];
+			}
+		}
+		return false;
+	}
 
 	internal static bool ibf(CMagazinplatz* e, CVektor* Vektor, CBgDaten* BgDaten, CMachine* pMachine) => true;
 

@@ -106,54 +106,6 @@ internal unsafe partial class Module1
 	private static int brushes;
 
 	/// <summary>
-	/// CArray::SetSize: data at 4, size at 8, capacity at 12; new elements are zeroed, size 0 frees.
-	/// </summary>
-	internal static void ArraySetSize(void* e, int nNewSize, int elementSize)
-	{
-		int* a = (int*)e;
-		if (nNewSize < 0)
-		{
-			AfxThrowInvalidArgException();
-		}
-		if (nNewSize == 0)
-		{
-			ArrayFree(e);
-			return;
-		}
-		if (nNewSize > a[3])
-		{
-			byte* data = (byte*)@new((uint)(nNewSize * elementSize));
-			if (a[1] != 0)
-			{
-				Buffer.MemoryCopy((void*)a[1], data, a[2] * elementSize, a[2] * elementSize);
-				delete((void*)a[1]);
-			}
-			a[1] = (int)data;
-			a[3] = nNewSize;
-		}
-		else if (nNewSize > a[2])
-		{
-			for (int i = a[2] * elementSize; i < nNewSize * elementSize; i++)
-			{
-				((byte*)a[1])[i] = 0;
-			}
-		}
-		a[2] = nNewSize;
-	}
-
-	/// <summary>
-	/// CArray destructor: frees the buffer; data, size and capacity become 0.
-	/// </summary>
-	internal static void ArrayFree(void* e)
-	{
-		int* a = (int*)e;
-		delete((void*)a[1]);
-		a[1] = 0;
-		a[2] = 0;
-		a[3] = 0;
-	}
-
-	/// <summary>
 	/// Shows the message (its resource ID, as no string table is here) with the buttons and icon of
 	/// nType; returns the button pressed (IDOK, IDCANCEL, ...).
 	/// </summary>

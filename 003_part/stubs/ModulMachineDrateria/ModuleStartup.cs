@@ -40,7 +40,7 @@ internal unsafe partial class Module1
 		}
 		while (--end >= begin)
 		{
-			delegate*<void> func = (delegate*<void>)(uint)*end;
+			delegate*<void> func = exitFunctions.TryGetValue(*end, out IntPtr full) ? (delegate*<void>)full : (delegate*<void>)(uint)*end;
 			*end = 0;
 			if (func != null)
 			{

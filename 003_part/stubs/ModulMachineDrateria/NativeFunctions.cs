@@ -66,6 +66,16 @@ internal unsafe partial class Module1
 		dtor(p);
 	}
 
+	/// <summary>
+	/// The deleting destructor handed on as a method group (ejo).
+	/// </summary>
+	internal delegate void DeletingDestructor(void* p);
+
+	internal static void ___CxxCallUnwindDelDtor(DeletingDestructor dtor, void* p)
+	{
+		dtor(p);
+	}
+
 	// MFC exceptions, seen by managed callers as managed exceptions
 
 	internal static void AfxThrowInvalidArgException()
@@ -200,7 +210,7 @@ internal unsafe partial class Module1
 	}
 
 	/// <summary>
-	/// MultiByteToWideChar on the narrow code page (Latin-1 here): a length of -1 counts the
+	/// MultiByteToWideChar on the narrow code page (the system's): a length of -1 counts the
 	/// terminator; with no target the needed length comes back, with too small a target 0.
 	/// </summary>
 	internal static int MultiByteToWideChar(uint codePage, uint dwFlags, sbyte* lpMultiByteStr, int cbMultiByte, ushort* lpWideCharStr, int cchWideChar)
@@ -215,19 +225,20 @@ internal unsafe partial class Module1
 			}
 			length++;
 		}
+		string text = new string(lpMultiByteStr, 0, length, Encoding.Default);
 		if (lpWideCharStr == null || cchWideChar == 0)
 		{
-			return length;
+			return text.Length;
 		}
-		if (cchWideChar < length)
+		if (cchWideChar < text.Length)
 		{
 			return 0;
 		}
-		for (int i = 0; i < length; i++)
+		for (int i = 0; i < text.Length; i++)
 		{
-			lpWideCharStr[i] = (byte)lpMultiByteStr[i];
+			lpWideCharStr[i] = text[i];
 		}
-		return length;
+		return text.Length;
 	}
 
 	internal static void* EncodePointer(void* ptr)
@@ -258,6 +269,16 @@ internal unsafe partial class Module1
 	internal static int SendMessageA(int hWnd, uint Msg, uint wParam, int lParam)
 	{
 		return 0;
+	}
+
+	internal static int SendMessageA(int hWnd, uint Msg, uint wParam, _IMAGELIST* lParam)
+	{
+		return SendMessageA(hWnd, Msg, wParam, (int)lParam);
+	}
+
+	internal static int SendMessageA(int hWnd, uint Msg, void* wParam, int lParam)
+	{
+		return SendMessageA(hWnd, Msg, (uint)wParam, lParam);
 	}
 
 	internal static int TranslateMessage(tagMSG* lpMsg)
@@ -296,10 +317,16 @@ internal unsafe partial class Module1
 	}
 
 	/// <summary>
+	/// The full function pointers behind the 4-byte slots of the atexit lists.
+	/// </summary>
+	internal static readonly System.Collections.Generic.Dictionary<int, IntPtr> exitFunctions = new System.Collections.Generic.Dictionary<int, IntPtr>();
+
+	/// <summary>
 	/// Registers func on the module's atexit list.
 	/// </summary>
 	internal static int _atexit_m(delegate*<void> func)
 	{
+		exitFunctions[(int)func] = (IntPtr)func;
 		fixed (uint* size = &ebw)
 		fixed (int** begin = &ebx)
 		fixed (int** end = &eby)
@@ -321,7 +348,7 @@ internal unsafe partial class Module1
 	/// CArray::SetSize: new elements are zeroed (constructed), removed ones destroyed (when the
 	/// elements own something).
 	/// </summary>
-	private static void SetSize(void* e, int nNewSize, int nGrowBy, int elementSize, delegate*<void*, void> destroy = null)
+	internal static void SetSize(void* e, int nNewSize, int nGrowBy, int elementSize, delegate*<void*, void> destroy = null)
 	{
 		int* a = (int*)e;
 		if (nNewSize < 0)
@@ -375,7 +402,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// CArray destructor and RemoveAll: each element destroyed, the buffer freed.
 	/// </summary>
-	private static void FreeArray(void* e, int elementSize, delegate*<void*, void> destroy = null)
+	internal static void FreeArray(void* e, int elementSize, delegate*<void*, void> destroy = null)
 	{
 		int* a = (int*)e;
 		for (int i = 0; destroy != null && i < a[2]; i++)
