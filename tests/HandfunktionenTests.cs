@@ -1,9 +1,10 @@
 extern alias Hf;
 using System.IO;
+using System.Runtime.InteropServices;
+using System.Text;
 using System.Xml.Serialization;
 using Hf::Handfunktionen;
 using Xunit;
-using HfModule1 = Hf::Module1;
 using HfToolData = Hf::ToolData;
 using HfToolStock = Hf::CToolStockXml;
 using HfGroup = Hf::Handfunktionen.Group;
@@ -47,6 +48,15 @@ public class HandfunktionenTests
 		Assert.True(new Code { m_strHide = "True" }.isHidden());
 	}
 
+	/// <summary>The native string's way: the slot holds an 8-bit text (system code page) from the native heap.</summary>
+	private static unsafe void PutText(byte* slot, string value)
+	{
+		byte[] bytes = Encoding.Default.GetBytes(value);
+		byte* text = (byte*)Hf::NativeHeap.Alloc((uint)bytes.Length + 1);
+		Marshal.Copy(bytes, 0, (System.IntPtr)text, bytes.Length);
+		*(int*)slot = (int)text;
+	}
+
 	[Fact]
 	public unsafe void ToolRecordBecomesToolDataInAToolStock()
 	{
@@ -58,8 +68,8 @@ public class HandfunktionenTests
 		*(int*)(raw + 160) = 20261214;
 		*(double*)(raw + 600 - 8) = 2.5;
 		raw[600] = 1;
-		HfModule1.SetText((Hf::ATL.ad*)(raw + 156), "HSK63");
-		HfModule1.SetText((Hf::ATL.ad*)(raw + 312), "Drill 8");
+		PutText(raw + 156, "HSK63");
+		PutText(raw + 312, "Fraeser 8");
 		HfToolData tool = new HfToolData((Hf::CToolData*)raw);
 		Assert.Equal(12, tool.ToolPlaceNr);
 		Assert.Equal(3, tool.Type);
@@ -70,7 +80,7 @@ public class HandfunktionenTests
 		Assert.Equal(2.5, tool.DeepWorksStep);
 		Assert.True(tool.SpecialTool);
 		Assert.Equal("HSK63", tool.Aufnahme);
-		Assert.Equal("Drill 8", tool.WzName);
+		Assert.Equal("Fraeser 8", tool.WzName);
 		Assert.Equal("", tool.ArtikelNr);
 
 		HfToolStock stock = new HfToolStock { MaxToolSpeed = 18000 };
@@ -82,7 +92,7 @@ public class HandfunktionenTests
 		HfToolStock back = (HfToolStock)serializer.Deserialize(new StringReader(text.ToString()));
 		Assert.Equal(1, back.Version);
 		Assert.Equal(18000, back.MaxToolSpeed);
-		Assert.Equal("Drill 8", back.aToolDataList[0].WzName);
+		Assert.Equal("Fraeser 8", back.aToolDataList[0].WzName);
 		Assert.Equal(101.5, back.aToolDataList[0].WzLaenge1);
 	}
 }

@@ -59,10 +59,19 @@ public unsafe class Hs100BridgeTests
 	[Fact]
 	public void ElementAccessIsBoundsChecked()
 	{
-		CObArray* array = New<CObArray>(20);
-		*((int*)array + 1) = (int)NativeHeap.Alloc(12);
-		array->m_nSize = 3;
-		Assert.True(Module1.dpf(array, 2) == array->m_pData + 2);
+		// Three profiles appended by the program; each index reaches the pointer kept in its 4-byte slot.
+		CXmlMcNew* mcNew = New<CXmlMcNew>(80);
+		CStab* stab = New<CStab>(504);
+		for (int i = 0; i < 3; i++)
+		{
+			ModulMachineHs100.Module1.AddProfile(mcNew, stab);
+		}
+		CObArray* array = (CObArray*)((byte*)mcNew + 48);
+		int* slots = (int*)*((int*)array + 1);
+		for (int i = 0; i < 3; i++)
+		{
+			Assert.Equal(slots[i], *(int*)Module1.dpf(array, i));
+		}
 		Assert.Throws<ArgumentException>(() => Module1.dpf(array, 3));
 		Assert.Throws<ArgumentException>(() => Module1.dpf(array, -1));
 

@@ -212,6 +212,13 @@ WX1 = 90
 		Assert.Equal(file + ": a section could not be read", converter.getError());
 		Assert.Single(converter.getJob().getBarList()[0].getElementList());
 
+		// A contour after a new bar does not join the free milling of the bar before.
+		File.WriteAllText(file, "BAR\nWORK\nWType = M 12 0 1\nBAR\nCONTOUR\nWMPos = 1 2 3\n");
+		converter = new NCX2CamXml(file);
+		converter.readNCXConverter();
+		Assert.Equal(file + ": a section could not be read", converter.getError());
+		Assert.Empty(((FreeMilling)converter.getJob().getBarList()[0].getElementList()[0]).getMillingList());
+
 		File.Delete(file);
 		converter = new NCX2CamXml(file);
 		converter.readCamProxNCX();

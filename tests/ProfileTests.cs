@@ -93,4 +93,39 @@ public class ProfileTests
 		Assert.True(loaded.aToolDataList[0].Lock);
 		Assert.Equal(20261214, loaded.aToolDataList[0].Eindatum);
 	}
+
+	/// <summary>The surfaces' colours, walking the list's nodes (next at 0, the surface at 8).</summary>
+	private static unsafe List<string> Colours(CCamSurfaces* list)
+	{
+		List<string> colours = new List<string>();
+		for (int node = *(int*)*(int*)list; node != *(int*)list; node = *(int*)node)
+		{
+			colours.Add(new Surface((CCamSurface*)(node + 8)).Colour);
+		}
+		return colours;
+	}
+
+	[Fact]
+	public unsafe void SurfaceListAssignmentCopiesTheSurfacesInOrder()
+	{
+		CCamSurfaces* source = Module1.dxi((CCamSurfaces*)NativeHeap.Alloc(8));
+		int* head = (int*)*(int*)source;
+		foreach (string colour in new[] { "White", "Red" })
+		{
+			int* node = (int*)NativeHeap.Alloc(40);
+			Module1.SetText((ATL.aj*)(node + 6), colour);
+			node[0] = (int)head;
+			node[1] = head[1];
+			*(int*)head[1] = (int)node;
+			head[1] = (int)node;
+			source->m_nAnzahlFlaeche++;
+		}
+		CCamSurfaces* target = Module1.dxi((CCamSurfaces*)NativeHeap.Alloc(8));
+		Module1.eah(target, source);
+		Module1.eah(target, source);
+		Assert.Equal(new[] { "White", "Red" }, Colours(target));
+		Assert.Equal(2, target->m_nAnzahlFlaeche);
+		int firstCopy = *(int*)*(int*)target;
+		Assert.NotEqual(*(int*)(head[0] + 24), *(int*)(firstCopy + 24));
+	}
 }

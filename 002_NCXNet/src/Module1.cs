@@ -28,7 +28,7 @@ internal partial class Module1
 	{
 		if (nIndex >= 0 && nIndex < e->m_nSize)
 		{
-			return e->m_pData + nIndex;
+			return (CObject**)((int*)e->m_pData + nIndex);
 		}
 		AfxThrowInvalidArgException();
 		return null;
@@ -1045,7 +1045,7 @@ internal partial class Module1
 	{
 		if (nIndex >= 0 && nIndex < e->m_nSize)
 		{
-			return e->m_pData + nIndex;
+			return (CCoordinateSystem**)((int*)e->m_pData + nIndex);
 		}
 		AfxThrowInvalidArgException();
 		return null;

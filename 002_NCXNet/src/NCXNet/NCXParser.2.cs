@@ -58,8 +58,9 @@ namespace NCXNet
                     }
                     else if (section.Equals(NCXVariablen.BAR, StringComparison.OrdinalIgnoreCase))
                     {
-                        // Macros belong to their bar; works of a new bar cannot join an earlier one.
+                        // Macros and contours belong to their bar; works of a new bar cannot join an earlier one.
                         activeMacro = null;
+                        lastWork = null;
                         back &= parseBar(start, next - 1, coll);
                     }
                     else if (section.Equals(NCXVariablen.CUT, StringComparison.OrdinalIgnoreCase))

@@ -341,8 +341,44 @@ internal unsafe partial class Module1
 	internal static int ecj(std.dq* e) => TreeHead((uint)sizeof(std.dp));
 	internal static int eol(std.kn* e) => TreeHead((uint)sizeof(std.km));
 
+	/// <summary>
+	/// std::list assignment of the surface list (CCamSurfaces): the target's nodes are released, then
+	/// it gets a copy of each of the source's surfaces, in order, in a node of its own (next at 0,
+	/// previous at 4, the surface at 8 with its four texts at 12 to 24 as own copies).
+	/// </summary>
 	internal static void ebc(std.cz* e, std.cz* right)
 	{
+		if (e == right)
+		{
+			return;
+		}
+		int* head = (int*)*(int*)e;
+		for (int* node = (int*)head[0]; node != head; )
+		{
+			int* next = (int*)node[0];
+			for (int offset = 12; offset <= 24; offset += 4)
+			{
+				gbu((ATL.aj*)((byte*)node + offset));
+			}
+			delete(node);
+			node = next;
+		}
+		head[0] = head[1] = (int)head;
+		int* source = (int*)*(int*)right;
+		for (int* node = (int*)source[0]; node != source; node = (int*)node[0])
+		{
+			int* copy = (int*)edz(1, null);
+			CopyRecord((byte*)copy, (byte*)node, sizeof(std.eb));
+			for (int offset = 12; offset <= 24; offset += 4)
+			{
+				gbv((ATL.aj*)((byte*)copy + offset), (ATL.aj*)((byte*)node + offset));
+			}
+			copy[0] = (int)head;
+			copy[1] = head[1];
+			*(int*)head[1] = (int)copy;
+			head[1] = (int)copy;
+		}
+		e->_Mysize = right->_Mysize;
 	}
 
 	internal static void ggb(CVektor* e, CVektor* right)
