@@ -1,6 +1,7 @@
 extern alias Drateria;
 using System;
 using System.IO;
+using System.Linq;
 using System.Runtime.InteropServices;
 using Xunit;
 using CAufspannplatz = Drateria::CAufspannplatz;
@@ -204,5 +205,67 @@ public unsafe class DrateriaMachineTests
 		DModule1.LoadFromStart(shortLoad);
 		Assert.Throws<EndOfStreamException>(() => Machine.SerializeSpannbockDatenArray((Drateria::hw*)Record(20), shortLoad));
 		Assert.Throws<ArgumentException>(() => Machine.SerializeAufspannplaetze(null, (CAufspannplatz*)null, 1));
+	}
+
+	[Fact]
+	public void TaskCoordinationStartsTheProgramAndAnswersThePlc()
+	{
+		byte* machine = (byte*)Machine.CreateMachineObject();
+		byte* plc = (byte*)DModule1.CPLC_Daten_Drateria_CreateObject();
+		*(int*)(machine + 44) = (int)plc;
+		DModule1.currentMachine = (Drateria::CMachine*)machine;
+		byte* task = (byte*)DModule1.CTaskCoordination_Drateria_CreateObject();
+		Drateria::CTaskCoordination_Drateria* t = (Drateria::CTaskCoordination_Drateria*)task;
+		DModule1.standInCalls.Clear();
+		Assert.True(DModule1.CTaskCoordination_Drateria_StartProgram(t));
+		Assert.Equal(new[] { "ihw " + (int)plc + " 4 2 0", "ihw " + (int)plc + " 3 2 0" }, DModule1.standInCalls);
+		Assert.True(DModule1.CTaskCoordination_Drateria_SendPlcRequest(t, (CPLC_Daten_Drateria*)plc));
+		Assert.Equal(new[] { 1, 0, 9 }, new[] { *(short*)(plc + 2658), *(short*)(plc + 2666), *(int*)(task + 28) });
+		Assert.Equal(2, DModule1.standInCalls.Count);
+
+		Assert.True(DModule1.CTaskCoordination_Drateria_StopProgram(t));
+		Assert.True(DModule1.CTaskCoordination_Drateria_SendPlcRequest(t, (CPLC_Daten_Drateria*)plc));
+		Assert.Equal(new[] { 1, 6 }, new[] { *(short*)(plc + 2666), *(int*)(task + 28) });
+		Assert.Equal("PostMessage 1058 33244", DModule1.standInCalls.Last());
+
+		byte* tool = Record(608);
+		*(int*)(tool + 8) = 14;
+		Assert.True(DModule1.CTaskCoordination_Drateria_RequestToolChange(t, true, (CToolData*)tool));
+		Assert.Equal(new[] { 1, 14, 26 }, new[] { task[81], *(int*)(task + 84), *(int*)(task + 28) });
+		DModule1.currentMachine = null;
+	}
+
+	[Fact]
+	public void NcProgramRunsChannelsOneAndThreeToTheirSyncPoints()
+	{
+		Drateria::CNcProgram* created;
+		Assert.True(Machine.CreateNcProgram(null, &created));
+		byte* program = (byte*)created;
+		byte* channels = Record(4 * 216);
+		*(int*)(program + 76) = (int)channels;
+		*(int*)(program + 80) = 4;
+		byte* groups = Record(20);
+		*(int*)(groups + 4) = (int)Record(4 * 20);
+		*(int*)(groups + 8) = 4;
+		*(int*)(channels + 216 + 32) = 11;
+		*(int*)(channels + 648 + 32) = 13;
+		Drateria::CNcProgram_Drateria* p = (Drateria::CNcProgram_Drateria*)program;
+		Assert.True(DModule1.CNcProgram_Drateria_RunToSyncPoint(p, (Drateria::CWorkGroupArray*)groups));
+		Assert.Equal(new[] { 11, -1, 0 }, new[] { *(int*)(channels + 216 + 28), *(int*)(channels + 216 + 32), channels[216 + 24] });
+		Assert.Equal(new[] { 13, -1, 0 }, new[] { *(int*)(channels + 648 + 28), *(int*)(channels + 648 + 32), channels[648 + 24] });
+
+		*(int*)(program + 80) = 2;
+		Assert.Throws<ArgumentException>(() => DModule1.CNcProgram_Drateria_RunToSyncPoint(p, (Drateria::CWorkGroupArray*)groups));
+	}
+
+	[Fact]
+	public void ClampDialogEditTakesItsParentsFontAndSelectsItsText()
+	{
+		byte* edit = Record(128);
+		*(int*)(edit + 32) = 4660;
+		Module1.SetText((ATL.aj*)(edit + 124), "12.5");
+		DModule1.standInCalls.Clear();
+		Assert.Equal(0, DModule1.evy((Drateria::CAufspannEdit*)edit, null));
+		Assert.Equal(new[] { "SendMessage 1 49 0 0", "SendMessage 4660 48 0 1", "SetWindowText 12.5", "SendMessage 4660 177 0 -1", "SendMessage 4660 183 0 0" }, DModule1.standInCalls);
 	}
 }

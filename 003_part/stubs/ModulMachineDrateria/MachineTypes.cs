@@ -726,6 +726,11 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static CSavePLC_Daten* savePlcDaten;
 
+	/// <summary>
+	/// The machine the machine manager hands out (hqv; -1 asks for the current one); set by the host.
+	/// </summary>
+	internal static CMachine* currentMachine;
+
 	private static void CopyBytes(void* target, void* source, int size)
 	{
 		if (target != source)
@@ -995,20 +1000,36 @@ internal unsafe partial class Module1
 
 	internal static bool hzs(CGlobalMachineManager* e) => false;
 
-	internal static CMachine* hqv(CGlobalMachineManager* e, int nIndex) => null;
+	internal static CMachine* hqv(CGlobalMachineManager* e, int nIndex) => currentMachine;
 
 	internal static int iho(CGlobalMachineManager* e) => 0;
 
 	internal static void ihw(int pPlcData, int nValue, int nMode, EMachineWorkArea eWorkArea)
 	{
+		standInCalls.Add("ihw " + pPlcData + " " + nValue + " " + nMode + " " + (int)eWorkArea);
 	}
 
-	internal static int htv(CToolPlace* e) => 0;
+	/// <summary>
+	/// The tool place's number: +4 of the place, which sits at +4 of the tool record (ToolData reads
+	/// ToolPlaceNr at +8).
+	/// </summary>
+	internal static int htv(CToolPlace* e) => *(int*)((byte*)e + 4);
 
 	// NC program and task coordination.
-	internal static bool fyl(CNcProgram_Drateria* e, CWorkGroup* pWorkGroup) => true;
+	/// <summary>
+	/// A step of a work group: the channel it runs reaches its sync point (the byte at +24 of the
+	/// channel's 216-byte entry in the program's channel array at +76). fyl runs channel 1 and fye
+	/// channel 3, as RunToSyncPoint pairs them.
+	/// </summary>
+	private static bool ReachSyncPoint(CNcProgram_Drateria* e, int nChannel)
+	{
+		*(byte*)(*(int*)((byte*)e + 76) + nChannel * 216 + 24) = 1;
+		return true;
+	}
 
-	internal static bool fye(CNcProgram_Drateria* e, CWorkGroup* pWorkGroup) => true;
+	internal static bool fyl(CNcProgram_Drateria* e, CWorkGroup* pWorkGroup) => ReachSyncPoint(e, 1);
+
+	internal static bool fye(CNcProgram_Drateria* e, CWorkGroup* pWorkGroup) => ReachSyncPoint(e, 3);
 
 	internal static void ieb(CNcSyncPunkte* e, int nKanal, bool bNeu)
 	{

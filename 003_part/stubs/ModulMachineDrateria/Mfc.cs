@@ -2,7 +2,7 @@
 // dialog, page, GDI and print classes, CArray's size handling on the stand-in heap, the message box,
 // brushes, window messages and dialog data exchange. The screens do not exist here: the calls on them
 // are plain stand-ins, and those a handler hands on (a view command, an invalidated window, a posted
-// message) are noted in standInCalls.
+// or sent message, a window text, a PLC write) are noted in standInCalls.
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
@@ -99,7 +99,8 @@ internal struct RECT
 internal unsafe partial class Module1
 {
 	/// <summary>
-	/// What the stand-in was handed by the screens: "fvr 3", "InvalidateRect", "PostMessage 1058 33244".
+	/// What the stand-in was handed: "fvr 3", "InvalidateRect", "PostMessage 1058 33244",
+	/// "SendMessage 1 49 0 0", "SetWindowText 12.5", "ihw 268435456 4 2 0".
 	/// </summary>
 	internal static readonly List<string> standInCalls = new List<string>();
 

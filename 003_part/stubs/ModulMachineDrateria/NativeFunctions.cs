@@ -256,9 +256,12 @@ internal unsafe partial class Module1
 		return 0;
 	}
 
+	/// <summary>
+	/// No window tree is kept: every window is a child of the one main window, handle 1.
+	/// </summary>
 	internal static int GetParent(int hWnd)
 	{
-		return 0;
+		return hWnd == 0 ? 0 : 1;
 	}
 
 	internal static short GetKeyState(int nVirtKey)
@@ -268,6 +271,7 @@ internal unsafe partial class Module1
 
 	internal static int SendMessageA(int hWnd, uint Msg, uint wParam, int lParam)
 	{
+		standInCalls.Add("SendMessage " + hWnd + " " + Msg + " " + wParam + " " + lParam);
 		return 0;
 	}
 
@@ -790,11 +794,17 @@ internal unsafe partial class Module1
 	}
 
 	/// <summary>
-	/// CWnd::FromHandle: no window maps to a handle here.
+	/// CWnd::FromHandle: a temporary CWnd whose m_hWnd (+32) holds the handle; null for no handle.
 	/// </summary>
 	internal static CWnd* hqd(int hWnd)
 	{
-		return null;
+		if (hWnd == 0)
+		{
+			return null;
+		}
+		CWnd* wnd = (CWnd*)@new(36);
+		*(int*)((byte*)wnd + 32) = hWnd;
+		return wnd;
 	}
 
 	/// <summary>
@@ -816,6 +826,7 @@ internal unsafe partial class Module1
 
 	internal static void hqg(CWnd* e, sbyte* lpszString)
 	{
+		standInCalls.Add("SetWindowText " + new string(lpszString));
 	}
 
 	internal static void hql(CWnd* e, int nCmdShow)
