@@ -75,12 +75,26 @@ public unsafe class DrateriaModuleTests
 		handler.setMailAddressFrom("machine@example.com", "Drateria");
 		handler.addMailAddressTo("operator@example.com", "Operator", false);
 		handler.addMailAddressTo("lead@example.com", "Lead", true);
-		Assert.True(handler.sendMessage("Bar 7 done", "Profile 4711 cut"));
+		string attachment = Path.GetTempFileName();
+		Assert.True(handler.sendMessage("Bar 7 done", "Profile 4711 cut", new[] { attachment }));
 		Assert.True(sink.Join(10000));
 		Assert.Contains(lines, l => l.StartsWith("MAIL FROM:<machine@example.com>"));
 		Assert.Contains(lines, l => l.StartsWith("RCPT TO:<operator@example.com>"));
 		Assert.Contains(lines, l => l.StartsWith("RCPT TO:<lead@example.com>"));
 		Assert.Contains(lines, l => l.StartsWith("Subject: Bar 7 done"));
+		// The blind copy is named in no header; the attachment is released.
+		Assert.DoesNotContain(lines, l => l.Contains("lead@example.com") && !l.StartsWith("RCPT"));
+		using (new FileStream(attachment, FileMode.Open, FileAccess.ReadWrite, FileShare.None)) { }
+		File.Delete(attachment);
+
+		// The next message goes to the recipient set for it alone, without the last one's attachment.
+		List<string> second = new List<string>();
+		handler.setPort(TestHelpers.StartSmtpSink(second, out sink));
+		handler.setMailAddressTo("second@example.com");
+		Assert.True(TestHelpers.ClosingBoxes(() => handler.sendMessage("Bar 8 done", "Profile 4711 cut"), out _));
+		Assert.True(sink.Join(10000));
+		Assert.Equal(new[] { "RCPT TO:<second@example.com>" }, second.Where(l => l.StartsWith("RCPT")));
+		Assert.DoesNotContain(second, l => l.Contains(Path.GetFileName(attachment)));
 
 		// A malformed address is shown in a box, not thrown; a failed send is shown, reported and
 		// drops the message.
@@ -95,7 +109,12 @@ public unsafe class DrateriaModuleTests
 		failing.addMailAddressTo("operator@example.com", "Operator", false);
 		Assert.False(TestHelpers.ClosingBoxes(() => failing.sendMessage("s", "b"), out closed));
 		Assert.Equal(1, closed);
-		Assert.Null(failing.getMessage());
+		// The handler can send again once the server answers.
+		List<string> retry = new List<string>();
+		failing.setPort(TestHelpers.StartSmtpSink(retry, out sink));
+		Assert.True(failing.sendMessage("machine@example.com", "operator@example.com", "s", "b"));
+		Assert.True(sink.Join(10000));
+		Assert.Contains("RCPT TO:<operator@example.com>", retry);
 	}
 
 	[Fact]

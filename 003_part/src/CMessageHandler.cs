@@ -84,7 +84,7 @@ internal partial class CMessageHandler
     public bool sendMessage(string from, string to, string subject, string body)
     {
         m_from = new MailAddress(from);
-        // Recipients add up on the shared message, because earlier To entries are not cleared.
+        // The recipient joins those added since the last send.
         m_message.To.Add(to);
         return sendMessage(subject, body);
     }
@@ -93,8 +93,7 @@ internal partial class CMessageHandler
     {
         int e = 0;
         // The guard keeps the do-while from reading index 0 of an empty array. A null array throws
-        // here before anything is attached. Attachments stay on the message, so they add up over
-        // repeated sends.
+        // here before anything is attached. The send releases the attachments.
         if (0 < attachments.Length)
         {
             do
@@ -117,35 +116,41 @@ internal partial class CMessageHandler
         try
         {
             // From is copied from the last setMailAddressFrom or sendMessage(from, ...) call each
-            // time a message is sent.
+            // time a message is sent, and so is the recipient of the last setMailAddressTo call.
             m_message.From = m_from;
+            if (m_to != null)
+            {
+                m_message.To.Add(m_to);
+            }
             m_client.Send(m_message);
         }
         catch (ArgumentNullException x)
         {
-            // Every failure path clears the message, so getMessage returns null after a failed
-            // send.
-            m_message = null;
             e = true;
             callFailureMessageBox(x, null);
         }
         catch (ArgumentOutOfRangeException t)
         {
-            m_message = null;
             e = true;
             callFailureMessageBox(t, null);
         }
         catch (SmtpException s)
         {
-            m_message = null;
             e = true;
             callFailureMessageBox(s, null);
         }
         catch (Exception p)
         {
-            m_message = null;
             e = true;
             callFailureMessageBox(p, null);
+        }
+        finally
+        {
+            // Sent or not, the message is done with: its attachments are released and the next
+            // one starts without recipients or attachments.
+            m_message.Attachments.Dispose();
+            m_message.Dispose();
+            m_message = new MailMessage();
         }
         // True only when Send returned without throwing. On failure the error dialog has already
         // been shown.
@@ -163,7 +168,7 @@ internal partial class CMessageHandler
         {
             if (bcc)
             {
-                m_message.CC.Add(address);
+                m_message.Bcc.Add(address);
             }
             else
             {

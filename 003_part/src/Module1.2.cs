@@ -199,11 +199,12 @@ internal partial class Module1
                 ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&ejo), buffer);
             }
         }
-        // When iby returns 0, a message box is shown and 0 is returned, which cancels printing.
-        // pInfo is left unchanged.
+        // When iby returns 0, a message box is shown, the dialog is freed and 0 is returned, which
+        // cancels printing. pInfo is left unchanged.
         if (iby(printDialog) == 0)
         {
             AfxMessageBox(33097u, 48u, uint.MaxValue);
+            ejo(printDialog);
             return 0;
         }
         *(int*)pInfo = (int)printDialog;

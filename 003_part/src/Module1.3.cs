@@ -207,7 +207,8 @@ internal partial class Module1
 					}
 					catch (OutOfMemoryException)
 					{
-						IntPtr newSize = new IntPtr((int)(*__pexit_list_size * 4U + 8U));
+						// The fallback grows the block by the four entries that the capacity gains.
+						IntPtr newSize = new IntPtr((int)(*__pexit_list_size * 4U + 16U));
 						IntPtr oldBlock = new IntPtr(begin);
 						IntPtr newBlock = Marshal.ReAllocHGlobal(oldBlock, newSize);
 						end = (int*)((byte*)newBlock.ToPointer() + ((byte*)end - (byte*)begin));

@@ -485,9 +485,10 @@ internal partial class Module1 {
         switch (*(int*)((uint)pMsg + 4)) {
         case 256:
             System.Int32 key = *(int*)((uint)pMsg + 8);
-            // Enter, Delete and Escape, and any key while GetKeyState reports Ctrl as nonzero, are
-            // dispatched to the edit itself. This keeps the dialog from acting on them.
-            if ((key == 13) || (key == 46) || (key == 27) || (GetKeyState(17) != 0)) {
+            // Enter, Delete and Escape, and any key while GetKeyState reports Ctrl as held (the
+            // high bit; the low bit only tells that it is toggled), are dispatched to the edit
+            // itself. This keeps the dialog from acting on them.
+            if ((key == 13) || (key == 46) || (key == 27) || (GetKeyState(17) < 0)) {
                 TranslateMessage(pMsg);
                 DispatchMessageA(pMsg);
                 return 1;

@@ -264,9 +264,15 @@ internal unsafe partial class Module1
 		return hWnd == 0 ? 0 : 1;
 	}
 
+	/// <summary>
+	/// The keyboard's state per virtual key, as GetKeyState gives it: the high bit while the key is
+	/// down, the low bit while it is toggled. No key is down or toggled until one is set here.
+	/// </summary>
+	internal static readonly System.Collections.Generic.Dictionary<int, short> keyStates = new System.Collections.Generic.Dictionary<int, short>();
+
 	internal static short GetKeyState(int nVirtKey)
 	{
-		return 0;
+		return keyStates.TryGetValue(nVirtKey, out short state) ? state : (short)0;
 	}
 
 	internal static int SendMessageA(int hWnd, uint Msg, uint wParam, int lParam)
