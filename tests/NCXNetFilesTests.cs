@@ -162,12 +162,17 @@ public class NCXNetFilesTests : IDisposable
 		// Profiles: start, then stop finds the open record; add drops an open one first.
 		List<CProduced_Bar_Entry> bars = new List<CProduced_Bar_Entry> { new CProduced_Bar_Entry("B1", 1, "job"), new CProduced_Bar_Entry("B2", 1, "job") };
 		produced.InsertProfileEntry(false, "P1", "6500", "A1", 1, file, 2, 1, "job", "A1", "1", "obj", "uid", bars, false);
+		// A second list for the open profile adds only the bars it does not hold yet.
+		List<CProduced_Bar_Entry> more = new List<CProduced_Bar_Entry> { new CProduced_Bar_Entry("B2", 1, "job"), new CProduced_Bar_Entry("B3", 1, "job") };
+		produced.InsertProfileEntry(false, "P1", "6500", "A1", 1, file, 2, 1, "job", "A1", "1", "obj", "uid", more, false);
 		produced.InsertProfileEntry(false, "P1", "6500", "A1", 1, file, 2, 2, "job", "A1", "1", "obj", "uid", null, false);
+		// A bar named for the last profile is added to it and stored.
+		produced.InsertBarEntry("B4", "", "", 0, file, 1, "job", "p1", "", "", true, false, false, 0);
 		data = produced.Load(file);
 		CProduced_Entry profile = data.m_ProducedProfileList.Single();
 		Assert.NotEqual("", profile.m_TimeOfStartSignal);
 		Assert.NotEqual("", profile.m_TimeOfEndSignal);
-		Assert.Equal(new[] { "B1", "B2" }, profile.m_ProducedBarList.Select(b => b.m_ElementName));
+		Assert.Equal(new[] { "B1", "B2", "B3", "B4" }, profile.m_ProducedBarList.Select(b => b.m_ElementName));
 		produced.InsertProfileEntry(false, "P2", "6500", "A1", 1, file, 2, 1, "job", "A1", "1", "obj", "uid", null, false);
 		produced.InsertProfileEntry(true, "P2", "6500", "A1", 1, file, 2, 1, "job", "A1", "1", "obj", "uid", null, false);
 		data = produced.Load(file);
@@ -232,6 +237,11 @@ public class NCXNetFilesTests : IDisposable
 			Assert.Equal("one", ReadEntry(zip, "x/b/f1.txt"));
 		}
 		Assert.False(File.Exists(zipPath + "2"));
+
+		// Adding to an archive that is not there ends without one.
+		string missing = Path.Combine(root, "none.zip");
+		Assert.True(System.Threading.Tasks.Task.Run(() => CSharpZipLib.addFileToZip(missing, new CZipInfo(extra, "z", 0), 6, "", true)).Wait(10000));
+		Assert.False(File.Exists(missing));
 	}
 
 	[Fact]
@@ -266,6 +276,16 @@ public class NCXNetFilesTests : IDisposable
 		Assert.Contains("RCPT TO:<chief@example.org>", lines);
 		Assert.Contains(lines, l => l.Contains("report.txt"));
 		Assert.Contains(Convert.ToBase64String(Encoding.ASCII.GetBytes("bar report")), lines);
+		// The blind copy is sent but named in no header.
+		Assert.DoesNotContain(lines, l => l.Contains("chief@example.org") && !l.StartsWith("RCPT"));
+
+		// The recipient set with setMailAddressTo gets the next message.
+		List<string> second = new List<string>();
+		handler.setPort(TestHelpers.StartSmtpSink(second, out sink));
+		handler.setMailAddressTo("second@example.org");
+		Assert.True(TestHelpers.ClosingBoxes(() => handler.sendMessage("Next bar", "Job started"), out _));
+		Assert.True(sink.Join(10000));
+		Assert.Contains("RCPT TO:<second@example.org>", second);
 
 		// Nothing listens on the port any more: the send fails, a box is shown and false comes back.
 		CMessageHandler failing = new CMessageHandler("127.0.0.1", port);
@@ -276,6 +296,11 @@ public class NCXNetFilesTests : IDisposable
 		}, out int closed);
 		Assert.False(sent);
 		Assert.Equal(2, closed);
-		Assert.Null(failing.getMessage());
+		// The handler can send again once the server answers.
+		List<string> retry = new List<string>();
+		failing.setPort(TestHelpers.StartSmtpSink(retry, out sink));
+		Assert.True(failing.sendMessage("machine@example.org", "operator@example.org", "s", "b"));
+		Assert.True(sink.Join(10000));
+		Assert.Contains("RCPT TO:<operator@example.org>", retry);
 	}
 }

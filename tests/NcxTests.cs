@@ -187,6 +187,9 @@ WX1 = 90
 		Assert.Equal(1, macro.getXMirror());
 		Assert.Equal(new double[] { 10, 90 }, macro.getWorkList().Select(w => w.getPoint1().getX()));
 		Assert.All(macro.getWorkList(), w => Assert.IsType<Tap>(w));
+		// Removing a cut takes it off the count too.
+		bar2.removeBarElem(bar2.getElementList()[0]);
+		Assert.Equal(0, bar2.getSegmentCount());
 	}
 
 	[Fact]
@@ -284,6 +287,12 @@ WX1 = 90
 			Assert.Equal(12.5, pocket.getPAngleX());
 			Assert.Equal("12.5", pocket.getPAngleXAsString());
 			Assert.Equal(new double[] { 3, 0, 0, 0, 0, 0, 0, 0, 0, 4 }, pocket.getUserParamArr());
+			// The text setters read the file's decimal point too.
+			pocket.setHeight("1.5");
+			pocket.setDepth("2.5");
+			pocket.setAngle("3.5");
+			pocket.setPTransZ("4.5");
+			Assert.Equal(new[] { 1.5, 2.5, 3.5, 4.5 }, new[] { pocket.getHeight(), pocket.getDepth(), pocket.getAngle(), pocket.getPTransZ() });
 		}
 		finally
 		{

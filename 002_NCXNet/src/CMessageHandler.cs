@@ -130,30 +130,38 @@ internal partial class CMessageHandler
 		try
 		{
 			// The From address is taken from m_from, so a setMailAddressFrom overload must have
-			// been called first.
+			// been called first. The recipient set with setMailAddressTo joins the others.
 			m_message.From = m_from;
+			if (m_to != null)
+			{
+				m_message.To.Add(m_to);
+			}
 			m_client.Send(m_message);
 			return true;
 		}
 		catch (ArgumentNullException ex)
 		{
-			m_message = null;
 			callFailureMessageBox(ex);
 		}
 		catch (ArgumentOutOfRangeException ex2)
 		{
-			m_message = null;
 			callFailureMessageBox(ex2);
 		}
 		catch (SmtpException ex3)
 		{
-			m_message = null;
 			callFailureMessageBox(ex3);
 		}
 		catch (Exception ex4)
 		{
-			m_message = null;
 			callFailureMessageBox(ex4);
+		}
+		finally
+		{
+			// Sent or not, the message is done with: its attachments are released and the next
+			// one starts without recipients or attachments.
+			m_message.Attachments.Dispose();
+			m_message.Dispose();
+			m_message = new MailMessage();
 		}
 		return false;
 	}
@@ -179,7 +187,7 @@ internal partial class CMessageHandler
 			}
 			else
 			{
-				m_message.CC.Add(address);
+				m_message.Bcc.Add(address);
 			}
 		}
 		catch (FormatException ex)

@@ -272,13 +272,18 @@ internal partial class CSharpZipLib {
 
 		Stream fileStreamIn = null;
 		bool fileOpened = false;
-		// Retries every 300 ms with no limit while another process holds the archive.
+		// Retries every 300 ms with no limit while another process holds the archive; an archive
+		// that is not there ends the worker.
 		while (!fileOpened) {
 			try {
 				if (fileStreamIn == null) {
 					fileStreamIn = File.OpenRead(outPathname);
 				}
 				fileOpened = true;
+			} catch (FileNotFoundException e) {
+				return;
+			} catch (DirectoryNotFoundException e) {
+				return;
 			} catch (IOException e) {
 				Thread.Sleep(300);
 			}

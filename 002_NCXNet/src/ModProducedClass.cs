@@ -286,11 +286,11 @@ public partial class CProduced : System.IDisposable
                             } while (index < producedProfileEntry.m_ProducedBarList.Count);
                         }
                     }
-                    // Adding the bar here changes only memory; this path never calls Store, so the
-                    // new bar is not saved.
+                    // A bar not listed yet is added to the profile and stored.
                     CProduced_Bar_Entry newBarElementEntry = new CProduced_Bar_Entry();
                     newBarElementEntry.m_ElementName = ElementName;
                     producedProfileEntry.m_ProducedBarList.Add(newBarElementEntry);
+                    Store(Produced_Data, filename);
                 }
             }
         }
@@ -314,21 +314,20 @@ public partial class CProduced : System.IDisposable
                 producedBarEntry.SetStartTime();
                 producedBarEntry.m_nStatus = 1; //Produktion gestartet
                 Produced_Data.m_ProducedBarList.Add(producedBarEntry);
+                Produced_Data.m_nProducedBar_Count = Produced_Data.m_ProducedBarList.Count;
                 Store(Produced_Data, filename);
                 return;
             }
-            // If there is no matching start, a new entry is created, but it is not added to the
-            // list, so only the unchanged data is stored.
-            if (producedBarEntry != null)
-            {
-                producedBarEntry.SetEndTime();
-                producedBarEntry.m_nStatus = 2; //Produktion beendet
-
-            }
-            else
+            // If there is no bar to end, a new entry is created and added to the list, so the stop
+            // is kept as an ended record.
+            if (producedBarEntry == null)
             {
                 producedBarEntry = new CProduced_Entry(ElementName, ArtikelNr, objektName, profillaenge, bgCount, nElementCount, jobName, bManReadyMessage, bShiftCut);
+                Produced_Data.m_ProducedBarList.Add(producedBarEntry);
             }
+            producedBarEntry.SetEndTime();
+            producedBarEntry.m_nStatus = 2; //Produktion beendet
+            Produced_Data.m_nProducedBar_Count = Produced_Data.m_ProducedBarList.Count;
             Store(Produced_Data, filename);
         }
     }
@@ -420,13 +419,14 @@ public partial class CProduced : System.IDisposable
                         if (ProducedBarCont.m_ElementName == kerfBarElement.m_ElementName)
                         {
                             // Removing inside the inner loop is allowed only because the break
-                            // follows at once. Duplicates are removed from the caller's list, not
-                            // merged into the profile.
+                            // follows at once. Duplicates are removed from the caller's list, so
+                            // only its new bars are merged into the profile.
                             barList.Remove(kerfBarElement);
                             break;
                         }
                     }
                 }
+                ProducedBar.m_ProducedBarList.AddRange(barList);
                 int kerfCount = ProducedBar.m_ProducedBarList.Count;
             }
 
@@ -439,8 +439,9 @@ public partial class CProduced : System.IDisposable
 
 
     /// <summary>
-    /// Overwrites the file; any I/O or serialization error is ignored after closing the stream, so
-    /// callers get no signal of failure.
+    /// Overwrites the file with the data serialized beforehand, so a serialization error leaves the
+    /// file as it was; any I/O or serialization error is passed on to the caller after closing the
+    /// stream.
     /// </summary>
     public void Store(CProduced_Data Produced_Data, string filename)
     {
@@ -449,9 +450,11 @@ public partial class CProduced : System.IDisposable
         FileStream fs = null;
         try
         {
-            fs = new FileStream(filename, FileMode.Create);
             // Serialize Object
-            serializer.Serialize(fs, Produced_Data);
+            MemoryStream data = new MemoryStream();
+            serializer.Serialize(data, Produced_Data);
+            fs = new FileStream(filename, FileMode.Create);
+            data.WriteTo(fs);
             // Close the File 
             fs.Close();
         }
@@ -459,11 +462,13 @@ public partial class CProduced : System.IDisposable
         {
             if (fs != null)
                 fs.Close();
+            throw;
         }
         catch (Exception exc)
         {
             if (fs != null)
                 fs.Close();
+            throw;
         }
     }
 

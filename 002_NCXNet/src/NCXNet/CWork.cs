@@ -138,10 +138,11 @@ namespace NCXNet {
 		}
 		
 		/// <summary>
-		/// A string that cannot be parsed sets the number to 0 but keeps the raw text.
+		/// The text is read with '.' as the decimal point, as the job file writes it. A string that
+		/// cannot be parsed sets the number to 0 but keeps the raw text.
 		/// </summary>
 		public void setHeight(string height) {
-			double.TryParse(height, out m_nHeight);
+			double.TryParse(height, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_nHeight);
 			this.m_strHeight = height;
 		}
 		public void setHeight(double height) {
@@ -155,7 +156,7 @@ namespace NCXNet {
 		}
 		
 		public void setDepth(string depth) {
-			double.TryParse(depth, out m_nDepth);
+			double.TryParse(depth, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_nDepth);
 			this.m_strDepth = depth;
 		}
 		public void setDepth(double depth) {
@@ -169,7 +170,7 @@ namespace NCXNet {
 		}
 
 		public void setAngle(string angle) {
-			double.TryParse(angle, out m_nAngle);
+			double.TryParse(angle, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_nAngle);
 			this.m_strAngle = angle;
 		}
 		public void setAngle(double angle) {
@@ -276,7 +277,7 @@ namespace NCXNet {
 		}		
 		
 		public void setPTransZ(string value) {
-			double.TryParse(value, out m_nPTransZ);
+			double.TryParse(value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_nPTransZ);
 			this.m_strPTransZ = value;
 		}
 		public void setPTransZ(double value) {

@@ -13,7 +13,7 @@ namespace NCXNet
         /// <summary>
         /// Holds one bar: its size, texts, up to eight supports, collision boxes and an ordered
         /// list of machining elements. cutCount is derived from the elements added through
-        /// addBarElem.
+        /// addBarElem and removed through removeBarElem.
         /// </summary>
         public class NCXNetBar
         {
@@ -25,8 +25,8 @@ namespace NCXNet
         	private String surfaceText1, surfaceText2, surfaceText3, surfaceText4;
             
         	/// <summary>
-        	/// Counts only Cut elements added through addBarElem; removeBarElem does not decrement
-        	/// it, so after a removal it can be higher than the number of cuts in the list.
+        	/// Counts only Cut elements added through addBarElem and not removed through
+        	/// removeBarElem.
         	/// </summary>
         	private int cutCount = 0;
 
@@ -44,7 +44,8 @@ namespace NCXNet
             private List<BarElement> m_elementList;
 
             /// <summary>
-            /// Returns the cut counter kept by addBarElem, not a count taken from the element list.
+            /// Returns the cut counter kept by addBarElem and removeBarElem, not a count taken from
+            /// the element list.
             /// </summary>
             public int getSegmentCount()
             {
@@ -359,7 +360,6 @@ namespace NCXNet
         	        // Exact type match: a subclass of Cut would not be counted.
         	        if(elem.GetType() == typeof(Cut))
         	        {
-        	            // Kept in step with additions only; see the note on removeBarElem.
         	            cutCount = cutCount+1; 
         	        }
         	        
@@ -373,9 +373,11 @@ namespace NCXNet
         	     */
                 public void removeBarElem(BarElement elem)
                 {
-        	        // Removes only the first matching element and leaves cutCount unchanged even
-        	        // when a Cut is removed.
-        	        m_elementList.Remove(elem);
+        	        // Removes only the first matching element; a removed Cut leaves the count.
+        	        if (m_elementList.Remove(elem) && elem.GetType() == typeof(Cut))
+        	        {
+        	            cutCount = cutCount-1;
+        	        }
                 }
 
                 /// <summary>
