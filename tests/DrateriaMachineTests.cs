@@ -263,7 +263,7 @@ public unsafe class DrateriaMachineTests
 	{
 		byte* edit = Record(128);
 		*(int*)(edit + 32) = 4660;
-		Module1.SetText((ATL.aj*)(edit + 124), "12.5");
+		Module1.SetText((ATL.CStringT*)(edit + 124), "12.5");
 		DModule1.standInCalls.Clear();
 		Assert.Equal(0, DModule1.evy((Drateria::CAufspannEdit*)edit, null));
 		Assert.Equal(new[] { "SendMessage 1 49 0 0", "SendMessage 4660 48 0 1", "SetWindowText 12.5", "SendMessage 4660 177 0 -1", "SendMessage 4660 183 0 0" }, DModule1.standInCalls);

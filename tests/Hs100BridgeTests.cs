@@ -82,7 +82,7 @@ public unsafe class Hs100BridgeTests
 		Assert.Throws<ArgumentException>(() => Module1.efk(items, -1, item));
 		Module1.efk(items, 2, item);
 		Assert.Equal(3, items->m_nSize);
-		Assert.Equal("bar.cam", new string(Module1.gbq(&items->m_pData[2].strCamFileName)));
+		Assert.Equal("bar.cam", new string(Module1.CStringT_GetString(&items->m_pData[2].strCamFileName)));
 		Assert.Equal(42, items->m_pData[2].lProduction_number);
 		Assert.NotEqual(*(int*)&item->strCamFileName, *(int*)&items->m_pData[2].strCamFileName);
 		Assert.Equal(0, items->m_pData[1].lProduction_number);
@@ -193,7 +193,7 @@ public unsafe class Hs100BridgeTests
 
 		COleVariant* ole = New<COleVariant>(16);
 		*(long*)ole = -1;
-		ATL.aj* text = New<ATL.aj>(4);
+		ATL.CStringT* text = New<ATL.CStringT>(4);
 		Module1.SetText(text, "G54");
 		Module1.ekm(ole, text);
 		Assert.Equal(8, *(ushort*)ole);
@@ -213,10 +213,10 @@ public unsafe class Hs100BridgeTests
 		CCoordinateSystemIdentifer* target = New<CCoordinateSystemIdentifer>(12);
 		CCoordinateSystemIdentifer.Assign(target, source);
 		Assert.Equal(54, *((int*)target + 1));
-		Assert.Equal("G54", new string(Module1.gbq(&target->m_strNotation)));
+		Assert.Equal("G54", new string(Module1.CStringT_GetString(&target->m_strNotation)));
 		Module1.dtw(target);
 		Assert.Equal(0, *((int*)target + 2));
-		Assert.Equal("G54", new string(Module1.gbq(&source->m_strNotation)));
+		Assert.Equal("G54", new string(Module1.CStringT_GetString(&source->m_strNotation)));
 	}
 
 	[Fact]
@@ -277,7 +277,7 @@ public unsafe class Hs100BridgeTests
 
 	private static byte* SetContour(int* node, char c)
 	{
-		Module1.SetText((ATL.aj*)((byte*)node + 20), new string(c, 500));
+		Module1.SetText((ATL.CStringT*)((byte*)node + 20), new string(c, 500));
 		return (byte*)*(int*)((byte*)node + 20);
 	}
 }

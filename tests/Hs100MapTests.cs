@@ -25,7 +25,7 @@ public unsafe class Hs100MapTests
 		{
 			*(double*)(tool + 72 + i * 8) = sizes[i];
 		}
-		Module1.SetText((ATL.aj*)(tool + 248), "WK1");
+		Module1.SetText((ATL.CStringT*)(tool + 248), "WK1");
 		return tool;
 	}
 
@@ -120,12 +120,12 @@ public unsafe class Hs100MapTests
 		string[] others = { "", ".", "+", "-.", "1e3", "1 2", "--1", "1.2.3", "x1" };
 		foreach (string text in numbers)
 		{
-			Module1.SetText((ATL.aj*)(parameter + 40), text);
+			Module1.SetText((ATL.CStringT*)(parameter + 40), text);
 			Assert.True(Hs.IsNumeric((CXmlParameter*)parameter), text);
 		}
 		foreach (string text in others)
 		{
-			Module1.SetText((ATL.aj*)(parameter + 40), text);
+			Module1.SetText((ATL.CStringT*)(parameter + 40), text);
 			Assert.False(Hs.IsNumeric((CXmlParameter*)parameter), text);
 		}
 	}
@@ -137,12 +137,12 @@ public unsafe class Hs100MapTests
 		byte* other = Record(12);
 		*(int*)ident = *(int*)other = 1;
 		*(int*)(ident + 4) = *(int*)(other + 4) = 2;
-		Module1.SetText((ATL.aj*)(ident + 8), "Zero");
-		Module1.SetText((ATL.aj*)(other + 8), "Zero");
+		Module1.SetText((ATL.CStringT*)(ident + 8), "Zero");
+		Module1.SetText((ATL.CStringT*)(other + 8), "Zero");
 		Assert.True(Hs.IdentifierEquals((CCoordinateSystemIdentifer*)ident, (CCoordinateSystemIdentifer*)other));
-		Module1.SetText((ATL.aj*)(other + 8), "Zero2");
+		Module1.SetText((ATL.CStringT*)(other + 8), "Zero2");
 		Assert.False(Hs.IdentifierEquals((CCoordinateSystemIdentifer*)ident, (CCoordinateSystemIdentifer*)other));
-		Module1.SetText((ATL.aj*)(other + 8), "Zero");
+		Module1.SetText((ATL.CStringT*)(other + 8), "Zero");
 		*(int*)(other + 4) = 3;
 		Assert.False(Hs.IdentifierEquals((CCoordinateSystemIdentifer*)ident, (CCoordinateSystemIdentifer*)other));
 
@@ -243,7 +243,7 @@ public unsafe class Hs100MapTests
 		byte* set = Record(8);
 		Hs.ConstructList((std.lf*)set, null, null);
 		byte* sentinel = (byte*)*(int*)set;
-		Module1.SetText((ATL.aj*)(sentinel + 16), "head");
+		Module1.SetText((ATL.CStringT*)(sentinel + 16), "head");
 		byte* root = (byte*)Hs.AllocateNodes(1u, (std.lk*)null);
 		byte* child = (byte*)Hs.AllocateNodes(1u, (std.lk*)null);
 		byte* grandchild = (byte*)Hs.AllocateNodes(1u, (std.lk*)null);
@@ -251,7 +251,7 @@ public unsafe class Hs100MapTests
 		for (int i = 0; i < nodes.Length; i++)
 		{
 			*(int*)nodes[i] = *(int*)(nodes[i] + 8) = (int)sentinel;
-			Module1.SetText((ATL.aj*)(nodes[i] + 16), "x");
+			Module1.SetText((ATL.CStringT*)(nodes[i] + 16), "x");
 		}
 		*(int*)root = (int)child;
 		*(int*)(child + 8) = (int)grandchild;
@@ -259,7 +259,7 @@ public unsafe class Hs100MapTests
 		Assert.Equal(0, *(int*)(root + 16));
 		Assert.Equal(0, *(int*)(child + 16));
 		Assert.Equal(0, *(int*)(grandchild + 16));
-		Assert.Equal("head", new string(Module1.gbq((ATL.aj*)(sentinel + 16))));
+		Assert.Equal("head", new string(Module1.CStringT_GetString((ATL.CStringT*)(sentinel + 16))));
 	}
 
 	[Fact]

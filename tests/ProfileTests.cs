@@ -22,9 +22,9 @@ public class ProfileTests
 		*(double*)(angle + 16) = -30;
 		*(double*)(angle + 24) = 90;
 		byte* surface = (byte*)NativeHeap.Alloc(20);
-		Module1.SetText((ATL.aj*)(surface + 4), "C7");
-		Module1.SetText((ATL.aj*)(surface + 8), "Eloxal");
-		Module1.SetText((ATL.aj*)(surface + 16), "White");
+		Module1.SetText((ATL.CStringT*)(surface + 4), "C7");
+		Module1.SetText((ATL.CStringT*)(surface + 8), "Eloxal");
+		Module1.SetText((ATL.CStringT*)(surface + 16), "White");
 
 		Profile profile = new Profile { Is_Number = 4711, Length = 6500, ProfileType = "T", Use_Presettings = true };
 		profile.Surfaces.Outside = new Surface((CCamSurface*)surface);
@@ -71,10 +71,10 @@ public class ProfileTests
 		*(double*)(raw + 504) = 1.5;
 		*(int*)(raw + 548) = 2;
 		raw[600] = 1;
-		Module1.SetText((ATL.aj*)(raw + 156), "HSK63");
-		Module1.SetText((ATL.aj*)(raw + 248), "Winkelkopf 90");
-		Module1.SetText((ATL.aj*)(raw + 312), "Mill 8");
-		Module1.SetText((ATL.aj*)(raw + 408), "A-100");
+		Module1.SetText((ATL.CStringT*)(raw + 156), "HSK63");
+		Module1.SetText((ATL.CStringT*)(raw + 248), "Winkelkopf 90");
+		Module1.SetText((ATL.CStringT*)(raw + 312), "Mill 8");
+		Module1.SetText((ATL.CStringT*)(raw + 408), "A-100");
 
 		ToolData tool = new ToolData((CToolData*)raw);
 		Assert.Equal(new[] { "HSK63", "Winkelkopf 90", "Mill 8", "A-100" }, new[] { tool.Aufnahme, tool.NameWinkelkopf, tool.WzName, tool.ArtikelNr });
@@ -113,7 +113,7 @@ public class ProfileTests
 		foreach (string colour in new[] { "White", "Red" })
 		{
 			int* node = (int*)NativeHeap.Alloc(40);
-			Module1.SetText((ATL.aj*)(node + 6), colour);
+			Module1.SetText((ATL.CStringT*)(node + 6), colour);
 			node[0] = (int)head;
 			node[1] = head[1];
 			*(int*)head[1] = (int)node;

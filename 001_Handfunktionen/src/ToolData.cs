@@ -37,8 +37,8 @@ public class ToolData {
         this.RadiusAufnahme = *(double*)(raw + 144);
         this.WzKlasse = *(int*)(raw + 152);
         // Text fields are 8-byte slots at the record, turned into managed strings through
-        // Module1.dzg; each call builds a new string.
-        this.Aufnahme = new string(Module1.dzg((ATL.ad*)(raw + 156)));
+        // Module1.CStringT_GetString; each call builds a new string.
+        this.Aufnahme = new string(Module1.CStringT_GetString((ATL.CStringT*)(raw + 156)));
         // Eindatum sits at 160, directly after the 4-byte Aufnahme slot at 156, so that slot is 4
         // bytes wide, not 8.
         this.Eindatum = *(int*)(raw + 160);
@@ -56,7 +56,7 @@ public class ToolData {
         this.LaengeWinkelkopf = *(double*)(raw + 224);
         this.BreiteWinkelkopf = *(double*)(raw + 232);
         this.TiefeWinkelkopf = *(double*)(raw + 240);
-        this.NameWinkelkopf = new string(Module1.dzg((ATL.ad*)(raw + 248)));
+        this.NameWinkelkopf = new string(Module1.CStringT_GetString((ATL.CStringT*)(raw + 248)));
         this.Kernbohrung = *(double*)(raw + 256);
         this.Steigung = *(double*)(raw + 264);
         this.Korrekturfaktor = *(double*)(raw + 272);
@@ -64,7 +64,7 @@ public class ToolData {
         this.WzSchaftRadius = *(double*)(raw + 288);
         this.WzLaenge3 = *(double*)(raw + 296);
         this.WzRadius3 = *(double*)(raw + 304);
-        this.WzName = new string(Module1.dzg((ATL.ad*)(raw + 312)));
+        this.WzName = new string(Module1.CStringT_GetString((ATL.CStringT*)(raw + 312)));
         this.AufnahmeLaenge2 = *(double*)(raw + 320);
         this.AufnahmeRadius2 = *(double*)(raw + 328);
         this.Winkel = *(double*)(raw + 336);
@@ -79,7 +79,7 @@ public class ToolData {
         this.Zeitdauer_Spruehvorgang = *(double*)(raw + 392);
         this.WzEinsatzIntervall_Spruehvorgang = *(int*)(raw + 400);
         this.Gleichlauf = (*(raw + 404) != 0);
-        this.ArtikelNr = new string(Module1.dzg((ATL.ad*)(raw + 408)));
+        this.ArtikelNr = new string(Module1.CStringT_GetString((ATL.CStringT*)(raw + 408)));
         this.StammblattStaerke = *(double*)(raw + 416);
         this.Mittenversatz = *(double*)(raw + 424);
         this.WzID = *(int*)(raw + 432);

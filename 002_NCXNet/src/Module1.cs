@@ -201,9 +201,9 @@ internal partial class Module1
 
 	internal unsafe static CCamArticle* dtn(CCamArticle* e, CCamArticle* CamArticle)
 	{
-		gbv((ATL.aj*)&e->m_strGeoFileName, (ATL.aj*)&CamArticle->m_strGeoFileName);
-		gbv((ATL.aj*)&e->m_strAddParamFileName, (ATL.aj*)&CamArticle->m_strAddParamFileName);
-		gbv((ATL.aj*)&e->m_strForExport, (ATL.aj*)&CamArticle->m_strForExport);
+		CStringT_CopyConstruct((ATL.CStringT*)&e->m_strGeoFileName, (ATL.CStringT*)&CamArticle->m_strGeoFileName);
+		CStringT_CopyConstruct((ATL.CStringT*)&e->m_strAddParamFileName, (ATL.CStringT*)&CamArticle->m_strAddParamFileName);
+		CStringT_CopyConstruct((ATL.CStringT*)&e->m_strForExport, (ATL.CStringT*)&CamArticle->m_strForExport);
 		e->m_dLengthForProeductionNumber = CamArticle->m_dLengthForProeductionNumber;
 		e->m_dDurchmesserOuter = CamArticle->m_dDurchmesserOuter;
 		e->m_dDurchmesserInner = CamArticle->m_dDurchmesserInner;
@@ -216,7 +216,7 @@ internal partial class Module1
 
 	internal unsafe static void dtw(CCoordinateSystemIdentifer* e)
 	{
-		gbu((ATL.aj*)&e->m_strNotation);
+		CStringT_Destroy((ATL.CStringT*)&e->m_strNotation);
 	}
 
 	internal unsafe static void dtz(cl* e)
@@ -330,12 +330,12 @@ internal partial class Module1
 
 	internal unsafe static COldMacroData* dwy(COldMacroData* e, COldMacroData* OldMacroData)
 	{
-		gbv((ATL.aj*)&e->strSubPath, (ATL.aj*)&OldMacroData->strSubPath);
-		gbv((ATL.aj*)&e->NCFileName, (ATL.aj*)&OldMacroData->NCFileName);
+		CStringT_CopyConstruct((ATL.CStringT*)&e->strSubPath, (ATL.CStringT*)&OldMacroData->strSubPath);
+		CStringT_CopyConstruct((ATL.CStringT*)&e->NCFileName, (ATL.CStringT*)&OldMacroData->NCFileName);
 		e->lCentertyp = OldMacroData->lCentertyp;
 		e->bShowCenterIDRange = OldMacroData->bShowCenterIDRange;
-		gbv((ATL.aj*)&e->strPRGPath, (ATL.aj*)&OldMacroData->strPRGPath);
-		gbv((ATL.aj*)&e->strConfigFilePath, (ATL.aj*)&OldMacroData->strConfigFilePath);
+		CStringT_CopyConstruct((ATL.CStringT*)&e->strPRGPath, (ATL.CStringT*)&OldMacroData->strPRGPath);
+		CStringT_CopyConstruct((ATL.CStringT*)&e->strConfigFilePath, (ATL.CStringT*)&OldMacroData->strConfigFilePath);
 		e->nInnerOuterShift = OldMacroData->nInnerOuterShift;
 		return e;
 	}
@@ -383,8 +383,8 @@ internal partial class Module1
 
 	internal unsafe static CXml_Exception* dym(CXml_Exception* e, CXml_Exception* Xml_Exception)
 	{
-		gbv((ATL.aj*)&e->m_strFilename, (ATL.aj*)&Xml_Exception->m_strFilename);
-		gbv((ATL.aj*)&e->m_strModulNameAndError, (ATL.aj*)&Xml_Exception->m_strModulNameAndError);
+		CStringT_CopyConstruct((ATL.CStringT*)&e->m_strFilename, (ATL.CStringT*)&Xml_Exception->m_strFilename);
+		CStringT_CopyConstruct((ATL.CStringT*)&e->m_strModulNameAndError, (ATL.CStringT*)&Xml_Exception->m_strModulNameAndError);
 		e->m_nLine = Xml_Exception->m_nLine;
 		return e;
 	}
@@ -522,7 +522,7 @@ internal partial class Module1
 				eca(e, _Rootnode->_Right);
 				ptr = (std.dp*)*(int*)ptr;
 				std.dv* sheredArrysOfAlreadyPassedContours = &_Rootnode->_Myval.second.sheredArrysOfAlreadyPassedContours;
-				gbu((ATL.aj*)sheredArrysOfAlreadyPassedContours);
+				CStringT_Destroy((ATL.CStringT*)sheredArrysOfAlreadyPassedContours);
 				delete(_Rootnode);
 				_Rootnode = ptr;
 			}
@@ -736,7 +736,7 @@ internal partial class Module1
 			efj(e, nIndex + 1, -1);
 		}
 		CProdTableItem* ptr = e->m_pData + nIndex;
-		gbv((ATL.aj*)&ptr->strCamFileName, (ATL.aj*)&newElement->strCamFileName);
+		CStringT_CopyConstruct((ATL.CStringT*)&ptr->strCamFileName, (ATL.CStringT*)&newElement->strCamFileName);
 		ptr->lProduction_number = newElement->lProduction_number;
 	}
 
@@ -819,7 +819,7 @@ internal partial class Module1
 	internal unsafe static void ega(std.da* e, std.dp* _Newnode)
 	{
 		std.dv* sheredArrysOfAlreadyPassedContours = &_Newnode->_Myval.second.sheredArrysOfAlreadyPassedContours;
-		gbu((ATL.aj*)sheredArrysOfAlreadyPassedContours);
+		CStringT_Destroy((ATL.CStringT*)sheredArrysOfAlreadyPassedContours);
 		delete(_Newnode);
 	}
 
@@ -1080,7 +1080,7 @@ internal partial class Module1
 	/// The type is zeroed (VT_EMPTY) first so gko does not treat uninitialised memory as an old
 	/// value.
 	/// </summary>
-	internal unsafe static COleVariant* ekm(COleVariant* e, ATL.aj* strSrc)
+	internal unsafe static COleVariant* ekm(COleVariant* e, ATL.CStringT* strSrc)
 	{
 		*(short*)e = 0;
 		gko(e, strSrc);
@@ -1118,9 +1118,9 @@ internal partial class Module1
 		return e;
 	}
 
-	internal unsafe static bool eku(CXmlOutput_Hs100* e, CStabPtrArray* ptrArrayProfile, std.cr* NcContourMap, ATL.aj* strOutputDirectory)
+	internal unsafe static bool eku(CXmlOutput_Hs100* e, CStabPtrArray* ptrArrayProfile, std.cr* NcContourMap, ATL.CStringT* strOutputDirectory)
 	{
-		gbu(strOutputDirectory);
+		CStringT_Destroy(strOutputDirectory);
 		return false;
 	}
 
@@ -1130,7 +1130,7 @@ internal partial class Module1
 
 	internal unsafe static void emp(CArtikleData* e)
 	{
-		gbu((ATL.aj*)&e->m_PlacedOnTrayDateTime);
+		CStringT_Destroy((ATL.CStringT*)&e->m_PlacedOnTrayDateTime);
 	}
 
 	internal unsafe static IXMLDOMNode* emt(cf* e)

@@ -100,10 +100,10 @@ public class Surface
     /// </summary>
     public unsafe Surface(CCamSurface* rCamSurface)
     {
-        CoatingID = new string(Module1.gbq((ATL.aj*)((byte*)rCamSurface + 4)));
-        Coating = new string(Module1.gbq((ATL.aj*)((byte*)rCamSurface + 8)));
-        ColourID = new string(Module1.gbq((ATL.aj*)((byte*)rCamSurface + 12)));
-        Colour = new string(Module1.gbq((ATL.aj*)((byte*)rCamSurface + 16)));
+        CoatingID = new string(Module1.CStringT_GetString((ATL.CStringT*)((byte*)rCamSurface + 4)));
+        Coating = new string(Module1.CStringT_GetString((ATL.CStringT*)((byte*)rCamSurface + 8)));
+        ColourID = new string(Module1.CStringT_GetString((ATL.CStringT*)((byte*)rCamSurface + 12)));
+        Colour = new string(Module1.CStringT_GetString((ATL.CStringT*)((byte*)rCamSurface + 16)));
     }
 
     /// <summary>

@@ -50,7 +50,7 @@ public class ToolData
         RadiusAufnahme = *(double*)(data + 144);
         WzKlasse = *(int*)(data + 152);
         // The native string object is 4 bytes wide at 156, so the int that follows sits at 160.
-        Aufnahme = new string(Module1.gbq((ATL.aj*)(data + 156)));
+        Aufnahme = new string(Module1.CStringT_GetString((ATL.CStringT*)(data + 156)));
         Eindatum = *(int*)(data + 160);
         GewindeArt = *(int*)(data + 164);
         GewindeGroesse = *(double*)(data + 168);
@@ -66,7 +66,7 @@ public class ToolData
         LaengeWinkelkopf = *(double*)(data + 224);
         BreiteWinkelkopf = *(double*)(data + 232);
         TiefeWinkelkopf = *(double*)(data + 240);
-        NameWinkelkopf = new string(Module1.gbq((ATL.aj*)(data + 248)));
+        NameWinkelkopf = new string(Module1.CStringT_GetString((ATL.CStringT*)(data + 248)));
         Kernbohrung = *(double*)(data + 256);
         Steigung = *(double*)(data + 264);
         Korrekturfaktor = *(double*)(data + 272);
@@ -74,7 +74,7 @@ public class ToolData
         WzSchaftRadius = *(double*)(data + 288);
         WzLaenge3 = *(double*)(data + 296);
         WzRadius3 = *(double*)(data + 304);
-        WzName = new string(Module1.gbq((ATL.aj*)(data + 312)));
+        WzName = new string(Module1.CStringT_GetString((ATL.CStringT*)(data + 312)));
         AufnahmeLaenge2 = *(double*)(data + 320);
         AufnahmeRadius2 = *(double*)(data + 328);
         Winkel = *(double*)(data + 336);
@@ -88,7 +88,7 @@ public class ToolData
         Zeitdauer_Spruehvorgang = *(double*)(data + 392);
         WzEinsatzIntervall_Spruehvorgang = *(int*)(data + 400);
         Gleichlauf = *(data + 404) != 0;
-        ArtikelNr = new string(Module1.gbq((ATL.aj*)(data + 408)));
+        ArtikelNr = new string(Module1.CStringT_GetString((ATL.CStringT*)(data + 408)));
         StammblattStaerke = *(double*)(data + 416);
         Mittenversatz = *(double*)(data + 424);
         WzID = *(int*)(data + 432);

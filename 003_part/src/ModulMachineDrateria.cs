@@ -24,10 +24,10 @@ internal unsafe partial class ModulMachineDrateria
 
 	internal static CXml_Exception* CopyXmlException(CXml_Exception* e, CXml_Exception* Xml_Exception)
 	{
-		hlv((ATL.aj*)e, (ATL.aj*)Xml_Exception);
+		CStringT_Assign((ATL.CStringT*)e, (ATL.CStringT*)Xml_Exception);
 		// The second string member lies 4 bytes in, and the int at offset 8 is copied directly.
 		// Returning e allows chained assignment.
-		hlv((ATL.aj*)((int)e + 4), (ATL.aj*)((int)Xml_Exception + 4));
+		CStringT_Assign((ATL.CStringT*)((int)e + 4), (ATL.CStringT*)((int)Xml_Exception + 4));
 		*(int*)((int)e + 8) = *(int*)((int)Xml_Exception + 8);
 		return e;
 	}
@@ -197,7 +197,7 @@ internal unsafe partial class ModulMachineDrateria
 				i = (std.iw*)*(int*)i;
 				std.iz* p = (std.iz*)((int)_Rootnode + 16);
 				// The string at offset 16 is released before its node's memory is freed.
-				hlu((ATL.aj*)p);
+				CStringT_Destroy((ATL.CStringT*)p);
 				delete(_Rootnode);
 				_Rootnode = i;
 			}
@@ -393,7 +393,7 @@ internal unsafe partial class ModulMachineDrateria
 	internal static void FreeIwNode(std.io* e, std.iw* _Newnode)
 	{
 		std.iz* i = (std.iz*)((int)_Newnode + 16);
-		hlu((ATL.aj*)i);
+		CStringT_Destroy((ATL.CStringT*)i);
 		delete(_Newnode);
 	}
 
@@ -996,15 +996,15 @@ internal unsafe partial class ModulMachineDrateria
 		return nIndex / 2;
 	}
 
-	internal static bool ReleaseProfileName(CMachine_Drateria* e, ATL.aj* strProfile)
+	internal static bool ReleaseProfileName(CMachine_Drateria* e, ATL.CStringT* strProfile)
 	{
-		hlu(strProfile);
+		CStringT_Destroy(strProfile);
 		return true;
 	}
 
-	internal static bool ReleaseBarName(CMachine_Drateria* e, ATL.aj* strBar)
+	internal static bool ReleaseBarName(CMachine_Drateria* e, ATL.CStringT* strBar)
 	{
-		hlu(strBar);
+		CStringT_Destroy(strBar);
 		return true;
 	}
 

@@ -17,7 +17,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool CMagazinplatz_Drateria_GetNullPosition(CMagazinplatz_Drateria* e, CVektor* VektorNullPosition, CBgDaten* pBgDaten, CMachine* pMachine, CMachineData* pMachineData, CStoerkonturVariableArray* pVariablenArray, ATL.aj* rstrError)
+    internal static unsafe bool CMagazinplatz_Drateria_GetNullPosition(CMagazinplatz_Drateria* e, CVektor* VektorNullPosition, CBgDaten* pBgDaten, CMachine* pMachine, CMachineData* pMachineData, CStoerkonturVariableArray* pVariablenArray, ATL.CStringT* rstrError)
     {
         // When the field at +276 is set, the vector at +104 is returned as is, and neither ibd nor
         // ibe runs.
@@ -787,20 +787,20 @@ internal partial class Module1
     internal static unsafe void CPLC_Daten_Drateria_DeleteTexts(CPLC_Daten_Drateria* e)
     {
         // The two single texts at +2648 and +2644 are freed first, each only when it is nonnull.
-        ATL.aj* text = (ATL.aj*)(*(int*)((nint)e + 2648));
+        ATL.CStringT* text = (ATL.CStringT*)(*(int*)((nint)e + 2648));
         if (text != null)
         {
-            hlu(text);
+            CStringT_Destroy(text);
             @delete((void*)text);
         }
         if (*(int*)((nint)e + 2644) != 0)
         {
-            hlu((ATL.aj*)(*(int*)((nint)e + 2644)));
+            CStringT_Destroy((ATL.CStringT*)(*(int*)((nint)e + 2644)));
             @delete((void*)(*(int*)((nint)e + 2644)));
         }
         // The table holds 4 rows of 101 pointers from +872, which is 404 slots or 1616 bytes
-        // ending at +2488. Null slots are skipped; every other slot is cleaned with hlu and then
-        // freed.
+        // ending at +2488. Null slots are skipped; every other slot is cleaned with CStringT_Destroy
+        // and then freed.
         CPLC_Daten_Drateria* row = (CPLC_Daten_Drateria*)((nint)e + 872);
         uint rows = 4u;
         do
@@ -808,10 +808,10 @@ internal partial class Module1
             CPLC_Daten_Drateria* entry = row;
             for (uint column = 101u; column > 0; column--)
             {
-                ATL.aj* item = (ATL.aj*)(*(int*)entry);
+                ATL.CStringT* item = (ATL.CStringT*)(*(int*)entry);
                 if (item != null)
                 {
-                    hlu(item);
+                    CStringT_Destroy(item);
                     @delete((void*)item);
                 }
                 entry = (CPLC_Daten_Drateria*)((nint)entry + 4);

@@ -411,7 +411,7 @@ internal partial class Module1
 		// the other fields are zeroed.
 		for (ne.CNode* node = (ne.CNode*)*(int*)((byte*)self + 4); node != null; node = (ne.CNode*)*(int*)node)
 		{
-			Module1.hlu((ATL.aj*)((byte*)node + 8));
+			Module1.CStringT_Destroy((ATL.CStringT*)((byte*)node + 8));
 		}
 		*(int*)((byte*)self + 12) = 0;
 		*(int*)((byte*)self + 16) = 0;
@@ -423,7 +423,7 @@ internal partial class Module1
 
 	internal unsafe static void ReleaseXmlWrapper(VericutXmlWrapper* self)
 	{
-		Module1.hlu((ATL.aj*)self);
+		Module1.CStringT_Destroy((ATL.CStringT*)self);
 	}
 
 	internal unsafe static void SetRightHandSystem(CCoordinateSystem* self, [MarshalAs(UnmanagedType.U1)] bool bRightHand_System)

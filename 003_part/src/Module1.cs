@@ -42,7 +42,7 @@ internal partial class Module1 {
     }
     internal static unsafe CStoerkonturVariable* ekr(CStoerkonturVariable* e, CStoerkonturVariable* StoerkonturVariable) {
         System.Int32 hr;
-        hlv((ATL.aj*)((uint)e + 4), (ATL.aj*)((uint)StoerkonturVariable + 4));
+        CStringT_Assign((ATL.CStringT*)((uint)e + 4), (ATL.CStringT*)((uint)StoerkonturVariable + 4));
         // A failing VariantCopy is raised as a COM error after the string has already been
         // assigned.
         hr = VariantCopy((tagVARIANT*)((uint)e + 8), (tagVARIANT*)((uint)StoerkonturVariable + 8));
@@ -95,9 +95,9 @@ internal partial class Module1 {
     internal static unsafe void emv(PROFIL_KENNDATEN_AS100* e) {
     }
     internal static unsafe CCamArticle* ent(CCamArticle* e, CCamArticle* CamArticle) {
-        hlv((ATL.aj*)((uint)e + 4), (ATL.aj*)((uint)CamArticle + 4));
-        hlv((ATL.aj*)((uint)e + 8), (ATL.aj*)((uint)CamArticle + 8));
-        hlv((ATL.aj*)((uint)e + 12), (ATL.aj*)((uint)CamArticle + 12));
+        CStringT_Assign((ATL.CStringT*)((uint)e + 4), (ATL.CStringT*)((uint)CamArticle + 4));
+        CStringT_Assign((ATL.CStringT*)((uint)e + 8), (ATL.CStringT*)((uint)CamArticle + 8));
+        CStringT_Assign((ATL.CStringT*)((uint)e + 12), (ATL.CStringT*)((uint)CamArticle + 12));
         *(double*)((uint)e + 16) = *(double*)((uint)CamArticle + 16);
         *(double*)((uint)e + 24) = *(double*)((uint)CamArticle + 24);
         *(double*)((uint)e + 32) = *(double*)((uint)CamArticle + 32);
@@ -106,7 +106,7 @@ internal partial class Module1 {
     internal static unsafe void enz(CCamElementPointer* e) {
     }
     internal static unsafe void eoc(CCoordinateSystemIdentifer* e) {
-        hlu((ATL.aj*)((uint)e + 8));
+        CStringT_Destroy((ATL.CStringT*)((uint)e + 8));
     }
     internal static unsafe CPresetting* eon(CPresetting* e, CPresetting* Presetting) {
         dl* srcClamps = (dl*)((uint)Presetting + 4);
@@ -168,12 +168,12 @@ internal partial class Module1 {
         return e;
     }
     internal static unsafe COldMacroData* epu(COldMacroData* e, COldMacroData* OldMacroData) {
-        hlv((ATL.aj*)e, (ATL.aj*)OldMacroData);
-        hlv((ATL.aj*)((uint)e + 4), (ATL.aj*)((uint)OldMacroData + 4));
+        CStringT_Assign((ATL.CStringT*)e, (ATL.CStringT*)OldMacroData);
+        CStringT_Assign((ATL.CStringT*)((uint)e + 4), (ATL.CStringT*)((uint)OldMacroData + 4));
         *(int*)((uint)e + 8) = *(int*)((uint)OldMacroData + 8);
         *(byte*)((uint)e + 12) = *(byte*)((uint)OldMacroData + 12);
-        hlv((ATL.aj*)((uint)e + 16), (ATL.aj*)((uint)OldMacroData + 16));
-        hlv((ATL.aj*)((uint)e + 20), (ATL.aj*)((uint)OldMacroData + 20));
+        CStringT_Assign((ATL.CStringT*)((uint)e + 16), (ATL.CStringT*)((uint)OldMacroData + 16));
+        CStringT_Assign((ATL.CStringT*)((uint)e + 20), (ATL.CStringT*)((uint)OldMacroData + 20));
         *(int*)((uint)e + 24) = *(int*)((uint)OldMacroData + 24);
         return e;
     }
@@ -508,7 +508,7 @@ internal partial class Module1 {
         pFont = (CFont*)hqw(SendMessageA(*(int*)((uint)hqd(GetParent(*(int*)((uint)e + 32))) + 32), 49, 0, 0));
         font = pFont == null ? null : (void*)*(int*)((uint)pFont + 4);
         SendMessageA(*(int*)((uint)e + 32), 48, font, 1);
-        hqg((CWnd*)e, hls((ATL.aj*)((uint)e + 124)));
+        hqg((CWnd*)e, CStringT_GetString((ATL.CStringT*)((uint)e + 124)));
         hqm((CWnd*)e);
         // EM_SETSEL 0,-1 selects all of the text, and EM_SCROLLCARET then brings the caret into
         // view.

@@ -1,6 +1,6 @@
 // Stand-in for the native side that Handfunktionen's ToolData reads through: the native string slot
-// (ATL.ad, 4 bytes holding a pointer) and its text. The text is a NUL-terminated narrow string in the
-// system code page (as NCXNet's native string keeps it), kept in the stand-in heap below 2 GiB.
+// (ATL.CStringT, 4 bytes holding a pointer) and its text. The text is a NUL-terminated narrow string
+// in the system code page (as NCXNet's native string keeps it), kept in the stand-in heap below 2 GiB.
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
@@ -8,7 +8,7 @@ namespace ATL
 {
 	[NativeCppClass]
 	[StructLayout(LayoutKind.Sequential, Size = 4)]
-	internal struct ad
+	internal struct CStringT
 	{
 	}
 }
@@ -20,7 +20,7 @@ internal static unsafe class Module1
 	/// <summary>
 	/// The text of the native string in the slot; an empty slot reads as "".
 	/// </summary>
-	internal static sbyte* dzg(ATL.ad* e)
+	internal static sbyte* CStringT_GetString(ATL.CStringT* e)
 	{
 		int text = *(int*)e;
 		if (text != 0)

@@ -42,7 +42,7 @@ public class CToolIdent_Entry : IDisposable
 			&& m_ToolLength_1 == *(double*)(raw + 72) && m_ToolLength_2 == *(double*)(raw + 80)
 			&& m_ToolRadius_1 == *(double*)(raw + 88) && m_ToolRadius_2 == *(double*)(raw + 96)
 			&& m_dCutLength == *(double*)(raw + 104)
-			&& m_strAngleHeadName == new string(Module1.gbq((ATL.aj*)(raw + 248)));
+			&& m_strAngleHeadName == new string(Module1.CStringT_GetString((ATL.CStringT*)(raw + 248)));
 	}
 
 	public long m_nToolTyp;
@@ -519,16 +519,16 @@ namespace ATL
     /// </summary>
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    public struct aj
+    public struct CStringT
     {
-        public static unsafe void Assign(aj* target, aj* source)
+        public static unsafe void Assign(CStringT* target, CStringT* source)
         {
-            Module1.gbt(target, source);
+            Module1.CStringT_Assign(target, source);
         }
 
-        public static unsafe void Destroy(aj* target)
+        public static unsafe void Destroy(CStringT* target)
         {
-            Module1.gbu(target);
+            Module1.CStringT_Destroy(target);
         }
     }
 }
@@ -718,7 +718,7 @@ internal partial struct CCoordinateSystemIdentifer
     {
         *(int*)target = *(int*)source;
         *(int*)((ulong)target + 4UL) = *(int*)((ulong)source + 4UL);
-        Module1.gbt((ATL.aj*)((ulong)target + 8UL), (ATL.aj*)((ulong)source + 8UL));
+        Module1.CStringT_Assign((ATL.CStringT*)((ulong)target + 8UL), (ATL.CStringT*)((ulong)source + 8UL));
     }
 
     /// <summary>
@@ -726,7 +726,7 @@ internal partial struct CCoordinateSystemIdentifer
     /// </summary>
     public static unsafe void Destroy(CCoordinateSystemIdentifer* target)
     {
-        Module1.gbu((ATL.aj*)((ulong)target + 8UL));
+        Module1.CStringT_Destroy((ATL.CStringT*)((ulong)target + 8UL));
     }
 }
 

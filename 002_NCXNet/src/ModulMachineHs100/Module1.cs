@@ -347,7 +347,7 @@ internal partial class Module1
 				// The next link is read before the node is deleted, and the member at offset 16 is
 				// released before the node's memory is freed.
 				ptr = (std.lk*)*(int*)ptr;
-				Module1.gbu((ATL.aj*)((nint)_Rootnode + 16));
+				Module1.CStringT_Destroy((ATL.CStringT*)((nint)_Rootnode + 16));
 				Module1.@delete((void*)_Rootnode);
 				_Rootnode = ptr;
 			}
@@ -675,7 +675,7 @@ internal partial class Module1
 		}
 
 		int num;
-		if (gbw((ATL.aj*)((nint)self + 8), gbq((ATL.aj*)((nint)CoordinateSystemIdentifer + 8))) == 0)
+		if (CStringT_Compare((ATL.CStringT*)((nint)self + 8), CStringT_GetString((ATL.CStringT*)((nint)CoordinateSystemIdentifer + 8))) == 0)
 		{
 			num = 0;
 		}
@@ -760,12 +760,12 @@ internal partial class Module1
 	internal static unsafe bool IsNumeric(CXmlParameter* self)
 	{
 		CXmlParameter* ptr = (CXmlParameter*)((nint)self + 40);
-		if (gbs((ATL.aj*)ptr))
+		if (CStringT_IsEmpty((ATL.CStringT*)ptr))
 		{
 			return false;
 		}
 
-		sbyte* ptr2 = gbq((ATL.aj*)ptr);
+		sbyte* ptr2 = CStringT_GetString((ATL.CStringT*)ptr);
 		bool flag = false;
 		if (isspace(*ptr2) != 0)
 		{

@@ -55,24 +55,24 @@ namespace ModulMachineHs100
 			global::Module1.delete(p);
 		}
 
-		internal static sbyte* gbq(ATL.aj* e)
+		internal static sbyte* CStringT_GetString(ATL.CStringT* e)
 		{
-			return global::Module1.gbq(e);
+			return global::Module1.CStringT_GetString(e);
 		}
 
-		internal static bool gbs(ATL.aj* e)
+		internal static bool CStringT_IsEmpty(ATL.CStringT* e)
 		{
-			return global::Module1.gbs(e);
+			return global::Module1.CStringT_IsEmpty(e);
 		}
 
-		internal static void gbu(ATL.aj* e)
+		internal static void CStringT_Destroy(ATL.CStringT* e)
 		{
-			global::Module1.gbu(e);
+			global::Module1.CStringT_Destroy(e);
 		}
 
-		internal static int gbw(ATL.aj* e, sbyte* text)
+		internal static int CStringT_Compare(ATL.CStringT* e, sbyte* text)
 		{
-			return global::Module1.gbw(e, text);
+			return global::Module1.CStringT_Compare(e, text);
 		}
 
 		internal static void VariantInit(tagVARIANT* v)

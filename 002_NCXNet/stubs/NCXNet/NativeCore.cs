@@ -1,5 +1,5 @@
 // Stand-in for the core of the program's native side as NCXNet calls it: operator new/delete on the
-// stand-in heap (below 2 GiB), the native string (ATL.aj: a 4-byte slot holding a pointer to a
+// stand-in heap (below 2 GiB), the native string (ATL.CStringT: a 4-byte slot holding a pointer to a
 // NUL-terminated narrow text), BSTR and VARIANT (OLE automation), interlocked counts, and the
 // copy/destroy helpers of the native records that ATL/ModulMachineHs100.cs, CStab.cs and
 // CSpannbock.cs mirror.
@@ -46,7 +46,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// The text of the native string; an empty slot reads as "".
 	/// </summary>
-	internal static sbyte* gbq(ATL.aj* e)
+	internal static sbyte* CStringT_GetString(ATL.CStringT* e)
 	{
 		int text = *(int*)e;
 		if (text != 0)
@@ -63,26 +63,26 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// True when the native string holds no text.
 	/// </summary>
-	internal static bool gbs(ATL.aj* e)
+	internal static bool CStringT_IsEmpty(ATL.CStringT* e)
 	{
-		return *gbq(e) == 0;
+		return *CStringT_GetString(e) == 0;
 	}
 
 	/// <summary>
 	/// Assignment: the target gets its own copy of the source's text.
 	/// </summary>
-	internal static void gbt(ATL.aj* target, ATL.aj* source)
+	internal static void CStringT_Assign(ATL.CStringT* target, ATL.CStringT* source)
 	{
 		if (target != source)
 		{
-			SetText(target, gbq(source));
+			SetText(target, CStringT_GetString(source));
 		}
 	}
 
 	/// <summary>
 	/// Destructor: releases the text and empties the slot.
 	/// </summary>
-	internal static void gbu(ATL.aj* e)
+	internal static void CStringT_Destroy(ATL.CStringT* e)
 	{
 		delete((void*)*(int*)e);
 		*(int*)e = 0;
@@ -91,18 +91,18 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// Copy constructor: the new string holds a copy of the source's text.
 	/// </summary>
-	internal static void gbv(ATL.aj* target, ATL.aj* source)
+	internal static void CStringT_CopyConstruct(ATL.CStringT* target, ATL.CStringT* source)
 	{
 		*(int*)target = 0;
-		SetText(target, gbq(source));
+		SetText(target, CStringT_GetString(source));
 	}
 
 	/// <summary>
 	/// Compares the native string with a C string, as strcmp does.
 	/// </summary>
-	internal static int gbw(ATL.aj* e, sbyte* text)
+	internal static int CStringT_Compare(ATL.CStringT* e, sbyte* text)
 	{
-		sbyte* own = gbq(e);
+		sbyte* own = CStringT_GetString(e);
 		while (*own != 0 && *own == *text)
 		{
 			own++;
@@ -111,7 +111,7 @@ internal unsafe partial class Module1
 		return (byte)*own - (byte)*text;
 	}
 
-	internal static void SetText(ATL.aj* e, sbyte* text)
+	internal static void SetText(ATL.CStringT* e, sbyte* text)
 	{
 		int length = 0;
 		while (text[length] != 0)
@@ -128,7 +128,7 @@ internal unsafe partial class Module1
 	/// Puts a copy of value into the native string, in the system's narrow code page (the one that
 	/// new string(sbyte*) reads).
 	/// </summary>
-	internal static void SetText(ATL.aj* e, string value)
+	internal static void SetText(ATL.CStringT* e, string value)
 	{
 		byte[] bytes = Encoding.Default.GetBytes(value + "\0");
 		fixed (byte* text = bytes)
@@ -234,12 +234,12 @@ internal unsafe partial class Module1
 		int[] texts = { 156, 248, 312, 408 };
 		foreach (int offset in texts)
 		{
-			gbu((ATL.aj*)((byte*)target + offset));
+			CStringT_Destroy((ATL.CStringT*)((byte*)target + offset));
 		}
 		CopyRecord(target, source, 608);
 		foreach (int offset in texts)
 		{
-			gbv((ATL.aj*)((byte*)target + offset), (ATL.aj*)((byte*)source + offset));
+			CStringT_CopyConstruct((ATL.CStringT*)((byte*)target + offset), (ATL.CStringT*)((byte*)source + offset));
 		}
 	}
 
@@ -247,7 +247,7 @@ internal unsafe partial class Module1
 	{
 		foreach (int offset in new[] { 156, 248, 312, 408 })
 		{
-			gbu((ATL.aj*)((byte*)e + offset));
+			CStringT_Destroy((ATL.CStringT*)((byte*)e + offset));
 		}
 	}
 

@@ -358,7 +358,7 @@ internal unsafe partial class Module1
 			int* next = (int*)node[0];
 			for (int offset = 12; offset <= 24; offset += 4)
 			{
-				gbu((ATL.aj*)((byte*)node + offset));
+				CStringT_Destroy((ATL.CStringT*)((byte*)node + offset));
 			}
 			delete(node);
 			node = next;
@@ -371,7 +371,7 @@ internal unsafe partial class Module1
 			CopyRecord((byte*)copy, (byte*)node, sizeof(std.eb));
 			for (int offset = 12; offset <= 24; offset += 4)
 			{
-				gbv((ATL.aj*)((byte*)copy + offset), (ATL.aj*)((byte*)node + offset));
+				CStringT_CopyConstruct((ATL.CStringT*)((byte*)copy + offset), (ATL.CStringT*)((byte*)node + offset));
 			}
 			copy[0] = (int)head;
 			copy[1] = head[1];
@@ -424,10 +424,10 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// COleVariant = CString: clears the variant, then holds the text as a BSTR.
 	/// </summary>
-	internal static void gko(COleVariant* e, ATL.aj* strSrc)
+	internal static void gko(COleVariant* e, ATL.CStringT* strSrc)
 	{
 		VariantClear((tagVARIANT*)e);
-		*(int*)((byte*)e + 8) = (int)gki(gbq(strSrc));
+		*(int*)((byte*)e + 8) = (int)gki(CStringT_GetString(strSrc));
 		*(ushort*)e = VT_BSTR;
 	}
 

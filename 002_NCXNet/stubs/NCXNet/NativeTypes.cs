@@ -278,13 +278,13 @@ internal struct CPresetting
 internal struct CCamArticle
 {
 	[FieldOffset(4)]
-	public ATL.aj m_strGeoFileName;
+	public ATL.CStringT m_strGeoFileName;
 
 	[FieldOffset(8)]
-	public ATL.aj m_strAddParamFileName;
+	public ATL.CStringT m_strAddParamFileName;
 
 	[FieldOffset(12)]
-	public ATL.aj m_strForExport;
+	public ATL.CStringT m_strForExport;
 
 	[FieldOffset(16)]
 	public double m_dLengthForProeductionNumber;
@@ -300,17 +300,17 @@ internal struct CCamArticle
 [StructLayout(LayoutKind.Sequential)]
 internal struct COldMacroData
 {
-	public ATL.aj strSubPath;
+	public ATL.CStringT strSubPath;
 
-	public ATL.aj NCFileName;
+	public ATL.CStringT NCFileName;
 
 	public int lCentertyp;
 
 	public bool bShowCenterIDRange;
 
-	public ATL.aj strPRGPath;
+	public ATL.CStringT strPRGPath;
 
-	public ATL.aj strConfigFilePath;
+	public ATL.CStringT strConfigFilePath;
 
 	public int nInnerOuterShift;
 }
@@ -319,9 +319,9 @@ internal struct COldMacroData
 [StructLayout(LayoutKind.Sequential)]
 internal struct CXml_Exception
 {
-	public ATL.aj m_strFilename;
+	public ATL.CStringT m_strFilename;
 
-	public ATL.aj m_strModulNameAndError;
+	public ATL.CStringT m_strModulNameAndError;
 
 	public int m_nLine;
 }
@@ -330,7 +330,7 @@ internal struct CXml_Exception
 [StructLayout(LayoutKind.Sequential)]
 internal struct CProdTableItem
 {
-	public ATL.aj strCamFileName;
+	public ATL.CStringT strCamFileName;
 
 	public int lProduction_number;
 }
@@ -339,7 +339,7 @@ internal struct CProdTableItem
 [StructLayout(LayoutKind.Sequential)]
 internal struct CArtikleData
 {
-	public ATL.aj m_PlacedOnTrayDateTime;
+	public ATL.CStringT m_PlacedOnTrayDateTime;
 }
 
 [NativeCppClass]
@@ -434,7 +434,7 @@ internal unsafe partial struct CCoordinateSystemIdentifer
 {
 	private fixed int values[2];
 
-	public ATL.aj m_strNotation;
+	public ATL.CStringT m_strNotation;
 }
 
 // Records the code only points at.

@@ -984,7 +984,7 @@ internal unsafe partial class Module1
 
 	internal static bool ibf(CMagazinplatz* e, CVektor* Vektor, CBgDaten* BgDaten, CMachine* pMachine) => true;
 
-	internal static bool ibd(CMagazinplatz* e, CVektor* VektorNullPosition, CBgDaten* pBgDaten, ATL.aj* rstrError) => true;
+	internal static bool ibd(CMagazinplatz* e, CVektor* VektorNullPosition, CBgDaten* pBgDaten, ATL.CStringT* rstrError) => true;
 
 	internal static bool ibe(CMagazinplatz* e, CVektor* VektorNullPosition, CBgDaten* pBgDaten, CMachine* pMachine, CMachineData* pMachineData, CStoerkonturVariableArray* pVariablenArray, double dValue1, double dValue2) => true;
 

@@ -110,31 +110,31 @@ internal unsafe partial class Module1
 		AfxThrowArchiveException(cause, (sbyte*)lpszArchiveName);
 	}
 
-	// Native string (ATL.aj of NCXNet: a slot holding a pointer to the text)
+	// Native string (ATL.CStringT of NCXNet: a slot holding a pointer to the text)
 
 	private static sbyte* emptyText;
 
 	/// <summary>
 	/// Destructor.
 	/// </summary>
-	internal static void hlu(ATL.aj* e)
+	internal static void CStringT_Destroy(ATL.CStringT* e)
 	{
-		ATL.aj.Destroy(e);
+		ATL.CStringT.Destroy(e);
 	}
 
 	/// <summary>
 	/// Assignment: the target gets its own copy of the text.
 	/// </summary>
-	internal static ATL.aj* hlv(ATL.aj* e, ATL.aj* source)
+	internal static ATL.CStringT* CStringT_Assign(ATL.CStringT* e, ATL.CStringT* source)
 	{
-		ATL.aj.Assign(e, source);
+		ATL.CStringT.Assign(e, source);
 		return e;
 	}
 
 	/// <summary>
 	/// The text (operator LPCSTR); an empty slot reads as "".
 	/// </summary>
-	internal static sbyte* hls(ATL.aj* e)
+	internal static sbyte* CStringT_GetString(ATL.CStringT* e)
 	{
 		if (*(int*)e != 0)
 		{
@@ -427,7 +427,7 @@ internal unsafe partial class Module1
 
 	private static void DestroyStoerkonturVariable(void* p)
 	{
-		hlu((ATL.aj*)((byte*)p + 4));
+		CStringT_Destroy((ATL.CStringT*)((byte*)p + 4));
 		VariantClear((tagVARIANT*)((byte*)p + 8));
 	}
 

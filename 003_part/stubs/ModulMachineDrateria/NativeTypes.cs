@@ -2,7 +2,7 @@
 // CObArray, CArchive, windows and controls, message structs), the std containers the module
 // instantiates, and the program's own native records and arrays. One declaration per type; sizes where
 // the code states them (allocations, element strides, embedded offsets), fields only where the code
-// uses them by name. The native string (ATL.aj), CVektor, CStab, CToolPlace, CFlaeche, CCamVector,
+// uses them by name. The native string (ATL.CStringT), CVektor, CStab, CToolPlace, CFlaeche, CCamVector,
 // CGeoLineElement, _bstr_t and _variant_t come from NCXNet.
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
