@@ -15,8 +15,9 @@ using DMessageHandler = Drateria::CMessageHandler;
 using DProducedBarEntry = Drateria::CProduced_Bar_Entry;
 
 /// <summary>
-/// ModulMachineDrateria: D5 the archive serialization of Module1.cs and Module1.3.cs, D6 mail and
-/// produced bar entry (003's copies), D7 module start-up and locks. Records come from the stand-in heap.
+/// ModulMachineDrateria: the archive serialization of Module1.cs and Module1.LocksAndArrays.cs, mail
+/// and produced bar entry (003's copies), module start-up and locks. Records come from the stand-in
+/// heap.
 /// </summary>
 public unsafe class DrateriaModuleTests
 {

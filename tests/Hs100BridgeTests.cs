@@ -4,7 +4,8 @@ using System.Runtime.InteropServices;
 using Xunit;
 
 /// <summary>
-/// N13: the Hs100 native bridge (src/Module1.cs, src/Module1.2.cs) on records from the stand-in heap.
+/// The Hs100 native bridge (src/Module1.cs, src/Module1.Serialization.cs) on records from the stand-in
+/// heap.
 /// </summary>
 public unsafe class Hs100BridgeTests
 {

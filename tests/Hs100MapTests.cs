@@ -5,7 +5,7 @@ using Xunit;
 using Hs = ModulMachineHs100.Module1;
 
 /// <summary>
-/// N12 Hs100 tool check and load maps; N13 the parts of the Hs100 native bridge in
+/// Hs100 tool check and load maps, and the parts of the Hs100 native bridge in
 /// ModulMachineHs100/Module1.cs. Records come from the stand-in heap.
 /// </summary>
 public unsafe class Hs100MapTests

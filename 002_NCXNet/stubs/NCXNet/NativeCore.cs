@@ -1,7 +1,7 @@
 // Stand-in for the core of the program's native side as NCXNet calls it: operator new/delete on the
 // stand-in heap (below 2 GiB), the native string (ATL.CStringT: a 4-byte slot holding a pointer to a
 // NUL-terminated narrow text), BSTR and VARIANT (OLE automation), interlocked counts, and the
-// copy/destroy helpers of the native records that ATL/ModulMachineHs100.cs, CStab.cs and
+// copy/destroy helpers of the native records that ModulMachineHs100.cs, CStab.cs and
 // CSpannbock.cs mirror.
 using System;
 using System.Runtime.CompilerServices;

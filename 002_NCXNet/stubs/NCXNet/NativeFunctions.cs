@@ -1,5 +1,5 @@
-// Stand-in for the native functions src/Module1.cs and src/Module1.2.cs call and no file defines:
-// the MFC exceptions (AfxThrow*), CArchive on an in-memory file, CArray SetSize/SetAtGrow and
+// Stand-in for the native functions src/Module1.cs and src/Module1.Serialization.cs call and no
+// file defines: the MFC exceptions (AfxThrow*), CArchive on an in-memory file, CArray SetSize/SetAtGrow and
 // destructors, the STL head nodes and allocation failure, BSTR/VARIANT conversions, the C runtime's
 // free and the managed atexit, the program's rounding (DoubleRound) and record assignments; the
 // rest (dialog items, ADS notifications, locks, runtime classes, destructors of records that own

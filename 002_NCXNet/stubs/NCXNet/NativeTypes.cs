@@ -1,8 +1,8 @@
-// Stand-in for the native types that src/Module1.cs and src/Module1.2.cs (and, for the shared ones,
-// src/ModulMachineHs100/Module1.cs) name and no file declares: MFC (CObject, CObArray, CArchive,
-// ...), the MFC array and STL container instantiations, and the program's own native records. Only
-// the fields the code uses by name, at the offsets the code (or the same record in 003) reads; a
-// pointer field is a 4-byte slot (the records are 32-bit) read and written through its name.
+// Stand-in for the native types that src/Module1.cs and src/Module1.Serialization.cs (and, for the
+// shared ones, src/ModulMachineHs100/Module1.cs) name and no file declares: MFC (CObject, CObArray,
+// CArchive, ...), the MFC array and STL container instantiations, and the program's own native
+// records. Only the fields the code uses by name, at the offsets the code (or the same record in 003)
+// reads; a pointer field is a 4-byte slot (the records are 32-bit) read and written through its name.
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 

@@ -1,5 +1,5 @@
-// Stand-in for the namespaces of the program's managed host that Module1.2.cs imports
-// (_1.CsProgramErsteller, ApplicationWide, Visualisierung.HilfeFunktionen,
+// Stand-in for the namespaces of the program's managed host that Module1.ViewsElementsAndTasks.cs
+// imports (_1.CsProgramErsteller, ApplicationWide, Visualisierung.HilfeFunktionen,
 // Visualisierung.Maschine.Ladevorgang, WorkaroundLibraries): the file uses nothing of them by name.
 namespace _1.CsProgramErsteller
 {
