@@ -36,7 +36,7 @@ public class ToolData {
         this.LaengeAufnahme = *(double*)(raw + 136);
         this.RadiusAufnahme = *(double*)(raw + 144);
         this.WzKlasse = *(int*)(raw + 152);
-        // Text fields are 8-byte slots at the record, turned into managed strings through
+        // Text fields are 4-byte slots at the record, turned into managed strings through
         // Module1.CStringT_GetString; each call builds a new string.
         this.Aufnahme = new string(Module1.CStringT_GetString((ATL.CStringT*)(raw + 156)));
         // Eindatum sits at 160, directly after the 4-byte Aufnahme slot at 156, so that slot is 4

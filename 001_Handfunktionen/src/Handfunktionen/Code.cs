@@ -20,8 +20,7 @@ namespace Handfunktionen
 		public Code(int code)
 		{
 			this.m_buttonList = new List<Button>();
-			int num = code;
-			this.m_strID = num.ToString();
+			this.m_strID = code.ToString();
 		}
 
 		public Code()

@@ -77,9 +77,9 @@ namespace Handfunktionen
 			FileStream fileStream = null;
 			Handfunktion handfunktion = new Handfunktion();
 			Group group = new Group("Test");
-			Button obj = new Button("A", "Hallo");
+			Button button = new Button("A", "Hallo");
 			Code code = new Code(1);
-			code.addButton(obj);
+			code.addButton(button);
 			group.m_codeList.Add(code);
 			handfunktion.addGroup(group);
 			bool result = true;
