@@ -81,9 +81,9 @@ class VericutXmlController
     /// The file name may be null. The overloads without a file name then pass null on to Load and
     /// Store.
     /// </summary>
-    public VericutXmlController(string m_strVericutXmlFileName)
+    public VericutXmlController(string fileName)
     {
-        this.m_strVericutXmlFileName = m_strVericutXmlFileName; // kann sein, dass es NULL ist.
+        this.m_strVericutXmlFileName = fileName; // kann sein, dass es NULL ist.
     }
 
     public VericutXmlController()
@@ -97,17 +97,17 @@ class VericutXmlController
     public bool Store(string pFileName, MachineEntry pEntry)
     {
         MachineEntry entry;
-        VericutXmlStructure structure2;
+        VericutXmlStructure structure;
         FileStream stream = null;
-        bool flag = true;
+        bool stored = true;
         // A missing or unreadable file gives a fresh structure, so the first Store creates the
         // file containing only this entry.
-        structure2 = this.Load(pFileName);
-        if (structure2 == null)
+        structure = this.Load(pFileName);
+        if (structure == null)
         {
-            structure2 = new VericutXmlStructure();
+            structure = new VericutXmlStructure();
         }
-        entry = this.getMachineEntry(structure2, pEntry.m_strMachine);
+        entry = this.getMachineEntry(structure, pEntry.m_strMachine);
         if (entry != null)
         {
             // The values are copied into the loaded entry so that other machines in the file are
@@ -123,17 +123,17 @@ class VericutXmlController
         }
         else
         {
-            structure2.m_list.Add(pEntry);
+            structure.m_list.Add(pEntry);
         }
         try
         {
             XmlSerializer serializer = new XmlSerializer(typeof(VericutXmlStructure));
             stream = new FileStream(pFileName, FileMode.Create, FileAccess.Write);
-            serializer.Serialize(stream, structure2);
+            serializer.Serialize(stream, structure);
         }
         catch (Exception)
         {
-            flag = false;
+            stored = false;
         }
         finally
         {
@@ -142,7 +142,7 @@ class VericutXmlController
                 stream.Close();
             }
         }
-        return flag;
+        return stored;
     }
 
     public bool Store(MachineEntry pEntry)
@@ -191,7 +191,7 @@ class VericutXmlController
 
     public VericutXmlStructure Load()
     {
-        return this.Load(m_strVericutXmlFileName); ;
+        return this.Load(m_strVericutXmlFileName);
     }
 
     /// <summary>
@@ -290,9 +290,9 @@ class VericutXmlController
         return this.getPreloadMagazinCount(this.m_strVericutXmlFileName, machineType);
     }
 
-    public System.ValueType getPreloadMagazinCount(string m_strVericutXmlFileName, string machineType)
+    public System.ValueType getPreloadMagazinCount(string vericutXmlFilePath, string machineType)
     {
-        VericutXmlStructure structure = this.Load(m_strVericutXmlFileName);
+        VericutXmlStructure structure = this.Load(vericutXmlFilePath);
         return this.getMachineEntry(structure, machineType).m_machineSetting.m_nVorladeMagazinPlaetze;
     }
 
@@ -302,9 +302,9 @@ class VericutXmlController
         return this.getToolPlaceCount(this.m_strVericutXmlFileName, machineType);
     }
 
-    public ValueType getToolPlaceCount(string m_strVericutXmlFileName, string machineType)
+    public ValueType getToolPlaceCount(string vericutXmlFilePath, string machineType)
     {
-        VericutXmlStructure structure = this.Load(m_strVericutXmlFileName);
+        VericutXmlStructure structure = this.Load(vericutXmlFilePath);
         return this.getMachineEntry(structure, machineType).m_machineSetting.m_nWerkzeugMagazinPlaetze;
     }
 
@@ -314,9 +314,9 @@ class VericutXmlController
         return this.getToolMagazinCount(this.m_strVericutXmlFileName, machineType);
     }
 
-    public ValueType getToolMagazinCount(string m_strVericutXmlFileName, string machineType)
+    public ValueType getToolMagazinCount(string vericutXmlFilePath, string machineType)
     {
-        VericutXmlStructure structure = this.Load(m_strVericutXmlFileName);
+        VericutXmlStructure structure = this.Load(vericutXmlFilePath);
         return this.getMachineEntry(structure, machineType).m_machineSetting.m_nWerkzeugMagazine;
     }
 }
