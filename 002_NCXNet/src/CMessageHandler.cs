@@ -143,17 +143,17 @@ internal partial class CMessageHandler
 		{
 			callFailureMessageBox(ex);
 		}
-		catch (ArgumentOutOfRangeException ex2)
+		catch (ArgumentOutOfRangeException ex)
 		{
-			callFailureMessageBox(ex2);
+			callFailureMessageBox(ex);
 		}
-		catch (SmtpException ex3)
+		catch (SmtpException ex)
 		{
-			callFailureMessageBox(ex3);
+			callFailureMessageBox(ex);
 		}
-		catch (Exception ex4)
+		catch (Exception ex)
 		{
-			callFailureMessageBox(ex4);
+			callFailureMessageBox(ex);
 		}
 		finally
 		{
