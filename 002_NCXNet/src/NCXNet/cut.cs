@@ -69,9 +69,9 @@ namespace NCXNet
         private int m_nClocking;
         private string m_strClockTool;
         /// <summary>
-        /// Despite the m_n prefix this is a bool flag; it defaults to false in init.
+        /// Defaults to false in init.
         /// </summary>
-        private bool m_nGenCuts;
+        private bool m_bGenCuts;
         /// <summary>
         /// Defaults to -1 in init, so a negative value means it was never set.
         /// </summary>
@@ -94,13 +94,13 @@ namespace NCXNet
          *
          * @param activate
          */
-        public void setGenCuts(bool activate) { this.m_nGenCuts = activate; }
+        public void setGenCuts(bool activate) { this.m_bGenCuts = activate; }
         /**
          * Get flag genCuts. It tells, if the circumscribing frame elements must be automatically generated.
          *
          * @return bool
          */
-        public bool getGenCuts() { return this.m_nGenCuts; }
+        public bool getGenCuts() { return this.m_bGenCuts; }
 
         /**
          * set clocking tool
@@ -573,7 +573,7 @@ namespace NCXNet
             this.m_nCount = 1;
             this.m_nNo = -1;
             this.m_nClocking = 0;
-            this.m_nGenCuts = false;
+            this.m_bGenCuts = false;
             // -1 marks a value that was never set.
             this.m_nGenExtr = -1;
                 
