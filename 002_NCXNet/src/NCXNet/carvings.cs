@@ -8,7 +8,7 @@ namespace NCXNet{class Drill:CWork{public double getDiameter(){return(double)get
 public Drill():base((System.Enum)WorkType.workType.DRILL){}}class CirclePocket:CWork{
 public double getDiameter(){return(double)getArrParam().GetValue(0);}
 /// <summary>
-/// The first assignment to m_type is overwritten at once; the macro's work type is always MACRO.
+/// Diameter is parameter slot 0, as for Drill.
 /// </summary>
 public CirclePocket():base((System.Enum)WorkType.workType.CIRCLE_POCKET){}}class Macro:BarElement{private System.Collections.Generic.List<CWork>m_workList;private String m_strMacroIdent;private System.Enum m_type;private String m_strParent;private double m_nX1;private double m_nY1;private double m_nHeight1;private Int32 m_nSide;private Int32 m_nXMirror;public void addWorkElem(CWork work){m_workList.Add(work);}
 public void setMacroIdent(String macroIdent){this.m_strMacroIdent=macroIdent;}
@@ -34,9 +34,9 @@ public System.Enum getWorkType(){return this.m_type;}
 public System.Collections.Generic.List<CWork>getWorkList(){return m_workList;}
 /// <summary>
 /// The parent defaults to "STRUCT 0"; X1 and the mirror flag start at 0, while Y1 and Height1 stay
-/// at the default 0.0.
+/// at the default 0.0. The work type set first is overwritten at once; it is always MACRO.
 /// </summary>
-public Macro():base(){this.m_type=(System.Enum)WorkType.workType.DRILL;this.m_type=(System.Enum)WorkType.workType.MACRO;this.m_workList=new System.Collections.Generic.List<CWork>();this.m_nX1=0;this.m_nXMirror=0;this.m_strParent="STRUCT 0";}}class Longhole:CWork{public double getLength(){return(double)getArrParam().GetValue(0);}
+public Macro():base(){this.m_type=WorkType.workType.DRILL;this.m_type=WorkType.workType.MACRO;this.m_workList=new System.Collections.Generic.List<CWork>();this.m_nX1=0;this.m_nXMirror=0;this.m_strParent=NCXVariablen.WORK_PARENT_STRUCT0;}}class Longhole:CWork{public double getLength(){return(double)getArrParam().GetValue(0);}
 public double getWidth(){return(double)getArrParam().GetValue(1);}
 public Longhole():base((System.Enum)WorkType.workType.LONGHOLE){}}class Tap:CWork{public double getDiameter(){return(double)getArrParam().GetValue(0);}
 /// <summary>
@@ -46,9 +46,9 @@ public Longhole():base((System.Enum)WorkType.workType.LONGHOLE){}}class Tap:CWor
 [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 public System.Boolean getCoreHoleActiv(){double value=(double)getArrParam().GetValue(3);if(value>=0.9){return true;}else{return false;}}
 /// <summary>
-/// Despite the local name, this returns the value in slot 2 unchanged.
+/// Tap hole diameter is parameter slot 2.
 /// </summary>
-public double getTapHoleDiameter(){double coreHoleActiv=(double)getArrParam().GetValue(2);return coreHoleActiv;}
+public double getTapHoleDiameter(){return(double)getArrParam().GetValue(2);}
 /// <summary>
 /// Same 0.9 threshold as getCoreHoleActiv, applied to slot 4.
 /// </summary>
@@ -80,7 +80,7 @@ public String getErrorMessage(){return m_strErrorMessage;}
 public void setWorkElement(CWork work){this.m_workElement=work;}
 public CWork getWorkElement(){return m_workElement;}
 /// <summary>
-/// The arc flag is stored as a double, not a bool; this class applies no threshold when reading it.
+/// The error message and the work element stay null until they are set.
 /// </summary>
 public BugElement(){}}public class FreeMillingElement{private double x;private double y;private double z;private double isArc;private double radius;public FreeMillingElement(double x,double y,double z,double isArc,double radius){this.x=x;this.y=y;this.z=z;this.isArc=isArc;this.radius=radius;}
 public FreeMillingElement(){x=0;y=0;z=0;isArc=0;radius=0;}
@@ -90,6 +90,9 @@ public double getY(){return this.y;}
 public void setY(double y){this.y=y;}
 public double getZ(){return this.z;}
 public void setZ(double z){this.z=z;}
+/// <summary>
+/// The arc flag is stored as a double, not a bool; this class applies no threshold when reading it.
+/// </summary>
 public double getIsArc(){return this.isArc;}
 public void setIsArc(double isArc){this.isArc=isArc;}
 public double getRadius(){return this.radius;}
