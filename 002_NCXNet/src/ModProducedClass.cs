@@ -277,7 +277,6 @@ public partial class CProduced : System.IDisposable
                             {
                                 if ((string.Compare(ElementName, producedProfileEntry.m_ProducedBarList[index].m_ElementName) == 0))
                                 {
-                                    CProduced_Bar_Entry barItemChanged = producedProfileEntry.m_ProducedBarList[index];
                                     // A bar already listed under this profile is left as it is.
                                     // The return skips any write.
                                     return;
@@ -427,7 +426,6 @@ public partial class CProduced : System.IDisposable
                     }
                 }
                 ProducedBar.m_ProducedBarList.AddRange(barList);
-                int kerfCount = ProducedBar.m_ProducedBarList.Count;
             }
 
         }
