@@ -120,8 +120,8 @@ internal partial class CSharpZipLib {
 
 		if (pathOffset > 0) {
 			do {
-				char pos = path[pathOffset];
-				if (pos.CompareTo('\\') == 0) {
+				char c = path[pathOffset];
+				if (c.CompareTo('\\') == 0) {
 					if (end == -1) {
 						end = pathOffset;
 					} else {
@@ -150,8 +150,8 @@ internal partial class CSharpZipLib {
 
 		if (pathOffset > 0) {
 			do {
-				char pos = path[pathOffset];
-				if (pos.CompareTo('\\') == 0) {
+				char c = path[pathOffset];
+				if (c.CompareTo('\\') == 0) {
 					return path.Substring(0, pathOffset);
 				}
 				pathOffset--;
@@ -172,8 +172,8 @@ internal partial class CSharpZipLib {
 
 		if (pathOffset > 0) {
 			do {
-				char pos = path[pathOffset];
-				if (pos.CompareTo('\\') == 0) {
+				char c = path[pathOffset];
+				if (c.CompareTo('\\') == 0) {
 					if (end == -1) {
 						end = pathOffset;
 					} else {
@@ -306,8 +306,7 @@ internal partial class CSharpZipLib {
 			string name = entry.Name;
 			Stream zipStream = zipFile.GetInputStream(entry);
 			ZipEntry newEntry = new ZipEntry(name);
-			DateTime datetime = entry.DateTime;
-			newEntry.DateTime = datetime;
+			newEntry.DateTime = entry.DateTime;
 			// Size is set before PutNextEntry so the entry header can carry it.
 			newEntry.Size = entry.Size;
 			zipStreamOut.PutNextEntry(newEntry);
