@@ -492,8 +492,7 @@ public class CWindowPositioning
     {
         if (m_singleton == null)
         {
-            CWindowPositioning WP = new CWindowPositioning();
-            return WP;
+            return new CWindowPositioning();
         }
         else
             return m_singleton;
@@ -513,11 +512,11 @@ public class CWindowPositioning
 	/// </summary>
 	public void errorOutput(Exception e)
 	{
-		String ss = e.ToString();
+		String text = e.ToString();
 		if (e.InnerException != null)
 		{
-			String ss2 = e.InnerException.ToString();
+			String inner = e.InnerException.ToString();
 		}
-		MessageBox.Show(ss);
+		MessageBox.Show(text);
 	}
 }

@@ -86,7 +86,6 @@ namespace CNetworkDriveList
         {
             CNetworkDrivesXML structure = null;
             FileStream stream = null;
-            structure = null;
             try
             {
                 stream = new FileStream(filename, FileMode.Open);
