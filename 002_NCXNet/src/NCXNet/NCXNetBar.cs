@@ -373,7 +373,7 @@ namespace NCXNet
         	     */
                 public void removeBarElem(BarElement elem)
                 {
-        	        // Removes only the first matching element; a removed Cut leaves the count.
+        	        // Removes only the first matching element; a removed Cut lowers the count.
         	        if (m_elementList.Remove(elem) && elem.GetType() == typeof(Cut))
         	        {
         	            cutCount = cutCount-1;

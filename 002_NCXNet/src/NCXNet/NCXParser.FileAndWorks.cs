@@ -113,9 +113,10 @@ namespace NCXNet
         /// <summary>
         /// Reads a work section, lines start+1 through end. No key names the parameter slots, so the
         /// WType value is taken as the type letter followed by the work's parameters (assumed),
-        /// which fill its parameter slots from 0 on, e.g. "D 8.5" a drill of diameter 8.5. A WType that names no work gives a BugElement on the
-        /// bar holding the work read as BUG. A work whose WParent is STRUCT -1 belongs to the macro
-        /// read last, any other to the active bar. The work becomes lastWork for a CONTOUR section.
+        /// which fill its parameter slots from 0 on, e.g. "D 8.5" a drill of diameter 8.5. A WType
+        /// that names no work gives a BugElement on the bar holding the work read as BUG. A work
+        /// whose WParent is STRUCT -1 belongs to the macro read last, any other to the active bar.
+        /// The work becomes lastWork for a CONTOUR section.
         /// </summary>
         public bool parseWork(int start, int end, StringCollection coll)
         {
