@@ -358,8 +358,8 @@ namespace NCXNet
             }
             else if (paramName.StartsWith(NCXVariablen.WORK_USERPARAM, StringComparison.OrdinalIgnoreCase))
             {
-                int iter = (int)Char.GetNumericValue(paramName[paramName.Length - 1]);
-                work.setUserParam(valueAsDouble(valueAsString), iter);
+                int paramIndex = (int)Char.GetNumericValue(paramName[paramName.Length - 1]);
+                work.setUserParam(valueAsDouble(valueAsString), paramIndex);
             }
             else if (paramName.Equals(NCXVariablen.WORK_TLENGTHCORR, StringComparison.OrdinalIgnoreCase))
             {

@@ -52,11 +52,11 @@ namespace NCXNet
 
         while (jobStart < jobEnd)
         {
-            string work = coll[jobStart];
+            string line = coll[jobStart];
 
             // Only the text between the first and second '=' is kept as the value, so a value
             // containing '=' is cut short.
-            string[] splitted = work.Split('=');
+            string[] splitted = line.Split('=');
             strClass = normalizeString(splitted[0]);
 
             if (splitted.Length > 1)
@@ -129,9 +129,9 @@ namespace NCXNet
         barStart = barStart + 1;
         while (barStart <= barEnd)
         {
-            string work = coll[barStart];
+            string line = coll[barStart];
 
-            splitted = work.Split('=');
+            splitted = line.Split('=');
             strClass = normalizeString(splitted[0]);
 
             if (splitted.Length > 1)
@@ -176,11 +176,11 @@ namespace NCXNet
                 // Takes the support index from the fourth character of the key and the parameter
                 // name from the rest, e.g. a key with '2' at index 3 selects support 2. A
                 // non-digit there gives -1 from GetNumericValue.
-                int iter = (int)Char.GetNumericValue(strClass[3]);
-                string nav = strClass.Remove(0, 4);
-                CSupport support = nBar.getSupportEntry(iter);
+                int supportIndex = (int)Char.GetNumericValue(strClass[3]);
+                string paramName = strClass.Remove(0, 4);
+                CSupport support = nBar.getSupportEntry(supportIndex);
 
-                setSupportValue(strValue, nav, support);
+                setSupportValue(strValue, paramName, support);
             }
             else if (strClass.Equals(NCXVariablen.BAR_COLBOX, StringComparison.OrdinalIgnoreCase))
             {
@@ -357,16 +357,16 @@ namespace NCXNet
 
         for (int pp = cutStart; pp <= cutEnd; pp++)
         {
-            string work = coll[pp];
+            string line = coll[pp];
 
             // Blank lines are skipped; other lines without '=' keep the previous value as in
             // parseBar.
-            if (work.Length == 0)
+            if (line.Length == 0)
             {
                 continue;
             }
 
-            splitted = work.Split('=');
+            splitted = line.Split('=');
             // Keys are lowercased, so the literal names below must stay lowercase.
             strClass = splitted[0].Trim().ToLower();
 
@@ -421,8 +421,8 @@ namespace NCXNet
             // "cuserparam3" sets index 3.
             if (Regex.IsMatch(strClass, "cuserparam"))
             {
-                int iter = (int)Char.GetNumericValue(strClass[strClass.Length - 1]);
-                cut.setUserParam(valueAsDouble(strValue), iter);
+                int paramIndex = (int)Char.GetNumericValue(strClass[strClass.Length - 1]);
+                cut.setUserParam(valueAsDouble(strValue), paramIndex);
             }
             else if (strClass.CompareTo("ccoltemplate") == 0)
             {
