@@ -200,7 +200,7 @@ public unsafe class DrateriaMachineTests
 		byte[] shortData = { 2, 0, 1, 2, 3 };
 		fixed (byte* data = shortData)
 		{
-			DModule1.hmb(shortLoad, data, 5);
+			DModule1.CArchive_Write(shortLoad, data, 5);
 		}
 		DModule1.LoadFromStart(shortLoad);
 		Assert.Throws<EndOfStreamException>(() => Machine.SerializeSpannbockDatenArray((Drateria::hw*)Record(20), shortLoad));

@@ -4,7 +4,7 @@ internal unsafe partial class ModulMachineDrateria
 {
 	internal static void DestroyBcArray(bc* e)
 	{
-		hnu((CObArray*)e);
+		CObArray_Destruct((CObArray*)e);
 	}
 
 	internal static void DestroyProfilePresettingArray(CProfilePresetting_Array* e)
@@ -19,7 +19,7 @@ internal unsafe partial class ModulMachineDrateria
 
 	internal static void DestroyStabPtrArray(CStabPtrArray* e)
 	{
-		hnu((CObArray*)e);
+		CObArray_Destruct((CObArray*)e);
 	}
 
 	internal static CXml_Exception* CopyXmlException(CXml_Exception* e, CXml_Exception* Xml_Exception)
@@ -233,7 +233,7 @@ internal unsafe partial class ModulMachineDrateria
 		// Grows the size by one, then copies into the new last slot. The returned index is the old
 		// size: with size 3 the element goes to byte 96.
 		eti(e, i + 1, -1);
-		hot((CVektor*)(i * 32 + *(int*)((int)e + 4)), newElement);
+		CVektor_Assign((CVektor*)(i * 32 + *(int*)((int)e + 4)), newElement);
 		return i;
 	}
 
@@ -256,11 +256,11 @@ internal unsafe partial class ModulMachineDrateria
 		// that follows has room for every element.
 		if ((*(int*)((int)archive + 24) & 1) == 0)
 		{
-			hmd(archive, *(uint*)((int)e + 8));
+			CArchive_WriteCount(archive, *(uint*)((int)e + 8));
 		}
 		else
 		{
-			uint i = hmc(archive);
+			uint i = CArchive_ReadCount(archive);
 			fgj(e, (int)i, -1);
 		}
 		SerializeBarLinks(archive, (CBarLink*)*(int*)((int)e + 4), *(int*)((int)e + 8));
@@ -309,7 +309,7 @@ internal unsafe partial class ModulMachineDrateria
 		{
 			eti(e, nIndex + 1, -1);
 		}
-		hot((CVektor*)(nIndex * 32 + *(int*)((int)e + 4)), newElement);
+		CVektor_Assign((CVektor*)(nIndex * 32 + *(int*)((int)e + 4)), newElement);
 	}
 
 	internal static void SerializeBarLinks(CArchive* ar, CBarLink* pElements, int nCount)
@@ -348,7 +348,7 @@ internal unsafe partial class ModulMachineDrateria
 					uint z;
 					uint @as = (uint)by;
 					z = @as * 64;
-					hmb(ar, s, z);
+					CArchive_Write(ar, s, z);
 					i -= @as;
 					s = (CBarLink*)((long)((ulong)z) + (int)s);
 				}
@@ -377,7 +377,7 @@ internal unsafe partial class ModulMachineDrateria
 					t = x;
 					// A short read means the archive ended early, so it throws instead of leaving
 					// the array partly filled.
-					if (hma(ar, p, t) != t)
+					if (CArchive_Read(ar, p, t) != t)
 					{
 						AfxThrowArchiveException(3, 0);
 						break;
@@ -477,7 +477,7 @@ internal unsafe partial class ModulMachineDrateria
 		{
 			if (!s)
 			{
-				___CxxCallUnwindDelDtor(ejo, i);
+				___CxxCallUnwindDelDtor(DeleteBlock, i);
 			}
 		}
 		*a_pExportPbz = p;
@@ -486,7 +486,7 @@ internal unsafe partial class ModulMachineDrateria
 
 	internal static void DestroyJjArray(jj* e)
 	{
-		hnu((CObArray*)e);
+		CObArray_Destruct((CObArray*)e);
 	}
 
 	internal static void DestroySpannbockList(ARRAY_SPANNBOCKLISTE* e)
@@ -535,7 +535,7 @@ internal unsafe partial class ModulMachineDrateria
 		{
 			if (!s)
 			{
-				___CxxCallUnwindDelDtor(ejo, i);
+				___CxxCallUnwindDelDtor(DeleteBlock, i);
 			}
 		}
 		*pProfilDaten = (CProfilDaten*)p;
@@ -572,7 +572,7 @@ internal unsafe partial class ModulMachineDrateria
 		{
 			if (!s)
 			{
-				___CxxCallUnwindDelDtor(ejo, i);
+				___CxxCallUnwindDelDtor(DeleteBlock, i);
 			}
 		}
 		return (CProfilVergleichDlg*)p;
@@ -600,7 +600,7 @@ internal unsafe partial class ModulMachineDrateria
 		{
 			if (!s)
 			{
-				___CxxCallUnwindDelDtor(ejo, i);
+				___CxxCallUnwindDelDtor(DeleteBlock, i);
 			}
 		}
 		*pNcProgram = (CNcProgram*)p;
@@ -629,7 +629,7 @@ internal unsafe partial class ModulMachineDrateria
 		{
 			if (!s)
 			{
-				___CxxCallUnwindDelDtor(ejo, i);
+				___CxxCallUnwindDelDtor(DeleteBlock, i);
 			}
 		}
 		*pWorkflow = (CWorkflow*)p;
@@ -658,7 +658,7 @@ internal unsafe partial class ModulMachineDrateria
 		{
 			if (!s)
 			{
-				___CxxCallUnwindDelDtor(ejo, i);
+				___CxxCallUnwindDelDtor(DeleteBlock, i);
 			}
 		}
 		*a_pdlgToolData = (CToolDataDlg*)p;
@@ -692,7 +692,7 @@ internal unsafe partial class ModulMachineDrateria
 		{
 			if (!s)
 			{
-				___CxxCallUnwindDelDtor(ejo, i);
+				___CxxCallUnwindDelDtor(DeleteBlock, i);
 			}
 		}
 		*a_pImportKonfiguration = (CImportKonfiguration*)p;
@@ -739,11 +739,11 @@ internal unsafe partial class ModulMachineDrateria
 	{
 		if ((*(int*)((int)archive + 24) & 1) == 0)
 		{
-			hmd(archive, *(uint*)((int)e + 8));
+			CArchive_WriteCount(archive, *(uint*)((int)e + 8));
 		}
 		else
 		{
-			uint i = hmc(archive);
+			uint i = CArchive_ReadCount(archive);
 			fly(e, (int)i, -1);
 		}
 		SerializeSpannbockDaten(archive, (CSpannbockDaten*)*(int*)((int)e + 4), *(int*)((int)e + 8));
@@ -753,11 +753,11 @@ internal unsafe partial class ModulMachineDrateria
 	{
 		if ((*(int*)((int)archive + 24) & 1) == 0)
 		{
-			hmd(archive, *(uint*)((int)e + 8));
+			CArchive_WriteCount(archive, *(uint*)((int)e + 8));
 		}
 		else
 		{
-			uint i = hmc(archive);
+			uint i = CArchive_ReadCount(archive);
 			fma(e, (int)i, -1);
 		}
 		SerializeAufspannplaetze(archive, (CAufspannplatz*)*(int*)((int)e + 4), *(int*)((int)e + 8));
@@ -819,7 +819,7 @@ internal unsafe partial class ModulMachineDrateria
 					uint z;
 					uint @as = (uint)by;
 					z = @as * 184;
-					hmb(ar, s, z);
+					CArchive_Write(ar, s, z);
 					i -= @as;
 					s = (CSpannbockDaten*)((long)((ulong)z) + (int)s);
 				}
@@ -846,7 +846,7 @@ internal unsafe partial class ModulMachineDrateria
 					y = (uint)cx;
 					x = y * 184;
 					t = x;
-					if (hma(ar, p, t) != t)
+					if (CArchive_Read(ar, p, t) != t)
 					{
 						AfxThrowArchiveException(3, 0);
 						break;
@@ -892,7 +892,7 @@ internal unsafe partial class ModulMachineDrateria
 					uint z;
 					uint @as = (uint)by;
 					z = @as * 64;
-					hmb(ar, s, z);
+					CArchive_Write(ar, s, z);
 					i -= @as;
 					s = (CAufspannplatz*)((long)((ulong)z) + (int)s);
 				}
@@ -919,7 +919,7 @@ internal unsafe partial class ModulMachineDrateria
 					y = (uint)cx;
 					x = y * 64;
 					t = x;
-					if (hma(ar, p, t) != t)
+					if (CArchive_Read(ar, p, t) != t)
 					{
 						AfxThrowArchiveException(3, 0);
 						break;
@@ -954,7 +954,7 @@ internal unsafe partial class ModulMachineDrateria
 		{
 			if (!p)
 			{
-				___CxxCallUnwindDelDtor(ejo, e);
+				___CxxCallUnwindDelDtor(DeleteBlock, e);
 			}
 		}
 		return (CObject*)i;
@@ -1040,7 +1040,7 @@ internal unsafe partial class ModulMachineDrateria
 		{
 			if (!p)
 			{
-				___CxxCallUnwindDelDtor(ejo, e);
+				___CxxCallUnwindDelDtor(DeleteBlock, e);
 			}
 		}
 		return (CObject*)i;

@@ -322,8 +322,9 @@ internal partial class Module1
 		*(int*)((byte*)self + 8) = 0;
 		*(int*)((byte*)self + 4) = 0;
 		// The head, the count and the other fields are zeroed, and the block pointer at offset 20
-		// is handed to hod and then cleared, so the list reads as empty and holds no stale block.
-		Module1.hod(*(int*)((byte*)self + 20));
+		// is handed to CPlex_FreeDataChain and then cleared, so the list reads as empty and holds
+		// no stale block.
+		Module1.CPlex_FreeDataChain(*(int*)((byte*)self + 20));
 		*(int*)((byte*)self + 20) = 0;
 	}
 
@@ -335,8 +336,8 @@ internal partial class Module1
 			Module1.AfxThrowInvalidArgException();
 		}
 		// Bit 0 of the archive's mode word chooses the direction. When it is clear, elements are
-		// passed to hmb. When it is set, they are filled by hma, and the byte count it returns is
-		// checked.
+		// passed to CArchive_Write. When it is set, they are filled by CArchive_Read, and the byte
+		// count it returns is checked.
 		if ((*(int*)((byte*)ar + 24) & 1) == 0)
 		{
 			uint remaining = (uint)nCount;
@@ -358,7 +359,7 @@ internal partial class Module1
 						chunk = (int)remaining;
 					}
 					uint count = (uint)chunk;
-					Module1.hmb(ar, (void*)pElement, count * 4U);
+					Module1.CArchive_Write(ar, (void*)pElement, count * 4U);
 					remaining -= count;
 					pElement = (CVericut.SWEEPSTRUCT**)((byte*)pElement + count * 4U);
 				}
@@ -388,7 +389,7 @@ internal partial class Module1
 					// A short transfer stops the loop and raises an MFC archive exception with
 					// cause 3 (end of file), so a truncated stream never leaves the caller with
 					// silently missing elements.
-					if (Module1.hma(ar, (void*)pElement, bytes) != bytes)
+					if (Module1.CArchive_Read(ar, (void*)pElement, bytes) != bytes)
 					{
 						break;
 					}
@@ -417,7 +418,7 @@ internal partial class Module1
 		*(int*)((byte*)self + 16) = 0;
 		*(int*)((byte*)self + 8) = 0;
 		*(int*)((byte*)self + 4) = 0;
-		Module1.hod(*(int*)((byte*)self + 20));
+		Module1.CPlex_FreeDataChain(*(int*)((byte*)self + 20));
 		*(int*)((byte*)self + 20) = 0;
 	}
 
@@ -550,14 +551,14 @@ internal partial class Module1
 	{
 		if ((*(int*)((byte*)ar + 24) & 1) == 0)
 		{
-			Module1.hmd(ar, (uint)(*(int*)((byte*)self + 8)));
+			Module1.CArchive_WriteCount(ar, (uint)(*(int*)((byte*)self + 8)));
 		}
 		else
 		{
 			// The element buffer is resized to the count read from the archive before the element
 			// pass. The data pointer at offset 4 is read only after that, because the resize may
 			// move it.
-			uint count = Module1.hmc(ar);
+			uint count = Module1.CArchive_ReadCount(ar);
 			Module1.hko(self, (int)count, -1);
 		}
 		// The count is always transferred before the elements, and the element pass uses the count
@@ -604,11 +605,11 @@ internal partial class Module1
 	{
 		if ((*(int*)((byte*)ar + 24) & 1) == 0)
 		{
-			Module1.hmd(ar, (uint)(*(int*)((byte*)self + 8)));
+			Module1.CArchive_WriteCount(ar, (uint)(*(int*)((byte*)self + 8)));
 		}
 		else
 		{
-			uint count = Module1.hmc(ar);
+			uint count = Module1.CArchive_ReadCount(ar);
 			Module1.hkv(self, (int)count, -1);
 		}
 		Module1.SerializeFaceElements(ar, (CFlaeche*)*(int*)((byte*)self + 4), *(int*)((byte*)self + 8));
@@ -639,11 +640,11 @@ internal partial class Module1
 	{
 		if ((*(int*)((byte*)ar + 24) & 1) == 0)
 		{
-			Module1.hmd(ar, (uint)(*(int*)((byte*)self + 8)));
+			Module1.CArchive_WriteCount(ar, (uint)(*(int*)((byte*)self + 8)));
 		}
 		else
 		{
-			uint count = Module1.hmc(ar);
+			uint count = Module1.CArchive_ReadCount(ar);
 			Module1.hkx(self, (int)count, -1);
 		}
 		Module1.SerializeBarElements(ar, (CXmlBarElement**)*(int*)((byte*)self + 4), *(int*)((byte*)self + 8));
@@ -659,11 +660,11 @@ internal partial class Module1
 	{
 		if ((*(int*)((byte*)ar + 24) & 1) == 0)
 		{
-			Module1.hmd(ar, (uint)(*(int*)((byte*)self + 8)));
+			Module1.CArchive_WriteCount(ar, (uint)(*(int*)((byte*)self + 8)));
 		}
 		else
 		{
-			uint count = Module1.hmc(ar);
+			uint count = Module1.CArchive_ReadCount(ar);
 			Module1.hlc(self, (int)count, -1);
 		}
 		Module1.SerializeMacroElements(ar, (CXml_McNew_Macro**)*(int*)((byte*)self + 4), *(int*)((byte*)self + 8));
@@ -688,11 +689,11 @@ internal partial class Module1
 	{
 		if ((*(int*)((byte*)ar + 24) & 1) == 0)
 		{
-			Module1.hmd(ar, (uint)(*(int*)((byte*)self + 8)));
+			Module1.CArchive_WriteCount(ar, (uint)(*(int*)((byte*)self + 8)));
 		}
 		else
 		{
-			uint count = Module1.hmc(ar);
+			uint count = Module1.CArchive_ReadCount(ar);
 			Module1.hhv(self, (int)count, -1);
 		}
 		Module1.hld(ar, (CNewBasicElement_pArray**)*(int*)((byte*)self + 4), *(int*)((byte*)self + 8));
@@ -717,11 +718,11 @@ internal partial class Module1
 	{
 		if ((*(int*)((byte*)ar + 24) & 1) == 0)
 		{
-			Module1.hmd(ar, (uint)(*(int*)((byte*)self + 8)));
+			Module1.CArchive_WriteCount(ar, (uint)(*(int*)((byte*)self + 8)));
 		}
 		else
 		{
-			uint count = Module1.hmc(ar);
+			uint count = Module1.CArchive_ReadCount(ar);
 			Module1.hle(self, (int)count, -1);
 		}
 		Module1.hlf(ar, (nj**)*(int*)((byte*)self + 4), *(int*)((byte*)self + 8));
@@ -756,11 +757,11 @@ internal partial class Module1
 	{
 		if ((*(int*)((byte*)ar + 24) & 1) == 0)
 		{
-			Module1.hmd(ar, (uint)(*(int*)((byte*)self + 8)));
+			Module1.CArchive_WriteCount(ar, (uint)(*(int*)((byte*)self + 8)));
 		}
 		else
 		{
-			uint count = Module1.hmc(ar);
+			uint count = Module1.CArchive_ReadCount(ar);
 			Module1.hlg(self, (int)count, -1);
 		}
 		Module1.hlh(ar, (CNewBasicElement**)*(int*)((byte*)self + 4), *(int*)((byte*)self + 8));
@@ -831,11 +832,11 @@ internal partial class Module1
 	{
 		if ((*(int*)((byte*)ar + 24) & 1) == 0)
 		{
-			Module1.hmd(ar, (uint)(*(int*)((byte*)self + 8)));
+			Module1.CArchive_WriteCount(ar, (uint)(*(int*)((byte*)self + 8)));
 		}
 		else
 		{
-			uint count = Module1.hmc(ar);
+			uint count = Module1.CArchive_ReadCount(ar);
 			Module1.hlj(self, (int)count, -1);
 		}
 		Module1.hlk(ar, (nu**)*(int*)((byte*)self + 4), *(int*)((byte*)self + 8));
@@ -908,11 +909,11 @@ internal partial class Module1
 	{
 		if ((*(int*)((byte*)ar + 24) & 1) == 0)
 		{
-			Module1.hmd(ar, (uint)(*(int*)((byte*)self + 8)));
+			Module1.CArchive_WriteCount(ar, (uint)(*(int*)((byte*)self + 8)));
 		}
 		else
 		{
-			uint count = Module1.hmc(ar);
+			uint count = Module1.CArchive_ReadCount(ar);
 			Module1.hln(self, (int)count, -1);
 		}
 		Module1.etn(ar, (int*)*(int*)((byte*)self + 4), *(int*)((byte*)self + 8));
@@ -924,7 +925,7 @@ internal partial class Module1
 		*(int*)((byte*)self + 16) = 0;
 		*(int*)((byte*)self + 8) = 0;
 		*(int*)((byte*)self + 4) = 0;
-		Module1.hod(*(int*)((byte*)self + 20));
+		Module1.CPlex_FreeDataChain(*(int*)((byte*)self + 20));
 		*(int*)((byte*)self + 20) = 0;
 	}
 
@@ -934,7 +935,7 @@ internal partial class Module1
 		*(int*)((byte*)self + 16) = 0;
 		*(int*)((byte*)self + 8) = 0;
 		*(int*)((byte*)self + 4) = 0;
-		Module1.hod(*(int*)((byte*)self + 20));
+		Module1.CPlex_FreeDataChain(*(int*)((byte*)self + 20));
 		*(int*)((byte*)self + 20) = 0;
 	}
 
@@ -962,8 +963,8 @@ internal partial class Module1
 		}
 		// Each line element is 208 bytes, copied as two 104-byte CCamVector halves.
 		CGeoLineElement* target = (CGeoLineElement*)(nIndex * 208 + *(int*)((byte*)self + 4));
-		Module1.hpl((CCamVector*)target, (CCamVector*)newElement);
-		Module1.hpl((CCamVector*)((byte*)target + 104), (CCamVector*)((byte*)newElement + 104));
+		Module1.CCamVector_Assign((CCamVector*)target, (CCamVector*)newElement);
+		Module1.CCamVector_Assign((CCamVector*)((byte*)target + 104), (CCamVector*)((byte*)newElement + 104));
 	}
 
 	internal unsafe static void SerializeLineElements(CArchive* ar, CGeoLineElement* pElements, int nCount)
@@ -993,7 +994,7 @@ internal partial class Module1
 					}
 					uint count = (uint)chunk;
 					uint bytes = count * 208U;
-					Module1.hmb(ar, (void*)pElement, bytes);
+					Module1.CArchive_Write(ar, (void*)pElement, bytes);
 					remaining -= count;
 					pElement = (CGeoLineElement*)((byte*)pElement + bytes);
 				}
@@ -1020,7 +1021,7 @@ internal partial class Module1
 					}
 					uint count = (uint)chunk;
 					uint bytes = count * 208U;
-					if (Module1.hma(ar, (void*)pElement, bytes) != bytes)
+					if (Module1.CArchive_Read(ar, (void*)pElement, bytes) != bytes)
 					{
 						break;
 					}
@@ -1064,7 +1065,7 @@ internal partial class Module1
 					}
 					uint count = (uint)chunk;
 					uint bytes = count * 200U;
-					Module1.hmb(ar, (void*)pElement, bytes);
+					Module1.CArchive_Write(ar, (void*)pElement, bytes);
 					remaining -= count;
 					pElement = (CFlaeche*)((byte*)pElement + bytes);
 				}
@@ -1091,7 +1092,7 @@ internal partial class Module1
 					}
 					uint count = (uint)chunk;
 					uint bytes = count * 200U;
-					if (Module1.hma(ar, (void*)pElement, bytes) != bytes)
+					if (Module1.CArchive_Read(ar, (void*)pElement, bytes) != bytes)
 					{
 						break;
 					}
@@ -1132,7 +1133,7 @@ internal partial class Module1
 						chunk = (int)remaining;
 					}
 					uint count = (uint)chunk;
-					Module1.hmb(ar, (void*)pElement, count * 4U);
+					Module1.CArchive_Write(ar, (void*)pElement, count * 4U);
 					remaining -= count;
 					pElement = (CXmlBarElement**)((byte*)pElement + count * 4U);
 				}
@@ -1159,7 +1160,7 @@ internal partial class Module1
 					}
 					uint count = (uint)chunk;
 					uint bytes = count * 4U;
-					if (Module1.hma(ar, (void*)pElement, bytes) != bytes)
+					if (Module1.CArchive_Read(ar, (void*)pElement, bytes) != bytes)
 					{
 						break;
 					}
@@ -1182,7 +1183,7 @@ internal partial class Module1
 		*(int*)((byte*)self + 16) = 0;
 		*(int*)((byte*)self + 8) = 0;
 		*(int*)((byte*)self + 4) = 0;
-		Module1.hod(*(int*)((byte*)self + 20));
+		Module1.CPlex_FreeDataChain(*(int*)((byte*)self + 20));
 		*(int*)((byte*)self + 20) = 0;
 	}
 
@@ -1210,7 +1211,7 @@ internal partial class Module1
 						chunk = (int)remaining;
 					}
 					uint count = (uint)chunk;
-					Module1.hmb(ar, (void*)pElement, count * 4U);
+					Module1.CArchive_Write(ar, (void*)pElement, count * 4U);
 					remaining -= count;
 					pElement = (CXml_McNew_Macro**)((byte*)pElement + count * 4U);
 				}
@@ -1237,7 +1238,7 @@ internal partial class Module1
 					}
 					uint count = (uint)chunk;
 					uint bytes = count * 4U;
-					if (Module1.hma(ar, (void*)pElement, bytes) != bytes)
+					if (Module1.CArchive_Read(ar, (void*)pElement, bytes) != bytes)
 					{
 						break;
 					}

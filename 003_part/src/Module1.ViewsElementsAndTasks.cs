@@ -23,10 +23,10 @@ internal partial class Module1
         // ibe runs.
         if (*(int*)((nint)e + 276) != 0)
         {
-            hot(VektorNullPosition, (CVektor*)((nint)e + 104));
+            CVektor_Assign(VektorNullPosition, (CVektor*)((nint)e + 104));
             return true;
         }
-        hot(VektorNullPosition, (CVektor*)((nint)e + 136));
+        CVektor_Assign(VektorNullPosition, (CVektor*)((nint)e + 136));
         // ibe runs only if ibd succeeded, and only ibd receives rstrError.
         return ibd((CMagazinplatz*)e, VektorNullPosition, pBgDaten, rstrError) && ibe((CMagazinplatz*)e, VektorNullPosition, pBgDaten, pMachine, pMachineData, pVariablenArray, 50d, 5d);
     }
@@ -77,7 +77,7 @@ internal partial class Module1
         {
             if (!deleting)
             {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&ejo), e);
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&DeleteBlock), e);
             }
         }
     }
@@ -94,17 +94,17 @@ internal partial class Module1
 
     internal static unsafe void CMaschinenBelegungGraphikView_OnMouseDown(CMaschinenBelegungGraphikView* e, uint nFlags, CPoint point)
     {
-        hqt((CWnd*)e);
+        CWnd_Default((CWnd*)e);
     }
 
     internal static unsafe void CMaschinenBelegungGraphikView_OnMouseUp(CMaschinenBelegungGraphikView* e, uint nFlags, CPoint point)
     {
-        hqt((CWnd*)e);
+        CWnd_Default((CWnd*)e);
     }
 
     internal static unsafe void CMaschinenBelegungGraphikView_OnMouseMove(CMaschinenBelegungGraphikView* e, uint nFlags, CPoint point)
     {
-        hqt((CWnd*)e);
+        CWnd_Default((CWnd*)e);
     }
 
     internal static unsafe void CMaschinenBelegungGraphikView_OnBeginPrinting(CMaschinenBelegungGraphikView* e, CDC* pDC, CPrintInfo* pInfo)
@@ -143,7 +143,7 @@ internal partial class Module1
         {
             if (!deleting)
             {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&ejo), e);
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&DeleteBlock), e);
             }
         }
     }
@@ -196,7 +196,7 @@ internal partial class Module1
         {
             if (!deleting)
             {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&ejo), buffer);
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&DeleteBlock), buffer);
             }
         }
         // When iby returns 0, a message box is shown, the dialog is freed and 0 is returned, which
@@ -204,7 +204,7 @@ internal partial class Module1
         if (iby(printDialog) == 0)
         {
             AfxMessageBox(33097u, 48u, uint.MaxValue);
-            ejo(printDialog);
+            DeleteBlock(printDialog);
             return 0;
         }
         *(int*)pInfo = (int)printDialog;
@@ -245,7 +245,7 @@ internal partial class Module1
 
     internal static unsafe void CElementFreePosition_Destruct(CElementFreePosition* e)
     {
-        ige((CElementBase*)e);
+        CElementBase_Destruct((CElementBase*)e);
     }
 
     /// <summary>
@@ -329,12 +329,12 @@ internal partial class Module1
 
     internal static unsafe void CElementSpindeldrehzahl_Drateria_Destruct(CElementSpindeldrehzahl_Drateria* e)
     {
-        ige((CElementBase*)e);
+        CElementBase_Destruct((CElementBase*)e);
     }
 
     internal static unsafe void CElementSpindeldrehzahl_Destruct(CElementSpindeldrehzahl* e)
     {
-        ige((CElementBase*)e);
+        CElementBase_Destruct((CElementBase*)e);
     }
 
     internal static unsafe void CElementAnschlag_Drateria_Destruct(CElementAnschlag_Drateria* e)
@@ -402,12 +402,12 @@ internal partial class Module1
 
     internal static unsafe void CElementSyncPunkt_Drateria_Destruct(CElementSyncPunkt_Drateria* e)
     {
-        ige((CElementBase*)e);
+        CElementBase_Destruct((CElementBase*)e);
     }
 
     internal static unsafe void CElementSyncPunkt_Destruct(CElementSyncPunkt* e)
     {
-        ige((CElementBase*)e);
+        CElementBase_Destruct((CElementBase*)e);
     }
 
     internal static unsafe void CElementWerkzeugwechsel_Drateria_Destruct(CElementWerkzeugwechsel_Drateria* e)
@@ -417,7 +417,7 @@ internal partial class Module1
 
     internal static unsafe void CElementFreePosition_Drateria_Destruct(CElementFreePosition_Drateria* e)
     {
-        ige((CElementBase*)e);
+        CElementBase_Destruct((CElementBase*)e);
     }
 
     /// <summary>
@@ -478,11 +478,11 @@ internal partial class Module1
         // elements are read.
         if ((*(int*)((nint)A_0 + 24) & 1) == 0)
         {
-            hmd(A_0, (uint)(*(int*)((nint)e + 8)));
+            CArchive_WriteCount(A_0, (uint)(*(int*)((nint)e + 8)));
         }
         else
         {
-            uint count = hmc(A_0);
+            uint count = CArchive_ReadCount(A_0);
             fzt(e, (int)count, -1);
         }
         // The buffer pointer and count are read after the resize, so a load fills the resized
@@ -545,7 +545,7 @@ internal partial class Module1
                     }
                     uint chunkCount = (uint)chunk;
                     uint byteCount = chunkCount * 16;
-                    hmb(ar, source, byteCount);
+                    CArchive_Write(ar, source, byteCount);
                     remainingToWrite -= chunkCount;
                     source = (BEREICH*)((int)byteCount + (nint)source);
                 }
@@ -576,7 +576,7 @@ internal partial class Module1
             uint expectedBytes = readBytes;
             // If a chunk returns fewer bytes than requested, the whole load stops with an archive
             // exception. Elements already read stay in the buffer.
-            if (hma(ar, target, expectedBytes) != expectedBytes)
+            if (CArchive_Read(ar, target, expectedBytes) != expectedBytes)
             {
                 AfxThrowArchiveException(3, null);
                 return;
@@ -617,7 +617,7 @@ internal partial class Module1
         {
             if (!deleting)
             {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&ejo), e);
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&DeleteBlock), e);
             }
         }
     }
@@ -746,7 +746,7 @@ internal partial class Module1
         {
             if (!deleting)
             {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&ejo), ptr);
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&DeleteBlock), ptr);
             }
         }
     }
@@ -900,11 +900,11 @@ internal partial class Module1
     {
         if ((*(int*)((nint)A_0 + 24) & 1) == 0)
         {
-            hmd(A_0, (uint)(*(int*)((nint)e + 8)));
+            CArchive_WriteCount(A_0, (uint)(*(int*)((nint)e + 8)));
         }
         else
         {
-            uint count = hmc(A_0);
+            uint count = CArchive_ReadCount(A_0);
             gcl(e, (int)count, -1);
         }
         ErrorEntryArray_SerializeElements(A_0, (CErrorEntry*)(*(int*)((nint)e + 4)), *(int*)((nint)e + 8));
@@ -938,7 +938,7 @@ internal partial class Module1
                     }
                     uint chunkCount = (uint)chunk;
                     uint byteCount = chunkCount * 64;
-                    hmb(ar, source, byteCount);
+                    CArchive_Write(ar, source, byteCount);
                     remainingToWrite -= chunkCount;
                     source = (CErrorEntry*)((int)byteCount + (nint)source);
                 }
@@ -969,7 +969,7 @@ internal partial class Module1
             uint expectedBytes = readBytes;
             // If a chunk returns fewer bytes than requested, the whole load stops with an archive
             // exception.
-            if (hma(ar, target, expectedBytes) != expectedBytes)
+            if (CArchive_Read(ar, target, expectedBytes) != expectedBytes)
             {
                 AfxThrowArchiveException(3, null);
                 return;
@@ -1026,7 +1026,7 @@ internal partial class Module1
         {
             if (!deleting)
             {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&ejo), e);
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&DeleteBlock), e);
             }
         }
     }

@@ -19,10 +19,10 @@ internal partial class Module1 {
     }
     internal static unsafe void ejn(CObject* e) {
     }
-    internal static unsafe void ejo(void* p) {
+    internal static unsafe void DeleteBlock(void* p) {
         delete(p);
     }
-    internal static unsafe void* ejp(System.UInt32 nSize) {
+    internal static unsafe void* NewBlock(System.UInt32 nSize) {
         return @new(nSize);
     }
     internal static unsafe void ejq() {
@@ -38,7 +38,7 @@ internal partial class Module1 {
         erk((cm*)e);
     }
     internal static unsafe void eko(av* e) {
-        hnu((CObArray*)e);
+        CObArray_Destruct((CObArray*)e);
     }
     internal static unsafe CStoerkonturVariable* ekr(CStoerkonturVariable* e, CStoerkonturVariable* StoerkonturVariable) {
         System.Int32 hr;
@@ -66,10 +66,10 @@ internal partial class Module1 {
         err((cw*)e);
     }
     internal static unsafe void ema(ay* e) {
-        hnu((CObArray*)e);
+        CObArray_Destruct((CObArray*)e);
     }
     internal static unsafe void emd(az* e) {
-        hnu((CObArray*)e);
+        CObArray_Destruct((CObArray*)e);
     }
     internal static unsafe CClampPositionArray* emf(CClampPositionArray* e, CClampPositionArray* rClampPositionArray) {
         erv((db*)e, (db*)rClampPositionArray);
@@ -79,18 +79,18 @@ internal partial class Module1 {
         erw((db*)e);
     }
     internal static unsafe void emj(CProfileDataDrateria* e) {
-        hpt((CProfilDaten*)e);
+        CProfilDaten_Destruct((CProfilDaten*)e);
     }
     internal static unsafe void emm(PROFIL_KENNDATEN_MACHINING_CENTER* e) {
     }
     internal static unsafe void emp(CProfileDataPbs* e) {
-        hpt((CProfilDaten*)e);
+        CProfilDaten_Destruct((CProfilDaten*)e);
     }
     internal static unsafe void emr(CProfileDataPbz* e) {
-        hpt((CProfilDaten*)e);
+        CProfilDaten_Destruct((CProfilDaten*)e);
     }
     internal static unsafe void emt(CProfileDataAF500* e) {
-        hpt((CProfilDaten*)e);
+        CProfilDaten_Destruct((CProfilDaten*)e);
     }
     internal static unsafe void emv(PROFIL_KENNDATEN_AS100* e) {
     }
@@ -144,14 +144,14 @@ internal partial class Module1 {
         esf((dr*)e);
     }
     internal static unsafe CGeoArcElement* epj(CGeoArcElement* e, CGeoArcElement* GeoArcElement) {
-        hpl((CCamVector*)e, (CCamVector*)GeoArcElement);
-        hpl((CCamVector*)((uint)e + 104), (CCamVector*)((uint)GeoArcElement + 104));
-        hpl((CCamVector*)((uint)e + 208), (CCamVector*)((uint)GeoArcElement + 208));
+        CCamVector_Assign((CCamVector*)e, (CCamVector*)GeoArcElement);
+        CCamVector_Assign((CCamVector*)((uint)e + 104), (CCamVector*)((uint)GeoArcElement + 104));
+        CCamVector_Assign((CCamVector*)((uint)e + 208), (CCamVector*)((uint)GeoArcElement + 208));
         return e;
     }
     internal static unsafe CGeoLineElement* epm(CGeoLineElement* e, CGeoLineElement* GeoLineElement) {
-        hpl((CCamVector*)e, (CCamVector*)GeoLineElement);
-        hpl((CCamVector*)((uint)e + 104), (CCamVector*)((uint)GeoLineElement + 104));
+        CCamVector_Assign((CCamVector*)e, (CCamVector*)GeoLineElement);
+        CCamVector_Assign((CCamVector*)((uint)e + 104), (CCamVector*)((uint)GeoLineElement + 104));
         return e;
     }
     internal static unsafe CGeoCurveElement* epo(CGeoCurveElement* e, CGeoCurveElement* GeoCurveElement) {
@@ -190,51 +190,51 @@ internal partial class Module1 {
     }
     internal static unsafe void eqp(CAdsOcxDialog_Drateria* e) {
         CAdsOcx* adsOcx = (CAdsOcx*)hmg((CWnd*)e, 1822);
-        // Each nonzero value at these offsets is passed to hmn on control 1822. If that control
-        // isn't found, nothing is released or reset.
+        // Each nonzero value at these offsets is passed to CAdsOcx_ReleaseHandle on control 1822.
+        // If that control isn't found, nothing is released or reset.
         if (adsOcx != null) {
             if (*(uint*)((uint)e + 160) != 0)
-                hmn(adsOcx, *(int*)((uint)e + 160));
+                CAdsOcx_ReleaseHandle(adsOcx, *(int*)((uint)e + 160));
             if (*(uint*)((uint)e + 156) != 0)
-                hmn(adsOcx, *(int*)((uint)e + 156));
+                CAdsOcx_ReleaseHandle(adsOcx, *(int*)((uint)e + 156));
             if (*(uint*)((uint)e + 192) != 0)
-                hmn(adsOcx, *(int*)((uint)e + 192));
+                CAdsOcx_ReleaseHandle(adsOcx, *(int*)((uint)e + 192));
             if (*(uint*)((uint)e + 196) != 0)
-                hmn(adsOcx, *(int*)((uint)e + 196));
+                CAdsOcx_ReleaseHandle(adsOcx, *(int*)((uint)e + 196));
             if (*(uint*)((uint)e + 204) != 0)
-                hmn(adsOcx, *(int*)((uint)e + 204));
+                CAdsOcx_ReleaseHandle(adsOcx, *(int*)((uint)e + 204));
             if (*(uint*)((uint)e + 164) != 0)
-                hmn(adsOcx, *(int*)((uint)e + 164));
+                CAdsOcx_ReleaseHandle(adsOcx, *(int*)((uint)e + 164));
             if (*(uint*)((uint)e + 168) != 0)
-                hmn(adsOcx, *(int*)((uint)e + 168));
+                CAdsOcx_ReleaseHandle(adsOcx, *(int*)((uint)e + 168));
             if (*(uint*)((uint)e + 172) != 0)
-                hmn(adsOcx, *(int*)((uint)e + 172));
+                CAdsOcx_ReleaseHandle(adsOcx, *(int*)((uint)e + 172));
             if (*(uint*)((uint)e + 176) != 0)
-                hmn(adsOcx, *(int*)((uint)e + 176));
+                CAdsOcx_ReleaseHandle(adsOcx, *(int*)((uint)e + 176));
             if (*(uint*)((uint)e + 180) != 0)
-                hmn(adsOcx, *(int*)((uint)e + 180));
+                CAdsOcx_ReleaseHandle(adsOcx, *(int*)((uint)e + 180));
             if (*(uint*)((uint)e + 184) != 0)
-                hmn(adsOcx, *(int*)((uint)e + 184));
+                CAdsOcx_ReleaseHandle(adsOcx, *(int*)((uint)e + 184));
             if (*(uint*)((uint)e + 188) != 0)
-                hmn(adsOcx, *(int*)((uint)e + 188));
+                CAdsOcx_ReleaseHandle(adsOcx, *(int*)((uint)e + 188));
             if (*(uint*)((uint)e + 208) != 0)
-                hmn(adsOcx, *(int*)((uint)e + 208));
+                CAdsOcx_ReleaseHandle(adsOcx, *(int*)((uint)e + 208));
             if (*(uint*)((uint)e + 212) != 0)
-                hmn(adsOcx, *(int*)((uint)e + 212));
+                CAdsOcx_ReleaseHandle(adsOcx, *(int*)((uint)e + 212));
             if (*(uint*)((uint)e + 216) != 0)
-                hmn(adsOcx, *(int*)((uint)e + 216));
+                CAdsOcx_ReleaseHandle(adsOcx, *(int*)((uint)e + 216));
             if (*(uint*)((uint)e + 220) != 0)
-                hmn(adsOcx, *(int*)((uint)e + 220));
+                CAdsOcx_ReleaseHandle(adsOcx, *(int*)((uint)e + 220));
             if (*(uint*)((uint)e + 224) != 0)
-                hmn(adsOcx, *(int*)((uint)e + 224));
+                CAdsOcx_ReleaseHandle(adsOcx, *(int*)((uint)e + 224));
             if (*(uint*)((uint)e + 228) != 0)
-                hmn(adsOcx, *(int*)((uint)e + 228));
+                CAdsOcx_ReleaseHandle(adsOcx, *(int*)((uint)e + 228));
             if (*(uint*)((uint)e + 232) != 0)
-                hmn(adsOcx, *(int*)((uint)e + 232));
+                CAdsOcx_ReleaseHandle(adsOcx, *(int*)((uint)e + 232));
             if (*(uint*)((uint)e + 236) != 0)
-                hmn(adsOcx, *(int*)((uint)e + 236));
+                CAdsOcx_ReleaseHandle(adsOcx, *(int*)((uint)e + 236));
             if (*(uint*)((uint)e + 240) != 0)
-                hmn(adsOcx, *(int*)((uint)e + 240));
+                CAdsOcx_ReleaseHandle(adsOcx, *(int*)((uint)e + 240));
             *(int*)((uint)e + 192) = 0;
             *(int*)((uint)e + 196) = 0;
             *(int*)((uint)e + 204) = 0;
@@ -286,9 +286,9 @@ internal partial class Module1 {
         *(int*)((uint)e + 16) = 0;
         *(int*)((uint)e + 8) = 0;
         *(int*)((uint)e + 4) = 0;
-        // The block at offset 20 goes to hod and is then cleared, and the counts above are zeroed
-        // first.
-        hod(*(int*)((uint)e + 20));
+        // The block at offset 20 goes to CPlex_FreeDataChain and is then cleared, and the counts
+        // above are zeroed first.
+        CPlex_FreeDataChain(*(int*)((uint)e + 20));
         *(int*)((uint)e + 20) = 0;
     }
     internal static unsafe void erv(db* e, db* src) {
@@ -327,7 +327,7 @@ internal partial class Module1 {
             // Elements are 32 bytes apart.
             System.Int32 __diff = (System.Int32)((uint)pDest - (uint)pSrc);
             while (nCount-- > 0) {
-                hot((CVektor*)(__diff + (uint)pSrc), pSrc);
+                CVektor_Assign((CVektor*)(__diff + (uint)pSrc), pSrc);
                 pSrc = (CVektor*)((uint)pSrc + 32);
             }
         }
@@ -346,7 +346,7 @@ internal partial class Module1 {
                 // 2147483644) stays a positive Int32 byte count. For example, 600000000 elements
                 // go out as 536870911 and then 63129089.
                 nSize = iCount < 536870911 ? iCount : 536870911;
-                hmb(ar, pElements, nSize * 4);
+                CArchive_Write(ar, pElements, nSize * 4);
                 iCount -= nSize;
                 pElements = (int*)((System.Int32)(nSize * 4) + (uint)pElements);
             }
@@ -356,7 +356,7 @@ internal partial class Module1 {
                 nSize = iCount < 536870911 ? iCount : 536870911;
                 // A short read ends the load with archive exception code 3 (endOfFile). The break
                 // is only reached if that call returns.
-                if (hma(ar, p, nSize * 4) != nSize * 4) {
+                if (CArchive_Read(ar, p, nSize * 4) != nSize * 4) {
                     AfxThrowArchiveException(3, 0);
                     break;
                 }
@@ -419,17 +419,17 @@ internal partial class Module1 {
     internal static unsafe void eux(CAufspannPosListCtrl* e, System.UInt32 nSBCode, System.UInt32 nPos, CScrollBar* pScrollBar) {
         // Before scrolling, the list takes focus if it doesn't already have it, and then hands the
         // scroll message to the base handler.
-        if (((void*)hqd(GetFocus())) != e)
-            hqm((CWnd*)e);
+        if (((void*)CWnd_FromHandle(GetFocus())) != e)
+            CWnd_SetFocus((CWnd*)e);
         hqq((CWnd*)e, nSBCode, nPos, pScrollBar);
     }
     internal static unsafe void euy(CAufspannPosListCtrl* e, System.UInt32 nSBCode, System.UInt32 nPos, CScrollBar* pScrollBar) {
-        if (((void*)hqd(GetFocus())) != e)
-            hqm((CWnd*)e);
+        if (((void*)CWnd_FromHandle(GetFocus())) != e)
+            CWnd_SetFocus((CWnd*)e);
         hqr((CWnd*)e, nSBCode, nPos, pScrollBar);
     }
     internal static unsafe void euz(CAufspannPosListCtrl* e, System.UInt32 nFlags, CPoint point) {
-        hqt((CWnd*)e);
+        CWnd_Default((CWnd*)e);
     }
     internal static unsafe void evb(CAufspannPosListCtrl* e) {
         hqe((CWnd*)e);
@@ -465,18 +465,18 @@ internal partial class Module1 {
         // Enter does.
         case 27:
             *(int*)((uint)e + 140) = 1;
-            hqm(hqd(GetParent(*(int*)((uint)e + 32))));
+            CWnd_SetFocus(CWnd_FromHandle(GetParent(*(int*)((uint)e + 32))));
             break;
         case 13:
-            hqm(hqd(GetParent(*(int*)((uint)e + 32))));
+            CWnd_SetFocus(CWnd_FromHandle(GetParent(*(int*)((uint)e + 32))));
             break;
         default:
-            hqt((CWnd*)e);
+            CWnd_Default((CWnd*)e);
             break;
         }
     }
     internal static unsafe void evp(CAufspannCComboBox* e) {
-        hqm(hqd(GetParent(*(int*)((uint)e + 32))));
+        CWnd_SetFocus(CWnd_FromHandle(GetParent(*(int*)((uint)e + 32))));
     }
     internal static unsafe AFX_MSGMAP* evs(CAufspannEdit* e) {
         return evt();
@@ -502,14 +502,14 @@ internal partial class Module1 {
     internal static unsafe System.Int32 evy(CAufspannEdit* e, tagCREATESTRUCTA* lpCreateStruct) {
         CFont* pFont; void* font;
         // Returning -1 from creation makes Windows abort the window.
-        if (hqt((CWnd*)e) == -1)
+        if (CWnd_Default((CWnd*)e) == -1)
             return -1;
         // The parent's font is copied with WM_GETFONT and WM_SETFONT, and the edit is redrawn.
-        pFont = (CFont*)hqw(SendMessageA(*(int*)((uint)hqd(GetParent(*(int*)((uint)e + 32))) + 32), 49, 0, 0));
+        pFont = (CFont*)hqw(SendMessageA(*(int*)((uint)CWnd_FromHandle(GetParent(*(int*)((uint)e + 32))) + 32), 49, 0, 0));
         font = pFont == null ? null : (void*)*(int*)((uint)pFont + 4);
         SendMessageA(*(int*)((uint)e + 32), 48, font, 1);
         hqg((CWnd*)e, CStringT_GetString((ATL.CStringT*)((uint)e + 124)));
-        hqm((CWnd*)e);
+        CWnd_SetFocus((CWnd*)e);
         // EM_SETSEL 0,-1 selects all of the text, and EM_SCROLLCARET then brings the caret into
         // view.
         SendMessageA(*(int*)((uint)e + 32), 177, 0, -1);
@@ -535,8 +535,8 @@ internal partial class Module1 {
             switch (*(int*)((uint)pMsg + 8)) {
             case 9:
             case 13:
-                sender = hqd(GetFocus());
-                hqm(sender);
+                sender = CWnd_FromHandle(GetFocus());
+                CWnd_SetFocus(sender);
                 if (1 != hqf(sender))
                     hqf(sender);
                 break;
@@ -630,7 +630,7 @@ internal partial class Module1 {
     }
     internal static unsafe CObject* exp() {
         // The object is allocated with 352 bytes. If ext throws, foolflag stays false and the raw
-        // block is freed through ejo, so nothing leaks.
+        // block is freed through DeleteBlock, so nothing leaks.
         CContourClamp_Drateria* p = (CContourClamp_Drateria*)@new(352);
         CObject* result;
         bool foolflag = false;
@@ -640,7 +640,7 @@ internal partial class Module1 {
         }
         finally {
             if (!foolflag) {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)&ejo, p);
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)&DeleteBlock, p);
             }
         }
         return result;
@@ -649,12 +649,12 @@ internal partial class Module1 {
         return hsk();
     }
     internal static unsafe void exy(CProfilDaten_pArray* e) {
-        hnu((CObArray*)e);
+        CObArray_Destruct((CObArray*)e);
     }
     internal static unsafe void exz(CMagazinePlaceIdent* e) {
     }
     internal static unsafe void eyc(bh* e) {
-        hnu((CObArray*)e);
+        CObArray_Destruct((CObArray*)e);
     }
     internal static unsafe System.Boolean eyf(std.ic* e, std.ic* _Right) {
         return *(int*)e == *(int*)_Right;
@@ -687,7 +687,7 @@ internal partial class Module1 {
         return hsy();
     }
     internal static unsafe void ezi(ba* e) {
-        hnu((CObArray*)e);
+        CObArray_Destruct((CObArray*)e);
     }
     internal static unsafe void ezp(_bstr_t* e) {
         System.UInt32 wBstrThis;
@@ -733,7 +733,7 @@ internal partial class Module1 {
         ffm((du*)e);
     }
     internal static unsafe void fai(bb* e) {
-        hnu((CObArray*)e);
+        CObArray_Destruct((CObArray*)e);
     }
     internal static unsafe void fao(CWandungArray* e) {
         fff((di*)e);

@@ -925,7 +925,7 @@ internal unsafe partial class Module1
 	{
 	}
 
-	internal static void ige(CElementBase* e)
+	internal static void CElementBase_Destruct(CElementBase* e)
 	{
 	}
 

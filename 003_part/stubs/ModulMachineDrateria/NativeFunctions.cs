@@ -67,7 +67,7 @@ internal unsafe partial class Module1
 	}
 
 	/// <summary>
-	/// The deleting destructor handed on as a method group (ejo).
+	/// The deleting destructor handed on as a method group (DeleteBlock).
 	/// </summary>
 	internal delegate void DeletingDestructor(void* p);
 
@@ -441,7 +441,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// CObArray destructor: the pointer buffer goes, the objects stay.
 	/// </summary>
-	internal static void hnu(CObArray* e)
+	internal static void CObArray_Destruct(CObArray* e)
 	{
 		FreeArray(e, 4);
 	}
@@ -594,7 +594,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// CPlex::FreeDataChain: each block's first slot links the next.
 	/// </summary>
-	internal static void hod(int pBlocks)
+	internal static void CPlex_FreeDataChain(int pBlocks)
 	{
 		while (pBlocks != 0)
 		{
@@ -617,7 +617,7 @@ internal unsafe partial class Module1
 
 	// Record copies
 
-	internal static CVektor* hot(CVektor* e, CVektor* source)
+	internal static CVektor* CVektor_Assign(CVektor* e, CVektor* source)
 	{
 		if (e != source)
 		{
@@ -626,7 +626,7 @@ internal unsafe partial class Module1
 		return e;
 	}
 
-	internal static void hpl(CCamVector* e, CCamVector* source)
+	internal static void CCamVector_Assign(CCamVector* e, CCamVector* source)
 	{
 		CCamVector.Assign(e, source);
 	}
@@ -664,7 +664,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// CArchive::Write; the buffer grows as needed.
 	/// </summary>
-	internal static void hmb(CArchive* ar, void* lpBuf, uint nMax)
+	internal static void CArchive_Write(CArchive* ar, void* lpBuf, uint nMax)
 	{
 		int* a = (int*)ar;
 		if ((a[6] & 1) != 0)
@@ -692,7 +692,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// CArchive::Read: the bytes read, fewer at the end of the data.
 	/// </summary>
-	internal static uint hma(CArchive* ar, void* lpBuf, uint nMax)
+	internal static uint CArchive_Read(CArchive* ar, void* lpBuf, uint nMax)
 	{
 		int* a = (int*)ar;
 		if ((a[6] & 1) == 0)
@@ -707,7 +707,7 @@ internal unsafe partial class Module1
 
 	private static void ReadExactly(CArchive* ar, void* p, uint size)
 	{
-		if (hma(ar, p, size) != size)
+		if (CArchive_Read(ar, p, size) != size)
 		{
 			AfxThrowArchiveException(3, null);
 		}
@@ -717,17 +717,17 @@ internal unsafe partial class Module1
 	/// CArchive::WriteCount: a WORD below 0xFFFF, else 0xFFFF and a DWORD (and 0xFFFFFFFF and a
 	/// 64-bit count above that).
 	/// </summary>
-	internal static void hmd(CArchive* ar, uint dwCount)
+	internal static void CArchive_WriteCount(CArchive* ar, uint dwCount)
 	{
 		ushort word = (ushort)Math.Min(dwCount, 0xFFFFu);
-		hmb(ar, &word, 2);
+		CArchive_Write(ar, &word, 2);
 		if (word == 0xFFFF)
 		{
-			hmb(ar, &dwCount, 4);
+			CArchive_Write(ar, &dwCount, 4);
 			if (dwCount == 0xFFFFFFFF)
 			{
 				ulong count = dwCount;
-				hmb(ar, &count, 8);
+				CArchive_Write(ar, &count, 8);
 			}
 		}
 	}
@@ -735,7 +735,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// CArchive::ReadCount.
 	/// </summary>
-	internal static uint hmc(CArchive* ar)
+	internal static uint CArchive_ReadCount(CArchive* ar)
 	{
 		ushort word;
 		ReadExactly(ar, &word, 2);
@@ -765,7 +765,7 @@ internal unsafe partial class Module1
 		}
 		if ((*(int*)((byte*)ar + 24) & 1) == 0)
 		{
-			hmb(ar, pElements, (uint)nCount * 4);
+			CArchive_Write(ar, pElements, (uint)nCount * 4);
 		}
 		else
 		{
@@ -802,7 +802,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// CWnd::FromHandle: a temporary CWnd whose m_hWnd (+32) holds the handle; null for no handle.
 	/// </summary>
-	internal static CWnd* hqd(int hWnd)
+	internal static CWnd* CWnd_FromHandle(int hWnd)
 	{
 		if (hWnd == 0)
 		{
@@ -816,7 +816,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// CWnd::Default: the default window procedure's result.
 	/// </summary>
-	internal static int hqt(CWnd* e)
+	internal static int CWnd_Default(CWnd* e)
 	{
 		return 0;
 	}
@@ -839,7 +839,7 @@ internal unsafe partial class Module1
 	{
 	}
 
-	internal static CWnd* hqm(CWnd* e)
+	internal static CWnd* CWnd_SetFocus(CWnd* e)
 	{
 		return null;
 	}
@@ -867,7 +867,7 @@ internal unsafe partial class Module1
 		return null;
 	}
 
-	internal static void hmn(CAdsOcx* e, int handle)
+	internal static void CAdsOcx_ReleaseHandle(CAdsOcx* e, int handle)
 	{
 	}
 
@@ -929,7 +929,7 @@ internal unsafe partial class Module1
 		return e;
 	}
 
-	internal static void hpt(CProfilDaten* e)
+	internal static void CProfilDaten_Destruct(CProfilDaten* e)
 	{
 	}
 
