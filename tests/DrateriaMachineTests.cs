@@ -265,7 +265,7 @@ public unsafe class DrateriaMachineTests
 		*(int*)(edit + 32) = 4660;
 		Module1.SetText((ATL.CStringT*)(edit + 124), "12.5");
 		DModule1.standInCalls.Clear();
-		Assert.Equal(0, DModule1.evy((Drateria::CAufspannEdit*)edit, null));
+		Assert.Equal(0, DModule1.CAufspannEdit_OnCreate((Drateria::CAufspannEdit*)edit, null));
 		Assert.Equal(new[] { "SendMessage 1 49 0 0", "SendMessage 4660 48 0 1", "SetWindowText 12.5", "SendMessage 4660 177 0 -1", "SendMessage 4660 183 0 0" }, DModule1.standInCalls);
 
 		// A plain key goes to the edit itself only while Ctrl is held, not while Ctrl is toggled.
@@ -273,9 +273,9 @@ public unsafe class DrateriaMachineTests
 		*(int*)(msg + 4) = 256;
 		*(int*)(msg + 8) = 65;
 		DModule1.keyStates[17] = 1;
-		Assert.Equal(0, DModule1.evu((Drateria::CAufspannEdit*)edit, (Drateria::tagMSG*)msg));
+		Assert.Equal(0, DModule1.CAufspannEdit_PreTranslateMessage((Drateria::CAufspannEdit*)edit, (Drateria::tagMSG*)msg));
 		DModule1.keyStates[17] = unchecked((short)0x8000);
-		Assert.Equal(1, DModule1.evu((Drateria::CAufspannEdit*)edit, (Drateria::tagMSG*)msg));
+		Assert.Equal(1, DModule1.CAufspannEdit_PreTranslateMessage((Drateria::CAufspannEdit*)edit, (Drateria::tagMSG*)msg));
 		DModule1.keyStates.Clear();
 	}
 }

@@ -64,7 +64,7 @@ public unsafe class DrateriaModuleTests
 		D.LoadFromStart(ints3);
 		Assert.Throws<EndOfStreamException>(() => D.SerializeLineArray(linesBack, ints3));
 		// No elements with a count is refused before anything is transferred.
-		Assert.Throws<ArgumentException>(() => D.etn(ar, null, 1));
+		Assert.Throws<ArgumentException>(() => D.IntArray_SerializeElements(ar, null, 1));
 	}
 
 	[Fact]

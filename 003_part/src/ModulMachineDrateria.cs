@@ -232,7 +232,7 @@ internal unsafe partial class ModulMachineDrateria
 		}
 		// Grows the size by one, then copies into the new last slot. The returned index is the old
 		// size: with size 3 the element goes to byte 96.
-		eti(e, i + 1, -1);
+		VektorArray_SetSize(e, i + 1, -1);
 		CVektor_Assign((CVektor*)(i * 32 + *(int*)((int)e + 4)), newElement);
 		return i;
 	}
@@ -280,7 +280,7 @@ internal unsafe partial class ModulMachineDrateria
 			}
 			if (e == null)
 			{
-				hpq();
+				_Xbad_alloc();
 				return (std.iw*)0;
 			}
 		}
@@ -307,7 +307,7 @@ internal unsafe partial class ModulMachineDrateria
 		// its size 6.
 		if (nIndex >= *(int*)((int)e + 8))
 		{
-			eti(e, nIndex + 1, -1);
+			VektorArray_SetSize(e, nIndex + 1, -1);
 		}
 		CVektor_Assign((CVektor*)(nIndex * 32 + *(int*)((int)e + 4)), newElement);
 	}

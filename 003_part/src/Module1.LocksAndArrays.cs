@@ -916,7 +916,7 @@ internal partial class Module1
 			uint count = Module1.CArchive_ReadCount(ar);
 			Module1.hln(self, (int)count, -1);
 		}
-		Module1.etn(ar, (int*)*(int*)((byte*)self + 4), *(int*)((byte*)self + 8));
+		Module1.IntArray_SerializeElements(ar, (int*)*(int*)((byte*)self + 4), *(int*)((byte*)self + 8));
 	}
 
 	internal unsafe static void ClearNwList(nw* self)

@@ -1,7 +1,7 @@
 internal partial class Module1 {
     internal static unsafe void delete(void* A_0, void* A_1) {
     }
-    internal static void ejj(System.Int32 hr) {
+    internal static void AtlThrow(int hr) {
         // E_OUTOFMEMORY is mapped to the MFC memory exception, so callers can catch it as
         // CMemoryException. Every other failing HRESULT is raised as an OLE exception.
         if (hr == unchecked((System.Int32)0x8007000Eu)) {
@@ -9,7 +9,7 @@ internal partial class Module1 {
         }
         AfxThrowOleException(hr);
     }
-    internal static unsafe CObject** ejm(CObArray* e, System.Int32 nIndex) {
+    internal static unsafe CObject** CObArray_ElementAt(CObArray* e, int nIndex) {
         // Elements are 4-byte pointers. Any index outside 0..size-1 throws instead of returning a
         // pointer.
         if ((nIndex >= 0) && (nIndex < *(int*)((uint)e + 8)))
@@ -17,30 +17,30 @@ internal partial class Module1 {
         AfxThrowInvalidArgException();
         return null;
     }
-    internal static unsafe void ejn(CObject* e) {
+    internal static unsafe void CObject_Destruct(CObject* e) {
     }
     internal static unsafe void DeleteBlock(void* p) {
         delete(p);
     }
-    internal static unsafe void* NewBlock(System.UInt32 nSize) {
+    internal static unsafe void* NewBlock(uint nSize) {
         return @new(nSize);
     }
     internal static unsafe void ejq() {
         _atexit_m((delegate*<void>)&ejr);
     }
-    internal static unsafe void ekc(_variant_t* e) {
+    internal static unsafe void _variant_t_Destruct(_variant_t* e) {
         VariantClear((tagVARIANT*)e);
     }
-    internal static unsafe void ekg(CVektorArray* e) {
-        eri((ck*)e);
+    internal static unsafe void CVektorArray_Destruct(CVektorArray* e) {
+        VektorArray_Destruct((ck*)e);
     }
-    internal static unsafe void eki(CKollQaderArray* e) {
-        erk((cm*)e);
+    internal static unsafe void CKollQaderArray_Destruct(CKollQaderArray* e) {
+        KollQaderArray_Destruct((cm*)e);
     }
     internal static unsafe void eko(av* e) {
         CObArray_Destruct((CObArray*)e);
     }
-    internal static unsafe CStoerkonturVariable* ekr(CStoerkonturVariable* e, CStoerkonturVariable* StoerkonturVariable) {
+    internal static unsafe CStoerkonturVariable* CStoerkonturVariable_Assign(CStoerkonturVariable* e, CStoerkonturVariable* StoerkonturVariable) {
         System.Int32 hr;
         CStringT_Assign((ATL.CStringT*)((uint)e + 4), (ATL.CStringT*)((uint)StoerkonturVariable + 4));
         // A failing VariantCopy is raised as a COM error after the string has already been
@@ -51,19 +51,19 @@ internal partial class Module1 {
         }
         return e;
     }
-    internal static unsafe void ekw(CToolPlaceArray* e) {
-        erm((cq*)e);
+    internal static unsafe void CToolPlaceArray_Destruct(CToolPlaceArray* e) {
+        ToolPlaceArray_Destruct((cq*)e);
     }
-    internal static unsafe void eky(CTringleArray* e) {
-        ern((cr*)e);
+    internal static unsafe void CTringleArray_Destruct(CTringleArray* e) {
+        TringleArray_Destruct((cr*)e);
     }
-    internal static unsafe void ela(CToolPlace* e) {
+    internal static unsafe void CToolPlace_Destruct(CToolPlace* e) {
     }
-    internal static unsafe void eld(CVectorArrayWithType* e) {
-        eri((ck*)e);
+    internal static unsafe void CVectorArrayWithType_Destruct(CVectorArrayWithType* e) {
+        VektorArray_Destruct((ck*)e);
     }
-    internal static unsafe void elw(CMagazinePlaceMainDataArray* e) {
-        err((cw*)e);
+    internal static unsafe void CMagazinePlaceMainDataArray_Destruct(CMagazinePlaceMainDataArray* e) {
+        MagazinePlaceMainDataArray_Destruct((cw*)e);
     }
     internal static unsafe void ema(ay* e) {
         CObArray_Destruct((CObArray*)e);
@@ -71,30 +71,30 @@ internal partial class Module1 {
     internal static unsafe void emd(az* e) {
         CObArray_Destruct((CObArray*)e);
     }
-    internal static unsafe CClampPositionArray* emf(CClampPositionArray* e, CClampPositionArray* rClampPositionArray) {
-        erv((db*)e, (db*)rClampPositionArray);
+    internal static unsafe CClampPositionArray* CClampPositionArray_Assign(CClampPositionArray* e, CClampPositionArray* rClampPositionArray) {
+        DoubleArray_Copy((db*)e, (db*)rClampPositionArray);
         return e;
     }
-    internal static unsafe void emh(CClampPositionArray* e) {
-        erw((db*)e);
+    internal static unsafe void CClampPositionArray_Destruct(CClampPositionArray* e) {
+        DoubleArray_Destruct((db*)e);
     }
-    internal static unsafe void emj(CProfileDataDrateria* e) {
+    internal static unsafe void CProfileDataDrateria_Destruct(CProfileDataDrateria* e) {
         CProfilDaten_Destruct((CProfilDaten*)e);
     }
-    internal static unsafe void emm(PROFIL_KENNDATEN_MACHINING_CENTER* e) {
+    internal static unsafe void PROFIL_KENNDATEN_MACHINING_CENTER_Destruct(PROFIL_KENNDATEN_MACHINING_CENTER* e) {
     }
-    internal static unsafe void emp(CProfileDataPbs* e) {
+    internal static unsafe void CProfileDataPbs_Destruct(CProfileDataPbs* e) {
         CProfilDaten_Destruct((CProfilDaten*)e);
     }
-    internal static unsafe void emr(CProfileDataPbz* e) {
+    internal static unsafe void CProfileDataPbz_Destruct(CProfileDataPbz* e) {
         CProfilDaten_Destruct((CProfilDaten*)e);
     }
-    internal static unsafe void emt(CProfileDataAF500* e) {
+    internal static unsafe void CProfileDataAF500_Destruct(CProfileDataAF500* e) {
         CProfilDaten_Destruct((CProfilDaten*)e);
     }
-    internal static unsafe void emv(PROFIL_KENNDATEN_AS100* e) {
+    internal static unsafe void PROFIL_KENNDATEN_AS100_Destruct(PROFIL_KENNDATEN_AS100* e) {
     }
-    internal static unsafe CCamArticle* ent(CCamArticle* e, CCamArticle* CamArticle) {
+    internal static unsafe CCamArticle* CCamArticle_Assign(CCamArticle* e, CCamArticle* CamArticle) {
         CStringT_Assign((ATL.CStringT*)((uint)e + 4), (ATL.CStringT*)((uint)CamArticle + 4));
         CStringT_Assign((ATL.CStringT*)((uint)e + 8), (ATL.CStringT*)((uint)CamArticle + 8));
         CStringT_Assign((ATL.CStringT*)((uint)e + 12), (ATL.CStringT*)((uint)CamArticle + 12));
@@ -103,71 +103,71 @@ internal partial class Module1 {
         *(double*)((uint)e + 32) = *(double*)((uint)CamArticle + 32);
         return e;
     }
-    internal static unsafe void enz(CCamElementPointer* e) {
+    internal static unsafe void CCamElementPointer_Destruct(CCamElementPointer* e) {
     }
-    internal static unsafe void eoc(CCoordinateSystemIdentifer* e) {
+    internal static unsafe void CCoordinateSystemIdentifer_Destruct(CCoordinateSystemIdentifer* e) {
         CStringT_Destroy((ATL.CStringT*)((uint)e + 8));
     }
-    internal static unsafe CPresetting* eon(CPresetting* e, CPresetting* Presetting) {
+    internal static unsafe CPresetting* CPresetting_Assign(CPresetting* e, CPresetting* Presetting) {
         dl* srcClamps = (dl*)((uint)Presetting + 4);
         dl* dstClamps = (dl*)((uint)e + 4);
         // The self-assignment guard matters because SetSize on the destination would otherwise
         // reshape the source before it is copied. Growth -1 keeps the current grow-by.
         if (dstClamps != srcClamps) {
-            ets(dstClamps, *(int*)((uint)srcClamps + 8), -1);
+            ClampPresettingArray_SetSize(dstClamps, *(int*)((uint)srcClamps + 8), -1);
             // For each 16-byte clamp entry, only the double at offset 8 is copied.
-            ett((CClampPresetting*)*(int*)((uint)dstClamps + 4), (CClampPresetting*)*(int*)((uint)srcClamps + 4), *(int*)((uint)srcClamps + 8));
+            ClampPresettingArray_CopyElements((CClampPresetting*)*(int*)((uint)dstClamps + 4), (CClampPresetting*)*(int*)((uint)srcClamps + 4), *(int*)((uint)srcClamps + 8));
         }
         dm* srcMachinings = (dm*)((uint)Presetting + 24);
         dm* dstMachinings = (dm*)((uint)e + 24);
         if (dstMachinings != srcMachinings) {
-            etu(dstMachinings, *(int*)((uint)srcMachinings + 8), -1);
-            // Machining settings are 96 bytes each and are copied one by one with hms rather than
-            // as raw bytes.
-            etv((CMachiningSetting*)*(int*)((uint)dstMachinings + 4), (CMachiningSetting*)*(int*)((uint)srcMachinings + 4), *(int*)((uint)srcMachinings + 8));
+            MachiningArray_SetSize(dstMachinings, *(int*)((uint)srcMachinings + 8), -1);
+            // Machining settings are 96 bytes each and are copied one by one with
+            // CMachiningSetting_Assign rather than as raw bytes.
+            MachiningArray_CopyElements((CMachiningSetting*)*(int*)((uint)dstMachinings + 4), (CMachiningSetting*)*(int*)((uint)srcMachinings + 4), *(int*)((uint)srcMachinings + 8));
         }
         ck* srcVectors = (ck*)((uint)Presetting + 44);
         ck* dstVectors = (ck*)((uint)e + 44);
         if (dstVectors != srcVectors) {
-            eti(dstVectors, *(int*)((uint)srcVectors + 8), -1);
-            etj((CVektor*)*(int*)((uint)dstVectors + 4), (CVektor*)*(int*)((uint)srcVectors + 4), *(int*)((uint)srcVectors + 8));
+            VektorArray_SetSize(dstVectors, *(int*)((uint)srcVectors + 8), -1);
+            VektorArray_CopyElements((CVektor*)*(int*)((uint)dstVectors + 4), (CVektor*)*(int*)((uint)srcVectors + 4), *(int*)((uint)srcVectors + 8));
         }
         return e;
     }
-    internal static unsafe void eop(CClampPresetting_Array* e) {
-        esb((dl*)e);
+    internal static unsafe void CClampPresetting_Array_Destruct(CClampPresetting_Array* e) {
+        ClampPresettingArray_Destruct((dl*)e);
     }
-    internal static unsafe void eoq(CMachining_Array* e) {
-        esc((dm*)e);
+    internal static unsafe void CMachining_Array_Destruct(CMachining_Array* e) {
+        MachiningArray_Destruct((dm*)e);
     }
-    internal static unsafe void eoy(CCurve* e) {
+    internal static unsafe void CCurve_Destruct(CCurve* e) {
         esf((dr*)e);
     }
-    internal static unsafe CGeoArcElement* epj(CGeoArcElement* e, CGeoArcElement* GeoArcElement) {
+    internal static unsafe CGeoArcElement* CGeoArcElement_Assign(CGeoArcElement* e, CGeoArcElement* GeoArcElement) {
         CCamVector_Assign((CCamVector*)e, (CCamVector*)GeoArcElement);
         CCamVector_Assign((CCamVector*)((uint)e + 104), (CCamVector*)((uint)GeoArcElement + 104));
         CCamVector_Assign((CCamVector*)((uint)e + 208), (CCamVector*)((uint)GeoArcElement + 208));
         return e;
     }
-    internal static unsafe CGeoLineElement* epm(CGeoLineElement* e, CGeoLineElement* GeoLineElement) {
+    internal static unsafe CGeoLineElement* CGeoLineElement_Assign(CGeoLineElement* e, CGeoLineElement* GeoLineElement) {
         CCamVector_Assign((CCamVector*)e, (CCamVector*)GeoLineElement);
         CCamVector_Assign((CCamVector*)((uint)e + 104), (CCamVector*)((uint)GeoLineElement + 104));
         return e;
     }
-    internal static unsafe CGeoCurveElement* epo(CGeoCurveElement* e, CGeoCurveElement* GeoCurveElement) {
+    internal static unsafe CGeoCurveElement* CGeoCurveElement_Assign(CGeoCurveElement* e, CGeoCurveElement* GeoCurveElement) {
         // The type tag is copied first and then selects the payload. Tag 1 copies the arc at +16,
         // tag 2 copies the line at +328, and any other tag copies only the tag.
         switch (*(int*)((uint)e + 8) = *(int*)((uint)GeoCurveElement + 8)) {
         case 1:
-            epj((CGeoArcElement*)((uint)e + 16), (CGeoArcElement*)((uint)GeoCurveElement + 16));
+            CGeoArcElement_Assign((CGeoArcElement*)((uint)e + 16), (CGeoArcElement*)((uint)GeoCurveElement + 16));
             break;
         case 2:
-            epm((CGeoLineElement*)((uint)e + 328), (CGeoLineElement*)((uint)GeoCurveElement + 328));
+            CGeoLineElement_Assign((CGeoLineElement*)((uint)e + 328), (CGeoLineElement*)((uint)GeoCurveElement + 328));
             break;
         }
         return e;
     }
-    internal static unsafe COldMacroData* epu(COldMacroData* e, COldMacroData* OldMacroData) {
+    internal static unsafe COldMacroData* COldMacroData_Assign(COldMacroData* e, COldMacroData* OldMacroData) {
         CStringT_Assign((ATL.CStringT*)e, (ATL.CStringT*)OldMacroData);
         CStringT_Assign((ATL.CStringT*)((uint)e + 4), (ATL.CStringT*)((uint)OldMacroData + 4));
         *(int*)((uint)e + 8) = *(int*)((uint)OldMacroData + 8);
@@ -177,19 +177,19 @@ internal partial class Module1 {
         *(int*)((uint)e + 24) = *(int*)((uint)OldMacroData + 24);
         return e;
     }
-    internal static unsafe void eqb(CShiftCut* e) {
+    internal static unsafe void CShiftCut_Destruct(CShiftCut* e) {
     }
-    internal static unsafe void eqe(CPresetting_Array* e) {
-        esd((dn*)e);
+    internal static unsafe void CPresetting_Array_Destruct(CPresetting_Array* e) {
+        PresettingArray_Destruct((dn*)e);
     }
-    internal static unsafe CCamSurfaces* eqg(CCamSurfaces* e) {
+    internal static unsafe CCamSurfaces* CCamSurfaces_Construct(CCamSurfaces* e) {
         *(int*)e = 0;
         *(int*)((uint)e + 4) = 0;
         *(int*)e = (int)erb((std.bx*)e);
         return e;
     }
-    internal static unsafe void eqp(CAdsOcxDialog_Drateria* e) {
-        CAdsOcx* adsOcx = (CAdsOcx*)hmg((CWnd*)e, 1822);
+    internal static unsafe void CAdsOcxDialog_Drateria_ReleaseHandles(CAdsOcxDialog_Drateria* e) {
+        CAdsOcx* adsOcx = (CAdsOcx*)CWnd_GetDlgItem((CWnd*)e, 1822);
         // Each nonzero value at these offsets is passed to CAdsOcx_ReleaseHandle on control 1822.
         // If that control isn't found, nothing is released or reset.
         if (adsOcx != null) {
@@ -291,11 +291,11 @@ internal partial class Module1 {
         CPlex_FreeDataChain(*(int*)((uint)e + 20));
         *(int*)((uint)e + 20) = 0;
     }
-    internal static unsafe void erv(db* e, db* src) {
+    internal static unsafe void DoubleArray_Copy(db* e, db* src) {
         if (e != src) {
             // The destination is resized to the source count before copying. Copying zero elements
             // skips the null checks.
-            etr(e, *(int*)((uint)src + 8), -1);
+            DoubleArray_SetSize(e, *(int*)((uint)src + 8), -1);
             System.Double* dst = (System.Double*)*(int*)((uint)e + 4); System.Double* source = (System.Double*)*(int*)((uint)src + 4); System.Int32 count = *(int*)((uint)src + 8);
             if (count != 0) {
                 if (dst == null || source == null)
@@ -310,16 +310,16 @@ internal partial class Module1 {
         if (_Count != 0) {
             // The cap keeps the 40-byte node allocation inside 32 bits: 0x6666666 * 40 =
             // 4294967280 still fits, while 0x6666667 * 40 = 4294967320 would wrap to a small size.
-            // Anything above the cap, or a failed allocation, goes to hpq and returns null; a zero
-            // count returns null without allocating.
+            // Anything above the cap, or a failed allocation, goes to _Xbad_alloc and returns null; a
+            // zero count returns null without allocating.
             if ((_Count > 0x6666666u) || ((cnode = @new(_Count * 40)) == null)) {
-                hpq();
+                _Xbad_alloc();
                 return null;
             }
         }
         return (std.ca*)cnode;
     }
-    internal static unsafe void etj(CVektor* pDest, CVektor* pSrc, System.Int32 nCount) {
+    internal static unsafe void VektorArray_CopyElements(CVektor* pDest, CVektor* pSrc, int nCount) {
         if (nCount != 0) {
             if (pDest == null || pSrc == null)
                 AfxThrowInvalidArgException();
@@ -332,7 +332,7 @@ internal partial class Module1 {
             }
         }
     }
-    internal static unsafe void etn(CArchive* ar, System.Int32* pElements, System.Int32 nCount) {
+    internal static unsafe void IntArray_SerializeElements(CArchive* ar, int* pElements, int nCount) {
         System.Int32* p;
         System.UInt32 iCount;
         System.UInt32 nSize;
@@ -365,7 +365,7 @@ internal partial class Module1 {
             }
         }
     }
-    internal static unsafe void ett(CClampPresetting* pDest, CClampPresetting* pSrc, System.Int32 nCount) {
+    internal static unsafe void ClampPresettingArray_CopyElements(CClampPresetting* pDest, CClampPresetting* pSrc, int nCount) {
         if (nCount != 0) {
             if (pDest == null || pSrc == null)
                 AfxThrowInvalidArgException();
@@ -376,18 +376,18 @@ internal partial class Module1 {
             }
         }
     }
-    internal static unsafe void etv(CMachiningSetting* pDest, CMachiningSetting* pSrc, System.Int32 nCount) {
+    internal static unsafe void MachiningArray_CopyElements(CMachiningSetting* pDest, CMachiningSetting* pSrc, int nCount) {
         if (nCount != 0) {
             if (pDest == null || pSrc == null)
                 AfxThrowInvalidArgException();
             System.Int32 __diff = (System.Int32)((uint)pDest - (uint)pSrc);
             while (nCount-- > 0) {
-                hms((CMachiningSetting*)(__diff + (uint)pSrc), pSrc);
+                CMachiningSetting_Assign((CMachiningSetting*)(__diff + (uint)pSrc), pSrc);
                 pSrc = (CMachiningSetting*)((uint)pSrc + 96);
             }
         }
     }
-    internal static unsafe System.Int32 etx(System.UInt16* wcstr, System.SByte* mbstr, System.UInt32 count) {
+    internal static unsafe int _mbstowcsz(ushort* wcstr, sbyte* mbstr, uint count) {
         System.Int32 result1;
         // A zero-size buffer returns 0 without converting. A null wcstr instead asks
         // MultiByteToWideChar for the required length, including the terminator.
@@ -398,20 +398,20 @@ internal partial class Module1 {
         result1 = MultiByteToWideChar(3, 0, mbstr, -1, wcstr, (System.Int32)count);
         // If the result is longer than the buffer, the call fails with E_FAIL.
         if ((wcstr != null) && (result1 > (System.Int32)count))
-            ejj(-2147467259);
+            AtlThrow(-2147467259);
         if ((result1 > 0) && (wcstr != null))
             *(short*)((uint)wcstr + ((uint)result1 - 1) * 2) = 0;
         return result1;
     }
-    internal static unsafe CImageList* euc(CComboBoxEx* e, CImageList* pImageList) {
+    internal static unsafe CImageList* CComboBoxEx_SetImageList(CComboBoxEx* e, CImageList* pImageList) {
         _IMAGELIST* imagelist;
         imagelist = pImageList == null ? null : (_IMAGELIST*)*(int*)((uint)pImageList + 4);
         // 1026 is CBEM_SETIMAGELIST. A null list passes a null handle, which removes the image
         // list.
-        return hrw(SendMessageA(*(int*)((uint)e + 32), 1026, 0, imagelist));
+        return CImageList_FromHandle(SendMessageA(*(int*)((uint)e + 32), 1026, 0, imagelist));
     }
-    internal static unsafe AFX_MSGMAP* euq(CAufspannPosListCtrl* e) {
-        return eur();
+    internal static unsafe AFX_MSGMAP* CAufspannPosListCtrl_GetMessageMap(CAufspannPosListCtrl* e) {
+        return CAufspannPosListCtrl_GetThisMessageMap();
     }
     internal static unsafe void euv(CAufspannPosListCtrl* e, tagNMHDR* pNMHDR, System.Int32* pResult) {
         *pResult = 0;
@@ -433,12 +433,12 @@ internal partial class Module1 {
     }
     internal static unsafe void evb(CAufspannPosListCtrl* e) {
         hqe((CWnd*)e);
-        hql((CWnd*)e, 1);
+        CWnd_ShowWindow((CWnd*)e, 1);
     }
-    internal static unsafe AFX_MSGMAP* evi(CAufspannCComboBox* e) {
-        return evj();
+    internal static unsafe AFX_MSGMAP* CAufspannCComboBox_GetMessageMap(CAufspannCComboBox* e) {
+        return CAufspannCComboBox_GetThisMessageMap();
     }
-    internal static unsafe System.Int32 evl(CAufspannCComboBox* e, tagMSG* pMsg) {
+    internal static unsafe int CAufspannCComboBox_PreTranslateMessage(CAufspannCComboBox* e, tagMSG* pMsg) {
         // WM_KEYDOWN with Enter or Escape is dispatched straight to the combo box. Returning 1
         // keeps the dialog from treating these keys as OK or Cancel.
         switch (*(int*)((uint)pMsg + 4)) {
@@ -453,10 +453,10 @@ internal partial class Module1 {
                 DispatchMessageA(pMsg);
                 return 1;
             default:
-                return hqs((CWnd*)e, pMsg);
+                return CWnd_PreTranslateMessage((CWnd*)e, pMsg);
             }
         default:
-            return hqs((CWnd*)e, pMsg);
+            return CWnd_PreTranslateMessage((CWnd*)e, pMsg);
         }
     }
     internal static unsafe void evn(CAufspannCComboBox* e, System.UInt32 nChar, System.UInt32 nRepCnt, System.UInt32 nFlags) {
@@ -478,10 +478,10 @@ internal partial class Module1 {
     internal static unsafe void evp(CAufspannCComboBox* e) {
         CWnd_SetFocus(CWnd_FromHandle(GetParent(*(int*)((uint)e + 32))));
     }
-    internal static unsafe AFX_MSGMAP* evs(CAufspannEdit* e) {
-        return evt();
+    internal static unsafe AFX_MSGMAP* CAufspannEdit_GetMessageMap(CAufspannEdit* e) {
+        return CAufspannEdit_GetThisMessageMap();
     }
-    internal static unsafe System.Int32 evu(CAufspannEdit* e, tagMSG* pMsg) {
+    internal static unsafe int CAufspannEdit_PreTranslateMessage(CAufspannEdit* e, tagMSG* pMsg) {
         switch (*(int*)((uint)pMsg + 4)) {
         case 256:
             System.Int32 key = *(int*)((uint)pMsg + 8);
@@ -497,18 +497,18 @@ internal partial class Module1 {
         default:
             break;
         }
-        return hqs((CWnd*)e, pMsg);
+        return CWnd_PreTranslateMessage((CWnd*)e, pMsg);
     }
-    internal static unsafe System.Int32 evy(CAufspannEdit* e, tagCREATESTRUCTA* lpCreateStruct) {
+    internal static unsafe int CAufspannEdit_OnCreate(CAufspannEdit* e, tagCREATESTRUCTA* lpCreateStruct) {
         CFont* pFont; void* font;
         // Returning -1 from creation makes Windows abort the window.
         if (CWnd_Default((CWnd*)e) == -1)
             return -1;
         // The parent's font is copied with WM_GETFONT and WM_SETFONT, and the edit is redrawn.
-        pFont = (CFont*)hqw(SendMessageA(*(int*)((uint)CWnd_FromHandle(GetParent(*(int*)((uint)e + 32))) + 32), 49, 0, 0));
+        pFont = (CFont*)CGdiObject_FromHandle(SendMessageA(*(int*)((uint)CWnd_FromHandle(GetParent(*(int*)((uint)e + 32))) + 32), 49, 0, 0));
         font = pFont == null ? null : (void*)*(int*)((uint)pFont + 4);
         SendMessageA(*(int*)((uint)e + 32), 48, font, 1);
-        hqg((CWnd*)e, CStringT_GetString((ATL.CStringT*)((uint)e + 124)));
+        CWnd_SetWindowText((CWnd*)e, CStringT_GetString((ATL.CStringT*)((uint)e + 124)));
         CWnd_SetFocus((CWnd*)e);
         // EM_SETSEL 0,-1 selects all of the text, and EM_SCROLLCARET then brings the caret into
         // view.
@@ -516,17 +516,17 @@ internal partial class Module1 {
         SendMessageA(*(int*)((uint)e + 32), 183, 0, 0);
         return 0;
     }
-    internal static unsafe void ewc(CAufspannpositionDialog* e, CDataExchange* pDX) {
+    internal static unsafe void CAufspannpositionDialog_DoDataExchange(CAufspannpositionDialog* e, CDataExchange* pDX) {
         DDX_Control(pDX, 1677, (CWnd*)((uint)e + 160));
         DDX_Control(pDX, 1675, (CWnd*)((uint)e + 284));
     }
-    internal static unsafe AFX_MSGMAP* ewd(CAufspannpositionDialog* e) {
-        return ewe();
+    internal static unsafe AFX_MSGMAP* CAufspannpositionDialog_GetMessageMap(CAufspannpositionDialog* e) {
+        return CAufspannpositionDialog_GetThisMessageMap();
     }
-    internal static unsafe void ewk(CStoerkonturVariableArray* e) {
-        ewu((cn*)e);
+    internal static unsafe void CStoerkonturVariableArray_Destruct(CStoerkonturVariableArray* e) {
+        StoerkonturVariableArray_Destruct((cn*)e);
     }
-    internal static unsafe System.Int32 ewn(CAufspannpositionDialog* e, tagMSG* pMsg) {
+    internal static unsafe int CAufspannpositionDialog_PreTranslateMessage(CAufspannpositionDialog* e, tagMSG* pMsg) {
         CWnd* sender;
         switch (*(int*)((uint)pMsg + 4)) {
         case 256:
@@ -543,7 +543,7 @@ internal partial class Module1 {
             }
             break;
         }
-        return hrc((CDialog*)e, pMsg);
+        return CDialog_PreTranslateMessage((CDialog*)e, pMsg);
     }
     internal static unsafe void ewo(CAufspannpositionDialog* e) {
         ewj(e, 1);
@@ -557,13 +557,13 @@ internal partial class Module1 {
     internal static unsafe void ewr(CAufspannpositionDialog* e) {
         ewj(e, 4);
     }
-    internal static unsafe System.Int32* ewv(co* e, System.Int32 nIndex) {
+    internal static unsafe int* IntArray_ElementAt(co* e, int nIndex) {
         if ((nIndex >= 0) && (nIndex < *(int*)((uint)e + 8)))
             return (System.Int32*)(nIndex * 4 + *(int*)((uint)e + 4));
         AfxThrowInvalidArgException();
         return null;
     }
-    internal static unsafe void ewx(co* e, System.Int32 nIndex, System.Int32 nCount) {
+    internal static unsafe void IntArray_RemoveAt(co* e, int nIndex, int nCount) {
         System.Int32 nOldSize, nNewSize;
         // Together these conditions reject negative arguments, ranges past the current size and
         // signed wraparound of nIndex + nCount. Every failure throws the invalid-argument
@@ -600,13 +600,13 @@ internal partial class Module1 {
     /// <summary>
     /// Entries are 104 bytes wide. The bounds check is the same as in the pointer arrays.
     /// </summary>
-    internal static unsafe CMagazinePlaceMainData* exb(cw* e, System.Int32 nIndex) {
+    internal static unsafe CMagazinePlaceMainData* MagazinePlaceMainDataArray_ElementAt(cw* e, int nIndex) {
         if ((nIndex >= 0) && (nIndex < *(int*)((uint)e + 8)))
             return (CMagazinePlaceMainData*)(nIndex * 104 + *(int*)((uint)e + 4));
         AfxThrowInvalidArgException();
         return null;
     }
-    internal static unsafe _variant_t* exc(_variant_t* e, System.Double dblSrc) {
+    internal static unsafe _variant_t* _variant_t_AssignDouble(_variant_t* e, double dblSrc) {
         System.Int32 hr;
         // Variants already holding VT_R8 (5) or VT_DATE (7) keep their type and only get the new
         // double. Any other type is cleared first and becomes VT_R8.
@@ -628,14 +628,14 @@ internal partial class Module1 {
         }
         return e;
     }
-    internal static unsafe CObject* exp() {
-        // The object is allocated with 352 bytes. If ext throws, foolflag stays false and the raw
-        // block is freed through DeleteBlock, so nothing leaks.
+    internal static unsafe CObject* CContourClamp_Drateria_CreateObject() {
+        // The object is allocated with 352 bytes. If CContourClamp_Drateria_Construct throws,
+        // foolflag stays false and the raw block is freed through DeleteBlock, so nothing leaks.
         CContourClamp_Drateria* p = (CContourClamp_Drateria*)@new(352);
         CObject* result;
         bool foolflag = false;
         try {
-            result = p != null ? (CObject*)ext(p) : null;
+            result = p != null ? (CObject*)CContourClamp_Drateria_Construct(p) : null;
             foolflag = true;
         }
         finally {
@@ -645,13 +645,13 @@ internal partial class Module1 {
         }
         return result;
     }
-    internal static unsafe CRuntimeClass* exq() {
+    internal static unsafe CRuntimeClass* CContourClamp_Drateria_GetBaseClass() {
         return hsk();
     }
-    internal static unsafe void exy(CProfilDaten_pArray* e) {
+    internal static unsafe void CProfilDaten_pArray_Destruct(CProfilDaten_pArray* e) {
         CObArray_Destruct((CObArray*)e);
     }
-    internal static unsafe void exz(CMagazinePlaceIdent* e) {
+    internal static unsafe void CMagazinePlaceIdent_Destruct(CMagazinePlaceIdent* e) {
     }
     internal static unsafe void eyc(bh* e) {
         CObArray_Destruct((CObArray*)e);
@@ -663,24 +663,24 @@ internal partial class Module1 {
         *(uint*)e = (uint)_Pnode;
         return e;
     }
-    internal static unsafe void eyi(cn* e, System.Int32 nIndex, CStoerkonturVariable* newElement) {
+    internal static unsafe void StoerkonturVariableArray_SetAtGrow(cn* e, int nIndex, CStoerkonturVariable* newElement) {
         if (nIndex < 0) {
             AfxThrowInvalidArgException();
         }
         // An index past the end grows the array to nIndex + 1 first. Negative indexes throw before
         // anything changes.
         if (nIndex >= *(int*)((uint)e + 8)) {
-            ewz(e, nIndex + 1, -1);
+            StoerkonturVariableArray_SetSize(e, nIndex + 1, -1);
         }
-        // Elements are 24 bytes apart. Assignment goes through ekr so the string and the VARIANT
-        // are both copied.
-        ekr((CStoerkonturVariable*)(nIndex * 24 + *(int*)((uint)e + 4)), newElement);
+        // Elements are 24 bytes apart. Assignment goes through CStoerkonturVariable_Assign so the
+        // string and the VARIANT are both copied.
+        CStoerkonturVariable_Assign((CStoerkonturVariable*)(nIndex * 24 + *(int*)((uint)e + 4)), newElement);
     }
-    internal static unsafe void eyj(CStoerkonturVariable* pDest, CStoerkonturVariable* pSrc, System.Int32 nCount) {
+    internal static unsafe void StoerkonturVariableArray_CopyElements(CStoerkonturVariable* pDest, CStoerkonturVariable* pSrc, int nCount) {
         if (nCount != 0) {
             if (pDest == null || pSrc == null)
                 AfxThrowInvalidArgException();
-            for (System.Int32 __diff = (System.Int32)((uint)pDest - (uint)pSrc); nCount-- > 0; ekr((CStoerkonturVariable*)(__diff + (uint)pSrc), pSrc), pSrc = (CStoerkonturVariable*)((uint)pSrc + 24)) { }
+            for (int __diff = (int)((uint)pDest - (uint)pSrc); nCount-- > 0; CStoerkonturVariable_Assign((CStoerkonturVariable*)(__diff + (uint)pSrc), pSrc), pSrc = (CStoerkonturVariable*)((uint)pSrc + 24)) { }
         }
     }
     internal static unsafe CRuntimeClass* eyv() {
@@ -694,29 +694,29 @@ internal partial class Module1 {
         // The pointer is cleared after release, so a second call does nothing instead of
         // decrementing the count again.
         if ((wBstrThis = (System.UInt32)(*(int*)e)) != 0U) {
-            ezr((_bstr_t.Data_t*)wBstrThis);
+            _bstr_t_Data_t_Release((_bstr_t.Data_t*)wBstrThis);
             *(int*)e = 0;
         }
     }
     internal static unsafe void ezq(_bstr_t* e) {
         System.UInt32 wBstrThis;
         if ((wBstrThis = (System.UInt32)(*(int*)e)) != 0U) {
-            ezr((_bstr_t.Data_t*)wBstrThis);
+            _bstr_t_Data_t_Release((_bstr_t.Data_t*)wBstrThis);
             *(int*)e = 0;
         }
     }
-    internal static unsafe System.UInt32 ezr(_bstr_t.Data_t* e) {
+    internal static unsafe uint _bstr_t_Data_t_Release(_bstr_t.Data_t* e) {
         System.UInt32 wRefs;
         // The reference count sits at offset 8. The string data and the holder are released only
         // when the count drops to zero.
         if ((wRefs = (System.UInt32)InterlockedDecrement((System.Int32*)((uint)e + 8))) == 0 &&
           e != null) {
-            ezs(e);
+            _bstr_t_Data_t_Free(e);
             delete((void*)e);
         }
         return wRefs;
     }
-    internal static unsafe void ezs(_bstr_t.Data_t* e) {
+    internal static unsafe void _bstr_t_Data_t_Free(_bstr_t.Data_t* e) {
         System.UInt32 wBstr, wlpstr;
         // Both the BSTR and the narrow copy are freed separately and set to zero, so a repeated
         // call is harmless.
@@ -729,16 +729,16 @@ internal partial class Module1 {
             *(int*)((uint)e + 4) = 0;
         }
     }
-    internal static unsafe void faa(CGeoCurve* e) {
+    internal static unsafe void CGeoCurve_Destruct(CGeoCurve* e) {
         ffm((du*)e);
     }
     internal static unsafe void fai(bb* e) {
         CObArray_Destruct((CObArray*)e);
     }
-    internal static unsafe void fao(CWandungArray* e) {
-        fff((di*)e);
+    internal static unsafe void CWandungArray_Destruct(CWandungArray* e) {
+        WandungArray_Destruct((di*)e);
     }
-    internal static unsafe void fap(CCamParameterArray* e) {
-        ffd((dh*)e);
+    internal static unsafe void CCamParameterArray_Destruct(CCamParameterArray* e) {
+        CamParameterArray_Destruct((dh*)e);
     }
 }

@@ -53,7 +53,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// std::_Xbad_alloc.
 	/// </summary>
-	internal static void hpq()
+	internal static void _Xbad_alloc()
 	{
 		throw new OutOfMemoryException();
 	}
@@ -433,9 +433,9 @@ internal unsafe partial class Module1
 
 	private static void DestroyPresetting(void* p)
 	{
-		esb((dl*)((byte*)p + 4));
-		esc((dm*)((byte*)p + 24));
-		eri((ck*)((byte*)p + 44));
+		ClampPresettingArray_Destruct((dl*)((byte*)p + 4));
+		MachiningArray_Destruct((dm*)((byte*)p + 24));
+		VektorArray_Destruct((ck*)((byte*)p + 44));
 	}
 
 	/// <summary>
@@ -446,27 +446,27 @@ internal unsafe partial class Module1
 		FreeArray(e, 4);
 	}
 
-	internal static void eti(ck* e, int nNewSize, int nGrowBy)
+	internal static void VektorArray_SetSize(ck* e, int nNewSize, int nGrowBy)
 	{
 		SetSize(e, nNewSize, nGrowBy, 32);
 	}
 
-	internal static void etr(db* e, int nNewSize, int nGrowBy)
+	internal static void DoubleArray_SetSize(db* e, int nNewSize, int nGrowBy)
 	{
 		SetSize(e, nNewSize, nGrowBy, 8);
 	}
 
-	internal static void ets(dl* e, int nNewSize, int nGrowBy)
+	internal static void ClampPresettingArray_SetSize(dl* e, int nNewSize, int nGrowBy)
 	{
 		SetSize(e, nNewSize, nGrowBy, 16);
 	}
 
-	internal static void etu(dm* e, int nNewSize, int nGrowBy)
+	internal static void MachiningArray_SetSize(dm* e, int nNewSize, int nGrowBy)
 	{
 		SetSize(e, nNewSize, nGrowBy, 96);
 	}
 
-	internal static void ewz(cn* e, int nNewSize, int nGrowBy)
+	internal static void StoerkonturVariableArray_SetSize(cn* e, int nNewSize, int nGrowBy)
 	{
 		SetSize(e, nNewSize, nGrowBy, 24, &DestroyStoerkonturVariable);
 	}
@@ -521,47 +521,47 @@ internal unsafe partial class Module1
 		SetSize(e, nNewSize, nGrowBy, 4);
 	}
 
-	internal static void eri(ck* e)
+	internal static void VektorArray_Destruct(ck* e)
 	{
 		FreeArray(e, 32);
 	}
 
-	internal static void erk(cm* e)
+	internal static void KollQaderArray_Destruct(cm* e)
 	{
 		FreeArray(e, 1);
 	}
 
-	internal static void erm(cq* e)
+	internal static void ToolPlaceArray_Destruct(cq* e)
 	{
 		FreeArray(e, 32);
 	}
 
-	internal static void ern(cr* e)
+	internal static void TringleArray_Destruct(cr* e)
 	{
 		FreeArray(e, 1);
 	}
 
-	internal static void err(cw* e)
+	internal static void MagazinePlaceMainDataArray_Destruct(cw* e)
 	{
 		FreeArray(e, 104);
 	}
 
-	internal static void erw(db* e)
+	internal static void DoubleArray_Destruct(db* e)
 	{
 		FreeArray(e, 8);
 	}
 
-	internal static void esb(dl* e)
+	internal static void ClampPresettingArray_Destruct(dl* e)
 	{
 		FreeArray(e, 16);
 	}
 
-	internal static void esc(dm* e)
+	internal static void MachiningArray_Destruct(dm* e)
 	{
 		FreeArray(e, 96);
 	}
 
-	internal static void esd(dn* e)
+	internal static void PresettingArray_Destruct(dn* e)
 	{
 		FreeArray(e, 64, &DestroyPresetting);
 	}
@@ -571,17 +571,17 @@ internal unsafe partial class Module1
 		FreeArray(e, 1);
 	}
 
-	internal static void ewu(cn* e)
+	internal static void StoerkonturVariableArray_Destruct(cn* e)
 	{
 		FreeArray(e, 24, &DestroyStoerkonturVariable);
 	}
 
-	internal static void ffd(dh* e)
+	internal static void CamParameterArray_Destruct(dh* e)
 	{
 		FreeArray(e, 32);
 	}
 
-	internal static void fff(di* e)
+	internal static void WandungArray_Destruct(di* e)
 	{
 		FreeArray(e, 1);
 	}
@@ -631,7 +631,7 @@ internal unsafe partial class Module1
 		CCamVector.Assign(e, source);
 	}
 
-	internal static void hms(CMachiningSetting* e, CMachiningSetting* source)
+	internal static void CMachiningSetting_Assign(CMachiningSetting* e, CMachiningSetting* source)
 	{
 		if (e != source)
 		{
@@ -830,12 +830,12 @@ internal unsafe partial class Module1
 		return 0;
 	}
 
-	internal static void hqg(CWnd* e, sbyte* lpszString)
+	internal static void CWnd_SetWindowText(CWnd* e, sbyte* lpszString)
 	{
 		standInCalls.Add("SetWindowText " + new string(lpszString));
 	}
 
-	internal static void hql(CWnd* e, int nCmdShow)
+	internal static void CWnd_ShowWindow(CWnd* e, int nCmdShow)
 	{
 	}
 
@@ -852,17 +852,17 @@ internal unsafe partial class Module1
 	{
 	}
 
-	internal static int hqs(CWnd* e, tagMSG* pMsg)
+	internal static int CWnd_PreTranslateMessage(CWnd* e, tagMSG* pMsg)
 	{
 		return 0;
 	}
 
-	internal static void* hqw(int hObject)
+	internal static void* CGdiObject_FromHandle(int hObject)
 	{
 		return null;
 	}
 
-	internal static CWnd* hmg(CWnd* e, int nID)
+	internal static CWnd* CWnd_GetDlgItem(CWnd* e, int nID)
 	{
 		return null;
 	}
@@ -875,32 +875,32 @@ internal unsafe partial class Module1
 	{
 	}
 
-	internal static int hrc(CDialog* e, tagMSG* pMsg)
+	internal static int CDialog_PreTranslateMessage(CDialog* e, tagMSG* pMsg)
 	{
 		return 0;
 	}
 
-	internal static CImageList* hrw(int hImageList)
+	internal static CImageList* CImageList_FromHandle(int hImageList)
 	{
 		return null;
 	}
 
-	internal static AFX_MSGMAP* eur()
+	internal static AFX_MSGMAP* CAufspannPosListCtrl_GetThisMessageMap()
 	{
 		return null;
 	}
 
-	internal static AFX_MSGMAP* evj()
+	internal static AFX_MSGMAP* CAufspannCComboBox_GetThisMessageMap()
 	{
 		return null;
 	}
 
-	internal static AFX_MSGMAP* evt()
+	internal static AFX_MSGMAP* CAufspannEdit_GetThisMessageMap()
 	{
 		return null;
 	}
 
-	internal static AFX_MSGMAP* ewe()
+	internal static AFX_MSGMAP* CAufspannpositionDialog_GetThisMessageMap()
 	{
 		return null;
 	}
@@ -924,7 +924,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// CContourClamp_Drateria constructor: the zeroed record.
 	/// </summary>
-	internal static CContourClamp_Drateria* ext(CContourClamp_Drateria* e)
+	internal static CContourClamp_Drateria* CContourClamp_Drateria_Construct(CContourClamp_Drateria* e)
 	{
 		return e;
 	}
