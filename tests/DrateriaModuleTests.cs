@@ -136,19 +136,20 @@ public unsafe class DrateriaModuleTests
 	[Fact]
 	public void ModuleStartUpHoldsTheLockAndKeepsTheAtexitList()
 	{
-		// The first use of the module started it: the lock, the two lists, ejr registered first.
+		// The first use of the module started it: the lock, the two lists, DynamicAtexitDestructor
+		// registered first.
 		Assert.True(D.IsLockInitialized());
-		int references = D.eca;
+		int references = D.lockReferences;
 		Assert.Equal(2, references);
-		int* begin = (int*)D.DecodePointer(D.ebx);
-		Assert.Equal((int)(delegate*<void>)&D.ejr, begin[0]);
-		int count = (int)((int*)D.DecodePointer(D.eby) - begin);
-		Assert.Equal(32u, D.ebw);
+		int* begin = (int*)D.DecodePointer(D.__onexitbegin_m);
+		Assert.Equal((int)(delegate*<void>)&D.DynamicAtexitDestructor, begin[0]);
+		int count = (int)((int*)D.DecodePointer(D.__onexitend_m) - begin);
+		Assert.Equal(32u, D.__exit_list_size_m);
 
 		// References count up and down; the last release ends the lock, and nothing registers
 		// without it; the next reference makes a new lock counting from 1.
 		D.AcquireLockReference();
-		Assert.Equal(3, D.eca);
+		Assert.Equal(3, D.lockReferences);
 		for (int i = 0; i < 3; i++)
 		{
 			D.ReleaseLockReference();
@@ -157,7 +158,7 @@ public unsafe class DrateriaModuleTests
 		Assert.False(D.TryEnterLock());
 		Assert.Equal(-1, D._atexit_m(&Counted));
 		Assert.True(D.InitializeLock());
-		Assert.Equal(1, D.eca);
+		Assert.Equal(1, D.lockReferences);
 		Assert.True(D.TryEnterLock());
 		Assert.True(D.TryExitLock());
 		D.AcquireLockReference();
@@ -168,10 +169,10 @@ public unsafe class DrateriaModuleTests
 			Assert.Equal(0, D._atexit_m(&Counted));
 		}
 		Assert.Equal(-1, D._atexit_m(null));
-		Assert.Equal(64u, D.ebw);
-		begin = (int*)D.DecodePointer(D.ebx);
-		Assert.Equal(count + 40, (int)((int*)D.DecodePointer(D.eby) - begin));
-		Assert.Equal((int)(delegate*<void>)&D.ejr, begin[0]);
+		Assert.Equal(64u, D.__exit_list_size_m);
+		begin = (int*)D.DecodePointer(D.__onexitbegin_m);
+		Assert.Equal(count + 40, (int)((int*)D.DecodePointer(D.__onexitend_m) - begin));
+		Assert.Equal((int)(delegate*<void>)&D.DynamicAtexitDestructor, begin[0]);
 		Assert.Equal((int)(delegate*<void>)&Counted, begin[count + 39]);
 	}
 }

@@ -1180,13 +1180,13 @@ internal unsafe partial class ModulMachineDrateria
 
 	internal static int GetClampMaskValue(CMachine_Drateria* e, int nClampMaskIndex)
 	{
-		CSavePLC_Daten* i = hzp(pGlobalMachineManager, 4);
-		// Returns 0 when hzp yields no PLC data.
+		CSavePLC_Daten* i = CGlobalMachineManager_GetSavePlcDaten(pGlobalMachineManager, 4);
+		// Returns 0 when CGlobalMachineManager_GetSavePlcDaten yields no PLC data.
 		if (i == null)
 		{
 			return 0;
 		}
-		return iat(i, nClampMaskIndex);
+		return CSavePLC_Daten_GetClampMask(i, nClampMaskIndex);
 	}
 
 	internal static void EraseKlSubtree(std.kl* e, std.ko* _Rootnode)
@@ -1216,7 +1216,7 @@ internal unsafe partial class ModulMachineDrateria
 	{
 		// The tree depends on this being a strict ordering, so equal idents must compare false
 		// both ways.
-		return iaz(_Left, _Right);
+		return CMagazinePlaceIdent_Less(_Left, _Right);
 	}
 
 	internal static bool KjIteratorEquals(std.kj* e, std.kj* _Right)

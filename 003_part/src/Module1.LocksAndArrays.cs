@@ -22,9 +22,9 @@ internal partial class Module1
 	{
 		// The field holds the IntPtr of a GCHandle. When it is null, this returns null instead of
 		// a handle.
-		if (Module1.ebz != null)
+		if (Module1.lockHandle != null)
 		{
-			IntPtr handlePointer = new IntPtr(Module1.ebz);
+			IntPtr handlePointer = new IntPtr(Module1.lockHandle);
 			return GCHandle.FromIntPtr(handlePointer);
 		}
 		return null;
@@ -34,9 +34,9 @@ internal partial class Module1
 	[SecurityCritical]
 	internal unsafe static void SetLockObject(object value)
 	{
-		// The stored handle field is cleared before the new object is passed on to hcf.
-		Module1.ebz = null;
-		Module1.hcf(value);
+		// The stored handle field is cleared before the new object is passed on to AllocLockHandle.
+		Module1.lockHandle = null;
+		Module1.AllocLockHandle(value);
 	}
 
 	[DebuggerStepThrough]
@@ -45,8 +45,8 @@ internal partial class Module1
 	internal static bool IsLockInitialized()
 	{
 		int initialized;
-		// The lock counts as initialized exactly when hcg returns a non-null object.
-		if (Module1.hcg() == null)
+		// The lock counts as initialized exactly when GetLockObject returns a non-null object.
+		if (Module1.GetLockObject() == null)
 		{
 			initialized = 0;
 		}
@@ -66,20 +66,20 @@ internal partial class Module1
 		if (!Module1.IsLockInitialized())
 		{
 			Module1.SetLockObject(new object());
-			Module1.eca = 0;
+			Module1.lockReferences = 0;
 		}
-		Module1.eca++;
+		Module1.lockReferences++;
 	}
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
 	internal static void ReleaseLockReference()
 	{
-		Module1.eca--;
-		// When the last reference is released, hch is called.
-		if (Module1.eca == 0)
+		Module1.lockReferences--;
+		// When the last reference is released, FreeLockHandle is called.
+		if (Module1.lockReferences == 0)
 		{
-			Module1.hch();
+			Module1.FreeLockHandle();
 		}
 	}
 
@@ -87,14 +87,14 @@ internal partial class Module1
 	[SecurityCritical]
 	internal static void EnterLock()
 	{
-		Monitor.Enter(Module1.hcg());
+		Monitor.Enter(Module1.GetLockObject());
 	}
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
 	internal static void ExitLock()
 	{
-		Monitor.Exit(Module1.hcg());
+		Monitor.Exit(Module1.GetLockObject());
 	}
 
 	[DebuggerStepThrough]
@@ -252,9 +252,9 @@ internal partial class Module1
 			// out equal, which marks the list as empty.
 			IntPtr block = Marshal.AllocHGlobal(128);
 			int* encoded = (int*)Module1.EncodePointer(block.ToPointer());
-			Module1.ebx = encoded;
-			Module1.eby = encoded;
-			Module1.ebw = 32U;
+			Module1.__onexitbegin_m = encoded;
+			Module1.__onexitend_m = encoded;
+			Module1.__exit_list_size_m = 32U;
 			result = 1;
 		}
 		return result;

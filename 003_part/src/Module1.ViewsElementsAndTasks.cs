@@ -12,8 +12,9 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool CMagazinplatz_Drateria_CheckPosition(CMagazinplatz_Drateria* e, CBgDaten* BgDaten, CMachine* pMachine)
     {
-        // A nonzero field at +276 fails the check at once, and ibf is not called.
-        return *(int*)((nint)e + 276) == 0 && ibf((CMagazinplatz*)e, (CVektor*)((nint)e + 104), BgDaten, pMachine);
+        // A nonzero field at +276 fails the check at once, and CMagazinplatz_CheckPosition is not
+        // called.
+        return *(int*)((nint)e + 276) == 0 && CMagazinplatz_CheckPosition((CMagazinplatz*)e, (CVektor*)((nint)e + 104), BgDaten, pMachine);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -57,9 +58,10 @@ internal partial class Module1
 
     internal static unsafe CObject* CMaschinenBelegungGraphikView_CreateObject()
     {
-        // If the allocation returns null, null is returned and no constructor runs. If ftp throws,
-        // deleting is still false and the finally block frees the raw 296-byte block. Setting
-        // deleting on both return paths keeps the block alive.
+        // If the allocation returns null, null is returned and no constructor runs. If
+        // CMaschinenBelegungGraphikView_Construct throws, deleting is still false and the finally
+        // block frees the raw 296-byte block. Setting deleting on both return paths keeps the block
+        // alive.
         CMaschinenBelegungGraphikView* e = (CMaschinenBelegungGraphikView*)@new(296u);
         bool deleting = false;
         try
@@ -69,7 +71,7 @@ internal partial class Module1
                 deleting = true;
                 return null;
             }
-            CMaschinenBelegungGraphikView* result = ftp(e);
+            CMaschinenBelegungGraphikView* result = CMaschinenBelegungGraphikView_Construct(e);
             deleting = true;
             return (CObject*)result;
         }
@@ -89,7 +91,7 @@ internal partial class Module1
 
     internal static unsafe AFX_MSGMAP* CMaschinenBelegungGraphikView_GetMessageMap(CMaschinenBelegungGraphikView* e)
     {
-        return ftt();
+        return CMaschinenBelegungGraphikView_GetThisMessageMap();
     }
 
     internal static unsafe void CMaschinenBelegungGraphikView_OnMouseDown(CMaschinenBelegungGraphikView* e, uint nFlags, CPoint point)
@@ -109,12 +111,12 @@ internal partial class Module1
 
     internal static unsafe void CMaschinenBelegungGraphikView_OnBeginPrinting(CMaschinenBelegungGraphikView* e, CDC* pDC, CPrintInfo* pInfo)
     {
-        icg((CView*)e, pDC, pInfo);
+        CView_OnBeginPrinting((CView*)e, pDC, pInfo);
     }
 
     internal static unsafe void CMaschinenBelegungGraphikView_OnInitialUpdate(CMaschinenBelegungGraphikView* e)
     {
-        ice((CView*)e);
+        CView_OnInitialUpdate((CView*)e);
     }
 
     internal static unsafe CProfilDatenListe* CGlobalMachineManager_GetProfilDatenListe(CGlobalMachineManager* e)
@@ -124,8 +126,8 @@ internal partial class Module1
 
     internal static unsafe CObject* CMaschinenBelegungListeView_CreateObject()
     {
-        // This uses the same allocate-and-construct guard, with a 356-byte block and fvc as
-        // constructor.
+        // This uses the same allocate-and-construct guard, with a 356-byte block and
+        // CMaschinenBelegungListeView_Construct as constructor.
         CMaschinenBelegungListeView* e = (CMaschinenBelegungListeView*)@new(356u);
         bool deleting = false;
         try
@@ -135,7 +137,7 @@ internal partial class Module1
                 deleting = true;
                 return null;
             }
-            CMaschinenBelegungListeView* result = fvc(e);
+            CMaschinenBelegungListeView* result = CMaschinenBelegungListeView_Construct(e);
             deleting = true;
             return (CObject*)result;
         }
@@ -160,17 +162,17 @@ internal partial class Module1
 
     internal static unsafe AFX_MSGMAP* CMaschinenBelegungListeView_GetMessageMap(CMaschinenBelegungListeView* e)
     {
-        return fvh();
+        return CMaschinenBelegungListeView_GetThisMessageMap();
     }
 
     internal static unsafe int CMaschinenBelegungListeView_OnCreate(CMaschinenBelegungListeView* e, tagCREATESTRUCTA* lpCreateStruct)
     {
         // If base creation fails, -1 is returned and no brush is made.
-        if (idr((CFormView*)e, lpCreateStruct) == -1)
+        if (CFormView_OnCreate((CFormView*)e, lpCreateStruct) == -1)
         {
             return -1;
         }
-        ibs((CGdiObject*)((nint)e + 340), (void*)CreateSolidBrush(16777215u));
+        CGdiObject_Attach((CGdiObject*)((nint)e + 340), (void*)CreateSolidBrush(16777215u));
         return 0;
     }
 
@@ -189,7 +191,7 @@ internal partial class Module1
         try
         {
             // If the dialog constructor throws, the 224-byte block is freed in the finally block.
-            printDialog = ((buffer == null) ? null : ibx(buffer, 0, 1310732u, null));
+            printDialog = ((buffer == null) ? null : CPrintDialog_Construct(buffer, 0, 1310732u, null));
             deleting = true;
         }
         finally
@@ -199,32 +201,33 @@ internal partial class Module1
                 ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&DeleteBlock), buffer);
             }
         }
-        // When iby returns 0, a message box is shown, the dialog is freed and 0 is returned, which
-        // cancels printing. pInfo is left unchanged.
-        if (iby(printDialog) == 0)
+        // When CPrintDialog_GetDefaults returns 0, a message box is shown, the dialog is freed and 0
+        // is returned, which cancels printing. pInfo is left unchanged.
+        if (CPrintDialog_GetDefaults(printDialog) == 0)
         {
             AfxMessageBox(33097u, 48u, uint.MaxValue);
             DeleteBlock(printDialog);
             return 0;
         }
         *(int*)pInfo = (int)printDialog;
-        // The dialog is written into pInfo before icf runs, so icf works with this dialog.
-        return icf((CView*)e, pInfo);
+        // The dialog is written into pInfo before CView_DoPreparePrinting runs, so
+        // CView_DoPreparePrinting works with this dialog.
+        return CView_DoPreparePrinting((CView*)e, pInfo);
     }
 
     internal static unsafe void CMaschinenBelegungListeView_OnPrepareDC(CMaschinenBelegungListeView* e, CDC* pDC, CPrintInfo* pInfo)
     {
-        idn((CScrollView*)e, pDC, pInfo);
+        CScrollView_OnPrepareDC((CScrollView*)e, pDC, pInfo);
     }
 
     internal static unsafe void CMaschinenBelegungListeView_OnBeginPrinting(CMaschinenBelegungListeView* e, CDC* pDC, CPrintInfo* pInfo)
     {
-        icg((CView*)e, pDC, pInfo);
+        CView_OnBeginPrinting((CView*)e, pDC, pInfo);
     }
 
     internal static unsafe void CMaschinenBelegungListeView_OnEndPrinting(CMaschinenBelegungListeView* e, CDC* pDC, CPrintInfo* pInfo)
     {
-        ici((CView*)e, pDC, pInfo);
+        CView_OnEndPrinting((CView*)e, pDC, pInfo);
     }
 
     internal static unsafe void CMaschinenBelegungListeView_OnCommandRange(CMaschinenBelegungListeView* e, uint a_nID)
@@ -304,12 +307,12 @@ internal partial class Module1
 
     internal static unsafe void CElementSpanneinheit_Drateria_Destruct(CElementSpanneinheit_Drateria* e)
     {
-        ifs((CElementSpanneinheit*)e);
+        CElementSpanneinheit_Destruct((CElementSpanneinheit*)e);
     }
 
     internal static unsafe void CElementBasisEintrag_Drateria_Destruct(CElementBasisEintrag_Drateria* e)
     {
-        iek((CElementBasisEintrag*)e);
+        CElementBasisEintrag_Destruct((CElementBasisEintrag*)e);
     }
 
     internal static unsafe CRuntimeClass* ElementDrateria_GetBaseClass()
@@ -319,12 +322,12 @@ internal partial class Module1
 
     internal static unsafe void CElementKopfschwenken_Drateria_Destruct(CElementKopfschwenken_Drateria* e)
     {
-        iew((CElementKopfschwenken*)e);
+        CElementKopfschwenken_Destruct((CElementKopfschwenken*)e);
     }
 
     internal static unsafe void CElementAnfahrweg_Drateria_Destruct(CElementAnfahrweg_Drateria* e)
     {
-        ifz((CElementAnfahrweg*)e);
+        CElementAnfahrweg_Destruct((CElementAnfahrweg*)e);
     }
 
     internal static unsafe void CElementSpindeldrehzahl_Drateria_Destruct(CElementSpindeldrehzahl_Drateria* e)
@@ -339,7 +342,7 @@ internal partial class Module1
 
     internal static unsafe void CElementAnschlag_Drateria_Destruct(CElementAnschlag_Drateria* e)
     {
-        idx((CElementAnschlag*)e);
+        CElementAnschlag_Destruct((CElementAnschlag*)e);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -412,7 +415,7 @@ internal partial class Module1
 
     internal static unsafe void CElementWerkzeugwechsel_Drateria_Destruct(CElementWerkzeugwechsel_Drateria* e)
     {
-        ifp((CElementWerkzeugwechsel*)e);
+        CElementWerkzeugwechsel_Destruct((CElementWerkzeugwechsel*)e);
     }
 
     internal static unsafe void CElementFreePosition_Drateria_Destruct(CElementFreePosition_Drateria* e)
@@ -438,10 +441,10 @@ internal partial class Module1
         {
             AfxThrowInvalidArgException();
         }
-        fzq(e, index + 1, -1);
+        DatenAnschlagArray_SetSize(e, index + 1, -1);
         // Keep the buffer pointer read after the resize. If the resize replaces the buffer, an
         // earlier read would point at the old one.
-        iet((CDatenAnschlag*)(index * 96 + *(int*)((nint)e + 4)), newElement);
+        CDatenAnschlag_Assign((CDatenAnschlag*)(index * 96 + *(int*)((nint)e + 4)), newElement);
         return index;
     }
 
@@ -452,10 +455,10 @@ internal partial class Module1
         {
             AfxThrowInvalidArgException();
         }
-        fzg(e, index + 1, -1);
+        DatenSpanneinheitArray_SetSize(e, index + 1, -1);
         // The entries are 224 bytes each, and the same rule applies: read the buffer pointer only
         // after the resize.
-        iea((CDatenSpanneinheit*)(index * 224 + *(int*)((nint)e + 4)), newElement);
+        CDatenSpanneinheit_Assign((CDatenSpanneinheit*)(index * 224 + *(int*)((nint)e + 4)), newElement);
         return index;
     }
 
@@ -483,7 +486,7 @@ internal partial class Module1
         else
         {
             uint count = CArchive_ReadCount(A_0);
-            fzt(e, (int)count, -1);
+            BereichArray_SetSize(e, (int)count, -1);
         }
         // The buffer pointer and count are read after the resize, so a load fills the resized
         // buffer.
@@ -500,9 +503,9 @@ internal partial class Module1
         // place.
         if (nIndex >= *(int*)((nint)e + 8))
         {
-            fzq(e, nIndex + 1, -1);
+            DatenAnschlagArray_SetSize(e, nIndex + 1, -1);
         }
-        iet((CDatenAnschlag*)(nIndex * 96 + *(int*)((nint)e + 4)), newElement);
+        CDatenAnschlag_Assign((CDatenAnschlag*)(nIndex * 96 + *(int*)((nint)e + 4)), newElement);
     }
 
     internal static unsafe CVirtualNcChannel* VirtualNcChannelArray_ElementAt(jq* e, int nIndex)
@@ -593,13 +596,13 @@ internal partial class Module1
 
     internal static unsafe void CCommonConfigPage_Destruct(CCommonConfigPage* e)
     {
-        igv((CPropertyPage*)e);
+        CPropertyPage_Destruct((CPropertyPage*)e);
     }
 
     internal static unsafe CObject* CPageCalcWorkTime_Drateria_CreateObject()
     {
-        // This uses the same allocate-and-construct guard, with a 224-byte block and gam as
-        // constructor.
+        // This uses the same allocate-and-construct guard, with a 224-byte block and
+        // CPageCalcWorkTime_Drateria_Construct as constructor.
         CPageCalcWorkTime_Drateria* e = (CPageCalcWorkTime_Drateria*)@new(224u);
         bool deleting = false;
         try
@@ -609,7 +612,7 @@ internal partial class Module1
                 deleting = true;
                 return null;
             }
-            CPageCalcWorkTime_Drateria* result = gam(e);
+            CPageCalcWorkTime_Drateria* result = CPageCalcWorkTime_Drateria_Construct(e);
             deleting = true;
             return (CObject*)result;
         }
@@ -645,7 +648,7 @@ internal partial class Module1
 
     internal static unsafe AFX_MSGMAP* CPageCalcWorkTime_Drateria_GetMessageMap(CPageCalcWorkTime_Drateria* e)
     {
-        return gar();
+        return CPageCalcWorkTime_Drateria_GetThisMessageMap();
     }
 
     internal static unsafe void CPageCalcWorkTime_Drateria_OnOK(CPageCalcWorkTime_Drateria* e)
@@ -655,13 +658,15 @@ internal partial class Module1
 
     internal static unsafe int CPageCalcWorkTime_Drateria_OnKillActive(CPageCalcWorkTime_Drateria* e)
     {
-        // The modified flag is updated before igu, whatever igu then returns.
+        // The modified flag is updated before CPropertyPage_OnKillActive, whatever
+        // CPropertyPage_OnKillActive then returns.
         CPageCalcWorkTime_Drateria_UpdateModifiedFlag(e);
-        return igu((CPropertyPage*)e);
+        return CPropertyPage_OnKillActive((CPropertyPage*)e);
     }
 
     /// <summary>
-    /// All six values are captured before hqo runs, so the comparisons see whatever hqo changed.
+    /// All six values are captured before CWnd_UpdateData runs, so the comparisons see whatever
+    /// CWnd_UpdateData changed.
     /// </summary>
     internal static unsafe void CPageCalcWorkTime_Drateria_UpdateModifiedFlag(CPageCalcWorkTime_Drateria* e)
     {
@@ -671,7 +676,7 @@ internal partial class Module1
         double oldValue2 = *(double*)((nint)e + 184);
         double oldValue3 = *(double*)((nint)e + 192);
         double oldValue4 = *(double*)((nint)e + 200);
-        hqo((CWnd*)e, 1);
+        CWnd_UpdateData((CWnd*)e, 1);
         // Differences of up to 0.001 count as unchanged. The flag at +216 is only ever set to 1
         // here and never cleared, so an earlier change stays marked.
         if (!VergleicheDouble(oldValue1, *(double*)((nint)e + 176), 0.001))
@@ -727,8 +732,8 @@ internal partial class Module1
 
     internal static unsafe CObject* CPLC_Daten_Drateria_CreateObject()
     {
-        // This uses the same allocate-and-construct guard, with a 0xF38-byte block and gbp as
-        // constructor.
+        // This uses the same allocate-and-construct guard, with a 0xF38-byte block and
+        // CPLC_Daten_Drateria_Construct as constructor.
         CPLC_Daten_Drateria* ptr = (CPLC_Daten_Drateria*)@new(0xF38u);
         bool deleting = false;
         try
@@ -738,7 +743,7 @@ internal partial class Module1
                 deleting = true;
                 return null;
             }
-            CPLC_Daten_Drateria* result = gbp(ptr);
+            CPLC_Daten_Drateria* result = CPLC_Daten_Drateria_Construct(ptr);
             deleting = true;
             return (CObject*)result;
         }
@@ -758,7 +763,7 @@ internal partial class Module1
 
     internal static unsafe void CErrorEntryArray_Destruct(CErrorEntryArray* e)
     {
-        gci((de*)e);
+        ErrorEntryArray_Destruct((de*)e);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -905,7 +910,7 @@ internal partial class Module1
         else
         {
             uint count = CArchive_ReadCount(A_0);
-            gcl(e, (int)count, -1);
+            ErrorEntryArray_SetSize(e, (int)count, -1);
         }
         ErrorEntryArray_SerializeElements(A_0, (CErrorEntry*)(*(int*)((nint)e + 4)), *(int*)((nint)e + 8));
     }
@@ -991,12 +996,12 @@ internal partial class Module1
 
     internal static unsafe AFX_MSGMAP* CServiceView_GetMessageMap(CServiceView* e)
     {
-        return gdg();
+        return CServiceView_GetThisMessageMap();
     }
 
     internal static unsafe void CSingleLock_Destruct(CSingleLock* e)
     {
-        iie(e);
+        CSingleLock_Unlock(e);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -1007,8 +1012,8 @@ internal partial class Module1
 
     internal static unsafe CObject* CTaskCoordination_Drateria_CreateObject()
     {
-        // This uses the same allocate-and-construct guard, with a 116-byte block and ged as
-        // constructor.
+        // This uses the same allocate-and-construct guard, with a 116-byte block and
+        // CTaskCoordination_Drateria_Construct as constructor.
         CTaskCoordination_Drateria* e = (CTaskCoordination_Drateria*)@new(116u);
         bool deleting = false;
         try
@@ -1018,7 +1023,7 @@ internal partial class Module1
                 deleting = true;
                 return null;
             }
-            CTaskCoordination_Drateria* result = ged(e);
+            CTaskCoordination_Drateria* result = CTaskCoordination_Drateria_Construct(e);
             deleting = true;
             return (CObject*)result;
         }
@@ -1055,17 +1060,17 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool CTaskCoordination_Drateria_StartTask(CTaskCoordination_Drateria* e, CNcProgram* pNcProgram, eTaskOrder TaskOrder)
     {
-        return iii((CTaskCoordination_SingleWorkArea*)e, pNcProgram, TaskOrder);
+        return CTaskCoordination_SingleWorkArea_StartTask((CTaskCoordination_SingleWorkArea*)e, pNcProgram, TaskOrder);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool CTaskCoordination_Drateria_StartProgram(CTaskCoordination_Drateria* e)
     {
         *(int*)((nint)e + 24) = 5;
-        // Both calls go to the same object obtained from hqv with -1, first with 4 and then with
-        // 3, with the other arguments unchanged.
-        ihw(*(int*)((nint)hqv(pGlobalMachineManager, -1) + 44), 4, 2, (EMachineWorkArea)0);
-        ihw(*(int*)((nint)hqv(pGlobalMachineManager, -1) + 44), 3, 2, (EMachineWorkArea)0);
+        // Both calls go to the same object obtained from CGlobalMachineManager_GetMachine with -1,
+        // first with 4 and then with 3, with the other arguments unchanged.
+        ihw(*(int*)((nint)CGlobalMachineManager_GetMachine(pGlobalMachineManager, -1) + 44), 4, 2, (EMachineWorkArea)0);
+        ihw(*(int*)((nint)CGlobalMachineManager_GetMachine(pGlobalMachineManager, -1) + 44), 3, 2, (EMachineWorkArea)0);
         return true;
     }
 
@@ -1077,14 +1082,14 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// This stores the load direction and the place number from htv, then sets the step at +28 to
-    /// 26. It always returns true.
+    /// This stores the load direction and the place number from CToolPlace_GetPlaceNumber, then
+    /// sets the step at +28 to 26. It always returns true.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool CTaskCoordination_Drateria_RequestToolChange(CTaskCoordination_Drateria* e, [MarshalAs(UnmanagedType.U1)] bool bLoad, CToolData* pToolData)
     {
         *(byte*)((nint)e + 81) = (bLoad ? ((byte)1) : ((byte)0));
-        *(int*)((nint)e + 84) = htv((CToolPlace*)((nint)pToolData + 4));
+        *(int*)((nint)e + 84) = CToolPlace_GetPlaceNumber((CToolPlace*)((nint)pToolData + 4));
         *(int*)((nint)e + 28) = 26;
         return true;
     }

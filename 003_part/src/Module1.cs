@@ -25,8 +25,8 @@ internal partial class Module1 {
     internal static unsafe void* NewBlock(uint nSize) {
         return @new(nSize);
     }
-    internal static unsafe void ejq() {
-        _atexit_m((delegate*<void>)&ejr);
+    internal static unsafe void RegisterDynamicAtexitDestructor() {
+        _atexit_m((delegate*<void>)&DynamicAtexitDestructor);
     }
     internal static unsafe void _variant_t_Destruct(_variant_t* e) {
         VariantClear((tagVARIANT*)e);

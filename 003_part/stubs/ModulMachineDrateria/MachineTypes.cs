@@ -722,12 +722,14 @@ internal unsafe partial class Module1
 	internal static CGlobalMachineManager* pGlobalMachineManager;
 
 	/// <summary>
-	/// The PLC data record the machine manager hands out (hzp); set by the host.
+	/// The PLC data record the machine manager hands out (CGlobalMachineManager_GetSavePlcDaten); set
+	/// by the host.
 	/// </summary>
 	internal static CSavePLC_Daten* savePlcDaten;
 
 	/// <summary>
-	/// The machine the machine manager hands out (hqv; -1 asks for the current one); set by the host.
+	/// The machine the machine manager hands out (CGlobalMachineManager_GetMachine; -1 asks for the
+	/// current one); set by the host.
 	/// </summary>
 	internal static CMachine* currentMachine;
 
@@ -768,13 +770,13 @@ internal unsafe partial class Module1
 
 	internal static void frh(dd* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 16);
 
-	internal static void fzg(jl* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 224);
+	internal static void DatenSpanneinheitArray_SetSize(jl* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 224);
 
-	internal static void fzq(jk* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 96);
+	internal static void DatenAnschlagArray_SetSize(jk* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 96);
 
-	internal static void fzt(lz* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 16);
+	internal static void BereichArray_SetSize(lz* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 16);
 
-	internal static void gcl(de* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 64);
+	internal static void ErrorEntryArray_SetSize(de* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 64);
 
 	internal static void ffk(dp* e) => FreeArray(e, 0);
 
@@ -784,7 +786,7 @@ internal unsafe partial class Module1
 
 	internal static void flh(jo* e) => FreeArray(e, 0);
 
-	internal static void gci(de* e) => FreeArray(e, 0);
+	internal static void ErrorEntryArray_Destruct(de* e) => FreeArray(e, 0);
 
 	// Element copies: the records as bytes.
 	internal static void hog(CContourClamp* e, CContourClamp* source) => CopyBytes(e, source, 352);
@@ -797,9 +799,9 @@ internal unsafe partial class Module1
 
 	internal static void iay(CMagazinePlaceIdent* e, CMagazinePlaceIdent* source) => CopyBytes(e, source, 16);
 
-	internal static void iea(CDatenSpanneinheit* e, CDatenSpanneinheit* source) => CopyBytes(e, source, 224);
+	internal static void CDatenSpanneinheit_Assign(CDatenSpanneinheit* e, CDatenSpanneinheit* source) => CopyBytes(e, source, 224);
 
-	internal static void iet(CDatenAnschlag* e, CDatenAnschlag* source) => CopyBytes(e, source, 96);
+	internal static void CDatenAnschlag_Assign(CDatenAnschlag* e, CDatenAnschlag* source) => CopyBytes(e, source, 96);
 
 	internal static void iac(CMagazinplatzPointer* e, CMagazinplatzPointer* source) => CopyBytes(e, source, 4);
 
@@ -862,11 +864,11 @@ internal unsafe partial class Module1
 
 	internal static CImportKonfiguration_Drateria* fms(CImportKonfiguration_Drateria* e) => e;
 
-	internal static CPLC_Daten_Drateria* gbp(CPLC_Daten_Drateria* e) => e;
+	internal static CPLC_Daten_Drateria* CPLC_Daten_Drateria_Construct(CPLC_Daten_Drateria* e) => e;
 
-	internal static CTaskCoordination_Drateria* ged(CTaskCoordination_Drateria* e) => e;
+	internal static CTaskCoordination_Drateria* CTaskCoordination_Drateria_Construct(CTaskCoordination_Drateria* e) => e;
 
-	internal static CPageCalcWorkTime_Drateria* gam(CPageCalcWorkTime_Drateria* e) => e;
+	internal static CPageCalcWorkTime_Drateria* CPageCalcWorkTime_Drateria_Construct(CPageCalcWorkTime_Drateria* e) => e;
 
 	internal static void hvu(CMagazinplatz* e, CMagazinplatz* Magazinplatz)
 	{
@@ -901,27 +903,27 @@ internal unsafe partial class Module1
 	{
 	}
 
-	internal static void idx(CElementAnschlag* e)
+	internal static void CElementAnschlag_Destruct(CElementAnschlag* e)
 	{
 	}
 
-	internal static void iek(CElementBasisEintrag* e)
+	internal static void CElementBasisEintrag_Destruct(CElementBasisEintrag* e)
 	{
 	}
 
-	internal static void iew(CElementKopfschwenken* e)
+	internal static void CElementKopfschwenken_Destruct(CElementKopfschwenken* e)
 	{
 	}
 
-	internal static void ifp(CElementWerkzeugwechsel* e)
+	internal static void CElementWerkzeugwechsel_Destruct(CElementWerkzeugwechsel* e)
 	{
 	}
 
-	internal static void ifs(CElementSpanneinheit* e)
+	internal static void CElementSpanneinheit_Destruct(CElementSpanneinheit* e)
 	{
 	}
 
-	internal static void ifz(CElementAnfahrweg* e)
+	internal static void CElementAnfahrweg_Destruct(CElementAnfahrweg* e)
 	{
 	}
 
@@ -968,7 +970,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// operator&lt; of the magazine place ident: its four ints compared in order.
 	/// </summary>
-	internal static bool iaz(CMagazinePlaceIdent* e, CMagazinePlaceIdent* MagazinePlaceIdent)
+	internal static bool CMagazinePlaceIdent_Less(CMagazinePlaceIdent* e, CMagazinePlaceIdent* MagazinePlaceIdent)
 	{
 		int* left = (int*)e;
 		int* right = (int*)MagazinePlaceIdent;
@@ -982,25 +984,25 @@ internal unsafe partial class Module1
 		return false;
 	}
 
-	internal static bool ibf(CMagazinplatz* e, CVektor* Vektor, CBgDaten* BgDaten, CMachine* pMachine) => true;
+	internal static bool CMagazinplatz_CheckPosition(CMagazinplatz* e, CVektor* Vektor, CBgDaten* BgDaten, CMachine* pMachine) => true;
 
 	internal static bool ibd(CMagazinplatz* e, CVektor* VektorNullPosition, CBgDaten* pBgDaten, ATL.CStringT* rstrError) => true;
 
 	internal static bool ibe(CMagazinplatz* e, CVektor* VektorNullPosition, CBgDaten* pBgDaten, CMachine* pMachine, CMachineData* pMachineData, CStoerkonturVariableArray* pVariablenArray, double dValue1, double dValue2) => true;
 
-	internal static CSavePLC_Daten* hzp(CGlobalMachineManager* e, int nMachineType) => savePlcDaten;
+	internal static CSavePLC_Daten* CGlobalMachineManager_GetSavePlcDaten(CGlobalMachineManager* e, int nMachineType) => savePlcDaten;
 
 	/// <summary>
 	/// GetClampMask of the PLC data: the module's PLC data is a CPLC_Daten_Drateria.
 	/// </summary>
-	internal static int iat(CSavePLC_Daten* e, int nClampMaskIndex)
+	internal static int CSavePLC_Daten_GetClampMask(CSavePLC_Daten* e, int nClampMaskIndex)
 	{
 		return CPLC_Daten_Drateria_GetClampMask((CPLC_Daten_Drateria*)e, nClampMaskIndex);
 	}
 
 	internal static bool hzs(CGlobalMachineManager* e) => false;
 
-	internal static CMachine* hqv(CGlobalMachineManager* e, int nIndex) => currentMachine;
+	internal static CMachine* CGlobalMachineManager_GetMachine(CGlobalMachineManager* e, int nIndex) => currentMachine;
 
 	internal static int iho(CGlobalMachineManager* e) => 0;
 
@@ -1013,7 +1015,7 @@ internal unsafe partial class Module1
 	/// The tool place's number: +4 of the place, which sits at +4 of the tool record (ToolData reads
 	/// ToolPlaceNr at +8).
 	/// </summary>
-	internal static int htv(CToolPlace* e) => *(int*)((byte*)e + 4);
+	internal static int CToolPlace_GetPlaceNumber(CToolPlace* e) => *(int*)((byte*)e + 4);
 
 	// NC program and task coordination.
 	/// <summary>
@@ -1035,5 +1037,5 @@ internal unsafe partial class Module1
 	{
 	}
 
-	internal static bool iii(CTaskCoordination_SingleWorkArea* e, CNcProgram* pNcProgram, eTaskOrder TaskOrder) => true;
+	internal static bool CTaskCoordination_SingleWorkArea_StartTask(CTaskCoordination_SingleWorkArea* e, CNcProgram* pNcProgram, eTaskOrder TaskOrder) => true;
 }

@@ -145,9 +145,9 @@ internal unsafe partial class Module1
 	}
 
 	// Views: constructors, runtime classes, message maps and the base handlers.
-	internal static CMaschinenBelegungGraphikView* ftp(CMaschinenBelegungGraphikView* e) => e;
+	internal static CMaschinenBelegungGraphikView* CMaschinenBelegungGraphikView_Construct(CMaschinenBelegungGraphikView* e) => e;
 
-	internal static CMaschinenBelegungListeView* fvc(CMaschinenBelegungListeView* e) => e;
+	internal static CMaschinenBelegungListeView* CMaschinenBelegungListeView_Construct(CMaschinenBelegungListeView* e) => e;
 
 	internal static CRuntimeClass* icb() => null;
 
@@ -155,58 +155,58 @@ internal unsafe partial class Module1
 
 	internal static CRuntimeClass* igs() => null;
 
-	internal static AFX_MSGMAP* ftt() => null;
+	internal static AFX_MSGMAP* CMaschinenBelegungGraphikView_GetThisMessageMap() => null;
 
-	internal static AFX_MSGMAP* fvh() => null;
+	internal static AFX_MSGMAP* CMaschinenBelegungListeView_GetThisMessageMap() => null;
 
-	internal static AFX_MSGMAP* gar() => null;
+	internal static AFX_MSGMAP* CPageCalcWorkTime_Drateria_GetThisMessageMap() => null;
 
-	internal static AFX_MSGMAP* gdg() => null;
+	internal static AFX_MSGMAP* CServiceView_GetThisMessageMap() => null;
 
 	internal static void fvr(CMaschinenBelegungListeView* e, int nCommand)
 	{
 		standInCalls.Add("fvr " + nCommand);
 	}
 
-	internal static void ice(CView* e)
+	internal static void CView_OnInitialUpdate(CView* e)
 	{
 	}
 
-	internal static int icf(CView* e, CPrintInfo* pInfo) => 1;
+	internal static int CView_DoPreparePrinting(CView* e, CPrintInfo* pInfo) => 1;
 
-	internal static void icg(CView* e, CDC* pDC, CPrintInfo* pInfo)
+	internal static void CView_OnBeginPrinting(CView* e, CDC* pDC, CPrintInfo* pInfo)
 	{
 	}
 
-	internal static void ici(CView* e, CDC* pDC, CPrintInfo* pInfo)
+	internal static void CView_OnEndPrinting(CView* e, CDC* pDC, CPrintInfo* pInfo)
 	{
 	}
 
-	internal static void idn(CScrollView* e, CDC* pDC, CPrintInfo* pInfo)
+	internal static void CScrollView_OnPrepareDC(CScrollView* e, CDC* pDC, CPrintInfo* pInfo)
 	{
 	}
 
-	internal static int idr(CFormView* e, tagCREATESTRUCTA* lpCreateStruct) => 0;
+	internal static int CFormView_OnCreate(CFormView* e, tagCREATESTRUCTA* lpCreateStruct) => 0;
 
-	internal static int ibs(CGdiObject* e, void* hObject) => 1;
+	internal static int CGdiObject_Attach(CGdiObject* e, void* hObject) => 1;
 
 	/// <summary>
 	/// CPrintDialog constructor; GetDefaults finds no printer on the stand-in.
 	/// </summary>
-	internal static CPrintDialog* ibx(CPrintDialog* e, int bPrintSetupOnly, uint dwFlags, CWnd* pParentWnd) => e;
+	internal static CPrintDialog* CPrintDialog_Construct(CPrintDialog* e, int bPrintSetupOnly, uint dwFlags, CWnd* pParentWnd) => e;
 
-	internal static int iby(CPrintDialog* e) => 0;
+	internal static int CPrintDialog_GetDefaults(CPrintDialog* e) => 0;
 
 	// Pages, locks.
-	internal static int hqo(CWnd* e, int bSaveAndValidate) => 1;
+	internal static int CWnd_UpdateData(CWnd* e, int bSaveAndValidate) => 1;
 
-	internal static int igu(CPropertyPage* e) => 1;
+	internal static int CPropertyPage_OnKillActive(CPropertyPage* e) => 1;
 
-	internal static void igv(CPropertyPage* e)
+	internal static void CPropertyPage_Destruct(CPropertyPage* e)
 	{
 	}
 
-	internal static void iie(CSingleLock* e)
+	internal static void CSingleLock_Unlock(CSingleLock* e)
 	{
 	}
 }

@@ -1,8 +1,8 @@
 // Stand-in for the C++/CLI runtime's start-up and exit of this module (its module constructor and exit
 // callbacks): on first use it sets up the module's and the domain's atexit lists and their lock and runs
-// the module's initializer (ejq); when the domain unloads or the process exits it calls the registered
-// functions last-in first-out (the lists keep them in 4-byte slots), frees the lists and releases the
-// lock references.
+// the module's initializer (RegisterDynamicAtexitDestructor); when the domain unloads or the process
+// exits it calls the registered functions last-in first-out (the lists keep them in 4-byte slots), frees
+// the lists and releases the lock references.
 using System;
 using System.Runtime.InteropServices;
 
@@ -14,7 +14,7 @@ internal unsafe partial class Module1
 	{
 		_initatexit_m();
 		_initatexit_app_domain();
-		ejq();
+		RegisterDynamicAtexitDestructor();
 		AppDomain.CurrentDomain.DomainUnload += OnModuleExit;
 		AppDomain.CurrentDomain.ProcessExit += OnModuleExit;
 	}
@@ -27,7 +27,7 @@ internal unsafe partial class Module1
 		}
 		exited = true;
 		RunExitList(ref __onexitbegin_app_domain, ref __onexitend_app_domain);
-		RunExitList(ref ebx, ref eby);
+		RunExitList(ref __onexitbegin_m, ref __onexitend_m);
 	}
 
 	private static void RunExitList(ref int* encodedBegin, ref int* encodedEnd)

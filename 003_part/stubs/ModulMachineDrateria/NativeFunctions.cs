@@ -12,17 +12,17 @@ using System.Threading;
 
 internal unsafe partial class Module1
 {
-	// The C runtime's atexit lists and their lock: the lock object's GCHandle (ebz), its reference
-	// count (eca), the module list (size ebw, begin ebx, end eby) and the app-domain list.
-	internal static void* ebz;
+	// The C runtime's atexit lists and their lock: the lock object's GCHandle, its reference count, the
+	// module list (size, begin, end) and the app-domain list.
+	internal static void* lockHandle;
 
-	internal static int eca;
+	internal static int lockReferences;
 
-	internal static uint ebw;
+	internal static uint __exit_list_size_m;
 
-	internal static int* ebx;
+	internal static int* __onexitbegin_m;
 
-	internal static int* eby;
+	internal static int* __onexitend_m;
 
 	internal static uint __exit_list_size_app_domain;
 
@@ -301,28 +301,28 @@ internal unsafe partial class Module1
 		return 0;
 	}
 
-	// The atexit list's lock object, held through a GCHandle in ebz
+	// The atexit list's lock object, held through a GCHandle in lockHandle
 
-	internal static void hcf(object value)
+	internal static void AllocLockHandle(object value)
 	{
-		ebz = (void*)GCHandle.ToIntPtr(GCHandle.Alloc(value));
+		lockHandle = (void*)GCHandle.ToIntPtr(GCHandle.Alloc(value));
 	}
 
-	internal static object hcg()
+	internal static object GetLockObject()
 	{
-		if (ebz == null)
+		if (lockHandle == null)
 		{
 			return null;
 		}
-		return GCHandle.FromIntPtr(new IntPtr(ebz)).Target;
+		return GCHandle.FromIntPtr(new IntPtr(lockHandle)).Target;
 	}
 
-	internal static void hch()
+	internal static void FreeLockHandle()
 	{
-		if (ebz != null)
+		if (lockHandle != null)
 		{
-			GCHandle.FromIntPtr(new IntPtr(ebz)).Free();
-			ebz = null;
+			GCHandle.FromIntPtr(new IntPtr(lockHandle)).Free();
+			lockHandle = null;
 		}
 	}
 
@@ -337,18 +337,19 @@ internal unsafe partial class Module1
 	internal static int _atexit_m(delegate*<void> func)
 	{
 		exitFunctions[(int)func] = (IntPtr)func;
-		fixed (uint* size = &ebw)
-		fixed (int** begin = &ebx)
-		fixed (int** end = &eby)
+		fixed (uint* size = &__exit_list_size_m)
+		fixed (int** begin = &__onexitbegin_m)
+		fixed (int** end = &__onexitend_m)
 		{
 			return _atexit_helper(func, size, end, begin);
 		}
 	}
 
 	/// <summary>
-	/// The atexit destructor that ejq registers: the static object it ends has nothing native here.
+	/// The atexit destructor that RegisterDynamicAtexitDestructor registers: the static object it ends
+	/// has nothing native here.
 	/// </summary>
-	internal static void ejr()
+	internal static void DynamicAtexitDestructor()
 	{
 	}
 
