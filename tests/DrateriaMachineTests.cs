@@ -169,8 +169,8 @@ public unsafe class DrateriaMachineTests
 	{
 		byte* blocks = Record(20);
 		byte* places = Record(20);
-		DModule1.fly((Drateria::hw*)blocks, 2, -1);
-		DModule1.fma((Drateria::hv*)places, 3, -1);
+		DModule1.SpannbockDatenArray_SetSize((Drateria::hw*)blocks, 2, -1);
+		DModule1.AufspannplatzArray_SetSize((Drateria::hv*)places, 3, -1);
 		byte* blockData = (byte*)*(int*)(blocks + 4);
 		byte* placeData = (byte*)*(int*)(places + 4);
 		for (int i = 0; i < 2 * 184; i++)

@@ -9,12 +9,12 @@ internal unsafe partial class ModulMachineDrateria
 
 	internal static void DestroyProfilePresettingArray(CProfilePresetting_Array* e)
 	{
-		ffk((dp*)e);
+		ProfilePresettingArray_Destruct((dp*)e);
 	}
 
 	internal static void DestroyBarLinkArray(CBarLink_Array* e)
 	{
-		ffq((je*)e);
+		BarLinkArray_Destruct((je*)e);
 	}
 
 	internal static void DestroyStabPtrArray(CStabPtrArray* e)
@@ -34,7 +34,7 @@ internal unsafe partial class ModulMachineDrateria
 
 	internal static void DestroyXmlBarOffset(CXmlBarOffset* e)
 	{
-		fcd((CXml_Base*)e);
+		CXml_Base_Destruct((CXml_Base*)e);
 	}
 
 	internal static void DestroyXmlVector(CXmlVector* e)
@@ -43,17 +43,17 @@ internal unsafe partial class ModulMachineDrateria
 
 	internal static void DestroyWandung(CWandung* e)
 	{
-		hos((CVektor*)((int)e + 8));
+		CVektor_Destruct((CVektor*)((int)e + 8));
 	}
 
 	internal static void DestroyCheckTableValueArray(CCheckTableValueArray* e)
 	{
-		ffp((dw*)e);
+		CheckTableValueArray_Destruct((dw*)e);
 	}
 
 	internal static void* DeleteOldMacroData(COldMacroData* e, uint flags)
 	{
-		fbg(e);
+		COldMacroData_Destruct(e);
 		// The destructor always runs, and memory is released only when bit 0 of flags is set, so
 		// one routine serves both heap and in-place objects.
 		if ((flags & 1u) != 0u)
@@ -64,13 +64,14 @@ internal unsafe partial class ModulMachineDrateria
 	}
 
 	/// <summary>
-	/// Head and size start at zero, then offset 0 receives the head node returned by ffb.
+	/// Head and size start at zero, then offset 0 receives the head node returned by
+	/// AllocateTreeHeadNode.
 	/// </summary>
 	internal static std.im* ConstructImTree(std.im* e)
 	{
 		*(int*)e = 0;
 		*(int*)((int)e + 4) = 0;
-		*(int*)e = ffb((std.ix*)e);
+		*(int*)e = AllocateTreeHeadNode((std.ix*)e);
 		return e;
 	}
 
@@ -103,7 +104,7 @@ internal unsafe partial class ModulMachineDrateria
 			int z = ((int)_Val - *(int*)e) >> 2;
 			if ((int)p == *(int*)((int)e + 8))
 			{
-				feq(e, 1u);
+				VektorArrayList_Reserve(e, 1u);
 			}
 			CVektorArray** x;
 			CVektorArray** y = (CVektorArray**)((z << 2) + *(int*)e);
@@ -133,7 +134,7 @@ internal unsafe partial class ModulMachineDrateria
 			// happen before s is read, since it can move the buffer.
 			if ((int)p == *(int*)((int)e + 8))
 			{
-				feq(e, 1u);
+				VektorArrayList_Reserve(e, 1u);
 			}
 			s = (CVektorArray**)(*(int*)((int)e + 4));
 			if (s != null)
@@ -153,7 +154,7 @@ internal unsafe partial class ModulMachineDrateria
 	{
 		*(int*)e = 0;
 		*(int*)((int)e + 4) = 0;
-		*(int*)e = ffb((std.ix*)e);
+		*(int*)e = AllocateTreeHeadNode((std.ix*)e);
 		return e;
 	}
 
@@ -244,8 +245,8 @@ internal unsafe partial class ModulMachineDrateria
 		{
 			AfxThrowInvalidArgException();
 		}
-		fgf(e, i + 1, -1);
-		huh((CLinie*)(i * 72 + *(int*)((int)e + 4)), newElement);
+		LinieArray_SetSize(e, i + 1, -1);
+		CLinie_Assign((CLinie*)(i * 72 + *(int*)((int)e + 4)), newElement);
 		return i;
 	}
 
@@ -261,7 +262,7 @@ internal unsafe partial class ModulMachineDrateria
 		else
 		{
 			uint i = CArchive_ReadCount(archive);
-			fgj(e, (int)i, -1);
+			BarLinkArray_SetSize(e, (int)i, -1);
 		}
 		SerializeBarLinks(archive, (CBarLink*)*(int*)((int)e + 4), *(int*)((int)e + 8));
 	}
@@ -407,19 +408,19 @@ internal unsafe partial class ModulMachineDrateria
 
 	internal static CMagazinplatz_Drateria* ConstructMagazinplatzDrateria(CMagazinplatz_Drateria* e, CMagazinplatz* Magazinplatz)
 	{
-		hvu((CMagazinplatz*)e, Magazinplatz);
+		CMagazinplatz_CopyConstruct((CMagazinplatz*)e, Magazinplatz);
 		return e;
 	}
 
 	internal static CMagazinplatz_Drateria* ConstructMagazinplatzDrateria(CMagazinplatz_Drateria* e, CMagazinePlaceMainData* MagazinePlaceMainData)
 	{
-		hxa((CMagazinePlaceMainData*)e, MagazinePlaceMainData);
+		CMagazinePlaceMainData_CopyConstruct((CMagazinePlaceMainData*)e, MagazinePlaceMainData);
 		return e;
 	}
 
 	internal static void DestroyMagazinplatzDrateria(CMagazinplatz_Drateria* e)
 	{
-		hvt((CMagazinplatz*)e);
+		CMagazinplatz_Destruct((CMagazinplatz*)e);
 	}
 
 	internal static CRuntimeClass* GetAccessClass1(CGlobalMachineAccess_Drateria* e)
@@ -469,7 +470,7 @@ internal unsafe partial class ModulMachineDrateria
 			}
 			else
 			{
-				p = hwx(i);
+				p = CExportPbz_Construct(i);
 				s = true;
 			}
 		}
@@ -491,7 +492,7 @@ internal unsafe partial class ModulMachineDrateria
 
 	internal static void DestroySpannbockList(ARRAY_SPANNBOCKLISTE* e)
 	{
-		flh((jo*)e);
+		SpannbockArray_Destruct((jo*)e);
 	}
 
 	internal static CProfilDaten* GetFirstProfileData(CProfilVergleichDlg_Drateria* e)
@@ -527,7 +528,7 @@ internal unsafe partial class ModulMachineDrateria
 			}
 			else
 			{
-				p = hwv(i);
+				p = CProfileDataDrateria_Construct(i);
 				s = true;
 			}
 		}
@@ -564,7 +565,7 @@ internal unsafe partial class ModulMachineDrateria
 			}
 			else
 			{
-				p = fkg(i);
+				p = CProfilVergleichDlg_Drateria_Construct(i);
 				s = true;
 			}
 		}
@@ -592,7 +593,7 @@ internal unsafe partial class ModulMachineDrateria
 			}
 			else
 			{
-				p = fxa(i);
+				p = CNcProgram_Drateria_Construct(i);
 				s = true;
 			}
 		}
@@ -621,7 +622,7 @@ internal unsafe partial class ModulMachineDrateria
 			}
 			else
 			{
-				p = giz(i);
+				p = CWorkflow_Drateria_Construct(i);
 				s = true;
 			}
 		}
@@ -650,7 +651,7 @@ internal unsafe partial class ModulMachineDrateria
 			}
 			else
 			{
-				p = gfm(i, 0);
+				p = CToolDataDlg_Drateria_Construct(i, 0);
 				s = true;
 			}
 		}
@@ -684,7 +685,7 @@ internal unsafe partial class ModulMachineDrateria
 			}
 			else
 			{
-				p = fms(i);
+				p = CImportKonfiguration_Drateria_Construct(i);
 				s = true;
 			}
 		}
@@ -715,7 +716,7 @@ internal unsafe partial class ModulMachineDrateria
 				i = (std.cc*)*(int*)i;
 				std.ch* p = (std.ch*)((int)_Rootnode + 16);
 				// The language data at offset 20 is destroyed before the node is freed.
-				epy((CLanguageData*)((int)p + 4));
+				CLanguageData_Destruct((CLanguageData*)((int)p + 4));
 				delete(_Rootnode);
 				_Rootnode = i;
 			}
@@ -730,8 +731,8 @@ internal unsafe partial class ModulMachineDrateria
 		{
 			AfxThrowInvalidArgException();
 		}
-		flv(e, i + 1, -1);
-		hwi((CNewMenuItem*)(i * 28 + *(int*)((int)e + 4)), newElement);
+		NewMenuItemArray_SetSize(e, i + 1, -1);
+		CNewMenuItem_Assign((CNewMenuItem*)(i * 28 + *(int*)((int)e + 4)), newElement);
 		return i;
 	}
 
@@ -744,7 +745,7 @@ internal unsafe partial class ModulMachineDrateria
 		else
 		{
 			uint i = CArchive_ReadCount(archive);
-			fly(e, (int)i, -1);
+			SpannbockDatenArray_SetSize(e, (int)i, -1);
 		}
 		SerializeSpannbockDaten(archive, (CSpannbockDaten*)*(int*)((int)e + 4), *(int*)((int)e + 8));
 	}
@@ -758,7 +759,7 @@ internal unsafe partial class ModulMachineDrateria
 		else
 		{
 			uint i = CArchive_ReadCount(archive);
-			fma(e, (int)i, -1);
+			AufspannplatzArray_SetSize(e, (int)i, -1);
 		}
 		SerializeAufspannplaetze(archive, (CAufspannplatz*)*(int*)((int)e + 4), *(int*)((int)e + 8));
 	}
@@ -777,7 +778,7 @@ internal unsafe partial class ModulMachineDrateria
 			do
 			{
 				nCount -= 1;
-				hxn((CSpannbock*)(e + (int)pSrc), pSrc);
+				CSpannbock_Assign((CSpannbock*)(e + (int)pSrc), pSrc);
 				pSrc = (CSpannbock*)((int)pSrc + 160);
 			}
 			while (nCount != 0);
@@ -946,7 +947,7 @@ internal unsafe partial class ModulMachineDrateria
 			}
 			else
 			{
-				i = fms(e);
+				i = CImportKonfiguration_Drateria_Construct(e);
 				p = true;
 			}
 		}
@@ -1015,7 +1016,7 @@ internal unsafe partial class ModulMachineDrateria
 
 	internal static void DestroyBearbeitungseinheitDrateria(CBearbeitungseinheit_Drateria* e)
 	{
-		iam((CBearbeitungseinheit*)e);
+		CBearbeitungseinheit_Destruct((CBearbeitungseinheit*)e);
 	}
 
 	internal static CObject* CreateMachineObject()
@@ -1032,7 +1033,7 @@ internal unsafe partial class ModulMachineDrateria
 			}
 			else
 			{
-				i = foz(e);
+				i = CMachine_Drateria_Construct(e);
 				p = true;
 			}
 		}
@@ -1059,7 +1060,7 @@ internal unsafe partial class ModulMachineDrateria
 		{
 			if (nIndex < *(int*)((int)e + 128 + 8))
 			{
-				iac(roSwapPlace, (CMagazinplatzPointer*)(nIndex * 4 + *(int*)((int)e + 128 + 4)));
+				CMagazinplatzPointer_Assign(roSwapPlace, (CMagazinplatzPointer*)(nIndex * 4 + *(int*)((int)e + 128 + 4)));
 				return true;
 			}
 			AfxThrowInvalidArgException();
@@ -1237,8 +1238,8 @@ internal unsafe partial class ModulMachineDrateria
 		{
 			AfxThrowInvalidArgException();
 		}
-		frg(e, i + 1, -1);
-		hog((CContourClamp*)(i * 352 + *(int*)((int)e + 4)), newElement);
+		ContourClampArray_SetSize(e, i + 1, -1);
+		CContourClamp_Assign((CContourClamp*)(i * 352 + *(int*)((int)e + 4)), newElement);
 		return i;
 	}
 
@@ -1250,10 +1251,10 @@ internal unsafe partial class ModulMachineDrateria
 		}
 		if (nIndex >= *(int*)((int)e + 8))
 		{
-			frh(e, nIndex + 1, -1);
+			MagazinePlaceIdentArray_SetSize(e, nIndex + 1, -1);
 		}
 		// Grows only when the index is past the end. Elements are 16 bytes apart.
-		iay((CMagazinePlaceIdent*)(nIndex * 16 + *(int*)((int)e + 4)), newElement);
+		CMagazinePlaceIdent_Assign((CMagazinePlaceIdent*)(nIndex * 16 + *(int*)((int)e + 4)), newElement);
 	}
 
 	internal static CDatenSpanneinheit* GetDatenSpanneinheitAt(jl* e, int nIndex)

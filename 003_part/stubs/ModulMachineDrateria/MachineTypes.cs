@@ -756,19 +756,19 @@ internal unsafe partial class Module1
 	}
 
 	// CArray instantiations: SetSize, destructor.
-	internal static void fgf(dk* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 72);
+	internal static void LinieArray_SetSize(dk* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 72);
 
-	internal static void fgj(je* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 64);
+	internal static void BarLinkArray_SetSize(je* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 64);
 
-	internal static void flv(dx* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 28);
+	internal static void NewMenuItemArray_SetSize(dx* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 28);
 
-	internal static void fly(hw* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 184);
+	internal static void SpannbockDatenArray_SetSize(hw* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 184);
 
-	internal static void fma(hv* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 64);
+	internal static void AufspannplatzArray_SetSize(hv* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 64);
 
-	internal static void frg(cv* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 352);
+	internal static void ContourClampArray_SetSize(cv* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 352);
 
-	internal static void frh(dd* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 16);
+	internal static void MagazinePlaceIdentArray_SetSize(dd* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 16);
 
 	internal static void DatenSpanneinheitArray_SetSize(jl* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 224);
 
@@ -778,37 +778,37 @@ internal unsafe partial class Module1
 
 	internal static void ErrorEntryArray_SetSize(de* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 64);
 
-	internal static void ffk(dp* e) => FreeArray(e, 0);
+	internal static void ProfilePresettingArray_Destruct(dp* e) => FreeArray(e, 0);
 
-	internal static void ffp(dw* e) => FreeArray(e, 0);
+	internal static void CheckTableValueArray_Destruct(dw* e) => FreeArray(e, 0);
 
-	internal static void ffq(je* e) => FreeArray(e, 0);
+	internal static void BarLinkArray_Destruct(je* e) => FreeArray(e, 0);
 
-	internal static void flh(jo* e) => FreeArray(e, 0);
+	internal static void SpannbockArray_Destruct(jo* e) => FreeArray(e, 0);
 
 	internal static void ErrorEntryArray_Destruct(de* e) => FreeArray(e, 0);
 
 	// Element copies: the records as bytes.
-	internal static void hog(CContourClamp* e, CContourClamp* source) => CopyBytes(e, source, 352);
+	internal static void CContourClamp_Assign(CContourClamp* e, CContourClamp* source) => CopyBytes(e, source, 352);
 
-	internal static void huh(CLinie* e, CLinie* source) => CopyBytes(e, source, 72);
+	internal static void CLinie_Assign(CLinie* e, CLinie* source) => CopyBytes(e, source, 72);
 
-	internal static void hwi(CNewMenuItem* e, CNewMenuItem* source) => CopyBytes(e, source, 28);
+	internal static void CNewMenuItem_Assign(CNewMenuItem* e, CNewMenuItem* source) => CopyBytes(e, source, 28);
 
-	internal static void hxn(CSpannbock* e, CSpannbock* source) => CSpannbock._002Ector(e, source);
+	internal static void CSpannbock_Assign(CSpannbock* e, CSpannbock* source) => CSpannbock._002Ector(e, source);
 
-	internal static void iay(CMagazinePlaceIdent* e, CMagazinePlaceIdent* source) => CopyBytes(e, source, 16);
+	internal static void CMagazinePlaceIdent_Assign(CMagazinePlaceIdent* e, CMagazinePlaceIdent* source) => CopyBytes(e, source, 16);
 
 	internal static void CDatenSpanneinheit_Assign(CDatenSpanneinheit* e, CDatenSpanneinheit* source) => CopyBytes(e, source, 224);
 
 	internal static void CDatenAnschlag_Assign(CDatenAnschlag* e, CDatenAnschlag* source) => CopyBytes(e, source, 96);
 
-	internal static void iac(CMagazinplatzPointer* e, CMagazinplatzPointer* source) => CopyBytes(e, source, 4);
+	internal static void CMagazinplatzPointer_Assign(CMagazinplatzPointer* e, CMagazinplatzPointer* source) => CopyBytes(e, source, 4);
 
 	/// <summary>
 	/// std::vector of CVektorArray pointers: makes room for count more (first 0, last 4, end 8).
 	/// </summary>
-	internal static void feq(std.ip* e, uint _Count)
+	internal static void VektorArrayList_Reserve(std.ip* e, uint _Count)
 	{
 		int* v = (int*)e;
 		int size = (v[1] - v[0]) >> 2;
@@ -832,7 +832,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// Head node of a std tree: its links point at itself, black, marked as the sentinel (13).
 	/// </summary>
-	internal static int ffb(std.ix* e)
+	internal static int AllocateTreeHeadNode(std.ix* e)
 	{
 		byte* node = (byte*)@new(28);
 		*(int*)node = (int)node;
@@ -848,21 +848,21 @@ internal unsafe partial class Module1
 	}
 
 	// Constructors.
-	internal static CMachine_Drateria* foz(CMachine_Drateria* e) => e;
+	internal static CMachine_Drateria* CMachine_Drateria_Construct(CMachine_Drateria* e) => e;
 
-	internal static CExportPbz* hwx(CExportPbz* e) => e;
+	internal static CExportPbz* CExportPbz_Construct(CExportPbz* e) => e;
 
-	internal static CProfileDataDrateria* hwv(CProfileDataDrateria* e) => e;
+	internal static CProfileDataDrateria* CProfileDataDrateria_Construct(CProfileDataDrateria* e) => e;
 
-	internal static CProfilVergleichDlg_Drateria* fkg(CProfilVergleichDlg_Drateria* e) => e;
+	internal static CProfilVergleichDlg_Drateria* CProfilVergleichDlg_Drateria_Construct(CProfilVergleichDlg_Drateria* e) => e;
 
-	internal static CNcProgram_Drateria* fxa(CNcProgram_Drateria* e) => e;
+	internal static CNcProgram_Drateria* CNcProgram_Drateria_Construct(CNcProgram_Drateria* e) => e;
 
-	internal static CWorkflow_Drateria* giz(CWorkflow_Drateria* e) => e;
+	internal static CWorkflow_Drateria* CWorkflow_Drateria_Construct(CWorkflow_Drateria* e) => e;
 
-	internal static CToolDataDlg_Drateria* gfm(CToolDataDlg_Drateria* e, int pParent) => e;
+	internal static CToolDataDlg_Drateria* CToolDataDlg_Drateria_Construct(CToolDataDlg_Drateria* e, int pParent) => e;
 
-	internal static CImportKonfiguration_Drateria* fms(CImportKonfiguration_Drateria* e) => e;
+	internal static CImportKonfiguration_Drateria* CImportKonfiguration_Drateria_Construct(CImportKonfiguration_Drateria* e) => e;
 
 	internal static CPLC_Daten_Drateria* CPLC_Daten_Drateria_Construct(CPLC_Daten_Drateria* e) => e;
 
@@ -870,36 +870,36 @@ internal unsafe partial class Module1
 
 	internal static CPageCalcWorkTime_Drateria* CPageCalcWorkTime_Drateria_Construct(CPageCalcWorkTime_Drateria* e) => e;
 
-	internal static void hvu(CMagazinplatz* e, CMagazinplatz* Magazinplatz)
+	internal static void CMagazinplatz_CopyConstruct(CMagazinplatz* e, CMagazinplatz* Magazinplatz)
 	{
 	}
 
-	internal static void hxa(CMagazinePlaceMainData* e, CMagazinePlaceMainData* MagazinePlaceMainData)
+	internal static void CMagazinePlaceMainData_CopyConstruct(CMagazinePlaceMainData* e, CMagazinePlaceMainData* MagazinePlaceMainData)
 	{
 	}
 
 	// Destructors.
-	internal static void fbg(COldMacroData* e)
+	internal static void COldMacroData_Destruct(COldMacroData* e)
 	{
 	}
 
-	internal static void fcd(CXml_Base* e)
+	internal static void CXml_Base_Destruct(CXml_Base* e)
 	{
 	}
 
-	internal static void hos(CVektor* e)
+	internal static void CVektor_Destruct(CVektor* e)
 	{
 	}
 
-	internal static void epy(CLanguageData* e)
+	internal static void CLanguageData_Destruct(CLanguageData* e)
 	{
 	}
 
-	internal static void hvt(CMagazinplatz* e)
+	internal static void CMagazinplatz_Destruct(CMagazinplatz* e)
 	{
 	}
 
-	internal static void iam(CBearbeitungseinheit* e)
+	internal static void CBearbeitungseinheit_Destruct(CBearbeitungseinheit* e)
 	{
 	}
 
