@@ -439,13 +439,13 @@ internal partial class Module1
 	{
 		// The transform goes through the coordinate system embedded 480 bytes into the twin
 		// system.
-		return Module1.hvf((CCoordinateSystem*)((byte*)self + 480), Vector, bIsPoint, pMainCoordinateSystem);
+		return Module1.CCoordinateSystem_Transform((CCoordinateSystem*)((byte*)self + 480), Vector, bIsPoint, pMainCoordinateSystem);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool TransformBackInTwinSystem(CTwinCoordinateSystem* self, CVektor* Vector, [MarshalAs(UnmanagedType.U1)] bool bIsPoint, CCoordinateSystem* pMainCoordinateSystem)
 	{
-		return Module1.hvg((CCoordinateSystem*)((byte*)self + 480), Vector, bIsPoint, pMainCoordinateSystem);
+		return Module1.CCoordinateSystem_TransformBack((CCoordinateSystem*)((byte*)self + 480), Vector, bIsPoint, pMainCoordinateSystem);
 	}
 
 	internal unsafe static uint GetStabKey(CStab* self)
@@ -499,7 +499,7 @@ internal partial class Module1
 
 	internal unsafe static void ReleaseSplash(CSplash* self)
 	{
-		Module1.hrb((CDialog*)self);
+		Module1.CDialog_Destruct((CDialog*)self);
 	}
 
 	internal unsafe static int GetDyCount(dy* self)
@@ -514,7 +514,7 @@ internal partial class Module1
 
 	internal unsafe static void RemoveAllLines(ni* self)
 	{
-		Module1.hko(self, 0, -1);
+		Module1.LineArray_SetSize(self, 0, -1);
 	}
 
 	internal unsafe static CGeoLineElement* GetLineAt(ni* self, int nIndex)
@@ -559,7 +559,7 @@ internal partial class Module1
 			// pass. The data pointer at offset 4 is read only after that, because the resize may
 			// move it.
 			uint count = Module1.CArchive_ReadCount(ar);
-			Module1.hko(self, (int)count, -1);
+			Module1.LineArray_SetSize(self, (int)count, -1);
 		}
 		// The count is always transferred before the elements, and the element pass uses the count
 		// field as it stands after any resize.
@@ -587,7 +587,7 @@ internal partial class Module1
 
 	internal unsafe static void RemoveAllFaces(nk* self)
 	{
-		Module1.hkv(self, 0, -1);
+		Module1.FaceArray_SetSize(self, 0, -1);
 	}
 
 	internal unsafe static CFlaeche* GetFaceAt(nk* self, int nIndex)
@@ -610,7 +610,7 @@ internal partial class Module1
 		else
 		{
 			uint count = Module1.CArchive_ReadCount(ar);
-			Module1.hkv(self, (int)count, -1);
+			Module1.FaceArray_SetSize(self, (int)count, -1);
 		}
 		Module1.SerializeFaceElements(ar, (CFlaeche*)*(int*)((byte*)self + 4), *(int*)((byte*)self + 8));
 	}
@@ -622,7 +622,7 @@ internal partial class Module1
 
 	internal unsafe static void RemoveAllBars(nl* self)
 	{
-		Module1.hkx(self, 0, -1);
+		Module1.BarArray_SetSize(self, 0, -1);
 	}
 
 	internal unsafe static CXmlBarElement** GetBarAt(nl* self, int nIndex)
@@ -645,7 +645,7 @@ internal partial class Module1
 		else
 		{
 			uint count = Module1.CArchive_ReadCount(ar);
-			Module1.hkx(self, (int)count, -1);
+			Module1.BarArray_SetSize(self, (int)count, -1);
 		}
 		Module1.SerializeBarElements(ar, (CXmlBarElement**)*(int*)((byte*)self + 4), *(int*)((byte*)self + 8));
 	}
@@ -665,7 +665,7 @@ internal partial class Module1
 		else
 		{
 			uint count = Module1.CArchive_ReadCount(ar);
-			Module1.hlc(self, (int)count, -1);
+			Module1.MacroArray_SetSize(self, (int)count, -1);
 		}
 		Module1.SerializeMacroElements(ar, (CXml_McNew_Macro**)*(int*)((byte*)self + 4), *(int*)((byte*)self + 8));
 	}
@@ -694,9 +694,9 @@ internal partial class Module1
 		else
 		{
 			uint count = Module1.CArchive_ReadCount(ar);
-			Module1.hhv(self, (int)count, -1);
+			Module1.BasicArrayList_SetSize(self, (int)count, -1);
 		}
-		Module1.hld(ar, (CNewBasicElement_pArray**)*(int*)((byte*)self + 4), *(int*)((byte*)self + 8));
+		Module1.BasicArrayList_SerializeElements(ar, (CNewBasicElement_pArray**)*(int*)((byte*)self + 4), *(int*)((byte*)self + 8));
 	}
 
 	internal unsafe static int GetLineListCount(nq* self)
@@ -723,9 +723,9 @@ internal partial class Module1
 		else
 		{
 			uint count = Module1.CArchive_ReadCount(ar);
-			Module1.hle(self, (int)count, -1);
+			Module1.LineListArray_SetSize(self, (int)count, -1);
 		}
-		Module1.hlf(ar, (nj**)*(int*)((byte*)self + 4), *(int*)((byte*)self + 8));
+		Module1.LineListArray_SerializeElements(ar, (nj**)*(int*)((byte*)self + 4), *(int*)((byte*)self + 8));
 	}
 
 	internal unsafe static int GetBasicElementCount(nr* self)
@@ -762,9 +762,9 @@ internal partial class Module1
 		else
 		{
 			uint count = Module1.CArchive_ReadCount(ar);
-			Module1.hlg(self, (int)count, -1);
+			Module1.BasicElementArray_SetSize(self, (int)count, -1);
 		}
-		Module1.hlh(ar, (CNewBasicElement**)*(int*)((byte*)self + 4), *(int*)((byte*)self + 8));
+		Module1.BasicElementArray_SerializeElements(ar, (CNewBasicElement**)*(int*)((byte*)self + 4), *(int*)((byte*)self + 8));
 	}
 
 	internal unsafe static int GetVectorCount(ns* self)
@@ -805,7 +805,7 @@ internal partial class Module1
 
 	internal unsafe static void RemoveAllIntLists(nt* self)
 	{
-		Module1.hlj(self, 0, -1);
+		Module1.IntListArray_SetSize(self, 0, -1);
 	}
 
 	internal unsafe static nu** GetIntListAt(nt* self, int nIndex)
@@ -837,9 +837,9 @@ internal partial class Module1
 		else
 		{
 			uint count = Module1.CArchive_ReadCount(ar);
-			Module1.hlj(self, (int)count, -1);
+			Module1.IntListArray_SetSize(self, (int)count, -1);
 		}
-		Module1.hlk(ar, (nu**)*(int*)((byte*)self + 4), *(int*)((byte*)self + 8));
+		Module1.IntListArray_SerializeElements(ar, (nu**)*(int*)((byte*)self + 4), *(int*)((byte*)self + 8));
 	}
 
 	internal unsafe static int GetIntListItemCount(nu* self)
@@ -959,7 +959,7 @@ internal partial class Module1
 		// append by passing the current count. A negative index throws.
 		if (nIndex >= *(int*)((byte*)self + 8))
 		{
-			Module1.hko(self, nIndex + 1, -1);
+			Module1.LineArray_SetSize(self, nIndex + 1, -1);
 		}
 		// Each line element is 208 bytes, copied as two 104-byte CCamVector halves.
 		CGeoLineElement* target = (CGeoLineElement*)(nIndex * 208 + *(int*)((byte*)self + 4));

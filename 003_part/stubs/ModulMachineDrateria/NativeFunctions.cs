@@ -472,37 +472,37 @@ internal unsafe partial class Module1
 		SetSize(e, nNewSize, nGrowBy, 24, &DestroyStoerkonturVariable);
 	}
 
-	internal static void hko(ni* e, int nNewSize, int nGrowBy)
+	internal static void LineArray_SetSize(ni* e, int nNewSize, int nGrowBy)
 	{
 		SetSize(e, nNewSize, nGrowBy, 208);
 	}
 
-	internal static void hkv(nk* e, int nNewSize, int nGrowBy)
+	internal static void FaceArray_SetSize(nk* e, int nNewSize, int nGrowBy)
 	{
 		SetSize(e, nNewSize, nGrowBy, 200);
 	}
 
-	internal static void hkx(nl* e, int nNewSize, int nGrowBy)
+	internal static void BarArray_SetSize(nl* e, int nNewSize, int nGrowBy)
 	{
 		SetSize(e, nNewSize, nGrowBy, 4);
 	}
 
-	internal static void hlc(nn* e, int nNewSize, int nGrowBy)
+	internal static void MacroArray_SetSize(nn* e, int nNewSize, int nGrowBy)
 	{
 		SetSize(e, nNewSize, nGrowBy, 4);
 	}
 
-	internal static void hhv(np* e, int nNewSize, int nGrowBy)
+	internal static void BasicArrayList_SetSize(np* e, int nNewSize, int nGrowBy)
 	{
 		SetSize(e, nNewSize, nGrowBy, 4);
 	}
 
-	internal static void hle(nq* e, int nNewSize, int nGrowBy)
+	internal static void LineListArray_SetSize(nq* e, int nNewSize, int nGrowBy)
 	{
 		SetSize(e, nNewSize, nGrowBy, 4);
 	}
 
-	internal static void hlg(nr* e, int nNewSize, int nGrowBy)
+	internal static void BasicElementArray_SetSize(nr* e, int nNewSize, int nGrowBy)
 	{
 		SetSize(e, nNewSize, nGrowBy, 4);
 	}
@@ -512,7 +512,7 @@ internal unsafe partial class Module1
 		SetSize(e, nNewSize, nGrowBy, 32);
 	}
 
-	internal static void hlj(nt* e, int nNewSize, int nGrowBy)
+	internal static void IntListArray_SetSize(nt* e, int nNewSize, int nGrowBy)
 	{
 		SetSize(e, nNewSize, nGrowBy, 4);
 	}
@@ -774,22 +774,22 @@ internal unsafe partial class Module1
 		}
 	}
 
-	internal static void hld(CArchive* ar, CNewBasicElement_pArray** pElements, int nCount)
+	internal static void BasicArrayList_SerializeElements(CArchive* ar, CNewBasicElement_pArray** pElements, int nCount)
 	{
 		SerializeSlots(ar, pElements, nCount);
 	}
 
-	internal static void hlf(CArchive* ar, nj** pElements, int nCount)
+	internal static void LineListArray_SerializeElements(CArchive* ar, nj** pElements, int nCount)
 	{
 		SerializeSlots(ar, pElements, nCount);
 	}
 
-	internal static void hlh(CArchive* ar, CNewBasicElement** pElements, int nCount)
+	internal static void BasicElementArray_SerializeElements(CArchive* ar, CNewBasicElement** pElements, int nCount)
 	{
 		SerializeSlots(ar, pElements, nCount);
 	}
 
-	internal static void hlk(CArchive* ar, nu** pElements, int nCount)
+	internal static void IntListArray_SerializeElements(CArchive* ar, nu** pElements, int nCount)
 	{
 		SerializeSlots(ar, pElements, nCount);
 	}
@@ -872,7 +872,7 @@ internal unsafe partial class Module1
 	{
 	}
 
-	internal static void hrb(CDialog* e)
+	internal static void CDialog_Destruct(CDialog* e)
 	{
 	}
 
@@ -938,12 +938,12 @@ internal unsafe partial class Module1
 	{
 	}
 
-	internal static bool hvf(CCoordinateSystem* e, CVektor* Vector, bool bIsPoint, CCoordinateSystem* pMainCoordinateSystem)
+	internal static bool CCoordinateSystem_Transform(CCoordinateSystem* e, CVektor* Vector, bool bIsPoint, CCoordinateSystem* pMainCoordinateSystem)
 	{
 		return false;
 	}
 
-	internal static bool hvg(CCoordinateSystem* e, CVektor* Vector, bool bIsPoint, CCoordinateSystem* pMainCoordinateSystem)
+	internal static bool CCoordinateSystem_TransformBack(CCoordinateSystem* e, CVektor* Vector, bool bIsPoint, CCoordinateSystem* pMainCoordinateSystem)
 	{
 		return false;
 	}
