@@ -1099,7 +1099,8 @@ internal partial class Module1
     {
         // State 5, set by StartProgram, selects the first path: the PLC field at +2658 is set, the
         // step becomes 9, and no message is posted. Any other state sets +2666, makes the step 6,
-        // and posts to the window returned by iho. Both paths return true.
+        // and posts to the window returned by CGlobalMachineManager_GetWindowHandle. Both paths
+        // return true.
         if (*(int*)((nint)e + 24) == 5)
         {
             *(short*)((nint)PLC_Daten + 2658) = 1;
@@ -1108,7 +1109,7 @@ internal partial class Module1
         }
         *(short*)((nint)PLC_Daten + 2666) = 1;
         *(int*)((nint)e + 28) = 6;
-        PostMessageA(iho(pGlobalMachineManager), 1058u, 0u, 33244);
+        PostMessageA(CGlobalMachineManager_GetWindowHandle(pGlobalMachineManager), 1058u, 0u, 33244);
         return true;
     }
 
@@ -1120,7 +1121,7 @@ internal partial class Module1
         // only when +2658 is zero or the byte at +13 is set; otherwise the step keeps its value.
         if (*(short*)((nint)PLC_Daten + 2658) == 0 || *(byte*)((nint)e + 13) != 0)
         {
-            PostMessageA(iho(pGlobalMachineManager), 1058u, 0u, 33252);
+            PostMessageA(CGlobalMachineManager_GetWindowHandle(pGlobalMachineManager), 1058u, 0u, 33252);
             *(int*)((nint)e + 28) = 0;
         }
         return true;

@@ -185,7 +185,7 @@ internal partial class Module1 {
     internal static unsafe CCamSurfaces* CCamSurfaces_Construct(CCamSurfaces* e) {
         *(int*)e = 0;
         *(int*)((uint)e + 4) = 0;
-        *(int*)e = (int)erb((std.bx*)e);
+        *(int*)e = (int)AllocateListHeadNode((std.bx*)e);
         return e;
     }
     internal static unsafe void CAdsOcxDialog_Drateria_ReleaseHandles(CAdsOcxDialog_Drateria* e) {
@@ -259,7 +259,7 @@ internal partial class Module1 {
     internal static unsafe std.bq* eqr(std.bq* e, std.bv* _Parg, std.bw* _Al) {
         *(int*)e = 0;
         *(int*)((uint)e + 4) = 0;
-        *(int*)e = (int)erb((std.bx*)e);
+        *(int*)e = (int)AllocateListHeadNode((std.bx*)e);
         return e;
     }
     internal static unsafe std.bz* eqt(std.bq* e, std.bz* i) {
@@ -305,7 +305,7 @@ internal partial class Module1 {
             }
         }
     }
-    internal static unsafe std.ca* esi(System.UInt32 _Count, std.ca* __unnamed001) {
+    internal static unsafe std.ca* AllocateListNodes(System.UInt32 _Count, std.ca* __unnamed001) {
         void* cnode = null;
         if (_Count != 0) {
             // The cap keeps the 40-byte node allocation inside 32 bits: 0x6666666 * 40 =

@@ -1004,7 +1004,7 @@ internal unsafe partial class Module1
 
 	internal static CMachine* CGlobalMachineManager_GetMachine(CGlobalMachineManager* e, int nIndex) => currentMachine;
 
-	internal static int iho(CGlobalMachineManager* e) => 0;
+	internal static int CGlobalMachineManager_GetWindowHandle(CGlobalMachineManager* e) => 0;
 
 	internal static void ihw(int pPlcData, int nValue, int nMode, EMachineWorkArea eWorkArea)
 	{

@@ -608,9 +608,9 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// std::list head node (40 bytes): its links point at itself.
 	/// </summary>
-	internal static std.ca* erb(std.bx* e)
+	internal static std.ca* AllocateListHeadNode(std.bx* e)
 	{
-		int* node = (int*)esi(1, null);
+		int* node = (int*)AllocateListNodes(1, null);
 		node[0] = (int)node;
 		node[1] = (int)node;
 		return (std.ca*)node;
