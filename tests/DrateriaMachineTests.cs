@@ -169,8 +169,8 @@ public unsafe class DrateriaMachineTests
 	{
 		byte* blocks = Record(20);
 		byte* places = Record(20);
-		DModule1.SpannbockDatenArray_SetSize((Drateria::hw*)blocks, 2, -1);
-		DModule1.AufspannplatzArray_SetSize((Drateria::hv*)places, 3, -1);
+		DModule1.SpannbockDatenArray_SetSize((Drateria::SpannbockDatenArray*)blocks, 2, -1);
+		DModule1.AufspannplatzArray_SetSize((Drateria::AufspannplatzArray*)places, 3, -1);
 		byte* blockData = (byte*)*(int*)(blocks + 4);
 		byte* placeData = (byte*)*(int*)(places + 4);
 		for (int i = 0; i < 2 * 184; i++)
@@ -182,15 +182,15 @@ public unsafe class DrateriaMachineTests
 			placeData[i] = (byte)(255 - i);
 		}
 		Drateria::CArchive* archive = DModule1.NewMemoryArchive();
-		Machine.SerializeSpannbockDatenArray((Drateria::hw*)blocks, archive);
-		Machine.SerializeAufspannplatzArray((Drateria::hv*)places, archive);
+		Machine.SerializeSpannbockDatenArray((Drateria::SpannbockDatenArray*)blocks, archive);
+		Machine.SerializeAufspannplatzArray((Drateria::AufspannplatzArray*)places, archive);
 		Assert.Equal(2 + 2 * 184 + 2 + 3 * 64, *(int*)((byte*)archive + 32) - *(int*)((byte*)archive + 28));
 
 		byte* loadedBlocks = Record(20);
 		byte* loadedPlaces = Record(20);
 		DModule1.LoadFromStart(archive);
-		Machine.SerializeSpannbockDatenArray((Drateria::hw*)loadedBlocks, archive);
-		Machine.SerializeAufspannplatzArray((Drateria::hv*)loadedPlaces, archive);
+		Machine.SerializeSpannbockDatenArray((Drateria::SpannbockDatenArray*)loadedBlocks, archive);
+		Machine.SerializeAufspannplatzArray((Drateria::AufspannplatzArray*)loadedPlaces, archive);
 		Assert.Equal(2, *(int*)(loadedBlocks + 8));
 		Assert.Equal(3, *(int*)(loadedPlaces + 8));
 		Assert.Equal(Bytes(blockData, 2 * 184), Bytes((byte*)*(int*)(loadedBlocks + 4), 2 * 184));
@@ -203,7 +203,7 @@ public unsafe class DrateriaMachineTests
 			DModule1.CArchive_Write(shortLoad, data, 5);
 		}
 		DModule1.LoadFromStart(shortLoad);
-		Assert.Throws<EndOfStreamException>(() => Machine.SerializeSpannbockDatenArray((Drateria::hw*)Record(20), shortLoad));
+		Assert.Throws<EndOfStreamException>(() => Machine.SerializeSpannbockDatenArray((Drateria::SpannbockDatenArray*)Record(20), shortLoad));
 		Assert.Throws<ArgumentException>(() => Machine.SerializeAufspannplaetze(null, (CAufspannplatz*)null, 1));
 	}
 

@@ -34,7 +34,7 @@ public unsafe class DrateriaModuleTests
 		{
 			*D.GetIntAt(ints, i) = 100 + i;
 		}
-		Drateria::ni* lines = (Drateria::ni*)NativeHeap.Alloc(20);
+		Drateria::LineArray* lines = (Drateria::LineArray*)NativeHeap.Alloc(20);
 		CGeoLineElement* line = (CGeoLineElement*)NativeHeap.Alloc(208);
 		for (int i = 0; i < 2; i++)
 		{
@@ -48,7 +48,7 @@ public unsafe class DrateriaModuleTests
 		D.SerializeLineArray(lines, ar);
 		D.LoadFromStart(ar);
 		Drateria::nv* intsBack = (Drateria::nv*)NativeHeap.Alloc(20);
-		Drateria::ni* linesBack = (Drateria::ni*)NativeHeap.Alloc(20);
+		Drateria::LineArray* linesBack = (Drateria::LineArray*)NativeHeap.Alloc(20);
 		D.SerializeIntArray(intsBack, ar);
 		D.SerializeLineArray(linesBack, ar);
 		Assert.Equal(3, D.GetIntCount(intsBack));

@@ -9,12 +9,12 @@ internal unsafe partial class ModulMachineDrateria
 
 	internal static void DestroyProfilePresettingArray(CProfilePresetting_Array* e)
 	{
-		ProfilePresettingArray_Destruct((dp*)e);
+		ProfilePresettingArray_Destruct((ProfilePresettingArray*)e);
 	}
 
 	internal static void DestroyBarLinkArray(CBarLink_Array* e)
 	{
-		BarLinkArray_Destruct((je*)e);
+		BarLinkArray_Destruct((BarLinkArray*)e);
 	}
 
 	internal static void DestroyStabPtrArray(CStabPtrArray* e)
@@ -48,7 +48,7 @@ internal unsafe partial class ModulMachineDrateria
 
 	internal static void DestroyCheckTableValueArray(CCheckTableValueArray* e)
 	{
-		CheckTableValueArray_Destruct((dw*)e);
+		CheckTableValueArray_Destruct((CheckTableValueArray*)e);
 	}
 
 	internal static void* DeleteOldMacroData(COldMacroData* e, uint flags)
@@ -212,7 +212,7 @@ internal unsafe partial class ModulMachineDrateria
 		return e;
 	}
 
-	internal static CVektor* GetVektorAt(ck* e, int nIndex)
+	internal static CVektor* GetVektorAt(VektorArray* e, int nIndex)
 	{
 		// AfxThrowInvalidArgException throws, so the null return after it is not reached. The
 		// element stride is 32 bytes, so index 3 lies 96 bytes into the buffer.
@@ -224,7 +224,7 @@ internal unsafe partial class ModulMachineDrateria
 		return (CVektor*)0;
 	}
 
-	internal static int AddVektor(ck* e, CVektor* newElement)
+	internal static int AddVektor(VektorArray* e, CVektor* newElement)
 	{
 		int i = *(int*)((int)e + 8);
 		if (i < 0)
@@ -238,7 +238,7 @@ internal unsafe partial class ModulMachineDrateria
 		return i;
 	}
 
-	internal static int AddLinie(dk* e, CLinie* newElement)
+	internal static int AddLinie(LinieArray* e, CLinie* newElement)
 	{
 		int i = *(int*)((int)e + 8);
 		if (i < 0)
@@ -250,7 +250,7 @@ internal unsafe partial class ModulMachineDrateria
 		return i;
 	}
 
-	internal static void SerializeBarLinkArray(je* e, CArchive* archive)
+	internal static void SerializeBarLinkArray(BarLinkArray* e, CArchive* archive)
 	{
 		// Bit 0 of the archive mode is clear when storing, and then only the count is written
 		// here. When loading, the count is read and the array is resized first, so the raw read
@@ -288,7 +288,7 @@ internal unsafe partial class ModulMachineDrateria
 		return (std.iw*)e;
 	}
 
-	internal static CWandung* GetWandungAt(di* e, int nIndex)
+	internal static CWandung* GetWandungAt(WandungArray* e, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((int)e + 8))
 		{
@@ -298,7 +298,7 @@ internal unsafe partial class ModulMachineDrateria
 		return (CWandung*)0;
 	}
 
-	internal static void SetVektorAtGrow(ck* e, int nIndex, CVektor* newElement)
+	internal static void SetVektorAtGrow(VektorArray* e, int nIndex, CVektor* newElement)
 	{
 		if (nIndex < 0)
 		{
@@ -492,7 +492,7 @@ internal unsafe partial class ModulMachineDrateria
 
 	internal static void DestroySpannbockList(ARRAY_SPANNBOCKLISTE* e)
 	{
-		SpannbockArray_Destruct((jo*)e);
+		SpannbockArray_Destruct((SpannbockArray*)e);
 	}
 
 	internal static CProfilDaten* GetFirstProfileData(CProfilVergleichDlg_Drateria* e)
@@ -724,7 +724,7 @@ internal unsafe partial class ModulMachineDrateria
 		}
 	}
 
-	internal static int AddNewMenuItem(dx* e, CNewMenuItem* newElement)
+	internal static int AddNewMenuItem(NewMenuItemArray* e, CNewMenuItem* newElement)
 	{
 		int i = *(int*)((int)e + 8);
 		if (i < 0)
@@ -736,7 +736,7 @@ internal unsafe partial class ModulMachineDrateria
 		return i;
 	}
 
-	internal static void SerializeSpannbockDatenArray(hw* e, CArchive* archive)
+	internal static void SerializeSpannbockDatenArray(SpannbockDatenArray* e, CArchive* archive)
 	{
 		if ((*(int*)((int)archive + 24) & 1) == 0)
 		{
@@ -750,7 +750,7 @@ internal unsafe partial class ModulMachineDrateria
 		SerializeSpannbockDaten(archive, (CSpannbockDaten*)*(int*)((int)e + 4), *(int*)((int)e + 8));
 	}
 
-	internal static void SerializeAufspannplatzArray(hv* e, CArchive* archive)
+	internal static void SerializeAufspannplatzArray(AufspannplatzArray* e, CArchive* archive)
 	{
 		if ((*(int*)((int)archive + 24) & 1) == 0)
 		{
@@ -971,7 +971,7 @@ internal unsafe partial class ModulMachineDrateria
 		return hys();
 	}
 
-	internal static CClampData* GetClampDataAt(cz* e, int nIndex)
+	internal static CClampData* GetClampDataAt(ClampDataArray* e, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((int)e + 8))
 		{
@@ -981,7 +981,7 @@ internal unsafe partial class ModulMachineDrateria
 		return (CClampData*)0;
 	}
 
-	internal static CAxisData* GetAxisDataAt(dc* e, int nIndex)
+	internal static CAxisData* GetAxisDataAt(AxisDataArray* e, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((int)e + 8))
 		{
@@ -1231,7 +1231,7 @@ internal unsafe partial class ModulMachineDrateria
 		return e;
 	}
 
-	internal static int AddContourClamp(cv* e, CContourClamp* newElement)
+	internal static int AddContourClamp(ContourClampArray* e, CContourClamp* newElement)
 	{
 		int i = *(int*)((int)e + 8);
 		if (i < 0)
@@ -1243,7 +1243,7 @@ internal unsafe partial class ModulMachineDrateria
 		return i;
 	}
 
-	internal static void SetMagazinePlaceIdentAtGrow(dd* e, int nIndex, CMagazinePlaceIdent* newElement)
+	internal static void SetMagazinePlaceIdentAtGrow(MagazinePlaceIdentArray* e, int nIndex, CMagazinePlaceIdent* newElement)
 	{
 		if (nIndex < 0)
 		{
@@ -1257,7 +1257,7 @@ internal unsafe partial class ModulMachineDrateria
 		CMagazinePlaceIdent_Assign((CMagazinePlaceIdent*)(nIndex * 16 + *(int*)((int)e + 4)), newElement);
 	}
 
-	internal static CDatenSpanneinheit* GetDatenSpanneinheitAt(jl* e, int nIndex)
+	internal static CDatenSpanneinheit* GetDatenSpanneinheitAt(DatenSpanneinheitArray* e, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((int)e + 8))
 		{

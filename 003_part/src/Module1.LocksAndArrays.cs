@@ -482,16 +482,16 @@ internal partial class Module1
 	{
 	}
 
-	internal unsafe static void AppendFirstThreeLines(V25Funktionen* self, nj* list, ni* arr)
+	internal unsafe static void AppendFirstThreeLines(V25Funktionen* self, LineList* list, LineArray* arr)
 	{
 		// The list must hold at least three nodes, because the links are followed without null
 		// checks. A node's payload starts 8 bytes in, after its next link.
-		nj.CNode* first = (nj.CNode*)*(int*)((byte*)list + 4);
+		LineList.CNode* first = (LineList.CNode*)*(int*)((byte*)list + 4);
 		__POSITION* secondPosition = (__POSITION*)*(int*)first;
 		// Each append passes the current count as the index, so the three lines are added after
 		// the existing ones, in list order.
 		Module1.SetLineAtGrow(arr, *(int*)((byte*)arr + 8), (CGeoLineElement*)((byte*)first + 8));
-		nj.CNode* second = (nj.CNode*)secondPosition;
+		LineList.CNode* second = (LineList.CNode*)secondPosition;
 		__POSITION* thirdPosition = (__POSITION*)*(int*)secondPosition;
 		Module1.SetLineAtGrow(arr, *(int*)((byte*)arr + 8), (CGeoLineElement*)((byte*)second + 8));
 		Module1.SetLineAtGrow(arr, *(int*)((byte*)arr + 8), (CGeoLineElement*)((byte*)thirdPosition + 8));
@@ -507,17 +507,17 @@ internal partial class Module1
 		return *(int*)((byte*)self + 8);
 	}
 
-	internal unsafe static int GetLineCount(ni* self)
+	internal unsafe static int GetLineCount(LineArray* self)
 	{
 		return *(int*)((byte*)self + 8);
 	}
 
-	internal unsafe static void RemoveAllLines(ni* self)
+	internal unsafe static void RemoveAllLines(LineArray* self)
 	{
 		Module1.LineArray_SetSize(self, 0, -1);
 	}
 
-	internal unsafe static CGeoLineElement* GetLineAt(ni* self, int nIndex)
+	internal unsafe static CGeoLineElement* GetLineAt(LineArray* self, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((byte*)self + 8))
 		{
@@ -530,14 +530,14 @@ internal partial class Module1
 		return null;
 	}
 
-	internal unsafe static int AddLine(ni* self, CGeoLineElement* newElement)
+	internal unsafe static int AddLine(LineArray* self, CGeoLineElement* newElement)
 	{
 		int index = *(int*)((byte*)self + 8);
 		Module1.SetLineAtGrow(self, index, newElement);
 		return index;
 	}
 
-	internal unsafe static CGeoLineElement* GetLineElementAt(ni* self, int nIndex)
+	internal unsafe static CGeoLineElement* GetLineElementAt(LineArray* self, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((byte*)self + 8))
 		{
@@ -547,7 +547,7 @@ internal partial class Module1
 		return null;
 	}
 
-	internal unsafe static void SerializeLineArray(ni* self, CArchive* ar)
+	internal unsafe static void SerializeLineArray(LineArray* self, CArchive* ar)
 	{
 		if ((*(int*)((byte*)ar + 24) & 1) == 0)
 		{
@@ -566,31 +566,31 @@ internal partial class Module1
 		Module1.SerializeLineElements(ar, (CGeoLineElement*)*(int*)((byte*)self + 4), *(int*)((byte*)self + 8));
 	}
 
-	internal unsafe static __POSITION* GetLineListHead(nj* self)
+	internal unsafe static __POSITION* GetLineListHead(LineList* self)
 	{
 		return (__POSITION*)*(int*)((byte*)self + 4);
 	}
 
-	internal unsafe static CGeoLineElement* GetNextLine(nj* self, __POSITION** rPosition)
+	internal unsafe static CGeoLineElement* GetNextLine(LineList* self, __POSITION** rPosition)
 	{
 		// The position moves to the next node, held in the node's first field, and becomes null
 		// after the last node. The line returned is the one at the old position.
-		nj.CNode* node = (nj.CNode*)*(int*)rPosition;
+		LineList.CNode* node = (LineList.CNode*)*(int*)rPosition;
 		*(int*)rPosition = *(int*)node;
 		return (CGeoLineElement*)((byte*)node + 8);
 	}
 
-	internal unsafe static int GetFaceCount(nk* self)
+	internal unsafe static int GetFaceCount(FaceArray* self)
 	{
 		return *(int*)((byte*)self + 8);
 	}
 
-	internal unsafe static void RemoveAllFaces(nk* self)
+	internal unsafe static void RemoveAllFaces(FaceArray* self)
 	{
 		Module1.FaceArray_SetSize(self, 0, -1);
 	}
 
-	internal unsafe static CFlaeche* GetFaceAt(nk* self, int nIndex)
+	internal unsafe static CFlaeche* GetFaceAt(FaceArray* self, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((byte*)self + 8))
 		{
@@ -601,7 +601,7 @@ internal partial class Module1
 		return null;
 	}
 
-	internal unsafe static void SerializeFaceArray(nk* self, CArchive* ar)
+	internal unsafe static void SerializeFaceArray(FaceArray* self, CArchive* ar)
 	{
 		if ((*(int*)((byte*)ar + 24) & 1) == 0)
 		{
@@ -615,17 +615,17 @@ internal partial class Module1
 		Module1.SerializeFaceElements(ar, (CFlaeche*)*(int*)((byte*)self + 4), *(int*)((byte*)self + 8));
 	}
 
-	internal unsafe static int GetBarCount(nl* self)
+	internal unsafe static int GetBarCount(BarArray* self)
 	{
 		return *(int*)((byte*)self + 8);
 	}
 
-	internal unsafe static void RemoveAllBars(nl* self)
+	internal unsafe static void RemoveAllBars(BarArray* self)
 	{
 		Module1.BarArray_SetSize(self, 0, -1);
 	}
 
-	internal unsafe static CXmlBarElement** GetBarAt(nl* self, int nIndex)
+	internal unsafe static CXmlBarElement** GetBarAt(BarArray* self, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((byte*)self + 8))
 		{
@@ -636,7 +636,7 @@ internal partial class Module1
 		return null;
 	}
 
-	internal unsafe static void SerializeBarArray(nl* self, CArchive* ar)
+	internal unsafe static void SerializeBarArray(BarArray* self, CArchive* ar)
 	{
 		if ((*(int*)((byte*)ar + 24) & 1) == 0)
 		{
@@ -656,7 +656,7 @@ internal partial class Module1
 		return *(int*)((byte*)self + 12);
 	}
 
-	internal unsafe static void SerializeMacroArray(nn* self, CArchive* ar)
+	internal unsafe static void SerializeMacroArray(MacroArray* self, CArchive* ar)
 	{
 		if ((*(int*)((byte*)ar + 24) & 1) == 0)
 		{
@@ -670,12 +670,12 @@ internal partial class Module1
 		Module1.SerializeMacroElements(ar, (CXml_McNew_Macro**)*(int*)((byte*)self + 4), *(int*)((byte*)self + 8));
 	}
 
-	internal unsafe static int GetBasicArrayCount(np* self)
+	internal unsafe static int GetBasicArrayCount(BasicArrayList* self)
 	{
 		return *(int*)((byte*)self + 8);
 	}
 
-	internal unsafe static CNewBasicElement_pArray** GetBasicArrayAt(np* self, int nIndex)
+	internal unsafe static CNewBasicElement_pArray** GetBasicArrayAt(BasicArrayList* self, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((byte*)self + 8))
 		{
@@ -685,7 +685,7 @@ internal partial class Module1
 		return null;
 	}
 
-	internal unsafe static void SerializeBasicArrayList(np* self, CArchive* ar)
+	internal unsafe static void SerializeBasicArrayList(BasicArrayList* self, CArchive* ar)
 	{
 		if ((*(int*)((byte*)ar + 24) & 1) == 0)
 		{
@@ -699,22 +699,22 @@ internal partial class Module1
 		Module1.BasicArrayList_SerializeElements(ar, (CNewBasicElement_pArray**)*(int*)((byte*)self + 4), *(int*)((byte*)self + 8));
 	}
 
-	internal unsafe static int GetLineListCount(nq* self)
+	internal unsafe static int GetLineListCount(LineListArray* self)
 	{
 		return *(int*)((byte*)self + 8);
 	}
 
-	internal unsafe static nj** GetLineListAt(nq* self, int nIndex)
+	internal unsafe static LineList** GetLineListAt(LineListArray* self, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((byte*)self + 8))
 		{
-			return (nj**)(nIndex * 4 + *(int*)((byte*)self + 4));
+			return (LineList**)(nIndex * 4 + *(int*)((byte*)self + 4));
 		}
 		Module1.AfxThrowInvalidArgException();
 		return null;
 	}
 
-	internal unsafe static void SerializeLineListArray(nq* self, CArchive* ar)
+	internal unsafe static void SerializeLineListArray(LineListArray* self, CArchive* ar)
 	{
 		if ((*(int*)((byte*)ar + 24) & 1) == 0)
 		{
@@ -725,15 +725,15 @@ internal partial class Module1
 			uint count = Module1.CArchive_ReadCount(ar);
 			Module1.LineListArray_SetSize(self, (int)count, -1);
 		}
-		Module1.LineListArray_SerializeElements(ar, (nj**)*(int*)((byte*)self + 4), *(int*)((byte*)self + 8));
+		Module1.LineListArray_SerializeElements(ar, (LineList**)*(int*)((byte*)self + 4), *(int*)((byte*)self + 8));
 	}
 
-	internal unsafe static int GetBasicElementCount(nr* self)
+	internal unsafe static int GetBasicElementCount(BasicElementArray* self)
 	{
 		return *(int*)((byte*)self + 8);
 	}
 
-	internal unsafe static CNewBasicElement** GetBasicElementAt(nr* self, int nIndex)
+	internal unsafe static CNewBasicElement** GetBasicElementAt(BasicElementArray* self, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((byte*)self + 8))
 		{
@@ -743,7 +743,7 @@ internal partial class Module1
 		return null;
 	}
 
-	internal unsafe static CNewBasicElement** GetBasicElementRefAt(nr* self, int nIndex)
+	internal unsafe static CNewBasicElement** GetBasicElementRefAt(BasicElementArray* self, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((byte*)self + 8))
 		{
@@ -753,7 +753,7 @@ internal partial class Module1
 		return null;
 	}
 
-	internal unsafe static void SerializeBasicElementArray(nr* self, CArchive* ar)
+	internal unsafe static void SerializeBasicElementArray(BasicElementArray* self, CArchive* ar)
 	{
 		if ((*(int*)((byte*)ar + 24) & 1) == 0)
 		{
@@ -798,37 +798,37 @@ internal partial class Module1
 		return null;
 	}
 
-	internal unsafe static int GetIntListCount(nt* self)
+	internal unsafe static int GetIntListCount(IntListArray* self)
 	{
 		return *(int*)((byte*)self + 8);
 	}
 
-	internal unsafe static void RemoveAllIntLists(nt* self)
+	internal unsafe static void RemoveAllIntLists(IntListArray* self)
 	{
 		Module1.IntListArray_SetSize(self, 0, -1);
 	}
 
-	internal unsafe static nu** GetIntListAt(nt* self, int nIndex)
+	internal unsafe static IntList** GetIntListAt(IntListArray* self, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((byte*)self + 8))
 		{
-			return (nu**)(nIndex * 4 + *(int*)((byte*)self + 4));
+			return (IntList**)(nIndex * 4 + *(int*)((byte*)self + 4));
 		}
 		Module1.AfxThrowInvalidArgException();
 		return null;
 	}
 
-	internal unsafe static nu** GetIntListRefAt(nt* self, int nIndex)
+	internal unsafe static IntList** GetIntListRefAt(IntListArray* self, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((byte*)self + 8))
 		{
-			return (nu**)(nIndex * 4 + *(int*)((byte*)self + 4));
+			return (IntList**)(nIndex * 4 + *(int*)((byte*)self + 4));
 		}
 		Module1.AfxThrowInvalidArgException();
 		return null;
 	}
 
-	internal unsafe static void SerializeIntListArray(nt* self, CArchive* ar)
+	internal unsafe static void SerializeIntListArray(IntListArray* self, CArchive* ar)
 	{
 		if ((*(int*)((byte*)ar + 24) & 1) == 0)
 		{
@@ -839,15 +839,15 @@ internal partial class Module1
 			uint count = Module1.CArchive_ReadCount(ar);
 			Module1.IntListArray_SetSize(self, (int)count, -1);
 		}
-		Module1.IntListArray_SerializeElements(ar, (nu**)*(int*)((byte*)self + 4), *(int*)((byte*)self + 8));
+		Module1.IntListArray_SerializeElements(ar, (IntList**)*(int*)((byte*)self + 4), *(int*)((byte*)self + 8));
 	}
 
-	internal unsafe static int GetIntListItemCount(nu* self)
+	internal unsafe static int GetIntListItemCount(IntList* self)
 	{
 		return *(int*)((byte*)self + 12);
 	}
 
-	internal unsafe static int* GetIntListHeadValue(nu* self)
+	internal unsafe static int* GetIntListHeadValue(IntList* self)
 	{
 		uint head = (uint)(*(int*)((byte*)self + 4));
 		// An empty list, one with a null head, throws. Otherwise the value stored 8 bytes into the
@@ -859,19 +859,19 @@ internal partial class Module1
 		return (int*)(head + 8U);
 	}
 
-	internal unsafe static __POSITION* FindInIntList(nu* self, int* searchValue, __POSITION* startAfter)
+	internal unsafe static __POSITION* FindInIntList(IntList* self, int* searchValue, __POSITION* startAfter)
 	{
-		nu.CNode* node;
+		IntList.CNode* node;
 		// A null start position searches from the head. Otherwise the search begins at the node
 		// after startAfter, so repeated calls can find later matches. When nothing matches, null
 		// is returned.
 		if (startAfter == null)
 		{
-			node = (nu.CNode*)*(int*)((byte*)self + 4);
+			node = (IntList.CNode*)*(int*)((byte*)self + 4);
 		}
 		else
 		{
-			node = (nu.CNode*)*(int*)startAfter;
+			node = (IntList.CNode*)*(int*)startAfter;
 		}
 		while (node != null)
 		{
@@ -885,7 +885,7 @@ internal partial class Module1
 			{
 				return (__POSITION*)node;
 			}
-			node = (nu.CNode*)*(int*)node;
+			node = (IntList.CNode*)*(int*)node;
 		}
 		return null;
 	}
@@ -939,7 +939,7 @@ internal partial class Module1
 		*(int*)((byte*)self + 20) = 0;
 	}
 
-	internal unsafe static CGeoLineElement* GetLineRefAt(ni* self, int nIndex)
+	internal unsafe static CGeoLineElement* GetLineRefAt(LineArray* self, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((byte*)self + 8))
 		{
@@ -949,7 +949,7 @@ internal partial class Module1
 		return null;
 	}
 
-	internal unsafe static void SetLineAtGrow(ni* self, int nIndex, CGeoLineElement* newElement)
+	internal unsafe static void SetLineAtGrow(LineArray* self, int nIndex, CGeoLineElement* newElement)
 	{
 		if (nIndex < 0)
 		{

@@ -432,7 +432,7 @@ internal partial class Module1
         return @this;
     }
 
-    internal static unsafe int DatenAnschlagArray_Add(jk* e, CDatenAnschlag* newElement)
+    internal static unsafe int DatenAnschlagArray_Add(DatenAnschlagArray* e, CDatenAnschlag* newElement)
     {
         // The new element goes at the current count. For example, count 3 grows to 4, the element
         // is copied to base + 3 * 96 = base + 288, and 3 is returned. A negative count throws.
@@ -448,7 +448,7 @@ internal partial class Module1
         return index;
     }
 
-    internal static unsafe int DatenSpanneinheitArray_Add(jl* e, CDatenSpanneinheit* newElement)
+    internal static unsafe int DatenSpanneinheitArray_Add(DatenSpanneinheitArray* e, CDatenSpanneinheit* newElement)
     {
         int index = *(int*)((nint)e + 8);
         if (index < 0)
@@ -462,7 +462,7 @@ internal partial class Module1
         return index;
     }
 
-    internal static unsafe CSpannbock* SpannbockArray_ElementAt(jo* e, int nIndex)
+    internal static unsafe CSpannbock* SpannbockArray_ElementAt(SpannbockArray* e, int nIndex)
     {
         // The valid range is 0 to count - 1. Anything else throws, so the null return below is
         // never reached.
@@ -474,7 +474,7 @@ internal partial class Module1
         return null;
     }
 
-    internal static unsafe void BereichArray_Serialize(lz* e, CArchive* A_0)
+    internal static unsafe void BereichArray_Serialize(BereichArray* e, CArchive* A_0)
     {
         // When mode bit 0 of the archive is clear, the archive is storing and the count is
         // written. When loading, the count is read and the array is resized to it before the
@@ -493,7 +493,7 @@ internal partial class Module1
         BereichArray_SerializeElements(A_0, (BEREICH*)(*(int*)((nint)e + 4)), *(int*)((nint)e + 8));
     }
 
-    internal static unsafe void DatenAnschlagArray_SetAtGrow(jk* e, int nIndex, CDatenAnschlag* newElement)
+    internal static unsafe void DatenAnschlagArray_SetAtGrow(DatenAnschlagArray* e, int nIndex, CDatenAnschlag* newElement)
     {
         if (nIndex < 0)
         {
@@ -508,7 +508,7 @@ internal partial class Module1
         CDatenAnschlag_Assign((CDatenAnschlag*)(nIndex * 96 + *(int*)((nint)e + 4)), newElement);
     }
 
-    internal static unsafe CVirtualNcChannel* VirtualNcChannelArray_ElementAt(jq* e, int nIndex)
+    internal static unsafe CVirtualNcChannel* VirtualNcChannelArray_ElementAt(VirtualNcChannelArray* e, int nIndex)
     {
         if (nIndex >= 0 && nIndex < *(int*)((nint)e + 8))
         {
@@ -763,7 +763,7 @@ internal partial class Module1
 
     internal static unsafe void CErrorEntryArray_Destruct(CErrorEntryArray* e)
     {
-        ErrorEntryArray_Destruct((de*)e);
+        ErrorEntryArray_Destruct((ErrorEntryArray*)e);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -901,7 +901,7 @@ internal partial class Module1
         *(double*)((nint)e + 2552) = 5617.8;
     }
 
-    internal static unsafe void ErrorEntryArray_Serialize(de* e, CArchive* A_0)
+    internal static unsafe void ErrorEntryArray_Serialize(ErrorEntryArray* e, CArchive* A_0)
     {
         if ((*(int*)((nint)A_0 + 24) & 1) == 0)
         {

@@ -32,10 +32,10 @@ internal partial class Module1 {
         VariantClear((tagVARIANT*)e);
     }
     internal static unsafe void CVektorArray_Destruct(CVektorArray* e) {
-        VektorArray_Destruct((ck*)e);
+        VektorArray_Destruct((VektorArray*)e);
     }
     internal static unsafe void CKollQaderArray_Destruct(CKollQaderArray* e) {
-        KollQaderArray_Destruct((cm*)e);
+        KollQaderArray_Destruct((KollQaderArray*)e);
     }
     internal static unsafe void eko(av* e) {
         CObArray_Destruct((CObArray*)e);
@@ -52,18 +52,18 @@ internal partial class Module1 {
         return e;
     }
     internal static unsafe void CToolPlaceArray_Destruct(CToolPlaceArray* e) {
-        ToolPlaceArray_Destruct((cq*)e);
+        ToolPlaceArray_Destruct((ToolPlaceArray*)e);
     }
     internal static unsafe void CTringleArray_Destruct(CTringleArray* e) {
-        TringleArray_Destruct((cr*)e);
+        TringleArray_Destruct((TringleArray*)e);
     }
     internal static unsafe void CToolPlace_Destruct(CToolPlace* e) {
     }
     internal static unsafe void CVectorArrayWithType_Destruct(CVectorArrayWithType* e) {
-        VektorArray_Destruct((ck*)e);
+        VektorArray_Destruct((VektorArray*)e);
     }
     internal static unsafe void CMagazinePlaceMainDataArray_Destruct(CMagazinePlaceMainDataArray* e) {
-        MagazinePlaceMainDataArray_Destruct((cw*)e);
+        MagazinePlaceMainDataArray_Destruct((MagazinePlaceMainDataArray*)e);
     }
     internal static unsafe void ema(ay* e) {
         CObArray_Destruct((CObArray*)e);
@@ -72,11 +72,11 @@ internal partial class Module1 {
         CObArray_Destruct((CObArray*)e);
     }
     internal static unsafe CClampPositionArray* CClampPositionArray_Assign(CClampPositionArray* e, CClampPositionArray* rClampPositionArray) {
-        DoubleArray_Copy((db*)e, (db*)rClampPositionArray);
+        DoubleArray_Copy((DoubleArray*)e, (DoubleArray*)rClampPositionArray);
         return e;
     }
     internal static unsafe void CClampPositionArray_Destruct(CClampPositionArray* e) {
-        DoubleArray_Destruct((db*)e);
+        DoubleArray_Destruct((DoubleArray*)e);
     }
     internal static unsafe void CProfileDataDrateria_Destruct(CProfileDataDrateria* e) {
         CProfilDaten_Destruct((CProfilDaten*)e);
@@ -109,8 +109,8 @@ internal partial class Module1 {
         CStringT_Destroy((ATL.CStringT*)((uint)e + 8));
     }
     internal static unsafe CPresetting* CPresetting_Assign(CPresetting* e, CPresetting* Presetting) {
-        dl* srcClamps = (dl*)((uint)Presetting + 4);
-        dl* dstClamps = (dl*)((uint)e + 4);
+        ClampPresettingArray* srcClamps = (ClampPresettingArray*)((uint)Presetting + 4);
+        ClampPresettingArray* dstClamps = (ClampPresettingArray*)((uint)e + 4);
         // The self-assignment guard matters because SetSize on the destination would otherwise
         // reshape the source before it is copied. Growth -1 keeps the current grow-by.
         if (dstClamps != srcClamps) {
@@ -118,16 +118,16 @@ internal partial class Module1 {
             // For each 16-byte clamp entry, only the double at offset 8 is copied.
             ClampPresettingArray_CopyElements((CClampPresetting*)*(int*)((uint)dstClamps + 4), (CClampPresetting*)*(int*)((uint)srcClamps + 4), *(int*)((uint)srcClamps + 8));
         }
-        dm* srcMachinings = (dm*)((uint)Presetting + 24);
-        dm* dstMachinings = (dm*)((uint)e + 24);
+        MachiningArray* srcMachinings = (MachiningArray*)((uint)Presetting + 24);
+        MachiningArray* dstMachinings = (MachiningArray*)((uint)e + 24);
         if (dstMachinings != srcMachinings) {
             MachiningArray_SetSize(dstMachinings, *(int*)((uint)srcMachinings + 8), -1);
             // Machining settings are 96 bytes each and are copied one by one with
             // CMachiningSetting_Assign rather than as raw bytes.
             MachiningArray_CopyElements((CMachiningSetting*)*(int*)((uint)dstMachinings + 4), (CMachiningSetting*)*(int*)((uint)srcMachinings + 4), *(int*)((uint)srcMachinings + 8));
         }
-        ck* srcVectors = (ck*)((uint)Presetting + 44);
-        ck* dstVectors = (ck*)((uint)e + 44);
+        VektorArray* srcVectors = (VektorArray*)((uint)Presetting + 44);
+        VektorArray* dstVectors = (VektorArray*)((uint)e + 44);
         if (dstVectors != srcVectors) {
             VektorArray_SetSize(dstVectors, *(int*)((uint)srcVectors + 8), -1);
             VektorArray_CopyElements((CVektor*)*(int*)((uint)dstVectors + 4), (CVektor*)*(int*)((uint)srcVectors + 4), *(int*)((uint)srcVectors + 8));
@@ -135,10 +135,10 @@ internal partial class Module1 {
         return e;
     }
     internal static unsafe void CClampPresetting_Array_Destruct(CClampPresetting_Array* e) {
-        ClampPresettingArray_Destruct((dl*)e);
+        ClampPresettingArray_Destruct((ClampPresettingArray*)e);
     }
     internal static unsafe void CMachining_Array_Destruct(CMachining_Array* e) {
-        MachiningArray_Destruct((dm*)e);
+        MachiningArray_Destruct((MachiningArray*)e);
     }
     internal static unsafe void CCurve_Destruct(CCurve* e) {
         esf((dr*)e);
@@ -180,7 +180,7 @@ internal partial class Module1 {
     internal static unsafe void CShiftCut_Destruct(CShiftCut* e) {
     }
     internal static unsafe void CPresetting_Array_Destruct(CPresetting_Array* e) {
-        PresettingArray_Destruct((dn*)e);
+        PresettingArray_Destruct((PresettingArray*)e);
     }
     internal static unsafe CCamSurfaces* CCamSurfaces_Construct(CCamSurfaces* e) {
         *(int*)e = 0;
@@ -291,7 +291,7 @@ internal partial class Module1 {
         CPlex_FreeDataChain(*(int*)((uint)e + 20));
         *(int*)((uint)e + 20) = 0;
     }
-    internal static unsafe void DoubleArray_Copy(db* e, db* src) {
+    internal static unsafe void DoubleArray_Copy(DoubleArray* e, DoubleArray* src) {
         if (e != src) {
             // The destination is resized to the source count before copying. Copying zero elements
             // skips the null checks.
@@ -524,7 +524,7 @@ internal partial class Module1 {
         return CAufspannpositionDialog_GetThisMessageMap();
     }
     internal static unsafe void CStoerkonturVariableArray_Destruct(CStoerkonturVariableArray* e) {
-        StoerkonturVariableArray_Destruct((cn*)e);
+        StoerkonturVariableArray_Destruct((StoerkonturVariableArray*)e);
     }
     internal static unsafe int CAufspannpositionDialog_PreTranslateMessage(CAufspannpositionDialog* e, tagMSG* pMsg) {
         CWnd* sender;
@@ -557,13 +557,13 @@ internal partial class Module1 {
     internal static unsafe void ewr(CAufspannpositionDialog* e) {
         ewj(e, 4);
     }
-    internal static unsafe int* IntArray_ElementAt(co* e, int nIndex) {
+    internal static unsafe int* IntArray_ElementAt(IntArray* e, int nIndex) {
         if ((nIndex >= 0) && (nIndex < *(int*)((uint)e + 8)))
             return (System.Int32*)(nIndex * 4 + *(int*)((uint)e + 4));
         AfxThrowInvalidArgException();
         return null;
     }
-    internal static unsafe void IntArray_RemoveAt(co* e, int nIndex, int nCount) {
+    internal static unsafe void IntArray_RemoveAt(IntArray* e, int nIndex, int nCount) {
         System.Int32 nOldSize, nNewSize;
         // Together these conditions reject negative arguments, ranges past the current size and
         // signed wraparound of nIndex + nCount. Every failure throws the invalid-argument
@@ -600,7 +600,7 @@ internal partial class Module1 {
     /// <summary>
     /// Entries are 104 bytes wide. The bounds check is the same as in the pointer arrays.
     /// </summary>
-    internal static unsafe CMagazinePlaceMainData* MagazinePlaceMainDataArray_ElementAt(cw* e, int nIndex) {
+    internal static unsafe CMagazinePlaceMainData* MagazinePlaceMainDataArray_ElementAt(MagazinePlaceMainDataArray* e, int nIndex) {
         if ((nIndex >= 0) && (nIndex < *(int*)((uint)e + 8)))
             return (CMagazinePlaceMainData*)(nIndex * 104 + *(int*)((uint)e + 4));
         AfxThrowInvalidArgException();
@@ -663,7 +663,7 @@ internal partial class Module1 {
         *(uint*)e = (uint)_Pnode;
         return e;
     }
-    internal static unsafe void StoerkonturVariableArray_SetAtGrow(cn* e, int nIndex, CStoerkonturVariable* newElement) {
+    internal static unsafe void StoerkonturVariableArray_SetAtGrow(StoerkonturVariableArray* e, int nIndex, CStoerkonturVariable* newElement) {
         if (nIndex < 0) {
             AfxThrowInvalidArgException();
         }
@@ -736,9 +736,9 @@ internal partial class Module1 {
         CObArray_Destruct((CObArray*)e);
     }
     internal static unsafe void CWandungArray_Destruct(CWandungArray* e) {
-        WandungArray_Destruct((di*)e);
+        WandungArray_Destruct((WandungArray*)e);
     }
     internal static unsafe void CCamParameterArray_Destruct(CCamParameterArray* e) {
-        CamParameterArray_Destruct((dh*)e);
+        CamParameterArray_Destruct((CamParameterArray*)e);
     }
 }

@@ -422,7 +422,7 @@ internal struct bc
 /// CArray of CContourClamp: data at 4, size at 8.
 /// </summary>
 [NativeCppClass]
-internal struct cv
+internal struct ContourClampArray
 {
 }
 
@@ -430,7 +430,7 @@ internal struct cv
 /// CArray of CClampData: data at 4, size at 8.
 /// </summary>
 [NativeCppClass]
-internal struct cz
+internal struct ClampDataArray
 {
 }
 
@@ -438,7 +438,7 @@ internal struct cz
 /// CArray of CAxisData: data at 4, size at 8.
 /// </summary>
 [NativeCppClass]
-internal struct dc
+internal struct AxisDataArray
 {
 }
 
@@ -446,7 +446,7 @@ internal struct dc
 /// CArray of CMagazinePlaceIdent: data at 4, size at 8.
 /// </summary>
 [NativeCppClass]
-internal struct dd
+internal struct MagazinePlaceIdentArray
 {
 }
 
@@ -454,7 +454,7 @@ internal struct dd
 /// CArray of CErrorEntry: data at 4, size at 8.
 /// </summary>
 [NativeCppClass]
-internal struct de
+internal struct ErrorEntryArray
 {
 }
 
@@ -462,17 +462,17 @@ internal struct de
 /// CArray of CLinie: data at 4, size at 8.
 /// </summary>
 [NativeCppClass]
-internal struct dk
+internal struct LinieArray
 {
 }
 
 [NativeCppClass]
-internal struct dp
+internal struct ProfilePresettingArray
 {
 }
 
 [NativeCppClass]
-internal struct dw
+internal struct CheckTableValueArray
 {
 }
 
@@ -480,7 +480,7 @@ internal struct dw
 /// CArray of CNewMenuItem: data at 4, size at 8.
 /// </summary>
 [NativeCppClass]
-internal struct dx
+internal struct NewMenuItemArray
 {
 }
 
@@ -488,7 +488,7 @@ internal struct dx
 /// CArray of CAufspannplatz: data at 4, size at 8.
 /// </summary>
 [NativeCppClass]
-internal struct hv
+internal struct AufspannplatzArray
 {
 }
 
@@ -496,7 +496,7 @@ internal struct hv
 /// CArray of CSpannbockDaten: data at 4, size at 8.
 /// </summary>
 [NativeCppClass]
-internal struct hw
+internal struct SpannbockDatenArray
 {
 }
 
@@ -504,7 +504,7 @@ internal struct hw
 /// CArray of CBarLink: data at 4, size at 8.
 /// </summary>
 [NativeCppClass]
-internal struct je
+internal struct BarLinkArray
 {
 }
 
@@ -517,7 +517,7 @@ internal struct jj
 /// CArray of CDatenAnschlag: data at 4, size at 8.
 /// </summary>
 [NativeCppClass]
-internal struct jk
+internal struct DatenAnschlagArray
 {
 }
 
@@ -525,7 +525,7 @@ internal struct jk
 /// CArray of CDatenSpanneinheit: data at 4, size at 8.
 /// </summary>
 [NativeCppClass]
-internal struct jl
+internal struct DatenSpanneinheitArray
 {
 }
 
@@ -533,7 +533,7 @@ internal struct jl
 /// CArray of CSpannbock: data at 4, size at 8.
 /// </summary>
 [NativeCppClass]
-internal struct jo
+internal struct SpannbockArray
 {
 }
 
@@ -541,7 +541,7 @@ internal struct jo
 /// CArray of CVirtualNcChannel: data at 4, size at 8.
 /// </summary>
 [NativeCppClass]
-internal struct jq
+internal struct VirtualNcChannelArray
 {
 }
 
@@ -549,7 +549,7 @@ internal struct jq
 /// CArray of BEREICH: data at 4, size at 8.
 /// </summary>
 [NativeCppClass]
-internal struct lz
+internal struct BereichArray
 {
 }
 
@@ -756,37 +756,37 @@ internal unsafe partial class Module1
 	}
 
 	// CArray instantiations: SetSize, destructor.
-	internal static void LinieArray_SetSize(dk* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 72);
+	internal static void LinieArray_SetSize(LinieArray* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 72);
 
-	internal static void BarLinkArray_SetSize(je* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 64);
+	internal static void BarLinkArray_SetSize(BarLinkArray* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 64);
 
-	internal static void NewMenuItemArray_SetSize(dx* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 28);
+	internal static void NewMenuItemArray_SetSize(NewMenuItemArray* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 28);
 
-	internal static void SpannbockDatenArray_SetSize(hw* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 184);
+	internal static void SpannbockDatenArray_SetSize(SpannbockDatenArray* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 184);
 
-	internal static void AufspannplatzArray_SetSize(hv* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 64);
+	internal static void AufspannplatzArray_SetSize(AufspannplatzArray* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 64);
 
-	internal static void ContourClampArray_SetSize(cv* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 352);
+	internal static void ContourClampArray_SetSize(ContourClampArray* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 352);
 
-	internal static void MagazinePlaceIdentArray_SetSize(dd* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 16);
+	internal static void MagazinePlaceIdentArray_SetSize(MagazinePlaceIdentArray* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 16);
 
-	internal static void DatenSpanneinheitArray_SetSize(jl* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 224);
+	internal static void DatenSpanneinheitArray_SetSize(DatenSpanneinheitArray* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 224);
 
-	internal static void DatenAnschlagArray_SetSize(jk* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 96);
+	internal static void DatenAnschlagArray_SetSize(DatenAnschlagArray* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 96);
 
-	internal static void BereichArray_SetSize(lz* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 16);
+	internal static void BereichArray_SetSize(BereichArray* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 16);
 
-	internal static void ErrorEntryArray_SetSize(de* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 64);
+	internal static void ErrorEntryArray_SetSize(ErrorEntryArray* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 64);
 
-	internal static void ProfilePresettingArray_Destruct(dp* e) => FreeArray(e, 0);
+	internal static void ProfilePresettingArray_Destruct(ProfilePresettingArray* e) => FreeArray(e, 0);
 
-	internal static void CheckTableValueArray_Destruct(dw* e) => FreeArray(e, 0);
+	internal static void CheckTableValueArray_Destruct(CheckTableValueArray* e) => FreeArray(e, 0);
 
-	internal static void BarLinkArray_Destruct(je* e) => FreeArray(e, 0);
+	internal static void BarLinkArray_Destruct(BarLinkArray* e) => FreeArray(e, 0);
 
-	internal static void SpannbockArray_Destruct(jo* e) => FreeArray(e, 0);
+	internal static void SpannbockArray_Destruct(SpannbockArray* e) => FreeArray(e, 0);
 
-	internal static void ErrorEntryArray_Destruct(de* e) => FreeArray(e, 0);
+	internal static void ErrorEntryArray_Destruct(ErrorEntryArray* e) => FreeArray(e, 0);
 
 	// Element copies: the records as bytes.
 	internal static void CContourClamp_Assign(CContourClamp* e, CContourClamp* source) => CopyBytes(e, source, 352);

@@ -434,9 +434,9 @@ internal unsafe partial class Module1
 
 	private static void DestroyPresetting(void* p)
 	{
-		ClampPresettingArray_Destruct((dl*)((byte*)p + 4));
-		MachiningArray_Destruct((dm*)((byte*)p + 24));
-		VektorArray_Destruct((ck*)((byte*)p + 44));
+		ClampPresettingArray_Destruct((ClampPresettingArray*)((byte*)p + 4));
+		MachiningArray_Destruct((MachiningArray*)((byte*)p + 24));
+		VektorArray_Destruct((VektorArray*)((byte*)p + 44));
 	}
 
 	/// <summary>
@@ -447,62 +447,62 @@ internal unsafe partial class Module1
 		FreeArray(e, 4);
 	}
 
-	internal static void VektorArray_SetSize(ck* e, int nNewSize, int nGrowBy)
+	internal static void VektorArray_SetSize(VektorArray* e, int nNewSize, int nGrowBy)
 	{
 		SetSize(e, nNewSize, nGrowBy, 32);
 	}
 
-	internal static void DoubleArray_SetSize(db* e, int nNewSize, int nGrowBy)
+	internal static void DoubleArray_SetSize(DoubleArray* e, int nNewSize, int nGrowBy)
 	{
 		SetSize(e, nNewSize, nGrowBy, 8);
 	}
 
-	internal static void ClampPresettingArray_SetSize(dl* e, int nNewSize, int nGrowBy)
+	internal static void ClampPresettingArray_SetSize(ClampPresettingArray* e, int nNewSize, int nGrowBy)
 	{
 		SetSize(e, nNewSize, nGrowBy, 16);
 	}
 
-	internal static void MachiningArray_SetSize(dm* e, int nNewSize, int nGrowBy)
+	internal static void MachiningArray_SetSize(MachiningArray* e, int nNewSize, int nGrowBy)
 	{
 		SetSize(e, nNewSize, nGrowBy, 96);
 	}
 
-	internal static void StoerkonturVariableArray_SetSize(cn* e, int nNewSize, int nGrowBy)
+	internal static void StoerkonturVariableArray_SetSize(StoerkonturVariableArray* e, int nNewSize, int nGrowBy)
 	{
 		SetSize(e, nNewSize, nGrowBy, 24, &DestroyStoerkonturVariable);
 	}
 
-	internal static void LineArray_SetSize(ni* e, int nNewSize, int nGrowBy)
+	internal static void LineArray_SetSize(LineArray* e, int nNewSize, int nGrowBy)
 	{
 		SetSize(e, nNewSize, nGrowBy, 208);
 	}
 
-	internal static void FaceArray_SetSize(nk* e, int nNewSize, int nGrowBy)
+	internal static void FaceArray_SetSize(FaceArray* e, int nNewSize, int nGrowBy)
 	{
 		SetSize(e, nNewSize, nGrowBy, 200);
 	}
 
-	internal static void BarArray_SetSize(nl* e, int nNewSize, int nGrowBy)
+	internal static void BarArray_SetSize(BarArray* e, int nNewSize, int nGrowBy)
 	{
 		SetSize(e, nNewSize, nGrowBy, 4);
 	}
 
-	internal static void MacroArray_SetSize(nn* e, int nNewSize, int nGrowBy)
+	internal static void MacroArray_SetSize(MacroArray* e, int nNewSize, int nGrowBy)
 	{
 		SetSize(e, nNewSize, nGrowBy, 4);
 	}
 
-	internal static void BasicArrayList_SetSize(np* e, int nNewSize, int nGrowBy)
+	internal static void BasicArrayList_SetSize(BasicArrayList* e, int nNewSize, int nGrowBy)
 	{
 		SetSize(e, nNewSize, nGrowBy, 4);
 	}
 
-	internal static void LineListArray_SetSize(nq* e, int nNewSize, int nGrowBy)
+	internal static void LineListArray_SetSize(LineListArray* e, int nNewSize, int nGrowBy)
 	{
 		SetSize(e, nNewSize, nGrowBy, 4);
 	}
 
-	internal static void BasicElementArray_SetSize(nr* e, int nNewSize, int nGrowBy)
+	internal static void BasicElementArray_SetSize(BasicElementArray* e, int nNewSize, int nGrowBy)
 	{
 		SetSize(e, nNewSize, nGrowBy, 4);
 	}
@@ -512,7 +512,7 @@ internal unsafe partial class Module1
 		SetSize(e, nNewSize, nGrowBy, 32);
 	}
 
-	internal static void IntListArray_SetSize(nt* e, int nNewSize, int nGrowBy)
+	internal static void IntListArray_SetSize(IntListArray* e, int nNewSize, int nGrowBy)
 	{
 		SetSize(e, nNewSize, nGrowBy, 4);
 	}
@@ -522,47 +522,47 @@ internal unsafe partial class Module1
 		SetSize(e, nNewSize, nGrowBy, 4);
 	}
 
-	internal static void VektorArray_Destruct(ck* e)
+	internal static void VektorArray_Destruct(VektorArray* e)
 	{
 		FreeArray(e, 32);
 	}
 
-	internal static void KollQaderArray_Destruct(cm* e)
+	internal static void KollQaderArray_Destruct(KollQaderArray* e)
 	{
 		FreeArray(e, 1);
 	}
 
-	internal static void ToolPlaceArray_Destruct(cq* e)
+	internal static void ToolPlaceArray_Destruct(ToolPlaceArray* e)
 	{
 		FreeArray(e, 32);
 	}
 
-	internal static void TringleArray_Destruct(cr* e)
+	internal static void TringleArray_Destruct(TringleArray* e)
 	{
 		FreeArray(e, 1);
 	}
 
-	internal static void MagazinePlaceMainDataArray_Destruct(cw* e)
+	internal static void MagazinePlaceMainDataArray_Destruct(MagazinePlaceMainDataArray* e)
 	{
 		FreeArray(e, 104);
 	}
 
-	internal static void DoubleArray_Destruct(db* e)
+	internal static void DoubleArray_Destruct(DoubleArray* e)
 	{
 		FreeArray(e, 8);
 	}
 
-	internal static void ClampPresettingArray_Destruct(dl* e)
+	internal static void ClampPresettingArray_Destruct(ClampPresettingArray* e)
 	{
 		FreeArray(e, 16);
 	}
 
-	internal static void MachiningArray_Destruct(dm* e)
+	internal static void MachiningArray_Destruct(MachiningArray* e)
 	{
 		FreeArray(e, 96);
 	}
 
-	internal static void PresettingArray_Destruct(dn* e)
+	internal static void PresettingArray_Destruct(PresettingArray* e)
 	{
 		FreeArray(e, 64, &DestroyPresetting);
 	}
@@ -572,17 +572,17 @@ internal unsafe partial class Module1
 		FreeArray(e, 1);
 	}
 
-	internal static void StoerkonturVariableArray_Destruct(cn* e)
+	internal static void StoerkonturVariableArray_Destruct(StoerkonturVariableArray* e)
 	{
 		FreeArray(e, 24, &DestroyStoerkonturVariable);
 	}
 
-	internal static void CamParameterArray_Destruct(dh* e)
+	internal static void CamParameterArray_Destruct(CamParameterArray* e)
 	{
 		FreeArray(e, 32);
 	}
 
-	internal static void WandungArray_Destruct(di* e)
+	internal static void WandungArray_Destruct(WandungArray* e)
 	{
 		FreeArray(e, 1);
 	}
@@ -779,7 +779,7 @@ internal unsafe partial class Module1
 		SerializeSlots(ar, pElements, nCount);
 	}
 
-	internal static void LineListArray_SerializeElements(CArchive* ar, nj** pElements, int nCount)
+	internal static void LineListArray_SerializeElements(CArchive* ar, LineList** pElements, int nCount)
 	{
 		SerializeSlots(ar, pElements, nCount);
 	}
@@ -789,7 +789,7 @@ internal unsafe partial class Module1
 		SerializeSlots(ar, pElements, nCount);
 	}
 
-	internal static void IntListArray_SerializeElements(CArchive* ar, nu** pElements, int nCount)
+	internal static void IntListArray_SerializeElements(CArchive* ar, IntList** pElements, int nCount)
 	{
 		SerializeSlots(ar, pElements, nCount);
 	}

@@ -500,7 +500,8 @@ internal struct CCamParameterArray
 {
 }
 
-// Template instantiations under short names (this assembly's own meanings)
+// Template instantiations (CArray, CList, CTypedPtrArray): the bases of the program's arrays and
+// lists; the short names left are this assembly's own
 
 [NativeCppClass] [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct av { }
 [NativeCppClass] [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct ay { }
@@ -508,19 +509,19 @@ internal struct CCamParameterArray
 [NativeCppClass] [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct ba { }
 [NativeCppClass] [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct bb { }
 [NativeCppClass] [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct bh { }
-[NativeCppClass] [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct ck { }
-[NativeCppClass] [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct cn { }
-[NativeCppClass] [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct co { }
-[NativeCppClass] [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct cw { }
-[NativeCppClass] [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct db { }
-[NativeCppClass] [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct di { }
-[NativeCppClass] [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct dl { }
-[NativeCppClass] [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct dm { }
-[NativeCppClass] [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct cm { }
-[NativeCppClass] [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct cq { }
-[NativeCppClass] [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct cr { }
-[NativeCppClass] [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct dh { }
-[NativeCppClass] [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct dn { }
+[NativeCppClass] [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct VektorArray { }
+[NativeCppClass] [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct StoerkonturVariableArray { }
+[NativeCppClass] [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct IntArray { }
+[NativeCppClass] [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct MagazinePlaceMainDataArray { }
+[NativeCppClass] [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct DoubleArray { }
+[NativeCppClass] [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct WandungArray { }
+[NativeCppClass] [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct ClampPresettingArray { }
+[NativeCppClass] [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct MachiningArray { }
+[NativeCppClass] [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct KollQaderArray { }
+[NativeCppClass] [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct ToolPlaceArray { }
+[NativeCppClass] [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct TringleArray { }
+[NativeCppClass] [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct CamParameterArray { }
+[NativeCppClass] [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct PresettingArray { }
 [NativeCppClass] [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct dr { }
 [NativeCppClass] [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct du { }
 
@@ -554,7 +555,7 @@ internal struct ne
 
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential)]
-internal struct nj
+internal struct LineList
 {
 	[NativeCppClass]
 	[StructLayout(LayoutKind.Sequential)]
@@ -565,7 +566,7 @@ internal struct nj
 
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential)]
-internal struct nu
+internal struct IntList
 {
 	[NativeCppClass]
 	[StructLayout(LayoutKind.Sequential)]
@@ -575,16 +576,16 @@ internal struct nu
 }
 
 [NativeCppClass] [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct dy { }
-[NativeCppClass] [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct ni { }
-[NativeCppClass] [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct nk { }
-[NativeCppClass] [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct nl { }
+[NativeCppClass] [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct LineArray { }
+[NativeCppClass] [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct FaceArray { }
+[NativeCppClass] [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct BarArray { }
 [NativeCppClass] [StructLayout(LayoutKind.Sequential)] internal struct nm { }
-[NativeCppClass] [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct nn { }
-[NativeCppClass] [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct np { }
-[NativeCppClass] [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct nq { }
-[NativeCppClass] [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct nr { }
+[NativeCppClass] [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct MacroArray { }
+[NativeCppClass] [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct BasicArrayList { }
+[NativeCppClass] [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct LineListArray { }
+[NativeCppClass] [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct BasicElementArray { }
 [NativeCppClass] [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct ns { }
-[NativeCppClass] [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct nt { }
+[NativeCppClass] [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct IntListArray { }
 [NativeCppClass] [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct nv { }
 [NativeCppClass] [StructLayout(LayoutKind.Sequential)] internal struct nw { }
 [NativeCppClass] [StructLayout(LayoutKind.Sequential)] internal struct nx { }
