@@ -474,23 +474,23 @@ internal partial class Module1
         return null;
     }
 
-    internal static unsafe void BereichArray_Serialize(BereichArray* e, CArchive* A_0)
+    internal static unsafe void BereichArray_Serialize(BereichArray* e, CArchive* ar)
     {
         // When mode bit 0 of the archive is clear, the archive is storing and the count is
         // written. When loading, the count is read and the array is resized to it before the
         // elements are read.
-        if ((*(int*)((nint)A_0 + 24) & 1) == 0)
+        if ((*(int*)((nint)ar + 24) & 1) == 0)
         {
-            CArchive_WriteCount(A_0, (uint)(*(int*)((nint)e + 8)));
+            CArchive_WriteCount(ar, (uint)(*(int*)((nint)e + 8)));
         }
         else
         {
-            uint count = CArchive_ReadCount(A_0);
+            uint count = CArchive_ReadCount(ar);
             BereichArray_SetSize(e, (int)count, -1);
         }
         // The buffer pointer and count are read after the resize, so a load fills the resized
         // buffer.
-        BereichArray_SerializeElements(A_0, (BEREICH*)(*(int*)((nint)e + 4)), *(int*)((nint)e + 8));
+        BereichArray_SerializeElements(ar, (BEREICH*)(*(int*)((nint)e + 4)), *(int*)((nint)e + 8));
     }
 
     internal static unsafe void DatenAnschlagArray_SetAtGrow(DatenAnschlagArray* e, int nIndex, CDatenAnschlag* newElement)
@@ -543,8 +543,7 @@ internal partial class Module1
                     }
                     else
                     {
-                        int value = (int)remainingToWrite;
-                        chunk = value;
+                        chunk = (int)remainingToWrite;
                     }
                     uint chunkCount = (uint)chunk;
                     uint byteCount = chunkCount * 16;
@@ -571,15 +570,13 @@ internal partial class Module1
             }
             else
             {
-                int value = (int)remainingToRead;
-                readChunk = value;
+                readChunk = (int)remainingToRead;
             }
             uint readCount = (uint)readChunk;
             uint readBytes = readCount * 16;
-            uint expectedBytes = readBytes;
             // If a chunk returns fewer bytes than requested, the whole load stops with an archive
             // exception. Elements already read stay in the buffer.
-            if (CArchive_Read(ar, target, expectedBytes) != expectedBytes)
+            if (CArchive_Read(ar, target, readBytes) != readBytes)
             {
                 AfxThrowArchiveException(3, null);
                 return;
@@ -901,18 +898,18 @@ internal partial class Module1
         *(double*)((nint)e + 2552) = 5617.8;
     }
 
-    internal static unsafe void ErrorEntryArray_Serialize(ErrorEntryArray* e, CArchive* A_0)
+    internal static unsafe void ErrorEntryArray_Serialize(ErrorEntryArray* e, CArchive* ar)
     {
-        if ((*(int*)((nint)A_0 + 24) & 1) == 0)
+        if ((*(int*)((nint)ar + 24) & 1) == 0)
         {
-            CArchive_WriteCount(A_0, (uint)(*(int*)((nint)e + 8)));
+            CArchive_WriteCount(ar, (uint)(*(int*)((nint)e + 8)));
         }
         else
         {
-            uint count = CArchive_ReadCount(A_0);
+            uint count = CArchive_ReadCount(ar);
             ErrorEntryArray_SetSize(e, (int)count, -1);
         }
-        ErrorEntryArray_SerializeElements(A_0, (CErrorEntry*)(*(int*)((nint)e + 4)), *(int*)((nint)e + 8));
+        ErrorEntryArray_SerializeElements(ar, (CErrorEntry*)(*(int*)((nint)e + 4)), *(int*)((nint)e + 8));
     }
 
     internal static unsafe void ErrorEntryArray_SerializeElements(CArchive* ar, CErrorEntry* pElements, int nCount)
@@ -938,8 +935,7 @@ internal partial class Module1
                     }
                     else
                     {
-                        int value = (int)remainingToWrite;
-                        chunk = value;
+                        chunk = (int)remainingToWrite;
                     }
                     uint chunkCount = (uint)chunk;
                     uint byteCount = chunkCount * 64;
@@ -966,15 +962,13 @@ internal partial class Module1
             }
             else
             {
-                int value = (int)remainingToRead;
-                readChunk = value;
+                readChunk = (int)remainingToRead;
             }
             uint readCount = (uint)readChunk;
             uint readBytes = readCount * 64;
-            uint expectedBytes = readBytes;
             // If a chunk returns fewer bytes than requested, the whole load stops with an archive
             // exception.
-            if (CArchive_Read(ar, target, expectedBytes) != expectedBytes)
+            if (CArchive_Read(ar, target, readBytes) != readBytes)
             {
                 AfxThrowArchiveException(3, null);
                 return;

@@ -1,5 +1,5 @@
 internal partial class Module1 {
-    internal static unsafe void delete(void* A_0, void* A_1) {
+    internal static unsafe void delete(void* p, void* place) {
     }
     internal static void AtlThrow(int hr) {
         // E_OUTOFMEMORY is mapped to the MFC memory exception, so callers can catch it as
