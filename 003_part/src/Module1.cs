@@ -630,16 +630,16 @@ internal partial class Module1 {
     }
     internal static unsafe CObject* CContourClamp_Drateria_CreateObject() {
         // The object is allocated with 352 bytes. If CContourClamp_Drateria_Construct throws,
-        // foolflag stays false and the raw block is freed through DeleteBlock, so nothing leaks.
+        // constructed stays false and the raw block is freed through DeleteBlock, so nothing leaks.
         CContourClamp_Drateria* p = (CContourClamp_Drateria*)@new(352);
         CObject* result;
-        bool foolflag = false;
+        bool constructed = false;
         try {
             result = p != null ? (CObject*)CContourClamp_Drateria_Construct(p) : null;
-            foolflag = true;
+            constructed = true;
         }
         finally {
-            if (!foolflag) {
+            if (!constructed) {
                 ___CxxCallUnwindDelDtor((delegate*<void*, void>)&DeleteBlock, p);
             }
         }
@@ -725,7 +725,7 @@ internal partial class Module1 {
             *(int*)e = 0;
         }
         if ((wlpstr = (System.UInt32)(*(int*)((uint)e + 4))) != 0U) {
-            hoj(wlpstr);
+            DeleteArray(wlpstr);
             *(int*)((uint)e + 4) = 0;
         }
     }

@@ -45,7 +45,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// delete[] of the narrow copy of a _bstr_t.
 	/// </summary>
-	internal static void hoj(uint p)
+	internal static void DeleteArray(uint p)
 	{
 		delete((void*)p);
 	}
