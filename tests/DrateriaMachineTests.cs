@@ -169,8 +169,8 @@ public unsafe class DrateriaMachineTests
 	{
 		byte* blocks = Record(20);
 		byte* places = Record(20);
-		DModule1.fly((Drateria::hw*)blocks, 2, -1);
-		DModule1.fma((Drateria::hv*)places, 3, -1);
+		DModule1.SpannbockDatenArray_SetSize((Drateria::SpannbockDatenArray*)blocks, 2, -1);
+		DModule1.AufspannplatzArray_SetSize((Drateria::AufspannplatzArray*)places, 3, -1);
 		byte* blockData = (byte*)*(int*)(blocks + 4);
 		byte* placeData = (byte*)*(int*)(places + 4);
 		for (int i = 0; i < 2 * 184; i++)
@@ -182,15 +182,15 @@ public unsafe class DrateriaMachineTests
 			placeData[i] = (byte)(255 - i);
 		}
 		Drateria::CArchive* archive = DModule1.NewMemoryArchive();
-		Machine.SerializeSpannbockDatenArray((Drateria::hw*)blocks, archive);
-		Machine.SerializeAufspannplatzArray((Drateria::hv*)places, archive);
+		Machine.SerializeSpannbockDatenArray((Drateria::SpannbockDatenArray*)blocks, archive);
+		Machine.SerializeAufspannplatzArray((Drateria::AufspannplatzArray*)places, archive);
 		Assert.Equal(2 + 2 * 184 + 2 + 3 * 64, *(int*)((byte*)archive + 32) - *(int*)((byte*)archive + 28));
 
 		byte* loadedBlocks = Record(20);
 		byte* loadedPlaces = Record(20);
 		DModule1.LoadFromStart(archive);
-		Machine.SerializeSpannbockDatenArray((Drateria::hw*)loadedBlocks, archive);
-		Machine.SerializeAufspannplatzArray((Drateria::hv*)loadedPlaces, archive);
+		Machine.SerializeSpannbockDatenArray((Drateria::SpannbockDatenArray*)loadedBlocks, archive);
+		Machine.SerializeAufspannplatzArray((Drateria::AufspannplatzArray*)loadedPlaces, archive);
 		Assert.Equal(2, *(int*)(loadedBlocks + 8));
 		Assert.Equal(3, *(int*)(loadedPlaces + 8));
 		Assert.Equal(Bytes(blockData, 2 * 184), Bytes((byte*)*(int*)(loadedBlocks + 4), 2 * 184));
@@ -200,10 +200,10 @@ public unsafe class DrateriaMachineTests
 		byte[] shortData = { 2, 0, 1, 2, 3 };
 		fixed (byte* data = shortData)
 		{
-			DModule1.hmb(shortLoad, data, 5);
+			DModule1.CArchive_Write(shortLoad, data, 5);
 		}
 		DModule1.LoadFromStart(shortLoad);
-		Assert.Throws<EndOfStreamException>(() => Machine.SerializeSpannbockDatenArray((Drateria::hw*)Record(20), shortLoad));
+		Assert.Throws<EndOfStreamException>(() => Machine.SerializeSpannbockDatenArray((Drateria::SpannbockDatenArray*)Record(20), shortLoad));
 		Assert.Throws<ArgumentException>(() => Machine.SerializeAufspannplaetze(null, (CAufspannplatz*)null, 1));
 	}
 
@@ -265,7 +265,7 @@ public unsafe class DrateriaMachineTests
 		*(int*)(edit + 32) = 4660;
 		Module1.SetText((ATL.CStringT*)(edit + 124), "12.5");
 		DModule1.standInCalls.Clear();
-		Assert.Equal(0, DModule1.evy((Drateria::CAufspannEdit*)edit, null));
+		Assert.Equal(0, DModule1.CAufspannEdit_OnCreate((Drateria::CAufspannEdit*)edit, null));
 		Assert.Equal(new[] { "SendMessage 1 49 0 0", "SendMessage 4660 48 0 1", "SetWindowText 12.5", "SendMessage 4660 177 0 -1", "SendMessage 4660 183 0 0" }, DModule1.standInCalls);
 
 		// A plain key goes to the edit itself only while Ctrl is held, not while Ctrl is toggled.
@@ -273,9 +273,9 @@ public unsafe class DrateriaMachineTests
 		*(int*)(msg + 4) = 256;
 		*(int*)(msg + 8) = 65;
 		DModule1.keyStates[17] = 1;
-		Assert.Equal(0, DModule1.evu((Drateria::CAufspannEdit*)edit, (Drateria::tagMSG*)msg));
+		Assert.Equal(0, DModule1.CAufspannEdit_PreTranslateMessage((Drateria::CAufspannEdit*)edit, (Drateria::tagMSG*)msg));
 		DModule1.keyStates[17] = unchecked((short)0x8000);
-		Assert.Equal(1, DModule1.evu((Drateria::CAufspannEdit*)edit, (Drateria::tagMSG*)msg));
+		Assert.Equal(1, DModule1.CAufspannEdit_PreTranslateMessage((Drateria::CAufspannEdit*)edit, (Drateria::tagMSG*)msg));
 		DModule1.keyStates.Clear();
 	}
 }

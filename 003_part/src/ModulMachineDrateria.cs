@@ -4,22 +4,22 @@ internal unsafe partial class ModulMachineDrateria
 {
 	internal static void DestroyBcArray(bc* e)
 	{
-		hnu((CObArray*)e);
+		CObArray_Destruct((CObArray*)e);
 	}
 
 	internal static void DestroyProfilePresettingArray(CProfilePresetting_Array* e)
 	{
-		ffk((dp*)e);
+		ProfilePresettingArray_Destruct((ProfilePresettingArray*)e);
 	}
 
 	internal static void DestroyBarLinkArray(CBarLink_Array* e)
 	{
-		ffq((je*)e);
+		BarLinkArray_Destruct((BarLinkArray*)e);
 	}
 
 	internal static void DestroyStabPtrArray(CStabPtrArray* e)
 	{
-		hnu((CObArray*)e);
+		CObArray_Destruct((CObArray*)e);
 	}
 
 	internal static CXml_Exception* CopyXmlException(CXml_Exception* e, CXml_Exception* Xml_Exception)
@@ -34,7 +34,7 @@ internal unsafe partial class ModulMachineDrateria
 
 	internal static void DestroyXmlBarOffset(CXmlBarOffset* e)
 	{
-		fcd((CXml_Base*)e);
+		CXml_Base_Destruct((CXml_Base*)e);
 	}
 
 	internal static void DestroyXmlVector(CXmlVector* e)
@@ -43,17 +43,17 @@ internal unsafe partial class ModulMachineDrateria
 
 	internal static void DestroyWandung(CWandung* e)
 	{
-		hos((CVektor*)((int)e + 8));
+		CVektor_Destruct((CVektor*)((int)e + 8));
 	}
 
 	internal static void DestroyCheckTableValueArray(CCheckTableValueArray* e)
 	{
-		ffp((dw*)e);
+		CheckTableValueArray_Destruct((CheckTableValueArray*)e);
 	}
 
 	internal static void* DeleteOldMacroData(COldMacroData* e, uint flags)
 	{
-		fbg(e);
+		COldMacroData_Destruct(e);
 		// The destructor always runs, and memory is released only when bit 0 of flags is set, so
 		// one routine serves both heap and in-place objects.
 		if ((flags & 1u) != 0u)
@@ -64,13 +64,14 @@ internal unsafe partial class ModulMachineDrateria
 	}
 
 	/// <summary>
-	/// Head and size start at zero, then offset 0 receives the head node returned by ffb.
+	/// Head and size start at zero, then offset 0 receives the head node returned by
+	/// AllocateTreeHeadNode.
 	/// </summary>
 	internal static std.im* ConstructImTree(std.im* e)
 	{
 		*(int*)e = 0;
 		*(int*)((int)e + 4) = 0;
-		*(int*)e = ffb((std.ix*)e);
+		*(int*)e = AllocateTreeHeadNode((std.ix*)e);
 		return e;
 	}
 
@@ -103,7 +104,7 @@ internal unsafe partial class ModulMachineDrateria
 			int z = ((int)_Val - *(int*)e) >> 2;
 			if ((int)p == *(int*)((int)e + 8))
 			{
-				feq(e, 1u);
+				VektorArrayList_Reserve(e, 1u);
 			}
 			CVektorArray** x;
 			CVektorArray** y = (CVektorArray**)((z << 2) + *(int*)e);
@@ -133,7 +134,7 @@ internal unsafe partial class ModulMachineDrateria
 			// happen before s is read, since it can move the buffer.
 			if ((int)p == *(int*)((int)e + 8))
 			{
-				feq(e, 1u);
+				VektorArrayList_Reserve(e, 1u);
 			}
 			s = (CVektorArray**)(*(int*)((int)e + 4));
 			if (s != null)
@@ -153,7 +154,7 @@ internal unsafe partial class ModulMachineDrateria
 	{
 		*(int*)e = 0;
 		*(int*)((int)e + 4) = 0;
-		*(int*)e = ffb((std.ix*)e);
+		*(int*)e = AllocateTreeHeadNode((std.ix*)e);
 		return e;
 	}
 
@@ -211,7 +212,7 @@ internal unsafe partial class ModulMachineDrateria
 		return e;
 	}
 
-	internal static CVektor* GetVektorAt(ck* e, int nIndex)
+	internal static CVektor* GetVektorAt(VektorArray* e, int nIndex)
 	{
 		// AfxThrowInvalidArgException throws, so the null return after it is not reached. The
 		// element stride is 32 bytes, so index 3 lies 96 bytes into the buffer.
@@ -223,7 +224,7 @@ internal unsafe partial class ModulMachineDrateria
 		return (CVektor*)0;
 	}
 
-	internal static int AddVektor(ck* e, CVektor* newElement)
+	internal static int AddVektor(VektorArray* e, CVektor* newElement)
 	{
 		int i = *(int*)((int)e + 8);
 		if (i < 0)
@@ -232,36 +233,36 @@ internal unsafe partial class ModulMachineDrateria
 		}
 		// Grows the size by one, then copies into the new last slot. The returned index is the old
 		// size: with size 3 the element goes to byte 96.
-		eti(e, i + 1, -1);
-		hot((CVektor*)(i * 32 + *(int*)((int)e + 4)), newElement);
+		VektorArray_SetSize(e, i + 1, -1);
+		CVektor_Assign((CVektor*)(i * 32 + *(int*)((int)e + 4)), newElement);
 		return i;
 	}
 
-	internal static int AddLinie(dk* e, CLinie* newElement)
+	internal static int AddLinie(LinieArray* e, CLinie* newElement)
 	{
 		int i = *(int*)((int)e + 8);
 		if (i < 0)
 		{
 			AfxThrowInvalidArgException();
 		}
-		fgf(e, i + 1, -1);
-		huh((CLinie*)(i * 72 + *(int*)((int)e + 4)), newElement);
+		LinieArray_SetSize(e, i + 1, -1);
+		CLinie_Assign((CLinie*)(i * 72 + *(int*)((int)e + 4)), newElement);
 		return i;
 	}
 
-	internal static void SerializeBarLinkArray(je* e, CArchive* archive)
+	internal static void SerializeBarLinkArray(BarLinkArray* e, CArchive* archive)
 	{
 		// Bit 0 of the archive mode is clear when storing, and then only the count is written
 		// here. When loading, the count is read and the array is resized first, so the raw read
 		// that follows has room for every element.
 		if ((*(int*)((int)archive + 24) & 1) == 0)
 		{
-			hmd(archive, *(uint*)((int)e + 8));
+			CArchive_WriteCount(archive, *(uint*)((int)e + 8));
 		}
 		else
 		{
-			uint i = hmc(archive);
-			fgj(e, (int)i, -1);
+			uint i = CArchive_ReadCount(archive);
+			BarLinkArray_SetSize(e, (int)i, -1);
 		}
 		SerializeBarLinks(archive, (CBarLink*)*(int*)((int)e + 4), *(int*)((int)e + 8));
 	}
@@ -280,14 +281,14 @@ internal unsafe partial class ModulMachineDrateria
 			}
 			if (e == null)
 			{
-				hpq();
+				_Xbad_alloc();
 				return (std.iw*)0;
 			}
 		}
 		return (std.iw*)e;
 	}
 
-	internal static CWandung* GetWandungAt(di* e, int nIndex)
+	internal static CWandung* GetWandungAt(WandungArray* e, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((int)e + 8))
 		{
@@ -297,7 +298,7 @@ internal unsafe partial class ModulMachineDrateria
 		return (CWandung*)0;
 	}
 
-	internal static void SetVektorAtGrow(ck* e, int nIndex, CVektor* newElement)
+	internal static void SetVektorAtGrow(VektorArray* e, int nIndex, CVektor* newElement)
 	{
 		if (nIndex < 0)
 		{
@@ -307,9 +308,9 @@ internal unsafe partial class ModulMachineDrateria
 		// its size 6.
 		if (nIndex >= *(int*)((int)e + 8))
 		{
-			eti(e, nIndex + 1, -1);
+			VektorArray_SetSize(e, nIndex + 1, -1);
 		}
-		hot((CVektor*)(nIndex * 32 + *(int*)((int)e + 4)), newElement);
+		CVektor_Assign((CVektor*)(nIndex * 32 + *(int*)((int)e + 4)), newElement);
 	}
 
 	internal static void SerializeBarLinks(CArchive* ar, CBarLink* pElements, int nCount)
@@ -348,7 +349,7 @@ internal unsafe partial class ModulMachineDrateria
 					uint z;
 					uint @as = (uint)by;
 					z = @as * 64;
-					hmb(ar, s, z);
+					CArchive_Write(ar, s, z);
 					i -= @as;
 					s = (CBarLink*)((long)((ulong)z) + (int)s);
 				}
@@ -377,7 +378,7 @@ internal unsafe partial class ModulMachineDrateria
 					t = x;
 					// A short read means the archive ended early, so it throws instead of leaving
 					// the array partly filled.
-					if (hma(ar, p, t) != t)
+					if (CArchive_Read(ar, p, t) != t)
 					{
 						AfxThrowArchiveException(3, 0);
 						break;
@@ -407,19 +408,19 @@ internal unsafe partial class ModulMachineDrateria
 
 	internal static CMagazinplatz_Drateria* ConstructMagazinplatzDrateria(CMagazinplatz_Drateria* e, CMagazinplatz* Magazinplatz)
 	{
-		hvu((CMagazinplatz*)e, Magazinplatz);
+		CMagazinplatz_CopyConstruct((CMagazinplatz*)e, Magazinplatz);
 		return e;
 	}
 
 	internal static CMagazinplatz_Drateria* ConstructMagazinplatzDrateria(CMagazinplatz_Drateria* e, CMagazinePlaceMainData* MagazinePlaceMainData)
 	{
-		hxa((CMagazinePlaceMainData*)e, MagazinePlaceMainData);
+		CMagazinePlaceMainData_CopyConstruct((CMagazinePlaceMainData*)e, MagazinePlaceMainData);
 		return e;
 	}
 
 	internal static void DestroyMagazinplatzDrateria(CMagazinplatz_Drateria* e)
 	{
-		hvt((CMagazinplatz*)e);
+		CMagazinplatz_Destruct((CMagazinplatz*)e);
 	}
 
 	internal static CRuntimeClass* GetAccessClass1(CGlobalMachineAccess_Drateria* e)
@@ -469,7 +470,7 @@ internal unsafe partial class ModulMachineDrateria
 			}
 			else
 			{
-				p = hwx(i);
+				p = CExportPbz_Construct(i);
 				s = true;
 			}
 		}
@@ -477,7 +478,7 @@ internal unsafe partial class ModulMachineDrateria
 		{
 			if (!s)
 			{
-				___CxxCallUnwindDelDtor(ejo, i);
+				___CxxCallUnwindDelDtor(DeleteBlock, i);
 			}
 		}
 		*a_pExportPbz = p;
@@ -486,12 +487,12 @@ internal unsafe partial class ModulMachineDrateria
 
 	internal static void DestroyJjArray(jj* e)
 	{
-		hnu((CObArray*)e);
+		CObArray_Destruct((CObArray*)e);
 	}
 
 	internal static void DestroySpannbockList(ARRAY_SPANNBOCKLISTE* e)
 	{
-		flh((jo*)e);
+		SpannbockArray_Destruct((SpannbockArray*)e);
 	}
 
 	internal static CProfilDaten* GetFirstProfileData(CProfilVergleichDlg_Drateria* e)
@@ -527,7 +528,7 @@ internal unsafe partial class ModulMachineDrateria
 			}
 			else
 			{
-				p = hwv(i);
+				p = CProfileDataDrateria_Construct(i);
 				s = true;
 			}
 		}
@@ -535,7 +536,7 @@ internal unsafe partial class ModulMachineDrateria
 		{
 			if (!s)
 			{
-				___CxxCallUnwindDelDtor(ejo, i);
+				___CxxCallUnwindDelDtor(DeleteBlock, i);
 			}
 		}
 		*pProfilDaten = (CProfilDaten*)p;
@@ -564,7 +565,7 @@ internal unsafe partial class ModulMachineDrateria
 			}
 			else
 			{
-				p = fkg(i);
+				p = CProfilVergleichDlg_Drateria_Construct(i);
 				s = true;
 			}
 		}
@@ -572,7 +573,7 @@ internal unsafe partial class ModulMachineDrateria
 		{
 			if (!s)
 			{
-				___CxxCallUnwindDelDtor(ejo, i);
+				___CxxCallUnwindDelDtor(DeleteBlock, i);
 			}
 		}
 		return (CProfilVergleichDlg*)p;
@@ -592,7 +593,7 @@ internal unsafe partial class ModulMachineDrateria
 			}
 			else
 			{
-				p = fxa(i);
+				p = CNcProgram_Drateria_Construct(i);
 				s = true;
 			}
 		}
@@ -600,7 +601,7 @@ internal unsafe partial class ModulMachineDrateria
 		{
 			if (!s)
 			{
-				___CxxCallUnwindDelDtor(ejo, i);
+				___CxxCallUnwindDelDtor(DeleteBlock, i);
 			}
 		}
 		*pNcProgram = (CNcProgram*)p;
@@ -621,7 +622,7 @@ internal unsafe partial class ModulMachineDrateria
 			}
 			else
 			{
-				p = giz(i);
+				p = CWorkflow_Drateria_Construct(i);
 				s = true;
 			}
 		}
@@ -629,7 +630,7 @@ internal unsafe partial class ModulMachineDrateria
 		{
 			if (!s)
 			{
-				___CxxCallUnwindDelDtor(ejo, i);
+				___CxxCallUnwindDelDtor(DeleteBlock, i);
 			}
 		}
 		*pWorkflow = (CWorkflow*)p;
@@ -650,7 +651,7 @@ internal unsafe partial class ModulMachineDrateria
 			}
 			else
 			{
-				p = gfm(i, 0);
+				p = CToolDataDlg_Drateria_Construct(i, 0);
 				s = true;
 			}
 		}
@@ -658,7 +659,7 @@ internal unsafe partial class ModulMachineDrateria
 		{
 			if (!s)
 			{
-				___CxxCallUnwindDelDtor(ejo, i);
+				___CxxCallUnwindDelDtor(DeleteBlock, i);
 			}
 		}
 		*a_pdlgToolData = (CToolDataDlg*)p;
@@ -684,7 +685,7 @@ internal unsafe partial class ModulMachineDrateria
 			}
 			else
 			{
-				p = fms(i);
+				p = CImportKonfiguration_Drateria_Construct(i);
 				s = true;
 			}
 		}
@@ -692,7 +693,7 @@ internal unsafe partial class ModulMachineDrateria
 		{
 			if (!s)
 			{
-				___CxxCallUnwindDelDtor(ejo, i);
+				___CxxCallUnwindDelDtor(DeleteBlock, i);
 			}
 		}
 		*a_pImportKonfiguration = (CImportKonfiguration*)p;
@@ -715,7 +716,7 @@ internal unsafe partial class ModulMachineDrateria
 				i = (std.cc*)*(int*)i;
 				std.ch* p = (std.ch*)((int)_Rootnode + 16);
 				// The language data at offset 20 is destroyed before the node is freed.
-				epy((CLanguageData*)((int)p + 4));
+				CLanguageData_Destruct((CLanguageData*)((int)p + 4));
 				delete(_Rootnode);
 				_Rootnode = i;
 			}
@@ -723,42 +724,42 @@ internal unsafe partial class ModulMachineDrateria
 		}
 	}
 
-	internal static int AddNewMenuItem(dx* e, CNewMenuItem* newElement)
+	internal static int AddNewMenuItem(NewMenuItemArray* e, CNewMenuItem* newElement)
 	{
 		int i = *(int*)((int)e + 8);
 		if (i < 0)
 		{
 			AfxThrowInvalidArgException();
 		}
-		flv(e, i + 1, -1);
-		hwi((CNewMenuItem*)(i * 28 + *(int*)((int)e + 4)), newElement);
+		NewMenuItemArray_SetSize(e, i + 1, -1);
+		CNewMenuItem_Assign((CNewMenuItem*)(i * 28 + *(int*)((int)e + 4)), newElement);
 		return i;
 	}
 
-	internal static void SerializeSpannbockDatenArray(hw* e, CArchive* archive)
+	internal static void SerializeSpannbockDatenArray(SpannbockDatenArray* e, CArchive* archive)
 	{
 		if ((*(int*)((int)archive + 24) & 1) == 0)
 		{
-			hmd(archive, *(uint*)((int)e + 8));
+			CArchive_WriteCount(archive, *(uint*)((int)e + 8));
 		}
 		else
 		{
-			uint i = hmc(archive);
-			fly(e, (int)i, -1);
+			uint i = CArchive_ReadCount(archive);
+			SpannbockDatenArray_SetSize(e, (int)i, -1);
 		}
 		SerializeSpannbockDaten(archive, (CSpannbockDaten*)*(int*)((int)e + 4), *(int*)((int)e + 8));
 	}
 
-	internal static void SerializeAufspannplatzArray(hv* e, CArchive* archive)
+	internal static void SerializeAufspannplatzArray(AufspannplatzArray* e, CArchive* archive)
 	{
 		if ((*(int*)((int)archive + 24) & 1) == 0)
 		{
-			hmd(archive, *(uint*)((int)e + 8));
+			CArchive_WriteCount(archive, *(uint*)((int)e + 8));
 		}
 		else
 		{
-			uint i = hmc(archive);
-			fma(e, (int)i, -1);
+			uint i = CArchive_ReadCount(archive);
+			AufspannplatzArray_SetSize(e, (int)i, -1);
 		}
 		SerializeAufspannplaetze(archive, (CAufspannplatz*)*(int*)((int)e + 4), *(int*)((int)e + 8));
 	}
@@ -777,7 +778,7 @@ internal unsafe partial class ModulMachineDrateria
 			do
 			{
 				nCount -= 1;
-				hxn((CSpannbock*)(e + (int)pSrc), pSrc);
+				CSpannbock_Assign((CSpannbock*)(e + (int)pSrc), pSrc);
 				pSrc = (CSpannbock*)((int)pSrc + 160);
 			}
 			while (nCount != 0);
@@ -819,7 +820,7 @@ internal unsafe partial class ModulMachineDrateria
 					uint z;
 					uint @as = (uint)by;
 					z = @as * 184;
-					hmb(ar, s, z);
+					CArchive_Write(ar, s, z);
 					i -= @as;
 					s = (CSpannbockDaten*)((long)((ulong)z) + (int)s);
 				}
@@ -846,7 +847,7 @@ internal unsafe partial class ModulMachineDrateria
 					y = (uint)cx;
 					x = y * 184;
 					t = x;
-					if (hma(ar, p, t) != t)
+					if (CArchive_Read(ar, p, t) != t)
 					{
 						AfxThrowArchiveException(3, 0);
 						break;
@@ -892,7 +893,7 @@ internal unsafe partial class ModulMachineDrateria
 					uint z;
 					uint @as = (uint)by;
 					z = @as * 64;
-					hmb(ar, s, z);
+					CArchive_Write(ar, s, z);
 					i -= @as;
 					s = (CAufspannplatz*)((long)((ulong)z) + (int)s);
 				}
@@ -919,7 +920,7 @@ internal unsafe partial class ModulMachineDrateria
 					y = (uint)cx;
 					x = y * 64;
 					t = x;
-					if (hma(ar, p, t) != t)
+					if (CArchive_Read(ar, p, t) != t)
 					{
 						AfxThrowArchiveException(3, 0);
 						break;
@@ -946,7 +947,7 @@ internal unsafe partial class ModulMachineDrateria
 			}
 			else
 			{
-				i = fms(e);
+				i = CImportKonfiguration_Drateria_Construct(e);
 				p = true;
 			}
 		}
@@ -954,7 +955,7 @@ internal unsafe partial class ModulMachineDrateria
 		{
 			if (!p)
 			{
-				___CxxCallUnwindDelDtor(ejo, e);
+				___CxxCallUnwindDelDtor(DeleteBlock, e);
 			}
 		}
 		return (CObject*)i;
@@ -970,7 +971,7 @@ internal unsafe partial class ModulMachineDrateria
 		return hys();
 	}
 
-	internal static CClampData* GetClampDataAt(cz* e, int nIndex)
+	internal static CClampData* GetClampDataAt(ClampDataArray* e, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((int)e + 8))
 		{
@@ -980,7 +981,7 @@ internal unsafe partial class ModulMachineDrateria
 		return (CClampData*)0;
 	}
 
-	internal static CAxisData* GetAxisDataAt(dc* e, int nIndex)
+	internal static CAxisData* GetAxisDataAt(AxisDataArray* e, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((int)e + 8))
 		{
@@ -1015,7 +1016,7 @@ internal unsafe partial class ModulMachineDrateria
 
 	internal static void DestroyBearbeitungseinheitDrateria(CBearbeitungseinheit_Drateria* e)
 	{
-		iam((CBearbeitungseinheit*)e);
+		CBearbeitungseinheit_Destruct((CBearbeitungseinheit*)e);
 	}
 
 	internal static CObject* CreateMachineObject()
@@ -1032,7 +1033,7 @@ internal unsafe partial class ModulMachineDrateria
 			}
 			else
 			{
-				i = foz(e);
+				i = CMachine_Drateria_Construct(e);
 				p = true;
 			}
 		}
@@ -1040,7 +1041,7 @@ internal unsafe partial class ModulMachineDrateria
 		{
 			if (!p)
 			{
-				___CxxCallUnwindDelDtor(ejo, e);
+				___CxxCallUnwindDelDtor(DeleteBlock, e);
 			}
 		}
 		return (CObject*)i;
@@ -1059,7 +1060,7 @@ internal unsafe partial class ModulMachineDrateria
 		{
 			if (nIndex < *(int*)((int)e + 128 + 8))
 			{
-				iac(roSwapPlace, (CMagazinplatzPointer*)(nIndex * 4 + *(int*)((int)e + 128 + 4)));
+				CMagazinplatzPointer_Assign(roSwapPlace, (CMagazinplatzPointer*)(nIndex * 4 + *(int*)((int)e + 128 + 4)));
 				return true;
 			}
 			AfxThrowInvalidArgException();
@@ -1180,13 +1181,13 @@ internal unsafe partial class ModulMachineDrateria
 
 	internal static int GetClampMaskValue(CMachine_Drateria* e, int nClampMaskIndex)
 	{
-		CSavePLC_Daten* i = hzp(pGlobalMachineManager, 4);
-		// Returns 0 when hzp yields no PLC data.
+		CSavePLC_Daten* i = CGlobalMachineManager_GetSavePlcDaten(pGlobalMachineManager, 4);
+		// Returns 0 when CGlobalMachineManager_GetSavePlcDaten yields no PLC data.
 		if (i == null)
 		{
 			return 0;
 		}
-		return iat(i, nClampMaskIndex);
+		return CSavePLC_Daten_GetClampMask(i, nClampMaskIndex);
 	}
 
 	internal static void EraseKlSubtree(std.kl* e, std.ko* _Rootnode)
@@ -1216,7 +1217,7 @@ internal unsafe partial class ModulMachineDrateria
 	{
 		// The tree depends on this being a strict ordering, so equal idents must compare false
 		// both ways.
-		return iaz(_Left, _Right);
+		return CMagazinePlaceIdent_Less(_Left, _Right);
 	}
 
 	internal static bool KjIteratorEquals(std.kj* e, std.kj* _Right)
@@ -1230,19 +1231,19 @@ internal unsafe partial class ModulMachineDrateria
 		return e;
 	}
 
-	internal static int AddContourClamp(cv* e, CContourClamp* newElement)
+	internal static int AddContourClamp(ContourClampArray* e, CContourClamp* newElement)
 	{
 		int i = *(int*)((int)e + 8);
 		if (i < 0)
 		{
 			AfxThrowInvalidArgException();
 		}
-		frg(e, i + 1, -1);
-		hog((CContourClamp*)(i * 352 + *(int*)((int)e + 4)), newElement);
+		ContourClampArray_SetSize(e, i + 1, -1);
+		CContourClamp_Assign((CContourClamp*)(i * 352 + *(int*)((int)e + 4)), newElement);
 		return i;
 	}
 
-	internal static void SetMagazinePlaceIdentAtGrow(dd* e, int nIndex, CMagazinePlaceIdent* newElement)
+	internal static void SetMagazinePlaceIdentAtGrow(MagazinePlaceIdentArray* e, int nIndex, CMagazinePlaceIdent* newElement)
 	{
 		if (nIndex < 0)
 		{
@@ -1250,13 +1251,13 @@ internal unsafe partial class ModulMachineDrateria
 		}
 		if (nIndex >= *(int*)((int)e + 8))
 		{
-			frh(e, nIndex + 1, -1);
+			MagazinePlaceIdentArray_SetSize(e, nIndex + 1, -1);
 		}
 		// Grows only when the index is past the end. Elements are 16 bytes apart.
-		iay((CMagazinePlaceIdent*)(nIndex * 16 + *(int*)((int)e + 4)), newElement);
+		CMagazinePlaceIdent_Assign((CMagazinePlaceIdent*)(nIndex * 16 + *(int*)((int)e + 4)), newElement);
 	}
 
-	internal static CDatenSpanneinheit* GetDatenSpanneinheitAt(jl* e, int nIndex)
+	internal static CDatenSpanneinheit* GetDatenSpanneinheitAt(DatenSpanneinheitArray* e, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((int)e + 8))
 		{

@@ -22,9 +22,9 @@ internal partial class Module1
 	{
 		// The field holds the IntPtr of a GCHandle. When it is null, this returns null instead of
 		// a handle.
-		if (Module1.ebz != null)
+		if (Module1.lockHandle != null)
 		{
-			IntPtr handlePointer = new IntPtr(Module1.ebz);
+			IntPtr handlePointer = new IntPtr(Module1.lockHandle);
 			return GCHandle.FromIntPtr(handlePointer);
 		}
 		return null;
@@ -34,9 +34,9 @@ internal partial class Module1
 	[SecurityCritical]
 	internal unsafe static void SetLockObject(object value)
 	{
-		// The stored handle field is cleared before the new object is passed on to hcf.
-		Module1.ebz = null;
-		Module1.hcf(value);
+		// The stored handle field is cleared before the new object is passed on to AllocLockHandle.
+		Module1.lockHandle = null;
+		Module1.AllocLockHandle(value);
 	}
 
 	[DebuggerStepThrough]
@@ -45,8 +45,8 @@ internal partial class Module1
 	internal static bool IsLockInitialized()
 	{
 		int initialized;
-		// The lock counts as initialized exactly when hcg returns a non-null object.
-		if (Module1.hcg() == null)
+		// The lock counts as initialized exactly when GetLockObject returns a non-null object.
+		if (Module1.GetLockObject() == null)
 		{
 			initialized = 0;
 		}
@@ -66,20 +66,20 @@ internal partial class Module1
 		if (!Module1.IsLockInitialized())
 		{
 			Module1.SetLockObject(new object());
-			Module1.eca = 0;
+			Module1.lockReferences = 0;
 		}
-		Module1.eca++;
+		Module1.lockReferences++;
 	}
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
 	internal static void ReleaseLockReference()
 	{
-		Module1.eca--;
-		// When the last reference is released, hch is called.
-		if (Module1.eca == 0)
+		Module1.lockReferences--;
+		// When the last reference is released, FreeLockHandle is called.
+		if (Module1.lockReferences == 0)
 		{
-			Module1.hch();
+			Module1.FreeLockHandle();
 		}
 	}
 
@@ -87,14 +87,14 @@ internal partial class Module1
 	[SecurityCritical]
 	internal static void EnterLock()
 	{
-		Monitor.Enter(Module1.hcg());
+		Monitor.Enter(Module1.GetLockObject());
 	}
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
 	internal static void ExitLock()
 	{
-		Monitor.Exit(Module1.hcg());
+		Monitor.Exit(Module1.GetLockObject());
 	}
 
 	[DebuggerStepThrough]
@@ -252,9 +252,9 @@ internal partial class Module1
 			// out equal, which marks the list as empty.
 			IntPtr block = Marshal.AllocHGlobal(128);
 			int* encoded = (int*)Module1.EncodePointer(block.ToPointer());
-			Module1.ebx = encoded;
-			Module1.eby = encoded;
-			Module1.ebw = 32U;
+			Module1.__onexitbegin_m = encoded;
+			Module1.__onexitend_m = encoded;
+			Module1.__exit_list_size_m = 32U;
 			result = 1;
 		}
 		return result;
@@ -322,8 +322,9 @@ internal partial class Module1
 		*(int*)((byte*)self + 8) = 0;
 		*(int*)((byte*)self + 4) = 0;
 		// The head, the count and the other fields are zeroed, and the block pointer at offset 20
-		// is handed to hod and then cleared, so the list reads as empty and holds no stale block.
-		Module1.hod(*(int*)((byte*)self + 20));
+		// is handed to CPlex_FreeDataChain and then cleared, so the list reads as empty and holds
+		// no stale block.
+		Module1.CPlex_FreeDataChain(*(int*)((byte*)self + 20));
 		*(int*)((byte*)self + 20) = 0;
 	}
 
@@ -335,8 +336,8 @@ internal partial class Module1
 			Module1.AfxThrowInvalidArgException();
 		}
 		// Bit 0 of the archive's mode word chooses the direction. When it is clear, elements are
-		// passed to hmb. When it is set, they are filled by hma, and the byte count it returns is
-		// checked.
+		// passed to CArchive_Write. When it is set, they are filled by CArchive_Read, and the byte
+		// count it returns is checked.
 		if ((*(int*)((byte*)ar + 24) & 1) == 0)
 		{
 			uint remaining = (uint)nCount;
@@ -358,7 +359,7 @@ internal partial class Module1
 						chunk = (int)remaining;
 					}
 					uint count = (uint)chunk;
-					Module1.hmb(ar, (void*)pElement, count * 4U);
+					Module1.CArchive_Write(ar, (void*)pElement, count * 4U);
 					remaining -= count;
 					pElement = (CVericut.SWEEPSTRUCT**)((byte*)pElement + count * 4U);
 				}
@@ -388,7 +389,7 @@ internal partial class Module1
 					// A short transfer stops the loop and raises an MFC archive exception with
 					// cause 3 (end of file), so a truncated stream never leaves the caller with
 					// silently missing elements.
-					if (Module1.hma(ar, (void*)pElement, bytes) != bytes)
+					if (Module1.CArchive_Read(ar, (void*)pElement, bytes) != bytes)
 					{
 						break;
 					}
@@ -417,7 +418,7 @@ internal partial class Module1
 		*(int*)((byte*)self + 16) = 0;
 		*(int*)((byte*)self + 8) = 0;
 		*(int*)((byte*)self + 4) = 0;
-		Module1.hod(*(int*)((byte*)self + 20));
+		Module1.CPlex_FreeDataChain(*(int*)((byte*)self + 20));
 		*(int*)((byte*)self + 20) = 0;
 	}
 
@@ -438,13 +439,13 @@ internal partial class Module1
 	{
 		// The transform goes through the coordinate system embedded 480 bytes into the twin
 		// system.
-		return Module1.hvf((CCoordinateSystem*)((byte*)self + 480), Vector, bIsPoint, pMainCoordinateSystem);
+		return Module1.CCoordinateSystem_Transform((CCoordinateSystem*)((byte*)self + 480), Vector, bIsPoint, pMainCoordinateSystem);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool TransformBackInTwinSystem(CTwinCoordinateSystem* self, CVektor* Vector, [MarshalAs(UnmanagedType.U1)] bool bIsPoint, CCoordinateSystem* pMainCoordinateSystem)
 	{
-		return Module1.hvg((CCoordinateSystem*)((byte*)self + 480), Vector, bIsPoint, pMainCoordinateSystem);
+		return Module1.CCoordinateSystem_TransformBack((CCoordinateSystem*)((byte*)self + 480), Vector, bIsPoint, pMainCoordinateSystem);
 	}
 
 	internal unsafe static uint GetStabKey(CStab* self)
@@ -481,16 +482,16 @@ internal partial class Module1
 	{
 	}
 
-	internal unsafe static void AppendFirstThreeLines(V25Funktionen* self, nj* list, ni* arr)
+	internal unsafe static void AppendFirstThreeLines(V25Funktionen* self, LineList* list, LineArray* arr)
 	{
 		// The list must hold at least three nodes, because the links are followed without null
 		// checks. A node's payload starts 8 bytes in, after its next link.
-		nj.CNode* first = (nj.CNode*)*(int*)((byte*)list + 4);
+		LineList.CNode* first = (LineList.CNode*)*(int*)((byte*)list + 4);
 		__POSITION* secondPosition = (__POSITION*)*(int*)first;
 		// Each append passes the current count as the index, so the three lines are added after
 		// the existing ones, in list order.
 		Module1.SetLineAtGrow(arr, *(int*)((byte*)arr + 8), (CGeoLineElement*)((byte*)first + 8));
-		nj.CNode* second = (nj.CNode*)secondPosition;
+		LineList.CNode* second = (LineList.CNode*)secondPosition;
 		__POSITION* thirdPosition = (__POSITION*)*(int*)secondPosition;
 		Module1.SetLineAtGrow(arr, *(int*)((byte*)arr + 8), (CGeoLineElement*)((byte*)second + 8));
 		Module1.SetLineAtGrow(arr, *(int*)((byte*)arr + 8), (CGeoLineElement*)((byte*)thirdPosition + 8));
@@ -498,7 +499,7 @@ internal partial class Module1
 
 	internal unsafe static void ReleaseSplash(CSplash* self)
 	{
-		Module1.hrb((CDialog*)self);
+		Module1.CDialog_Destruct((CDialog*)self);
 	}
 
 	internal unsafe static int GetDyCount(dy* self)
@@ -506,17 +507,17 @@ internal partial class Module1
 		return *(int*)((byte*)self + 8);
 	}
 
-	internal unsafe static int GetLineCount(ni* self)
+	internal unsafe static int GetLineCount(LineArray* self)
 	{
 		return *(int*)((byte*)self + 8);
 	}
 
-	internal unsafe static void RemoveAllLines(ni* self)
+	internal unsafe static void RemoveAllLines(LineArray* self)
 	{
-		Module1.hko(self, 0, -1);
+		Module1.LineArray_SetSize(self, 0, -1);
 	}
 
-	internal unsafe static CGeoLineElement* GetLineAt(ni* self, int nIndex)
+	internal unsafe static CGeoLineElement* GetLineAt(LineArray* self, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((byte*)self + 8))
 		{
@@ -529,14 +530,14 @@ internal partial class Module1
 		return null;
 	}
 
-	internal unsafe static int AddLine(ni* self, CGeoLineElement* newElement)
+	internal unsafe static int AddLine(LineArray* self, CGeoLineElement* newElement)
 	{
 		int index = *(int*)((byte*)self + 8);
 		Module1.SetLineAtGrow(self, index, newElement);
 		return index;
 	}
 
-	internal unsafe static CGeoLineElement* GetLineElementAt(ni* self, int nIndex)
+	internal unsafe static CGeoLineElement* GetLineElementAt(LineArray* self, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((byte*)self + 8))
 		{
@@ -546,50 +547,50 @@ internal partial class Module1
 		return null;
 	}
 
-	internal unsafe static void SerializeLineArray(ni* self, CArchive* ar)
+	internal unsafe static void SerializeLineArray(LineArray* self, CArchive* ar)
 	{
 		if ((*(int*)((byte*)ar + 24) & 1) == 0)
 		{
-			Module1.hmd(ar, (uint)(*(int*)((byte*)self + 8)));
+			Module1.CArchive_WriteCount(ar, (uint)(*(int*)((byte*)self + 8)));
 		}
 		else
 		{
 			// The element buffer is resized to the count read from the archive before the element
 			// pass. The data pointer at offset 4 is read only after that, because the resize may
 			// move it.
-			uint count = Module1.hmc(ar);
-			Module1.hko(self, (int)count, -1);
+			uint count = Module1.CArchive_ReadCount(ar);
+			Module1.LineArray_SetSize(self, (int)count, -1);
 		}
 		// The count is always transferred before the elements, and the element pass uses the count
 		// field as it stands after any resize.
 		Module1.SerializeLineElements(ar, (CGeoLineElement*)*(int*)((byte*)self + 4), *(int*)((byte*)self + 8));
 	}
 
-	internal unsafe static __POSITION* GetLineListHead(nj* self)
+	internal unsafe static __POSITION* GetLineListHead(LineList* self)
 	{
 		return (__POSITION*)*(int*)((byte*)self + 4);
 	}
 
-	internal unsafe static CGeoLineElement* GetNextLine(nj* self, __POSITION** rPosition)
+	internal unsafe static CGeoLineElement* GetNextLine(LineList* self, __POSITION** rPosition)
 	{
 		// The position moves to the next node, held in the node's first field, and becomes null
 		// after the last node. The line returned is the one at the old position.
-		nj.CNode* node = (nj.CNode*)*(int*)rPosition;
+		LineList.CNode* node = (LineList.CNode*)*(int*)rPosition;
 		*(int*)rPosition = *(int*)node;
 		return (CGeoLineElement*)((byte*)node + 8);
 	}
 
-	internal unsafe static int GetFaceCount(nk* self)
+	internal unsafe static int GetFaceCount(FaceArray* self)
 	{
 		return *(int*)((byte*)self + 8);
 	}
 
-	internal unsafe static void RemoveAllFaces(nk* self)
+	internal unsafe static void RemoveAllFaces(FaceArray* self)
 	{
-		Module1.hkv(self, 0, -1);
+		Module1.FaceArray_SetSize(self, 0, -1);
 	}
 
-	internal unsafe static CFlaeche* GetFaceAt(nk* self, int nIndex)
+	internal unsafe static CFlaeche* GetFaceAt(FaceArray* self, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((byte*)self + 8))
 		{
@@ -600,31 +601,31 @@ internal partial class Module1
 		return null;
 	}
 
-	internal unsafe static void SerializeFaceArray(nk* self, CArchive* ar)
+	internal unsafe static void SerializeFaceArray(FaceArray* self, CArchive* ar)
 	{
 		if ((*(int*)((byte*)ar + 24) & 1) == 0)
 		{
-			Module1.hmd(ar, (uint)(*(int*)((byte*)self + 8)));
+			Module1.CArchive_WriteCount(ar, (uint)(*(int*)((byte*)self + 8)));
 		}
 		else
 		{
-			uint count = Module1.hmc(ar);
-			Module1.hkv(self, (int)count, -1);
+			uint count = Module1.CArchive_ReadCount(ar);
+			Module1.FaceArray_SetSize(self, (int)count, -1);
 		}
 		Module1.SerializeFaceElements(ar, (CFlaeche*)*(int*)((byte*)self + 4), *(int*)((byte*)self + 8));
 	}
 
-	internal unsafe static int GetBarCount(nl* self)
+	internal unsafe static int GetBarCount(BarArray* self)
 	{
 		return *(int*)((byte*)self + 8);
 	}
 
-	internal unsafe static void RemoveAllBars(nl* self)
+	internal unsafe static void RemoveAllBars(BarArray* self)
 	{
-		Module1.hkx(self, 0, -1);
+		Module1.BarArray_SetSize(self, 0, -1);
 	}
 
-	internal unsafe static CXmlBarElement** GetBarAt(nl* self, int nIndex)
+	internal unsafe static CXmlBarElement** GetBarAt(BarArray* self, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((byte*)self + 8))
 		{
@@ -635,16 +636,16 @@ internal partial class Module1
 		return null;
 	}
 
-	internal unsafe static void SerializeBarArray(nl* self, CArchive* ar)
+	internal unsafe static void SerializeBarArray(BarArray* self, CArchive* ar)
 	{
 		if ((*(int*)((byte*)ar + 24) & 1) == 0)
 		{
-			Module1.hmd(ar, (uint)(*(int*)((byte*)self + 8)));
+			Module1.CArchive_WriteCount(ar, (uint)(*(int*)((byte*)self + 8)));
 		}
 		else
 		{
-			uint count = Module1.hmc(ar);
-			Module1.hkx(self, (int)count, -1);
+			uint count = Module1.CArchive_ReadCount(ar);
+			Module1.BarArray_SetSize(self, (int)count, -1);
 		}
 		Module1.SerializeBarElements(ar, (CXmlBarElement**)*(int*)((byte*)self + 4), *(int*)((byte*)self + 8));
 	}
@@ -655,26 +656,26 @@ internal partial class Module1
 		return *(int*)((byte*)self + 12);
 	}
 
-	internal unsafe static void SerializeMacroArray(nn* self, CArchive* ar)
+	internal unsafe static void SerializeMacroArray(MacroArray* self, CArchive* ar)
 	{
 		if ((*(int*)((byte*)ar + 24) & 1) == 0)
 		{
-			Module1.hmd(ar, (uint)(*(int*)((byte*)self + 8)));
+			Module1.CArchive_WriteCount(ar, (uint)(*(int*)((byte*)self + 8)));
 		}
 		else
 		{
-			uint count = Module1.hmc(ar);
-			Module1.hlc(self, (int)count, -1);
+			uint count = Module1.CArchive_ReadCount(ar);
+			Module1.MacroArray_SetSize(self, (int)count, -1);
 		}
 		Module1.SerializeMacroElements(ar, (CXml_McNew_Macro**)*(int*)((byte*)self + 4), *(int*)((byte*)self + 8));
 	}
 
-	internal unsafe static int GetBasicArrayCount(np* self)
+	internal unsafe static int GetBasicArrayCount(BasicArrayList* self)
 	{
 		return *(int*)((byte*)self + 8);
 	}
 
-	internal unsafe static CNewBasicElement_pArray** GetBasicArrayAt(np* self, int nIndex)
+	internal unsafe static CNewBasicElement_pArray** GetBasicArrayAt(BasicArrayList* self, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((byte*)self + 8))
 		{
@@ -684,55 +685,55 @@ internal partial class Module1
 		return null;
 	}
 
-	internal unsafe static void SerializeBasicArrayList(np* self, CArchive* ar)
+	internal unsafe static void SerializeBasicArrayList(BasicArrayList* self, CArchive* ar)
 	{
 		if ((*(int*)((byte*)ar + 24) & 1) == 0)
 		{
-			Module1.hmd(ar, (uint)(*(int*)((byte*)self + 8)));
+			Module1.CArchive_WriteCount(ar, (uint)(*(int*)((byte*)self + 8)));
 		}
 		else
 		{
-			uint count = Module1.hmc(ar);
-			Module1.hhv(self, (int)count, -1);
+			uint count = Module1.CArchive_ReadCount(ar);
+			Module1.BasicArrayList_SetSize(self, (int)count, -1);
 		}
-		Module1.hld(ar, (CNewBasicElement_pArray**)*(int*)((byte*)self + 4), *(int*)((byte*)self + 8));
+		Module1.BasicArrayList_SerializeElements(ar, (CNewBasicElement_pArray**)*(int*)((byte*)self + 4), *(int*)((byte*)self + 8));
 	}
 
-	internal unsafe static int GetLineListCount(nq* self)
+	internal unsafe static int GetLineListCount(LineListArray* self)
 	{
 		return *(int*)((byte*)self + 8);
 	}
 
-	internal unsafe static nj** GetLineListAt(nq* self, int nIndex)
+	internal unsafe static LineList** GetLineListAt(LineListArray* self, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((byte*)self + 8))
 		{
-			return (nj**)(nIndex * 4 + *(int*)((byte*)self + 4));
+			return (LineList**)(nIndex * 4 + *(int*)((byte*)self + 4));
 		}
 		Module1.AfxThrowInvalidArgException();
 		return null;
 	}
 
-	internal unsafe static void SerializeLineListArray(nq* self, CArchive* ar)
+	internal unsafe static void SerializeLineListArray(LineListArray* self, CArchive* ar)
 	{
 		if ((*(int*)((byte*)ar + 24) & 1) == 0)
 		{
-			Module1.hmd(ar, (uint)(*(int*)((byte*)self + 8)));
+			Module1.CArchive_WriteCount(ar, (uint)(*(int*)((byte*)self + 8)));
 		}
 		else
 		{
-			uint count = Module1.hmc(ar);
-			Module1.hle(self, (int)count, -1);
+			uint count = Module1.CArchive_ReadCount(ar);
+			Module1.LineListArray_SetSize(self, (int)count, -1);
 		}
-		Module1.hlf(ar, (nj**)*(int*)((byte*)self + 4), *(int*)((byte*)self + 8));
+		Module1.LineListArray_SerializeElements(ar, (LineList**)*(int*)((byte*)self + 4), *(int*)((byte*)self + 8));
 	}
 
-	internal unsafe static int GetBasicElementCount(nr* self)
+	internal unsafe static int GetBasicElementCount(BasicElementArray* self)
 	{
 		return *(int*)((byte*)self + 8);
 	}
 
-	internal unsafe static CNewBasicElement** GetBasicElementAt(nr* self, int nIndex)
+	internal unsafe static CNewBasicElement** GetBasicElementAt(BasicElementArray* self, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((byte*)self + 8))
 		{
@@ -742,7 +743,7 @@ internal partial class Module1
 		return null;
 	}
 
-	internal unsafe static CNewBasicElement** GetBasicElementRefAt(nr* self, int nIndex)
+	internal unsafe static CNewBasicElement** GetBasicElementRefAt(BasicElementArray* self, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((byte*)self + 8))
 		{
@@ -752,18 +753,18 @@ internal partial class Module1
 		return null;
 	}
 
-	internal unsafe static void SerializeBasicElementArray(nr* self, CArchive* ar)
+	internal unsafe static void SerializeBasicElementArray(BasicElementArray* self, CArchive* ar)
 	{
 		if ((*(int*)((byte*)ar + 24) & 1) == 0)
 		{
-			Module1.hmd(ar, (uint)(*(int*)((byte*)self + 8)));
+			Module1.CArchive_WriteCount(ar, (uint)(*(int*)((byte*)self + 8)));
 		}
 		else
 		{
-			uint count = Module1.hmc(ar);
-			Module1.hlg(self, (int)count, -1);
+			uint count = Module1.CArchive_ReadCount(ar);
+			Module1.BasicElementArray_SetSize(self, (int)count, -1);
 		}
-		Module1.hlh(ar, (CNewBasicElement**)*(int*)((byte*)self + 4), *(int*)((byte*)self + 8));
+		Module1.BasicElementArray_SerializeElements(ar, (CNewBasicElement**)*(int*)((byte*)self + 4), *(int*)((byte*)self + 8));
 	}
 
 	internal unsafe static int GetVectorCount(ns* self)
@@ -797,56 +798,56 @@ internal partial class Module1
 		return null;
 	}
 
-	internal unsafe static int GetIntListCount(nt* self)
+	internal unsafe static int GetIntListCount(IntListArray* self)
 	{
 		return *(int*)((byte*)self + 8);
 	}
 
-	internal unsafe static void RemoveAllIntLists(nt* self)
+	internal unsafe static void RemoveAllIntLists(IntListArray* self)
 	{
-		Module1.hlj(self, 0, -1);
+		Module1.IntListArray_SetSize(self, 0, -1);
 	}
 
-	internal unsafe static nu** GetIntListAt(nt* self, int nIndex)
+	internal unsafe static IntList** GetIntListAt(IntListArray* self, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((byte*)self + 8))
 		{
-			return (nu**)(nIndex * 4 + *(int*)((byte*)self + 4));
+			return (IntList**)(nIndex * 4 + *(int*)((byte*)self + 4));
 		}
 		Module1.AfxThrowInvalidArgException();
 		return null;
 	}
 
-	internal unsafe static nu** GetIntListRefAt(nt* self, int nIndex)
+	internal unsafe static IntList** GetIntListRefAt(IntListArray* self, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((byte*)self + 8))
 		{
-			return (nu**)(nIndex * 4 + *(int*)((byte*)self + 4));
+			return (IntList**)(nIndex * 4 + *(int*)((byte*)self + 4));
 		}
 		Module1.AfxThrowInvalidArgException();
 		return null;
 	}
 
-	internal unsafe static void SerializeIntListArray(nt* self, CArchive* ar)
+	internal unsafe static void SerializeIntListArray(IntListArray* self, CArchive* ar)
 	{
 		if ((*(int*)((byte*)ar + 24) & 1) == 0)
 		{
-			Module1.hmd(ar, (uint)(*(int*)((byte*)self + 8)));
+			Module1.CArchive_WriteCount(ar, (uint)(*(int*)((byte*)self + 8)));
 		}
 		else
 		{
-			uint count = Module1.hmc(ar);
-			Module1.hlj(self, (int)count, -1);
+			uint count = Module1.CArchive_ReadCount(ar);
+			Module1.IntListArray_SetSize(self, (int)count, -1);
 		}
-		Module1.hlk(ar, (nu**)*(int*)((byte*)self + 4), *(int*)((byte*)self + 8));
+		Module1.IntListArray_SerializeElements(ar, (IntList**)*(int*)((byte*)self + 4), *(int*)((byte*)self + 8));
 	}
 
-	internal unsafe static int GetIntListItemCount(nu* self)
+	internal unsafe static int GetIntListItemCount(IntList* self)
 	{
 		return *(int*)((byte*)self + 12);
 	}
 
-	internal unsafe static int* GetIntListHeadValue(nu* self)
+	internal unsafe static int* GetIntListHeadValue(IntList* self)
 	{
 		uint head = (uint)(*(int*)((byte*)self + 4));
 		// An empty list, one with a null head, throws. Otherwise the value stored 8 bytes into the
@@ -858,19 +859,19 @@ internal partial class Module1
 		return (int*)(head + 8U);
 	}
 
-	internal unsafe static __POSITION* FindInIntList(nu* self, int* searchValue, __POSITION* startAfter)
+	internal unsafe static __POSITION* FindInIntList(IntList* self, int* searchValue, __POSITION* startAfter)
 	{
-		nu.CNode* node;
+		IntList.CNode* node;
 		// A null start position searches from the head. Otherwise the search begins at the node
 		// after startAfter, so repeated calls can find later matches. When nothing matches, null
 		// is returned.
 		if (startAfter == null)
 		{
-			node = (nu.CNode*)*(int*)((byte*)self + 4);
+			node = (IntList.CNode*)*(int*)((byte*)self + 4);
 		}
 		else
 		{
-			node = (nu.CNode*)*(int*)startAfter;
+			node = (IntList.CNode*)*(int*)startAfter;
 		}
 		while (node != null)
 		{
@@ -884,7 +885,7 @@ internal partial class Module1
 			{
 				return (__POSITION*)node;
 			}
-			node = (nu.CNode*)*(int*)node;
+			node = (IntList.CNode*)*(int*)node;
 		}
 		return null;
 	}
@@ -908,14 +909,14 @@ internal partial class Module1
 	{
 		if ((*(int*)((byte*)ar + 24) & 1) == 0)
 		{
-			Module1.hmd(ar, (uint)(*(int*)((byte*)self + 8)));
+			Module1.CArchive_WriteCount(ar, (uint)(*(int*)((byte*)self + 8)));
 		}
 		else
 		{
-			uint count = Module1.hmc(ar);
+			uint count = Module1.CArchive_ReadCount(ar);
 			Module1.hln(self, (int)count, -1);
 		}
-		Module1.etn(ar, (int*)*(int*)((byte*)self + 4), *(int*)((byte*)self + 8));
+		Module1.IntArray_SerializeElements(ar, (int*)*(int*)((byte*)self + 4), *(int*)((byte*)self + 8));
 	}
 
 	internal unsafe static void ClearNwList(nw* self)
@@ -924,7 +925,7 @@ internal partial class Module1
 		*(int*)((byte*)self + 16) = 0;
 		*(int*)((byte*)self + 8) = 0;
 		*(int*)((byte*)self + 4) = 0;
-		Module1.hod(*(int*)((byte*)self + 20));
+		Module1.CPlex_FreeDataChain(*(int*)((byte*)self + 20));
 		*(int*)((byte*)self + 20) = 0;
 	}
 
@@ -934,11 +935,11 @@ internal partial class Module1
 		*(int*)((byte*)self + 16) = 0;
 		*(int*)((byte*)self + 8) = 0;
 		*(int*)((byte*)self + 4) = 0;
-		Module1.hod(*(int*)((byte*)self + 20));
+		Module1.CPlex_FreeDataChain(*(int*)((byte*)self + 20));
 		*(int*)((byte*)self + 20) = 0;
 	}
 
-	internal unsafe static CGeoLineElement* GetLineRefAt(ni* self, int nIndex)
+	internal unsafe static CGeoLineElement* GetLineRefAt(LineArray* self, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((byte*)self + 8))
 		{
@@ -948,7 +949,7 @@ internal partial class Module1
 		return null;
 	}
 
-	internal unsafe static void SetLineAtGrow(ni* self, int nIndex, CGeoLineElement* newElement)
+	internal unsafe static void SetLineAtGrow(LineArray* self, int nIndex, CGeoLineElement* newElement)
 	{
 		if (nIndex < 0)
 		{
@@ -958,12 +959,12 @@ internal partial class Module1
 		// append by passing the current count. A negative index throws.
 		if (nIndex >= *(int*)((byte*)self + 8))
 		{
-			Module1.hko(self, nIndex + 1, -1);
+			Module1.LineArray_SetSize(self, nIndex + 1, -1);
 		}
 		// Each line element is 208 bytes, copied as two 104-byte CCamVector halves.
 		CGeoLineElement* target = (CGeoLineElement*)(nIndex * 208 + *(int*)((byte*)self + 4));
-		Module1.hpl((CCamVector*)target, (CCamVector*)newElement);
-		Module1.hpl((CCamVector*)((byte*)target + 104), (CCamVector*)((byte*)newElement + 104));
+		Module1.CCamVector_Assign((CCamVector*)target, (CCamVector*)newElement);
+		Module1.CCamVector_Assign((CCamVector*)((byte*)target + 104), (CCamVector*)((byte*)newElement + 104));
 	}
 
 	internal unsafe static void SerializeLineElements(CArchive* ar, CGeoLineElement* pElements, int nCount)
@@ -993,7 +994,7 @@ internal partial class Module1
 					}
 					uint count = (uint)chunk;
 					uint bytes = count * 208U;
-					Module1.hmb(ar, (void*)pElement, bytes);
+					Module1.CArchive_Write(ar, (void*)pElement, bytes);
 					remaining -= count;
 					pElement = (CGeoLineElement*)((byte*)pElement + bytes);
 				}
@@ -1020,7 +1021,7 @@ internal partial class Module1
 					}
 					uint count = (uint)chunk;
 					uint bytes = count * 208U;
-					if (Module1.hma(ar, (void*)pElement, bytes) != bytes)
+					if (Module1.CArchive_Read(ar, (void*)pElement, bytes) != bytes)
 					{
 						break;
 					}
@@ -1064,7 +1065,7 @@ internal partial class Module1
 					}
 					uint count = (uint)chunk;
 					uint bytes = count * 200U;
-					Module1.hmb(ar, (void*)pElement, bytes);
+					Module1.CArchive_Write(ar, (void*)pElement, bytes);
 					remaining -= count;
 					pElement = (CFlaeche*)((byte*)pElement + bytes);
 				}
@@ -1091,7 +1092,7 @@ internal partial class Module1
 					}
 					uint count = (uint)chunk;
 					uint bytes = count * 200U;
-					if (Module1.hma(ar, (void*)pElement, bytes) != bytes)
+					if (Module1.CArchive_Read(ar, (void*)pElement, bytes) != bytes)
 					{
 						break;
 					}
@@ -1132,7 +1133,7 @@ internal partial class Module1
 						chunk = (int)remaining;
 					}
 					uint count = (uint)chunk;
-					Module1.hmb(ar, (void*)pElement, count * 4U);
+					Module1.CArchive_Write(ar, (void*)pElement, count * 4U);
 					remaining -= count;
 					pElement = (CXmlBarElement**)((byte*)pElement + count * 4U);
 				}
@@ -1159,7 +1160,7 @@ internal partial class Module1
 					}
 					uint count = (uint)chunk;
 					uint bytes = count * 4U;
-					if (Module1.hma(ar, (void*)pElement, bytes) != bytes)
+					if (Module1.CArchive_Read(ar, (void*)pElement, bytes) != bytes)
 					{
 						break;
 					}
@@ -1182,7 +1183,7 @@ internal partial class Module1
 		*(int*)((byte*)self + 16) = 0;
 		*(int*)((byte*)self + 8) = 0;
 		*(int*)((byte*)self + 4) = 0;
-		Module1.hod(*(int*)((byte*)self + 20));
+		Module1.CPlex_FreeDataChain(*(int*)((byte*)self + 20));
 		*(int*)((byte*)self + 20) = 0;
 	}
 
@@ -1210,7 +1211,7 @@ internal partial class Module1
 						chunk = (int)remaining;
 					}
 					uint count = (uint)chunk;
-					Module1.hmb(ar, (void*)pElement, count * 4U);
+					Module1.CArchive_Write(ar, (void*)pElement, count * 4U);
 					remaining -= count;
 					pElement = (CXml_McNew_Macro**)((byte*)pElement + count * 4U);
 				}
@@ -1237,7 +1238,7 @@ internal partial class Module1
 					}
 					uint count = (uint)chunk;
 					uint bytes = count * 4U;
-					if (Module1.hma(ar, (void*)pElement, bytes) != bytes)
+					if (Module1.CArchive_Read(ar, (void*)pElement, bytes) != bytes)
 					{
 						break;
 					}

@@ -1,7 +1,7 @@
 internal partial class Module1 {
-    internal static unsafe void delete(void* A_0, void* A_1) {
+    internal static unsafe void delete(void* p, void* place) {
     }
-    internal static void ejj(System.Int32 hr) {
+    internal static void AtlThrow(int hr) {
         // E_OUTOFMEMORY is mapped to the MFC memory exception, so callers can catch it as
         // CMemoryException. Every other failing HRESULT is raised as an OLE exception.
         if (hr == unchecked((System.Int32)0x8007000Eu)) {
@@ -9,7 +9,7 @@ internal partial class Module1 {
         }
         AfxThrowOleException(hr);
     }
-    internal static unsafe CObject** ejm(CObArray* e, System.Int32 nIndex) {
+    internal static unsafe CObject** CObArray_ElementAt(CObArray* e, int nIndex) {
         // Elements are 4-byte pointers. Any index outside 0..size-1 throws instead of returning a
         // pointer.
         if ((nIndex >= 0) && (nIndex < *(int*)((uint)e + 8)))
@@ -17,30 +17,30 @@ internal partial class Module1 {
         AfxThrowInvalidArgException();
         return null;
     }
-    internal static unsafe void ejn(CObject* e) {
+    internal static unsafe void CObject_Destruct(CObject* e) {
     }
-    internal static unsafe void ejo(void* p) {
+    internal static unsafe void DeleteBlock(void* p) {
         delete(p);
     }
-    internal static unsafe void* ejp(System.UInt32 nSize) {
+    internal static unsafe void* NewBlock(uint nSize) {
         return @new(nSize);
     }
-    internal static unsafe void ejq() {
-        _atexit_m((delegate*<void>)&ejr);
+    internal static unsafe void RegisterDynamicAtexitDestructor() {
+        _atexit_m((delegate*<void>)&DynamicAtexitDestructor);
     }
-    internal static unsafe void ekc(_variant_t* e) {
+    internal static unsafe void _variant_t_Destruct(_variant_t* e) {
         VariantClear((tagVARIANT*)e);
     }
-    internal static unsafe void ekg(CVektorArray* e) {
-        eri((ck*)e);
+    internal static unsafe void CVektorArray_Destruct(CVektorArray* e) {
+        VektorArray_Destruct((VektorArray*)e);
     }
-    internal static unsafe void eki(CKollQaderArray* e) {
-        erk((cm*)e);
+    internal static unsafe void CKollQaderArray_Destruct(CKollQaderArray* e) {
+        KollQaderArray_Destruct((KollQaderArray*)e);
     }
     internal static unsafe void eko(av* e) {
-        hnu((CObArray*)e);
+        CObArray_Destruct((CObArray*)e);
     }
-    internal static unsafe CStoerkonturVariable* ekr(CStoerkonturVariable* e, CStoerkonturVariable* StoerkonturVariable) {
+    internal static unsafe CStoerkonturVariable* CStoerkonturVariable_Assign(CStoerkonturVariable* e, CStoerkonturVariable* StoerkonturVariable) {
         System.Int32 hr;
         CStringT_Assign((ATL.CStringT*)((uint)e + 4), (ATL.CStringT*)((uint)StoerkonturVariable + 4));
         // A failing VariantCopy is raised as a COM error after the string has already been
@@ -51,50 +51,50 @@ internal partial class Module1 {
         }
         return e;
     }
-    internal static unsafe void ekw(CToolPlaceArray* e) {
-        erm((cq*)e);
+    internal static unsafe void CToolPlaceArray_Destruct(CToolPlaceArray* e) {
+        ToolPlaceArray_Destruct((ToolPlaceArray*)e);
     }
-    internal static unsafe void eky(CTringleArray* e) {
-        ern((cr*)e);
+    internal static unsafe void CTringleArray_Destruct(CTringleArray* e) {
+        TringleArray_Destruct((TringleArray*)e);
     }
-    internal static unsafe void ela(CToolPlace* e) {
+    internal static unsafe void CToolPlace_Destruct(CToolPlace* e) {
     }
-    internal static unsafe void eld(CVectorArrayWithType* e) {
-        eri((ck*)e);
+    internal static unsafe void CVectorArrayWithType_Destruct(CVectorArrayWithType* e) {
+        VektorArray_Destruct((VektorArray*)e);
     }
-    internal static unsafe void elw(CMagazinePlaceMainDataArray* e) {
-        err((cw*)e);
+    internal static unsafe void CMagazinePlaceMainDataArray_Destruct(CMagazinePlaceMainDataArray* e) {
+        MagazinePlaceMainDataArray_Destruct((MagazinePlaceMainDataArray*)e);
     }
     internal static unsafe void ema(ay* e) {
-        hnu((CObArray*)e);
+        CObArray_Destruct((CObArray*)e);
     }
     internal static unsafe void emd(az* e) {
-        hnu((CObArray*)e);
+        CObArray_Destruct((CObArray*)e);
     }
-    internal static unsafe CClampPositionArray* emf(CClampPositionArray* e, CClampPositionArray* rClampPositionArray) {
-        erv((db*)e, (db*)rClampPositionArray);
+    internal static unsafe CClampPositionArray* CClampPositionArray_Assign(CClampPositionArray* e, CClampPositionArray* rClampPositionArray) {
+        DoubleArray_Copy((DoubleArray*)e, (DoubleArray*)rClampPositionArray);
         return e;
     }
-    internal static unsafe void emh(CClampPositionArray* e) {
-        erw((db*)e);
+    internal static unsafe void CClampPositionArray_Destruct(CClampPositionArray* e) {
+        DoubleArray_Destruct((DoubleArray*)e);
     }
-    internal static unsafe void emj(CProfileDataDrateria* e) {
-        hpt((CProfilDaten*)e);
+    internal static unsafe void CProfileDataDrateria_Destruct(CProfileDataDrateria* e) {
+        CProfilDaten_Destruct((CProfilDaten*)e);
     }
-    internal static unsafe void emm(PROFIL_KENNDATEN_MACHINING_CENTER* e) {
+    internal static unsafe void PROFIL_KENNDATEN_MACHINING_CENTER_Destruct(PROFIL_KENNDATEN_MACHINING_CENTER* e) {
     }
-    internal static unsafe void emp(CProfileDataPbs* e) {
-        hpt((CProfilDaten*)e);
+    internal static unsafe void CProfileDataPbs_Destruct(CProfileDataPbs* e) {
+        CProfilDaten_Destruct((CProfilDaten*)e);
     }
-    internal static unsafe void emr(CProfileDataPbz* e) {
-        hpt((CProfilDaten*)e);
+    internal static unsafe void CProfileDataPbz_Destruct(CProfileDataPbz* e) {
+        CProfilDaten_Destruct((CProfilDaten*)e);
     }
-    internal static unsafe void emt(CProfileDataAF500* e) {
-        hpt((CProfilDaten*)e);
+    internal static unsafe void CProfileDataAF500_Destruct(CProfileDataAF500* e) {
+        CProfilDaten_Destruct((CProfilDaten*)e);
     }
-    internal static unsafe void emv(PROFIL_KENNDATEN_AS100* e) {
+    internal static unsafe void PROFIL_KENNDATEN_AS100_Destruct(PROFIL_KENNDATEN_AS100* e) {
     }
-    internal static unsafe CCamArticle* ent(CCamArticle* e, CCamArticle* CamArticle) {
+    internal static unsafe CCamArticle* CCamArticle_Assign(CCamArticle* e, CCamArticle* CamArticle) {
         CStringT_Assign((ATL.CStringT*)((uint)e + 4), (ATL.CStringT*)((uint)CamArticle + 4));
         CStringT_Assign((ATL.CStringT*)((uint)e + 8), (ATL.CStringT*)((uint)CamArticle + 8));
         CStringT_Assign((ATL.CStringT*)((uint)e + 12), (ATL.CStringT*)((uint)CamArticle + 12));
@@ -103,71 +103,71 @@ internal partial class Module1 {
         *(double*)((uint)e + 32) = *(double*)((uint)CamArticle + 32);
         return e;
     }
-    internal static unsafe void enz(CCamElementPointer* e) {
+    internal static unsafe void CCamElementPointer_Destruct(CCamElementPointer* e) {
     }
-    internal static unsafe void eoc(CCoordinateSystemIdentifer* e) {
+    internal static unsafe void CCoordinateSystemIdentifer_Destruct(CCoordinateSystemIdentifer* e) {
         CStringT_Destroy((ATL.CStringT*)((uint)e + 8));
     }
-    internal static unsafe CPresetting* eon(CPresetting* e, CPresetting* Presetting) {
-        dl* srcClamps = (dl*)((uint)Presetting + 4);
-        dl* dstClamps = (dl*)((uint)e + 4);
+    internal static unsafe CPresetting* CPresetting_Assign(CPresetting* e, CPresetting* Presetting) {
+        ClampPresettingArray* srcClamps = (ClampPresettingArray*)((uint)Presetting + 4);
+        ClampPresettingArray* dstClamps = (ClampPresettingArray*)((uint)e + 4);
         // The self-assignment guard matters because SetSize on the destination would otherwise
         // reshape the source before it is copied. Growth -1 keeps the current grow-by.
         if (dstClamps != srcClamps) {
-            ets(dstClamps, *(int*)((uint)srcClamps + 8), -1);
+            ClampPresettingArray_SetSize(dstClamps, *(int*)((uint)srcClamps + 8), -1);
             // For each 16-byte clamp entry, only the double at offset 8 is copied.
-            ett((CClampPresetting*)*(int*)((uint)dstClamps + 4), (CClampPresetting*)*(int*)((uint)srcClamps + 4), *(int*)((uint)srcClamps + 8));
+            ClampPresettingArray_CopyElements((CClampPresetting*)*(int*)((uint)dstClamps + 4), (CClampPresetting*)*(int*)((uint)srcClamps + 4), *(int*)((uint)srcClamps + 8));
         }
-        dm* srcMachinings = (dm*)((uint)Presetting + 24);
-        dm* dstMachinings = (dm*)((uint)e + 24);
+        MachiningArray* srcMachinings = (MachiningArray*)((uint)Presetting + 24);
+        MachiningArray* dstMachinings = (MachiningArray*)((uint)e + 24);
         if (dstMachinings != srcMachinings) {
-            etu(dstMachinings, *(int*)((uint)srcMachinings + 8), -1);
-            // Machining settings are 96 bytes each and are copied one by one with hms rather than
-            // as raw bytes.
-            etv((CMachiningSetting*)*(int*)((uint)dstMachinings + 4), (CMachiningSetting*)*(int*)((uint)srcMachinings + 4), *(int*)((uint)srcMachinings + 8));
+            MachiningArray_SetSize(dstMachinings, *(int*)((uint)srcMachinings + 8), -1);
+            // Machining settings are 96 bytes each and are copied one by one with
+            // CMachiningSetting_Assign rather than as raw bytes.
+            MachiningArray_CopyElements((CMachiningSetting*)*(int*)((uint)dstMachinings + 4), (CMachiningSetting*)*(int*)((uint)srcMachinings + 4), *(int*)((uint)srcMachinings + 8));
         }
-        ck* srcVectors = (ck*)((uint)Presetting + 44);
-        ck* dstVectors = (ck*)((uint)e + 44);
+        VektorArray* srcVectors = (VektorArray*)((uint)Presetting + 44);
+        VektorArray* dstVectors = (VektorArray*)((uint)e + 44);
         if (dstVectors != srcVectors) {
-            eti(dstVectors, *(int*)((uint)srcVectors + 8), -1);
-            etj((CVektor*)*(int*)((uint)dstVectors + 4), (CVektor*)*(int*)((uint)srcVectors + 4), *(int*)((uint)srcVectors + 8));
+            VektorArray_SetSize(dstVectors, *(int*)((uint)srcVectors + 8), -1);
+            VektorArray_CopyElements((CVektor*)*(int*)((uint)dstVectors + 4), (CVektor*)*(int*)((uint)srcVectors + 4), *(int*)((uint)srcVectors + 8));
         }
         return e;
     }
-    internal static unsafe void eop(CClampPresetting_Array* e) {
-        esb((dl*)e);
+    internal static unsafe void CClampPresetting_Array_Destruct(CClampPresetting_Array* e) {
+        ClampPresettingArray_Destruct((ClampPresettingArray*)e);
     }
-    internal static unsafe void eoq(CMachining_Array* e) {
-        esc((dm*)e);
+    internal static unsafe void CMachining_Array_Destruct(CMachining_Array* e) {
+        MachiningArray_Destruct((MachiningArray*)e);
     }
-    internal static unsafe void eoy(CCurve* e) {
+    internal static unsafe void CCurve_Destruct(CCurve* e) {
         esf((dr*)e);
     }
-    internal static unsafe CGeoArcElement* epj(CGeoArcElement* e, CGeoArcElement* GeoArcElement) {
-        hpl((CCamVector*)e, (CCamVector*)GeoArcElement);
-        hpl((CCamVector*)((uint)e + 104), (CCamVector*)((uint)GeoArcElement + 104));
-        hpl((CCamVector*)((uint)e + 208), (CCamVector*)((uint)GeoArcElement + 208));
+    internal static unsafe CGeoArcElement* CGeoArcElement_Assign(CGeoArcElement* e, CGeoArcElement* GeoArcElement) {
+        CCamVector_Assign((CCamVector*)e, (CCamVector*)GeoArcElement);
+        CCamVector_Assign((CCamVector*)((uint)e + 104), (CCamVector*)((uint)GeoArcElement + 104));
+        CCamVector_Assign((CCamVector*)((uint)e + 208), (CCamVector*)((uint)GeoArcElement + 208));
         return e;
     }
-    internal static unsafe CGeoLineElement* epm(CGeoLineElement* e, CGeoLineElement* GeoLineElement) {
-        hpl((CCamVector*)e, (CCamVector*)GeoLineElement);
-        hpl((CCamVector*)((uint)e + 104), (CCamVector*)((uint)GeoLineElement + 104));
+    internal static unsafe CGeoLineElement* CGeoLineElement_Assign(CGeoLineElement* e, CGeoLineElement* GeoLineElement) {
+        CCamVector_Assign((CCamVector*)e, (CCamVector*)GeoLineElement);
+        CCamVector_Assign((CCamVector*)((uint)e + 104), (CCamVector*)((uint)GeoLineElement + 104));
         return e;
     }
-    internal static unsafe CGeoCurveElement* epo(CGeoCurveElement* e, CGeoCurveElement* GeoCurveElement) {
+    internal static unsafe CGeoCurveElement* CGeoCurveElement_Assign(CGeoCurveElement* e, CGeoCurveElement* GeoCurveElement) {
         // The type tag is copied first and then selects the payload. Tag 1 copies the arc at +16,
         // tag 2 copies the line at +328, and any other tag copies only the tag.
         switch (*(int*)((uint)e + 8) = *(int*)((uint)GeoCurveElement + 8)) {
         case 1:
-            epj((CGeoArcElement*)((uint)e + 16), (CGeoArcElement*)((uint)GeoCurveElement + 16));
+            CGeoArcElement_Assign((CGeoArcElement*)((uint)e + 16), (CGeoArcElement*)((uint)GeoCurveElement + 16));
             break;
         case 2:
-            epm((CGeoLineElement*)((uint)e + 328), (CGeoLineElement*)((uint)GeoCurveElement + 328));
+            CGeoLineElement_Assign((CGeoLineElement*)((uint)e + 328), (CGeoLineElement*)((uint)GeoCurveElement + 328));
             break;
         }
         return e;
     }
-    internal static unsafe COldMacroData* epu(COldMacroData* e, COldMacroData* OldMacroData) {
+    internal static unsafe COldMacroData* COldMacroData_Assign(COldMacroData* e, COldMacroData* OldMacroData) {
         CStringT_Assign((ATL.CStringT*)e, (ATL.CStringT*)OldMacroData);
         CStringT_Assign((ATL.CStringT*)((uint)e + 4), (ATL.CStringT*)((uint)OldMacroData + 4));
         *(int*)((uint)e + 8) = *(int*)((uint)OldMacroData + 8);
@@ -177,64 +177,64 @@ internal partial class Module1 {
         *(int*)((uint)e + 24) = *(int*)((uint)OldMacroData + 24);
         return e;
     }
-    internal static unsafe void eqb(CShiftCut* e) {
+    internal static unsafe void CShiftCut_Destruct(CShiftCut* e) {
     }
-    internal static unsafe void eqe(CPresetting_Array* e) {
-        esd((dn*)e);
+    internal static unsafe void CPresetting_Array_Destruct(CPresetting_Array* e) {
+        PresettingArray_Destruct((PresettingArray*)e);
     }
-    internal static unsafe CCamSurfaces* eqg(CCamSurfaces* e) {
+    internal static unsafe CCamSurfaces* CCamSurfaces_Construct(CCamSurfaces* e) {
         *(int*)e = 0;
         *(int*)((uint)e + 4) = 0;
-        *(int*)e = (int)erb((std.bx*)e);
+        *(int*)e = (int)AllocateListHeadNode((std.bx*)e);
         return e;
     }
-    internal static unsafe void eqp(CAdsOcxDialog_Drateria* e) {
-        CAdsOcx* adsOcx = (CAdsOcx*)hmg((CWnd*)e, 1822);
-        // Each nonzero value at these offsets is passed to hmn on control 1822. If that control
-        // isn't found, nothing is released or reset.
+    internal static unsafe void CAdsOcxDialog_Drateria_ReleaseHandles(CAdsOcxDialog_Drateria* e) {
+        CAdsOcx* adsOcx = (CAdsOcx*)CWnd_GetDlgItem((CWnd*)e, 1822);
+        // Each nonzero value at these offsets is passed to CAdsOcx_ReleaseHandle on control 1822.
+        // If that control isn't found, nothing is released or reset.
         if (adsOcx != null) {
             if (*(uint*)((uint)e + 160) != 0)
-                hmn(adsOcx, *(int*)((uint)e + 160));
+                CAdsOcx_ReleaseHandle(adsOcx, *(int*)((uint)e + 160));
             if (*(uint*)((uint)e + 156) != 0)
-                hmn(adsOcx, *(int*)((uint)e + 156));
+                CAdsOcx_ReleaseHandle(adsOcx, *(int*)((uint)e + 156));
             if (*(uint*)((uint)e + 192) != 0)
-                hmn(adsOcx, *(int*)((uint)e + 192));
+                CAdsOcx_ReleaseHandle(adsOcx, *(int*)((uint)e + 192));
             if (*(uint*)((uint)e + 196) != 0)
-                hmn(adsOcx, *(int*)((uint)e + 196));
+                CAdsOcx_ReleaseHandle(adsOcx, *(int*)((uint)e + 196));
             if (*(uint*)((uint)e + 204) != 0)
-                hmn(adsOcx, *(int*)((uint)e + 204));
+                CAdsOcx_ReleaseHandle(adsOcx, *(int*)((uint)e + 204));
             if (*(uint*)((uint)e + 164) != 0)
-                hmn(adsOcx, *(int*)((uint)e + 164));
+                CAdsOcx_ReleaseHandle(adsOcx, *(int*)((uint)e + 164));
             if (*(uint*)((uint)e + 168) != 0)
-                hmn(adsOcx, *(int*)((uint)e + 168));
+                CAdsOcx_ReleaseHandle(adsOcx, *(int*)((uint)e + 168));
             if (*(uint*)((uint)e + 172) != 0)
-                hmn(adsOcx, *(int*)((uint)e + 172));
+                CAdsOcx_ReleaseHandle(adsOcx, *(int*)((uint)e + 172));
             if (*(uint*)((uint)e + 176) != 0)
-                hmn(adsOcx, *(int*)((uint)e + 176));
+                CAdsOcx_ReleaseHandle(adsOcx, *(int*)((uint)e + 176));
             if (*(uint*)((uint)e + 180) != 0)
-                hmn(adsOcx, *(int*)((uint)e + 180));
+                CAdsOcx_ReleaseHandle(adsOcx, *(int*)((uint)e + 180));
             if (*(uint*)((uint)e + 184) != 0)
-                hmn(adsOcx, *(int*)((uint)e + 184));
+                CAdsOcx_ReleaseHandle(adsOcx, *(int*)((uint)e + 184));
             if (*(uint*)((uint)e + 188) != 0)
-                hmn(adsOcx, *(int*)((uint)e + 188));
+                CAdsOcx_ReleaseHandle(adsOcx, *(int*)((uint)e + 188));
             if (*(uint*)((uint)e + 208) != 0)
-                hmn(adsOcx, *(int*)((uint)e + 208));
+                CAdsOcx_ReleaseHandle(adsOcx, *(int*)((uint)e + 208));
             if (*(uint*)((uint)e + 212) != 0)
-                hmn(adsOcx, *(int*)((uint)e + 212));
+                CAdsOcx_ReleaseHandle(adsOcx, *(int*)((uint)e + 212));
             if (*(uint*)((uint)e + 216) != 0)
-                hmn(adsOcx, *(int*)((uint)e + 216));
+                CAdsOcx_ReleaseHandle(adsOcx, *(int*)((uint)e + 216));
             if (*(uint*)((uint)e + 220) != 0)
-                hmn(adsOcx, *(int*)((uint)e + 220));
+                CAdsOcx_ReleaseHandle(adsOcx, *(int*)((uint)e + 220));
             if (*(uint*)((uint)e + 224) != 0)
-                hmn(adsOcx, *(int*)((uint)e + 224));
+                CAdsOcx_ReleaseHandle(adsOcx, *(int*)((uint)e + 224));
             if (*(uint*)((uint)e + 228) != 0)
-                hmn(adsOcx, *(int*)((uint)e + 228));
+                CAdsOcx_ReleaseHandle(adsOcx, *(int*)((uint)e + 228));
             if (*(uint*)((uint)e + 232) != 0)
-                hmn(adsOcx, *(int*)((uint)e + 232));
+                CAdsOcx_ReleaseHandle(adsOcx, *(int*)((uint)e + 232));
             if (*(uint*)((uint)e + 236) != 0)
-                hmn(adsOcx, *(int*)((uint)e + 236));
+                CAdsOcx_ReleaseHandle(adsOcx, *(int*)((uint)e + 236));
             if (*(uint*)((uint)e + 240) != 0)
-                hmn(adsOcx, *(int*)((uint)e + 240));
+                CAdsOcx_ReleaseHandle(adsOcx, *(int*)((uint)e + 240));
             *(int*)((uint)e + 192) = 0;
             *(int*)((uint)e + 196) = 0;
             *(int*)((uint)e + 204) = 0;
@@ -259,7 +259,7 @@ internal partial class Module1 {
     internal static unsafe std.bq* eqr(std.bq* e, std.bv* _Parg, std.bw* _Al) {
         *(int*)e = 0;
         *(int*)((uint)e + 4) = 0;
-        *(int*)e = (int)erb((std.bx*)e);
+        *(int*)e = (int)AllocateListHeadNode((std.bx*)e);
         return e;
     }
     internal static unsafe std.bz* eqt(std.bq* e, std.bz* i) {
@@ -286,16 +286,16 @@ internal partial class Module1 {
         *(int*)((uint)e + 16) = 0;
         *(int*)((uint)e + 8) = 0;
         *(int*)((uint)e + 4) = 0;
-        // The block at offset 20 goes to hod and is then cleared, and the counts above are zeroed
-        // first.
-        hod(*(int*)((uint)e + 20));
+        // The block at offset 20 goes to CPlex_FreeDataChain and is then cleared, and the counts
+        // above are zeroed first.
+        CPlex_FreeDataChain(*(int*)((uint)e + 20));
         *(int*)((uint)e + 20) = 0;
     }
-    internal static unsafe void erv(db* e, db* src) {
+    internal static unsafe void DoubleArray_Copy(DoubleArray* e, DoubleArray* src) {
         if (e != src) {
             // The destination is resized to the source count before copying. Copying zero elements
             // skips the null checks.
-            etr(e, *(int*)((uint)src + 8), -1);
+            DoubleArray_SetSize(e, *(int*)((uint)src + 8), -1);
             System.Double* dst = (System.Double*)*(int*)((uint)e + 4); System.Double* source = (System.Double*)*(int*)((uint)src + 4); System.Int32 count = *(int*)((uint)src + 8);
             if (count != 0) {
                 if (dst == null || source == null)
@@ -305,21 +305,21 @@ internal partial class Module1 {
             }
         }
     }
-    internal static unsafe std.ca* esi(System.UInt32 _Count, std.ca* __unnamed001) {
+    internal static unsafe std.ca* AllocateListNodes(System.UInt32 _Count, std.ca* __unnamed001) {
         void* cnode = null;
         if (_Count != 0) {
             // The cap keeps the 40-byte node allocation inside 32 bits: 0x6666666 * 40 =
             // 4294967280 still fits, while 0x6666667 * 40 = 4294967320 would wrap to a small size.
-            // Anything above the cap, or a failed allocation, goes to hpq and returns null; a zero
-            // count returns null without allocating.
+            // Anything above the cap, or a failed allocation, goes to _Xbad_alloc and returns null; a
+            // zero count returns null without allocating.
             if ((_Count > 0x6666666u) || ((cnode = @new(_Count * 40)) == null)) {
-                hpq();
+                _Xbad_alloc();
                 return null;
             }
         }
         return (std.ca*)cnode;
     }
-    internal static unsafe void etj(CVektor* pDest, CVektor* pSrc, System.Int32 nCount) {
+    internal static unsafe void VektorArray_CopyElements(CVektor* pDest, CVektor* pSrc, int nCount) {
         if (nCount != 0) {
             if (pDest == null || pSrc == null)
                 AfxThrowInvalidArgException();
@@ -327,12 +327,12 @@ internal partial class Module1 {
             // Elements are 32 bytes apart.
             System.Int32 __diff = (System.Int32)((uint)pDest - (uint)pSrc);
             while (nCount-- > 0) {
-                hot((CVektor*)(__diff + (uint)pSrc), pSrc);
+                CVektor_Assign((CVektor*)(__diff + (uint)pSrc), pSrc);
                 pSrc = (CVektor*)((uint)pSrc + 32);
             }
         }
     }
-    internal static unsafe void etn(CArchive* ar, System.Int32* pElements, System.Int32 nCount) {
+    internal static unsafe void IntArray_SerializeElements(CArchive* ar, int* pElements, int nCount) {
         System.Int32* p;
         System.UInt32 iCount;
         System.UInt32 nSize;
@@ -346,7 +346,7 @@ internal partial class Module1 {
                 // 2147483644) stays a positive Int32 byte count. For example, 600000000 elements
                 // go out as 536870911 and then 63129089.
                 nSize = iCount < 536870911 ? iCount : 536870911;
-                hmb(ar, pElements, nSize * 4);
+                CArchive_Write(ar, pElements, nSize * 4);
                 iCount -= nSize;
                 pElements = (int*)((System.Int32)(nSize * 4) + (uint)pElements);
             }
@@ -356,7 +356,7 @@ internal partial class Module1 {
                 nSize = iCount < 536870911 ? iCount : 536870911;
                 // A short read ends the load with archive exception code 3 (endOfFile). The break
                 // is only reached if that call returns.
-                if (hma(ar, p, nSize * 4) != nSize * 4) {
+                if (CArchive_Read(ar, p, nSize * 4) != nSize * 4) {
                     AfxThrowArchiveException(3, 0);
                     break;
                 }
@@ -365,7 +365,7 @@ internal partial class Module1 {
             }
         }
     }
-    internal static unsafe void ett(CClampPresetting* pDest, CClampPresetting* pSrc, System.Int32 nCount) {
+    internal static unsafe void ClampPresettingArray_CopyElements(CClampPresetting* pDest, CClampPresetting* pSrc, int nCount) {
         if (nCount != 0) {
             if (pDest == null || pSrc == null)
                 AfxThrowInvalidArgException();
@@ -376,18 +376,18 @@ internal partial class Module1 {
             }
         }
     }
-    internal static unsafe void etv(CMachiningSetting* pDest, CMachiningSetting* pSrc, System.Int32 nCount) {
+    internal static unsafe void MachiningArray_CopyElements(CMachiningSetting* pDest, CMachiningSetting* pSrc, int nCount) {
         if (nCount != 0) {
             if (pDest == null || pSrc == null)
                 AfxThrowInvalidArgException();
             System.Int32 __diff = (System.Int32)((uint)pDest - (uint)pSrc);
             while (nCount-- > 0) {
-                hms((CMachiningSetting*)(__diff + (uint)pSrc), pSrc);
+                CMachiningSetting_Assign((CMachiningSetting*)(__diff + (uint)pSrc), pSrc);
                 pSrc = (CMachiningSetting*)((uint)pSrc + 96);
             }
         }
     }
-    internal static unsafe System.Int32 etx(System.UInt16* wcstr, System.SByte* mbstr, System.UInt32 count) {
+    internal static unsafe int _mbstowcsz(ushort* wcstr, sbyte* mbstr, uint count) {
         System.Int32 result1;
         // A zero-size buffer returns 0 without converting. A null wcstr instead asks
         // MultiByteToWideChar for the required length, including the terminator.
@@ -398,20 +398,20 @@ internal partial class Module1 {
         result1 = MultiByteToWideChar(3, 0, mbstr, -1, wcstr, (System.Int32)count);
         // If the result is longer than the buffer, the call fails with E_FAIL.
         if ((wcstr != null) && (result1 > (System.Int32)count))
-            ejj(-2147467259);
+            AtlThrow(-2147467259);
         if ((result1 > 0) && (wcstr != null))
             *(short*)((uint)wcstr + ((uint)result1 - 1) * 2) = 0;
         return result1;
     }
-    internal static unsafe CImageList* euc(CComboBoxEx* e, CImageList* pImageList) {
+    internal static unsafe CImageList* CComboBoxEx_SetImageList(CComboBoxEx* e, CImageList* pImageList) {
         _IMAGELIST* imagelist;
         imagelist = pImageList == null ? null : (_IMAGELIST*)*(int*)((uint)pImageList + 4);
         // 1026 is CBEM_SETIMAGELIST. A null list passes a null handle, which removes the image
         // list.
-        return hrw(SendMessageA(*(int*)((uint)e + 32), 1026, 0, imagelist));
+        return CImageList_FromHandle(SendMessageA(*(int*)((uint)e + 32), 1026, 0, imagelist));
     }
-    internal static unsafe AFX_MSGMAP* euq(CAufspannPosListCtrl* e) {
-        return eur();
+    internal static unsafe AFX_MSGMAP* CAufspannPosListCtrl_GetMessageMap(CAufspannPosListCtrl* e) {
+        return CAufspannPosListCtrl_GetThisMessageMap();
     }
     internal static unsafe void euv(CAufspannPosListCtrl* e, tagNMHDR* pNMHDR, System.Int32* pResult) {
         *pResult = 0;
@@ -419,26 +419,26 @@ internal partial class Module1 {
     internal static unsafe void eux(CAufspannPosListCtrl* e, System.UInt32 nSBCode, System.UInt32 nPos, CScrollBar* pScrollBar) {
         // Before scrolling, the list takes focus if it doesn't already have it, and then hands the
         // scroll message to the base handler.
-        if (((void*)hqd(GetFocus())) != e)
-            hqm((CWnd*)e);
+        if (((void*)CWnd_FromHandle(GetFocus())) != e)
+            CWnd_SetFocus((CWnd*)e);
         hqq((CWnd*)e, nSBCode, nPos, pScrollBar);
     }
     internal static unsafe void euy(CAufspannPosListCtrl* e, System.UInt32 nSBCode, System.UInt32 nPos, CScrollBar* pScrollBar) {
-        if (((void*)hqd(GetFocus())) != e)
-            hqm((CWnd*)e);
+        if (((void*)CWnd_FromHandle(GetFocus())) != e)
+            CWnd_SetFocus((CWnd*)e);
         hqr((CWnd*)e, nSBCode, nPos, pScrollBar);
     }
     internal static unsafe void euz(CAufspannPosListCtrl* e, System.UInt32 nFlags, CPoint point) {
-        hqt((CWnd*)e);
+        CWnd_Default((CWnd*)e);
     }
     internal static unsafe void evb(CAufspannPosListCtrl* e) {
         hqe((CWnd*)e);
-        hql((CWnd*)e, 1);
+        CWnd_ShowWindow((CWnd*)e, 1);
     }
-    internal static unsafe AFX_MSGMAP* evi(CAufspannCComboBox* e) {
-        return evj();
+    internal static unsafe AFX_MSGMAP* CAufspannCComboBox_GetMessageMap(CAufspannCComboBox* e) {
+        return CAufspannCComboBox_GetThisMessageMap();
     }
-    internal static unsafe System.Int32 evl(CAufspannCComboBox* e, tagMSG* pMsg) {
+    internal static unsafe int CAufspannCComboBox_PreTranslateMessage(CAufspannCComboBox* e, tagMSG* pMsg) {
         // WM_KEYDOWN with Enter or Escape is dispatched straight to the combo box. Returning 1
         // keeps the dialog from treating these keys as OK or Cancel.
         switch (*(int*)((uint)pMsg + 4)) {
@@ -453,10 +453,10 @@ internal partial class Module1 {
                 DispatchMessageA(pMsg);
                 return 1;
             default:
-                return hqs((CWnd*)e, pMsg);
+                return CWnd_PreTranslateMessage((CWnd*)e, pMsg);
             }
         default:
-            return hqs((CWnd*)e, pMsg);
+            return CWnd_PreTranslateMessage((CWnd*)e, pMsg);
         }
     }
     internal static unsafe void evn(CAufspannCComboBox* e, System.UInt32 nChar, System.UInt32 nRepCnt, System.UInt32 nFlags) {
@@ -465,23 +465,23 @@ internal partial class Module1 {
         // Enter does.
         case 27:
             *(int*)((uint)e + 140) = 1;
-            hqm(hqd(GetParent(*(int*)((uint)e + 32))));
+            CWnd_SetFocus(CWnd_FromHandle(GetParent(*(int*)((uint)e + 32))));
             break;
         case 13:
-            hqm(hqd(GetParent(*(int*)((uint)e + 32))));
+            CWnd_SetFocus(CWnd_FromHandle(GetParent(*(int*)((uint)e + 32))));
             break;
         default:
-            hqt((CWnd*)e);
+            CWnd_Default((CWnd*)e);
             break;
         }
     }
     internal static unsafe void evp(CAufspannCComboBox* e) {
-        hqm(hqd(GetParent(*(int*)((uint)e + 32))));
+        CWnd_SetFocus(CWnd_FromHandle(GetParent(*(int*)((uint)e + 32))));
     }
-    internal static unsafe AFX_MSGMAP* evs(CAufspannEdit* e) {
-        return evt();
+    internal static unsafe AFX_MSGMAP* CAufspannEdit_GetMessageMap(CAufspannEdit* e) {
+        return CAufspannEdit_GetThisMessageMap();
     }
-    internal static unsafe System.Int32 evu(CAufspannEdit* e, tagMSG* pMsg) {
+    internal static unsafe int CAufspannEdit_PreTranslateMessage(CAufspannEdit* e, tagMSG* pMsg) {
         switch (*(int*)((uint)pMsg + 4)) {
         case 256:
             System.Int32 key = *(int*)((uint)pMsg + 8);
@@ -497,36 +497,36 @@ internal partial class Module1 {
         default:
             break;
         }
-        return hqs((CWnd*)e, pMsg);
+        return CWnd_PreTranslateMessage((CWnd*)e, pMsg);
     }
-    internal static unsafe System.Int32 evy(CAufspannEdit* e, tagCREATESTRUCTA* lpCreateStruct) {
+    internal static unsafe int CAufspannEdit_OnCreate(CAufspannEdit* e, tagCREATESTRUCTA* lpCreateStruct) {
         CFont* pFont; void* font;
         // Returning -1 from creation makes Windows abort the window.
-        if (hqt((CWnd*)e) == -1)
+        if (CWnd_Default((CWnd*)e) == -1)
             return -1;
         // The parent's font is copied with WM_GETFONT and WM_SETFONT, and the edit is redrawn.
-        pFont = (CFont*)hqw(SendMessageA(*(int*)((uint)hqd(GetParent(*(int*)((uint)e + 32))) + 32), 49, 0, 0));
+        pFont = (CFont*)CGdiObject_FromHandle(SendMessageA(*(int*)((uint)CWnd_FromHandle(GetParent(*(int*)((uint)e + 32))) + 32), 49, 0, 0));
         font = pFont == null ? null : (void*)*(int*)((uint)pFont + 4);
         SendMessageA(*(int*)((uint)e + 32), 48, font, 1);
-        hqg((CWnd*)e, CStringT_GetString((ATL.CStringT*)((uint)e + 124)));
-        hqm((CWnd*)e);
+        CWnd_SetWindowText((CWnd*)e, CStringT_GetString((ATL.CStringT*)((uint)e + 124)));
+        CWnd_SetFocus((CWnd*)e);
         // EM_SETSEL 0,-1 selects all of the text, and EM_SCROLLCARET then brings the caret into
         // view.
         SendMessageA(*(int*)((uint)e + 32), 177, 0, -1);
         SendMessageA(*(int*)((uint)e + 32), 183, 0, 0);
         return 0;
     }
-    internal static unsafe void ewc(CAufspannpositionDialog* e, CDataExchange* pDX) {
+    internal static unsafe void CAufspannpositionDialog_DoDataExchange(CAufspannpositionDialog* e, CDataExchange* pDX) {
         DDX_Control(pDX, 1677, (CWnd*)((uint)e + 160));
         DDX_Control(pDX, 1675, (CWnd*)((uint)e + 284));
     }
-    internal static unsafe AFX_MSGMAP* ewd(CAufspannpositionDialog* e) {
-        return ewe();
+    internal static unsafe AFX_MSGMAP* CAufspannpositionDialog_GetMessageMap(CAufspannpositionDialog* e) {
+        return CAufspannpositionDialog_GetThisMessageMap();
     }
-    internal static unsafe void ewk(CStoerkonturVariableArray* e) {
-        ewu((cn*)e);
+    internal static unsafe void CStoerkonturVariableArray_Destruct(CStoerkonturVariableArray* e) {
+        StoerkonturVariableArray_Destruct((StoerkonturVariableArray*)e);
     }
-    internal static unsafe System.Int32 ewn(CAufspannpositionDialog* e, tagMSG* pMsg) {
+    internal static unsafe int CAufspannpositionDialog_PreTranslateMessage(CAufspannpositionDialog* e, tagMSG* pMsg) {
         CWnd* sender;
         switch (*(int*)((uint)pMsg + 4)) {
         case 256:
@@ -535,15 +535,15 @@ internal partial class Module1 {
             switch (*(int*)((uint)pMsg + 8)) {
             case 9:
             case 13:
-                sender = hqd(GetFocus());
-                hqm(sender);
+                sender = CWnd_FromHandle(GetFocus());
+                CWnd_SetFocus(sender);
                 if (1 != hqf(sender))
                     hqf(sender);
                 break;
             }
             break;
         }
-        return hrc((CDialog*)e, pMsg);
+        return CDialog_PreTranslateMessage((CDialog*)e, pMsg);
     }
     internal static unsafe void ewo(CAufspannpositionDialog* e) {
         ewj(e, 1);
@@ -557,13 +557,13 @@ internal partial class Module1 {
     internal static unsafe void ewr(CAufspannpositionDialog* e) {
         ewj(e, 4);
     }
-    internal static unsafe System.Int32* ewv(co* e, System.Int32 nIndex) {
+    internal static unsafe int* IntArray_ElementAt(IntArray* e, int nIndex) {
         if ((nIndex >= 0) && (nIndex < *(int*)((uint)e + 8)))
             return (System.Int32*)(nIndex * 4 + *(int*)((uint)e + 4));
         AfxThrowInvalidArgException();
         return null;
     }
-    internal static unsafe void ewx(co* e, System.Int32 nIndex, System.Int32 nCount) {
+    internal static unsafe void IntArray_RemoveAt(IntArray* e, int nIndex, int nCount) {
         System.Int32 nOldSize, nNewSize;
         // Together these conditions reject negative arguments, ranges past the current size and
         // signed wraparound of nIndex + nCount. Every failure throws the invalid-argument
@@ -600,13 +600,13 @@ internal partial class Module1 {
     /// <summary>
     /// Entries are 104 bytes wide. The bounds check is the same as in the pointer arrays.
     /// </summary>
-    internal static unsafe CMagazinePlaceMainData* exb(cw* e, System.Int32 nIndex) {
+    internal static unsafe CMagazinePlaceMainData* MagazinePlaceMainDataArray_ElementAt(MagazinePlaceMainDataArray* e, int nIndex) {
         if ((nIndex >= 0) && (nIndex < *(int*)((uint)e + 8)))
             return (CMagazinePlaceMainData*)(nIndex * 104 + *(int*)((uint)e + 4));
         AfxThrowInvalidArgException();
         return null;
     }
-    internal static unsafe _variant_t* exc(_variant_t* e, System.Double dblSrc) {
+    internal static unsafe _variant_t* _variant_t_AssignDouble(_variant_t* e, double dblSrc) {
         System.Int32 hr;
         // Variants already holding VT_R8 (5) or VT_DATE (7) keep their type and only get the new
         // double. Any other type is cleared first and becomes VT_R8.
@@ -628,33 +628,33 @@ internal partial class Module1 {
         }
         return e;
     }
-    internal static unsafe CObject* exp() {
-        // The object is allocated with 352 bytes. If ext throws, foolflag stays false and the raw
-        // block is freed through ejo, so nothing leaks.
+    internal static unsafe CObject* CContourClamp_Drateria_CreateObject() {
+        // The object is allocated with 352 bytes. If CContourClamp_Drateria_Construct throws,
+        // constructed stays false and the raw block is freed through DeleteBlock, so nothing leaks.
         CContourClamp_Drateria* p = (CContourClamp_Drateria*)@new(352);
         CObject* result;
-        bool foolflag = false;
+        bool constructed = false;
         try {
-            result = p != null ? (CObject*)ext(p) : null;
-            foolflag = true;
+            result = p != null ? (CObject*)CContourClamp_Drateria_Construct(p) : null;
+            constructed = true;
         }
         finally {
-            if (!foolflag) {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)&ejo, p);
+            if (!constructed) {
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)&DeleteBlock, p);
             }
         }
         return result;
     }
-    internal static unsafe CRuntimeClass* exq() {
+    internal static unsafe CRuntimeClass* CContourClamp_Drateria_GetBaseClass() {
         return hsk();
     }
-    internal static unsafe void exy(CProfilDaten_pArray* e) {
-        hnu((CObArray*)e);
+    internal static unsafe void CProfilDaten_pArray_Destruct(CProfilDaten_pArray* e) {
+        CObArray_Destruct((CObArray*)e);
     }
-    internal static unsafe void exz(CMagazinePlaceIdent* e) {
+    internal static unsafe void CMagazinePlaceIdent_Destruct(CMagazinePlaceIdent* e) {
     }
     internal static unsafe void eyc(bh* e) {
-        hnu((CObArray*)e);
+        CObArray_Destruct((CObArray*)e);
     }
     internal static unsafe System.Boolean eyf(std.ic* e, std.ic* _Right) {
         return *(int*)e == *(int*)_Right;
@@ -663,60 +663,60 @@ internal partial class Module1 {
         *(uint*)e = (uint)_Pnode;
         return e;
     }
-    internal static unsafe void eyi(cn* e, System.Int32 nIndex, CStoerkonturVariable* newElement) {
+    internal static unsafe void StoerkonturVariableArray_SetAtGrow(StoerkonturVariableArray* e, int nIndex, CStoerkonturVariable* newElement) {
         if (nIndex < 0) {
             AfxThrowInvalidArgException();
         }
         // An index past the end grows the array to nIndex + 1 first. Negative indexes throw before
         // anything changes.
         if (nIndex >= *(int*)((uint)e + 8)) {
-            ewz(e, nIndex + 1, -1);
+            StoerkonturVariableArray_SetSize(e, nIndex + 1, -1);
         }
-        // Elements are 24 bytes apart. Assignment goes through ekr so the string and the VARIANT
-        // are both copied.
-        ekr((CStoerkonturVariable*)(nIndex * 24 + *(int*)((uint)e + 4)), newElement);
+        // Elements are 24 bytes apart. Assignment goes through CStoerkonturVariable_Assign so the
+        // string and the VARIANT are both copied.
+        CStoerkonturVariable_Assign((CStoerkonturVariable*)(nIndex * 24 + *(int*)((uint)e + 4)), newElement);
     }
-    internal static unsafe void eyj(CStoerkonturVariable* pDest, CStoerkonturVariable* pSrc, System.Int32 nCount) {
+    internal static unsafe void StoerkonturVariableArray_CopyElements(CStoerkonturVariable* pDest, CStoerkonturVariable* pSrc, int nCount) {
         if (nCount != 0) {
             if (pDest == null || pSrc == null)
                 AfxThrowInvalidArgException();
-            for (System.Int32 __diff = (System.Int32)((uint)pDest - (uint)pSrc); nCount-- > 0; ekr((CStoerkonturVariable*)(__diff + (uint)pSrc), pSrc), pSrc = (CStoerkonturVariable*)((uint)pSrc + 24)) { }
+            for (int __diff = (int)((uint)pDest - (uint)pSrc); nCount-- > 0; CStoerkonturVariable_Assign((CStoerkonturVariable*)(__diff + (uint)pSrc), pSrc), pSrc = (CStoerkonturVariable*)((uint)pSrc + 24)) { }
         }
     }
     internal static unsafe CRuntimeClass* eyv() {
         return hsy();
     }
     internal static unsafe void ezi(ba* e) {
-        hnu((CObArray*)e);
+        CObArray_Destruct((CObArray*)e);
     }
     internal static unsafe void ezp(_bstr_t* e) {
         System.UInt32 wBstrThis;
         // The pointer is cleared after release, so a second call does nothing instead of
         // decrementing the count again.
         if ((wBstrThis = (System.UInt32)(*(int*)e)) != 0U) {
-            ezr((_bstr_t.Data_t*)wBstrThis);
+            _bstr_t_Data_t_Release((_bstr_t.Data_t*)wBstrThis);
             *(int*)e = 0;
         }
     }
     internal static unsafe void ezq(_bstr_t* e) {
         System.UInt32 wBstrThis;
         if ((wBstrThis = (System.UInt32)(*(int*)e)) != 0U) {
-            ezr((_bstr_t.Data_t*)wBstrThis);
+            _bstr_t_Data_t_Release((_bstr_t.Data_t*)wBstrThis);
             *(int*)e = 0;
         }
     }
-    internal static unsafe System.UInt32 ezr(_bstr_t.Data_t* e) {
+    internal static unsafe uint _bstr_t_Data_t_Release(_bstr_t.Data_t* e) {
         System.UInt32 wRefs;
         // The reference count sits at offset 8. The string data and the holder are released only
         // when the count drops to zero.
         if ((wRefs = (System.UInt32)InterlockedDecrement((System.Int32*)((uint)e + 8))) == 0 &&
           e != null) {
-            ezs(e);
+            _bstr_t_Data_t_Free(e);
             delete((void*)e);
         }
         return wRefs;
     }
-    internal static unsafe void ezs(_bstr_t.Data_t* e) {
+    internal static unsafe void _bstr_t_Data_t_Free(_bstr_t.Data_t* e) {
         System.UInt32 wBstr, wlpstr;
         // Both the BSTR and the narrow copy are freed separately and set to zero, so a repeated
         // call is harmless.
@@ -725,20 +725,20 @@ internal partial class Module1 {
             *(int*)e = 0;
         }
         if ((wlpstr = (System.UInt32)(*(int*)((uint)e + 4))) != 0U) {
-            hoj(wlpstr);
+            DeleteArray(wlpstr);
             *(int*)((uint)e + 4) = 0;
         }
     }
-    internal static unsafe void faa(CGeoCurve* e) {
+    internal static unsafe void CGeoCurve_Destruct(CGeoCurve* e) {
         ffm((du*)e);
     }
     internal static unsafe void fai(bb* e) {
-        hnu((CObArray*)e);
+        CObArray_Destruct((CObArray*)e);
     }
-    internal static unsafe void fao(CWandungArray* e) {
-        fff((di*)e);
+    internal static unsafe void CWandungArray_Destruct(CWandungArray* e) {
+        WandungArray_Destruct((WandungArray*)e);
     }
-    internal static unsafe void fap(CCamParameterArray* e) {
-        ffd((dh*)e);
+    internal static unsafe void CCamParameterArray_Destruct(CCamParameterArray* e) {
+        CamParameterArray_Destruct((CamParameterArray*)e);
     }
 }

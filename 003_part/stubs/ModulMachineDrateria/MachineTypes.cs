@@ -422,7 +422,7 @@ internal struct bc
 /// CArray of CContourClamp: data at 4, size at 8.
 /// </summary>
 [NativeCppClass]
-internal struct cv
+internal struct ContourClampArray
 {
 }
 
@@ -430,7 +430,7 @@ internal struct cv
 /// CArray of CClampData: data at 4, size at 8.
 /// </summary>
 [NativeCppClass]
-internal struct cz
+internal struct ClampDataArray
 {
 }
 
@@ -438,7 +438,7 @@ internal struct cz
 /// CArray of CAxisData: data at 4, size at 8.
 /// </summary>
 [NativeCppClass]
-internal struct dc
+internal struct AxisDataArray
 {
 }
 
@@ -446,7 +446,7 @@ internal struct dc
 /// CArray of CMagazinePlaceIdent: data at 4, size at 8.
 /// </summary>
 [NativeCppClass]
-internal struct dd
+internal struct MagazinePlaceIdentArray
 {
 }
 
@@ -454,7 +454,7 @@ internal struct dd
 /// CArray of CErrorEntry: data at 4, size at 8.
 /// </summary>
 [NativeCppClass]
-internal struct de
+internal struct ErrorEntryArray
 {
 }
 
@@ -462,17 +462,17 @@ internal struct de
 /// CArray of CLinie: data at 4, size at 8.
 /// </summary>
 [NativeCppClass]
-internal struct dk
+internal struct LinieArray
 {
 }
 
 [NativeCppClass]
-internal struct dp
+internal struct ProfilePresettingArray
 {
 }
 
 [NativeCppClass]
-internal struct dw
+internal struct CheckTableValueArray
 {
 }
 
@@ -480,7 +480,7 @@ internal struct dw
 /// CArray of CNewMenuItem: data at 4, size at 8.
 /// </summary>
 [NativeCppClass]
-internal struct dx
+internal struct NewMenuItemArray
 {
 }
 
@@ -488,7 +488,7 @@ internal struct dx
 /// CArray of CAufspannplatz: data at 4, size at 8.
 /// </summary>
 [NativeCppClass]
-internal struct hv
+internal struct AufspannplatzArray
 {
 }
 
@@ -496,7 +496,7 @@ internal struct hv
 /// CArray of CSpannbockDaten: data at 4, size at 8.
 /// </summary>
 [NativeCppClass]
-internal struct hw
+internal struct SpannbockDatenArray
 {
 }
 
@@ -504,7 +504,7 @@ internal struct hw
 /// CArray of CBarLink: data at 4, size at 8.
 /// </summary>
 [NativeCppClass]
-internal struct je
+internal struct BarLinkArray
 {
 }
 
@@ -517,7 +517,7 @@ internal struct jj
 /// CArray of CDatenAnschlag: data at 4, size at 8.
 /// </summary>
 [NativeCppClass]
-internal struct jk
+internal struct DatenAnschlagArray
 {
 }
 
@@ -525,7 +525,7 @@ internal struct jk
 /// CArray of CDatenSpanneinheit: data at 4, size at 8.
 /// </summary>
 [NativeCppClass]
-internal struct jl
+internal struct DatenSpanneinheitArray
 {
 }
 
@@ -533,7 +533,7 @@ internal struct jl
 /// CArray of CSpannbock: data at 4, size at 8.
 /// </summary>
 [NativeCppClass]
-internal struct jo
+internal struct SpannbockArray
 {
 }
 
@@ -541,7 +541,7 @@ internal struct jo
 /// CArray of CVirtualNcChannel: data at 4, size at 8.
 /// </summary>
 [NativeCppClass]
-internal struct jq
+internal struct VirtualNcChannelArray
 {
 }
 
@@ -549,7 +549,7 @@ internal struct jq
 /// CArray of BEREICH: data at 4, size at 8.
 /// </summary>
 [NativeCppClass]
-internal struct lz
+internal struct BereichArray
 {
 }
 
@@ -722,12 +722,14 @@ internal unsafe partial class Module1
 	internal static CGlobalMachineManager* pGlobalMachineManager;
 
 	/// <summary>
-	/// The PLC data record the machine manager hands out (hzp); set by the host.
+	/// The PLC data record the machine manager hands out (CGlobalMachineManager_GetSavePlcDaten); set
+	/// by the host.
 	/// </summary>
 	internal static CSavePLC_Daten* savePlcDaten;
 
 	/// <summary>
-	/// The machine the machine manager hands out (hqv; -1 asks for the current one); set by the host.
+	/// The machine the machine manager hands out (CGlobalMachineManager_GetMachine; -1 asks for the
+	/// current one); set by the host.
 	/// </summary>
 	internal static CMachine* currentMachine;
 
@@ -754,59 +756,59 @@ internal unsafe partial class Module1
 	}
 
 	// CArray instantiations: SetSize, destructor.
-	internal static void fgf(dk* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 72);
+	internal static void LinieArray_SetSize(LinieArray* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 72);
 
-	internal static void fgj(je* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 64);
+	internal static void BarLinkArray_SetSize(BarLinkArray* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 64);
 
-	internal static void flv(dx* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 28);
+	internal static void NewMenuItemArray_SetSize(NewMenuItemArray* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 28);
 
-	internal static void fly(hw* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 184);
+	internal static void SpannbockDatenArray_SetSize(SpannbockDatenArray* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 184);
 
-	internal static void fma(hv* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 64);
+	internal static void AufspannplatzArray_SetSize(AufspannplatzArray* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 64);
 
-	internal static void frg(cv* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 352);
+	internal static void ContourClampArray_SetSize(ContourClampArray* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 352);
 
-	internal static void frh(dd* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 16);
+	internal static void MagazinePlaceIdentArray_SetSize(MagazinePlaceIdentArray* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 16);
 
-	internal static void fzg(jl* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 224);
+	internal static void DatenSpanneinheitArray_SetSize(DatenSpanneinheitArray* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 224);
 
-	internal static void fzq(jk* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 96);
+	internal static void DatenAnschlagArray_SetSize(DatenAnschlagArray* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 96);
 
-	internal static void fzt(lz* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 16);
+	internal static void BereichArray_SetSize(BereichArray* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 16);
 
-	internal static void gcl(de* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 64);
+	internal static void ErrorEntryArray_SetSize(ErrorEntryArray* e, int nNewSize, int nGrowBy) => SetSize(e, nNewSize, nGrowBy, 64);
 
-	internal static void ffk(dp* e) => FreeArray(e, 0);
+	internal static void ProfilePresettingArray_Destruct(ProfilePresettingArray* e) => FreeArray(e, 0);
 
-	internal static void ffp(dw* e) => FreeArray(e, 0);
+	internal static void CheckTableValueArray_Destruct(CheckTableValueArray* e) => FreeArray(e, 0);
 
-	internal static void ffq(je* e) => FreeArray(e, 0);
+	internal static void BarLinkArray_Destruct(BarLinkArray* e) => FreeArray(e, 0);
 
-	internal static void flh(jo* e) => FreeArray(e, 0);
+	internal static void SpannbockArray_Destruct(SpannbockArray* e) => FreeArray(e, 0);
 
-	internal static void gci(de* e) => FreeArray(e, 0);
+	internal static void ErrorEntryArray_Destruct(ErrorEntryArray* e) => FreeArray(e, 0);
 
 	// Element copies: the records as bytes.
-	internal static void hog(CContourClamp* e, CContourClamp* source) => CopyBytes(e, source, 352);
+	internal static void CContourClamp_Assign(CContourClamp* e, CContourClamp* source) => CopyBytes(e, source, 352);
 
-	internal static void huh(CLinie* e, CLinie* source) => CopyBytes(e, source, 72);
+	internal static void CLinie_Assign(CLinie* e, CLinie* source) => CopyBytes(e, source, 72);
 
-	internal static void hwi(CNewMenuItem* e, CNewMenuItem* source) => CopyBytes(e, source, 28);
+	internal static void CNewMenuItem_Assign(CNewMenuItem* e, CNewMenuItem* source) => CopyBytes(e, source, 28);
 
-	internal static void hxn(CSpannbock* e, CSpannbock* source) => CSpannbock._002Ector(e, source);
+	internal static void CSpannbock_Assign(CSpannbock* e, CSpannbock* source) => CSpannbock._002Ector(e, source);
 
-	internal static void iay(CMagazinePlaceIdent* e, CMagazinePlaceIdent* source) => CopyBytes(e, source, 16);
+	internal static void CMagazinePlaceIdent_Assign(CMagazinePlaceIdent* e, CMagazinePlaceIdent* source) => CopyBytes(e, source, 16);
 
-	internal static void iea(CDatenSpanneinheit* e, CDatenSpanneinheit* source) => CopyBytes(e, source, 224);
+	internal static void CDatenSpanneinheit_Assign(CDatenSpanneinheit* e, CDatenSpanneinheit* source) => CopyBytes(e, source, 224);
 
-	internal static void iet(CDatenAnschlag* e, CDatenAnschlag* source) => CopyBytes(e, source, 96);
+	internal static void CDatenAnschlag_Assign(CDatenAnschlag* e, CDatenAnschlag* source) => CopyBytes(e, source, 96);
 
-	internal static void iac(CMagazinplatzPointer* e, CMagazinplatzPointer* source) => CopyBytes(e, source, 4);
+	internal static void CMagazinplatzPointer_Assign(CMagazinplatzPointer* e, CMagazinplatzPointer* source) => CopyBytes(e, source, 4);
 
 	/// <summary>
 	/// std::vector of CVektorArray pointers: makes room for count more (first 0, last 4, end 8).
 	/// </summary>
-	internal static void feq(std.ip* e, uint _Count)
+	internal static void VektorArrayList_Reserve(std.ip* e, uint _Count)
 	{
 		int* v = (int*)e;
 		int size = (v[1] - v[0]) >> 2;
@@ -830,7 +832,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// Head node of a std tree: its links point at itself, black, marked as the sentinel (13).
 	/// </summary>
-	internal static int ffb(std.ix* e)
+	internal static int AllocateTreeHeadNode(std.ix* e)
 	{
 		byte* node = (byte*)@new(28);
 		*(int*)node = (int)node;
@@ -846,86 +848,86 @@ internal unsafe partial class Module1
 	}
 
 	// Constructors.
-	internal static CMachine_Drateria* foz(CMachine_Drateria* e) => e;
+	internal static CMachine_Drateria* CMachine_Drateria_Construct(CMachine_Drateria* e) => e;
 
-	internal static CExportPbz* hwx(CExportPbz* e) => e;
+	internal static CExportPbz* CExportPbz_Construct(CExportPbz* e) => e;
 
-	internal static CProfileDataDrateria* hwv(CProfileDataDrateria* e) => e;
+	internal static CProfileDataDrateria* CProfileDataDrateria_Construct(CProfileDataDrateria* e) => e;
 
-	internal static CProfilVergleichDlg_Drateria* fkg(CProfilVergleichDlg_Drateria* e) => e;
+	internal static CProfilVergleichDlg_Drateria* CProfilVergleichDlg_Drateria_Construct(CProfilVergleichDlg_Drateria* e) => e;
 
-	internal static CNcProgram_Drateria* fxa(CNcProgram_Drateria* e) => e;
+	internal static CNcProgram_Drateria* CNcProgram_Drateria_Construct(CNcProgram_Drateria* e) => e;
 
-	internal static CWorkflow_Drateria* giz(CWorkflow_Drateria* e) => e;
+	internal static CWorkflow_Drateria* CWorkflow_Drateria_Construct(CWorkflow_Drateria* e) => e;
 
-	internal static CToolDataDlg_Drateria* gfm(CToolDataDlg_Drateria* e, int pParent) => e;
+	internal static CToolDataDlg_Drateria* CToolDataDlg_Drateria_Construct(CToolDataDlg_Drateria* e, int pParent) => e;
 
-	internal static CImportKonfiguration_Drateria* fms(CImportKonfiguration_Drateria* e) => e;
+	internal static CImportKonfiguration_Drateria* CImportKonfiguration_Drateria_Construct(CImportKonfiguration_Drateria* e) => e;
 
-	internal static CPLC_Daten_Drateria* gbp(CPLC_Daten_Drateria* e) => e;
+	internal static CPLC_Daten_Drateria* CPLC_Daten_Drateria_Construct(CPLC_Daten_Drateria* e) => e;
 
-	internal static CTaskCoordination_Drateria* ged(CTaskCoordination_Drateria* e) => e;
+	internal static CTaskCoordination_Drateria* CTaskCoordination_Drateria_Construct(CTaskCoordination_Drateria* e) => e;
 
-	internal static CPageCalcWorkTime_Drateria* gam(CPageCalcWorkTime_Drateria* e) => e;
+	internal static CPageCalcWorkTime_Drateria* CPageCalcWorkTime_Drateria_Construct(CPageCalcWorkTime_Drateria* e) => e;
 
-	internal static void hvu(CMagazinplatz* e, CMagazinplatz* Magazinplatz)
+	internal static void CMagazinplatz_CopyConstruct(CMagazinplatz* e, CMagazinplatz* Magazinplatz)
 	{
 	}
 
-	internal static void hxa(CMagazinePlaceMainData* e, CMagazinePlaceMainData* MagazinePlaceMainData)
+	internal static void CMagazinePlaceMainData_CopyConstruct(CMagazinePlaceMainData* e, CMagazinePlaceMainData* MagazinePlaceMainData)
 	{
 	}
 
 	// Destructors.
-	internal static void fbg(COldMacroData* e)
+	internal static void COldMacroData_Destruct(COldMacroData* e)
 	{
 	}
 
-	internal static void fcd(CXml_Base* e)
+	internal static void CXml_Base_Destruct(CXml_Base* e)
 	{
 	}
 
-	internal static void hos(CVektor* e)
+	internal static void CVektor_Destruct(CVektor* e)
 	{
 	}
 
-	internal static void epy(CLanguageData* e)
+	internal static void CLanguageData_Destruct(CLanguageData* e)
 	{
 	}
 
-	internal static void hvt(CMagazinplatz* e)
+	internal static void CMagazinplatz_Destruct(CMagazinplatz* e)
 	{
 	}
 
-	internal static void iam(CBearbeitungseinheit* e)
+	internal static void CBearbeitungseinheit_Destruct(CBearbeitungseinheit* e)
 	{
 	}
 
-	internal static void idx(CElementAnschlag* e)
+	internal static void CElementAnschlag_Destruct(CElementAnschlag* e)
 	{
 	}
 
-	internal static void iek(CElementBasisEintrag* e)
+	internal static void CElementBasisEintrag_Destruct(CElementBasisEintrag* e)
 	{
 	}
 
-	internal static void iew(CElementKopfschwenken* e)
+	internal static void CElementKopfschwenken_Destruct(CElementKopfschwenken* e)
 	{
 	}
 
-	internal static void ifp(CElementWerkzeugwechsel* e)
+	internal static void CElementWerkzeugwechsel_Destruct(CElementWerkzeugwechsel* e)
 	{
 	}
 
-	internal static void ifs(CElementSpanneinheit* e)
+	internal static void CElementSpanneinheit_Destruct(CElementSpanneinheit* e)
 	{
 	}
 
-	internal static void ifz(CElementAnfahrweg* e)
+	internal static void CElementAnfahrweg_Destruct(CElementAnfahrweg* e)
 	{
 	}
 
-	internal static void ige(CElementBase* e)
+	internal static void CElementBase_Destruct(CElementBase* e)
 	{
 	}
 
@@ -968,7 +970,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// operator&lt; of the magazine place ident: its four ints compared in order.
 	/// </summary>
-	internal static bool iaz(CMagazinePlaceIdent* e, CMagazinePlaceIdent* MagazinePlaceIdent)
+	internal static bool CMagazinePlaceIdent_Less(CMagazinePlaceIdent* e, CMagazinePlaceIdent* MagazinePlaceIdent)
 	{
 		int* left = (int*)e;
 		int* right = (int*)MagazinePlaceIdent;
@@ -982,27 +984,27 @@ internal unsafe partial class Module1
 		return false;
 	}
 
-	internal static bool ibf(CMagazinplatz* e, CVektor* Vektor, CBgDaten* BgDaten, CMachine* pMachine) => true;
+	internal static bool CMagazinplatz_CheckPosition(CMagazinplatz* e, CVektor* Vektor, CBgDaten* BgDaten, CMachine* pMachine) => true;
 
 	internal static bool ibd(CMagazinplatz* e, CVektor* VektorNullPosition, CBgDaten* pBgDaten, ATL.CStringT* rstrError) => true;
 
 	internal static bool ibe(CMagazinplatz* e, CVektor* VektorNullPosition, CBgDaten* pBgDaten, CMachine* pMachine, CMachineData* pMachineData, CStoerkonturVariableArray* pVariablenArray, double dValue1, double dValue2) => true;
 
-	internal static CSavePLC_Daten* hzp(CGlobalMachineManager* e, int nMachineType) => savePlcDaten;
+	internal static CSavePLC_Daten* CGlobalMachineManager_GetSavePlcDaten(CGlobalMachineManager* e, int nMachineType) => savePlcDaten;
 
 	/// <summary>
 	/// GetClampMask of the PLC data: the module's PLC data is a CPLC_Daten_Drateria.
 	/// </summary>
-	internal static int iat(CSavePLC_Daten* e, int nClampMaskIndex)
+	internal static int CSavePLC_Daten_GetClampMask(CSavePLC_Daten* e, int nClampMaskIndex)
 	{
 		return CPLC_Daten_Drateria_GetClampMask((CPLC_Daten_Drateria*)e, nClampMaskIndex);
 	}
 
 	internal static bool hzs(CGlobalMachineManager* e) => false;
 
-	internal static CMachine* hqv(CGlobalMachineManager* e, int nIndex) => currentMachine;
+	internal static CMachine* CGlobalMachineManager_GetMachine(CGlobalMachineManager* e, int nIndex) => currentMachine;
 
-	internal static int iho(CGlobalMachineManager* e) => 0;
+	internal static int CGlobalMachineManager_GetWindowHandle(CGlobalMachineManager* e) => 0;
 
 	internal static void ihw(int pPlcData, int nValue, int nMode, EMachineWorkArea eWorkArea)
 	{
@@ -1013,7 +1015,7 @@ internal unsafe partial class Module1
 	/// The tool place's number: +4 of the place, which sits at +4 of the tool record (ToolData reads
 	/// ToolPlaceNr at +8).
 	/// </summary>
-	internal static int htv(CToolPlace* e) => *(int*)((byte*)e + 4);
+	internal static int CToolPlace_GetPlaceNumber(CToolPlace* e) => *(int*)((byte*)e + 4);
 
 	// NC program and task coordination.
 	/// <summary>
@@ -1035,5 +1037,5 @@ internal unsafe partial class Module1
 	{
 	}
 
-	internal static bool iii(CTaskCoordination_SingleWorkArea* e, CNcProgram* pNcProgram, eTaskOrder TaskOrder) => true;
+	internal static bool CTaskCoordination_SingleWorkArea_StartTask(CTaskCoordination_SingleWorkArea* e, CNcProgram* pNcProgram, eTaskOrder TaskOrder) => true;
 }

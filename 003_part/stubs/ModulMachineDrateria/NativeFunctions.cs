@@ -12,17 +12,17 @@ using System.Threading;
 
 internal unsafe partial class Module1
 {
-	// The C runtime's atexit lists and their lock: the lock object's GCHandle (ebz), its reference
-	// count (eca), the module list (size ebw, begin ebx, end eby) and the app-domain list.
-	internal static void* ebz;
+	// The C runtime's atexit lists and their lock: the lock object's GCHandle, its reference count, the
+	// module list (size, begin, end) and the app-domain list.
+	internal static void* lockHandle;
 
-	internal static int eca;
+	internal static int lockReferences;
 
-	internal static uint ebw;
+	internal static uint __exit_list_size_m;
 
-	internal static int* ebx;
+	internal static int* __onexitbegin_m;
 
-	internal static int* eby;
+	internal static int* __onexitend_m;
 
 	internal static uint __exit_list_size_app_domain;
 
@@ -45,7 +45,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// delete[] of the narrow copy of a _bstr_t.
 	/// </summary>
-	internal static void hoj(uint p)
+	internal static void DeleteArray(uint p)
 	{
 		delete((void*)p);
 	}
@@ -53,7 +53,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// std::_Xbad_alloc.
 	/// </summary>
-	internal static void hpq()
+	internal static void _Xbad_alloc()
 	{
 		throw new OutOfMemoryException();
 	}
@@ -67,7 +67,7 @@ internal unsafe partial class Module1
 	}
 
 	/// <summary>
-	/// The deleting destructor handed on as a method group (ejo).
+	/// The deleting destructor handed on as a method group (DeleteBlock).
 	/// </summary>
 	internal delegate void DeletingDestructor(void* p);
 
@@ -301,28 +301,28 @@ internal unsafe partial class Module1
 		return 0;
 	}
 
-	// The atexit list's lock object, held through a GCHandle in ebz
+	// The atexit list's lock object, held through a GCHandle in lockHandle
 
-	internal static void hcf(object value)
+	internal static void AllocLockHandle(object value)
 	{
-		ebz = (void*)GCHandle.ToIntPtr(GCHandle.Alloc(value));
+		lockHandle = (void*)GCHandle.ToIntPtr(GCHandle.Alloc(value));
 	}
 
-	internal static object hcg()
+	internal static object GetLockObject()
 	{
-		if (ebz == null)
+		if (lockHandle == null)
 		{
 			return null;
 		}
-		return GCHandle.FromIntPtr(new IntPtr(ebz)).Target;
+		return GCHandle.FromIntPtr(new IntPtr(lockHandle)).Target;
 	}
 
-	internal static void hch()
+	internal static void FreeLockHandle()
 	{
-		if (ebz != null)
+		if (lockHandle != null)
 		{
-			GCHandle.FromIntPtr(new IntPtr(ebz)).Free();
-			ebz = null;
+			GCHandle.FromIntPtr(new IntPtr(lockHandle)).Free();
+			lockHandle = null;
 		}
 	}
 
@@ -337,18 +337,19 @@ internal unsafe partial class Module1
 	internal static int _atexit_m(delegate*<void> func)
 	{
 		exitFunctions[(int)func] = (IntPtr)func;
-		fixed (uint* size = &ebw)
-		fixed (int** begin = &ebx)
-		fixed (int** end = &eby)
+		fixed (uint* size = &__exit_list_size_m)
+		fixed (int** begin = &__onexitbegin_m)
+		fixed (int** end = &__onexitend_m)
 		{
 			return _atexit_helper(func, size, end, begin);
 		}
 	}
 
 	/// <summary>
-	/// The atexit destructor that ejq registers: the static object it ends has nothing native here.
+	/// The atexit destructor that RegisterDynamicAtexitDestructor registers: the static object it ends
+	/// has nothing native here.
 	/// </summary>
-	internal static void ejr()
+	internal static void DynamicAtexitDestructor()
 	{
 	}
 
@@ -433,75 +434,75 @@ internal unsafe partial class Module1
 
 	private static void DestroyPresetting(void* p)
 	{
-		esb((dl*)((byte*)p + 4));
-		esc((dm*)((byte*)p + 24));
-		eri((ck*)((byte*)p + 44));
+		ClampPresettingArray_Destruct((ClampPresettingArray*)((byte*)p + 4));
+		MachiningArray_Destruct((MachiningArray*)((byte*)p + 24));
+		VektorArray_Destruct((VektorArray*)((byte*)p + 44));
 	}
 
 	/// <summary>
 	/// CObArray destructor: the pointer buffer goes, the objects stay.
 	/// </summary>
-	internal static void hnu(CObArray* e)
+	internal static void CObArray_Destruct(CObArray* e)
 	{
 		FreeArray(e, 4);
 	}
 
-	internal static void eti(ck* e, int nNewSize, int nGrowBy)
+	internal static void VektorArray_SetSize(VektorArray* e, int nNewSize, int nGrowBy)
 	{
 		SetSize(e, nNewSize, nGrowBy, 32);
 	}
 
-	internal static void etr(db* e, int nNewSize, int nGrowBy)
+	internal static void DoubleArray_SetSize(DoubleArray* e, int nNewSize, int nGrowBy)
 	{
 		SetSize(e, nNewSize, nGrowBy, 8);
 	}
 
-	internal static void ets(dl* e, int nNewSize, int nGrowBy)
+	internal static void ClampPresettingArray_SetSize(ClampPresettingArray* e, int nNewSize, int nGrowBy)
 	{
 		SetSize(e, nNewSize, nGrowBy, 16);
 	}
 
-	internal static void etu(dm* e, int nNewSize, int nGrowBy)
+	internal static void MachiningArray_SetSize(MachiningArray* e, int nNewSize, int nGrowBy)
 	{
 		SetSize(e, nNewSize, nGrowBy, 96);
 	}
 
-	internal static void ewz(cn* e, int nNewSize, int nGrowBy)
+	internal static void StoerkonturVariableArray_SetSize(StoerkonturVariableArray* e, int nNewSize, int nGrowBy)
 	{
 		SetSize(e, nNewSize, nGrowBy, 24, &DestroyStoerkonturVariable);
 	}
 
-	internal static void hko(ni* e, int nNewSize, int nGrowBy)
+	internal static void LineArray_SetSize(LineArray* e, int nNewSize, int nGrowBy)
 	{
 		SetSize(e, nNewSize, nGrowBy, 208);
 	}
 
-	internal static void hkv(nk* e, int nNewSize, int nGrowBy)
+	internal static void FaceArray_SetSize(FaceArray* e, int nNewSize, int nGrowBy)
 	{
 		SetSize(e, nNewSize, nGrowBy, 200);
 	}
 
-	internal static void hkx(nl* e, int nNewSize, int nGrowBy)
+	internal static void BarArray_SetSize(BarArray* e, int nNewSize, int nGrowBy)
 	{
 		SetSize(e, nNewSize, nGrowBy, 4);
 	}
 
-	internal static void hlc(nn* e, int nNewSize, int nGrowBy)
+	internal static void MacroArray_SetSize(MacroArray* e, int nNewSize, int nGrowBy)
 	{
 		SetSize(e, nNewSize, nGrowBy, 4);
 	}
 
-	internal static void hhv(np* e, int nNewSize, int nGrowBy)
+	internal static void BasicArrayList_SetSize(BasicArrayList* e, int nNewSize, int nGrowBy)
 	{
 		SetSize(e, nNewSize, nGrowBy, 4);
 	}
 
-	internal static void hle(nq* e, int nNewSize, int nGrowBy)
+	internal static void LineListArray_SetSize(LineListArray* e, int nNewSize, int nGrowBy)
 	{
 		SetSize(e, nNewSize, nGrowBy, 4);
 	}
 
-	internal static void hlg(nr* e, int nNewSize, int nGrowBy)
+	internal static void BasicElementArray_SetSize(BasicElementArray* e, int nNewSize, int nGrowBy)
 	{
 		SetSize(e, nNewSize, nGrowBy, 4);
 	}
@@ -511,7 +512,7 @@ internal unsafe partial class Module1
 		SetSize(e, nNewSize, nGrowBy, 32);
 	}
 
-	internal static void hlj(nt* e, int nNewSize, int nGrowBy)
+	internal static void IntListArray_SetSize(IntListArray* e, int nNewSize, int nGrowBy)
 	{
 		SetSize(e, nNewSize, nGrowBy, 4);
 	}
@@ -521,47 +522,47 @@ internal unsafe partial class Module1
 		SetSize(e, nNewSize, nGrowBy, 4);
 	}
 
-	internal static void eri(ck* e)
+	internal static void VektorArray_Destruct(VektorArray* e)
 	{
 		FreeArray(e, 32);
 	}
 
-	internal static void erk(cm* e)
+	internal static void KollQaderArray_Destruct(KollQaderArray* e)
 	{
 		FreeArray(e, 1);
 	}
 
-	internal static void erm(cq* e)
+	internal static void ToolPlaceArray_Destruct(ToolPlaceArray* e)
 	{
 		FreeArray(e, 32);
 	}
 
-	internal static void ern(cr* e)
+	internal static void TringleArray_Destruct(TringleArray* e)
 	{
 		FreeArray(e, 1);
 	}
 
-	internal static void err(cw* e)
+	internal static void MagazinePlaceMainDataArray_Destruct(MagazinePlaceMainDataArray* e)
 	{
 		FreeArray(e, 104);
 	}
 
-	internal static void erw(db* e)
+	internal static void DoubleArray_Destruct(DoubleArray* e)
 	{
 		FreeArray(e, 8);
 	}
 
-	internal static void esb(dl* e)
+	internal static void ClampPresettingArray_Destruct(ClampPresettingArray* e)
 	{
 		FreeArray(e, 16);
 	}
 
-	internal static void esc(dm* e)
+	internal static void MachiningArray_Destruct(MachiningArray* e)
 	{
 		FreeArray(e, 96);
 	}
 
-	internal static void esd(dn* e)
+	internal static void PresettingArray_Destruct(PresettingArray* e)
 	{
 		FreeArray(e, 64, &DestroyPresetting);
 	}
@@ -571,17 +572,17 @@ internal unsafe partial class Module1
 		FreeArray(e, 1);
 	}
 
-	internal static void ewu(cn* e)
+	internal static void StoerkonturVariableArray_Destruct(StoerkonturVariableArray* e)
 	{
 		FreeArray(e, 24, &DestroyStoerkonturVariable);
 	}
 
-	internal static void ffd(dh* e)
+	internal static void CamParameterArray_Destruct(CamParameterArray* e)
 	{
 		FreeArray(e, 32);
 	}
 
-	internal static void fff(di* e)
+	internal static void WandungArray_Destruct(WandungArray* e)
 	{
 		FreeArray(e, 1);
 	}
@@ -594,7 +595,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// CPlex::FreeDataChain: each block's first slot links the next.
 	/// </summary>
-	internal static void hod(int pBlocks)
+	internal static void CPlex_FreeDataChain(int pBlocks)
 	{
 		while (pBlocks != 0)
 		{
@@ -607,9 +608,9 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// std::list head node (40 bytes): its links point at itself.
 	/// </summary>
-	internal static std.ca* erb(std.bx* e)
+	internal static std.ca* AllocateListHeadNode(std.bx* e)
 	{
-		int* node = (int*)esi(1, null);
+		int* node = (int*)AllocateListNodes(1, null);
 		node[0] = (int)node;
 		node[1] = (int)node;
 		return (std.ca*)node;
@@ -617,7 +618,7 @@ internal unsafe partial class Module1
 
 	// Record copies
 
-	internal static CVektor* hot(CVektor* e, CVektor* source)
+	internal static CVektor* CVektor_Assign(CVektor* e, CVektor* source)
 	{
 		if (e != source)
 		{
@@ -626,12 +627,12 @@ internal unsafe partial class Module1
 		return e;
 	}
 
-	internal static void hpl(CCamVector* e, CCamVector* source)
+	internal static void CCamVector_Assign(CCamVector* e, CCamVector* source)
 	{
 		CCamVector.Assign(e, source);
 	}
 
-	internal static void hms(CMachiningSetting* e, CMachiningSetting* source)
+	internal static void CMachiningSetting_Assign(CMachiningSetting* e, CMachiningSetting* source)
 	{
 		if (e != source)
 		{
@@ -664,7 +665,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// CArchive::Write; the buffer grows as needed.
 	/// </summary>
-	internal static void hmb(CArchive* ar, void* lpBuf, uint nMax)
+	internal static void CArchive_Write(CArchive* ar, void* lpBuf, uint nMax)
 	{
 		int* a = (int*)ar;
 		if ((a[6] & 1) != 0)
@@ -692,7 +693,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// CArchive::Read: the bytes read, fewer at the end of the data.
 	/// </summary>
-	internal static uint hma(CArchive* ar, void* lpBuf, uint nMax)
+	internal static uint CArchive_Read(CArchive* ar, void* lpBuf, uint nMax)
 	{
 		int* a = (int*)ar;
 		if ((a[6] & 1) == 0)
@@ -707,7 +708,7 @@ internal unsafe partial class Module1
 
 	private static void ReadExactly(CArchive* ar, void* p, uint size)
 	{
-		if (hma(ar, p, size) != size)
+		if (CArchive_Read(ar, p, size) != size)
 		{
 			AfxThrowArchiveException(3, null);
 		}
@@ -717,17 +718,17 @@ internal unsafe partial class Module1
 	/// CArchive::WriteCount: a WORD below 0xFFFF, else 0xFFFF and a DWORD (and 0xFFFFFFFF and a
 	/// 64-bit count above that).
 	/// </summary>
-	internal static void hmd(CArchive* ar, uint dwCount)
+	internal static void CArchive_WriteCount(CArchive* ar, uint dwCount)
 	{
 		ushort word = (ushort)Math.Min(dwCount, 0xFFFFu);
-		hmb(ar, &word, 2);
+		CArchive_Write(ar, &word, 2);
 		if (word == 0xFFFF)
 		{
-			hmb(ar, &dwCount, 4);
+			CArchive_Write(ar, &dwCount, 4);
 			if (dwCount == 0xFFFFFFFF)
 			{
 				ulong count = dwCount;
-				hmb(ar, &count, 8);
+				CArchive_Write(ar, &count, 8);
 			}
 		}
 	}
@@ -735,7 +736,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// CArchive::ReadCount.
 	/// </summary>
-	internal static uint hmc(CArchive* ar)
+	internal static uint CArchive_ReadCount(CArchive* ar)
 	{
 		ushort word;
 		ReadExactly(ar, &word, 2);
@@ -765,7 +766,7 @@ internal unsafe partial class Module1
 		}
 		if ((*(int*)((byte*)ar + 24) & 1) == 0)
 		{
-			hmb(ar, pElements, (uint)nCount * 4);
+			CArchive_Write(ar, pElements, (uint)nCount * 4);
 		}
 		else
 		{
@@ -773,22 +774,22 @@ internal unsafe partial class Module1
 		}
 	}
 
-	internal static void hld(CArchive* ar, CNewBasicElement_pArray** pElements, int nCount)
+	internal static void BasicArrayList_SerializeElements(CArchive* ar, CNewBasicElement_pArray** pElements, int nCount)
 	{
 		SerializeSlots(ar, pElements, nCount);
 	}
 
-	internal static void hlf(CArchive* ar, nj** pElements, int nCount)
+	internal static void LineListArray_SerializeElements(CArchive* ar, LineList** pElements, int nCount)
 	{
 		SerializeSlots(ar, pElements, nCount);
 	}
 
-	internal static void hlh(CArchive* ar, CNewBasicElement** pElements, int nCount)
+	internal static void BasicElementArray_SerializeElements(CArchive* ar, CNewBasicElement** pElements, int nCount)
 	{
 		SerializeSlots(ar, pElements, nCount);
 	}
 
-	internal static void hlk(CArchive* ar, nu** pElements, int nCount)
+	internal static void IntListArray_SerializeElements(CArchive* ar, IntList** pElements, int nCount)
 	{
 		SerializeSlots(ar, pElements, nCount);
 	}
@@ -802,7 +803,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// CWnd::FromHandle: a temporary CWnd whose m_hWnd (+32) holds the handle; null for no handle.
 	/// </summary>
-	internal static CWnd* hqd(int hWnd)
+	internal static CWnd* CWnd_FromHandle(int hWnd)
 	{
 		if (hWnd == 0)
 		{
@@ -816,7 +817,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// CWnd::Default: the default window procedure's result.
 	/// </summary>
-	internal static int hqt(CWnd* e)
+	internal static int CWnd_Default(CWnd* e)
 	{
 		return 0;
 	}
@@ -830,16 +831,16 @@ internal unsafe partial class Module1
 		return 0;
 	}
 
-	internal static void hqg(CWnd* e, sbyte* lpszString)
+	internal static void CWnd_SetWindowText(CWnd* e, sbyte* lpszString)
 	{
 		standInCalls.Add("SetWindowText " + new string(lpszString));
 	}
 
-	internal static void hql(CWnd* e, int nCmdShow)
+	internal static void CWnd_ShowWindow(CWnd* e, int nCmdShow)
 	{
 	}
 
-	internal static CWnd* hqm(CWnd* e)
+	internal static CWnd* CWnd_SetFocus(CWnd* e)
 	{
 		return null;
 	}
@@ -852,55 +853,55 @@ internal unsafe partial class Module1
 	{
 	}
 
-	internal static int hqs(CWnd* e, tagMSG* pMsg)
+	internal static int CWnd_PreTranslateMessage(CWnd* e, tagMSG* pMsg)
 	{
 		return 0;
 	}
 
-	internal static void* hqw(int hObject)
+	internal static void* CGdiObject_FromHandle(int hObject)
 	{
 		return null;
 	}
 
-	internal static CWnd* hmg(CWnd* e, int nID)
+	internal static CWnd* CWnd_GetDlgItem(CWnd* e, int nID)
 	{
 		return null;
 	}
 
-	internal static void hmn(CAdsOcx* e, int handle)
+	internal static void CAdsOcx_ReleaseHandle(CAdsOcx* e, int handle)
 	{
 	}
 
-	internal static void hrb(CDialog* e)
+	internal static void CDialog_Destruct(CDialog* e)
 	{
 	}
 
-	internal static int hrc(CDialog* e, tagMSG* pMsg)
+	internal static int CDialog_PreTranslateMessage(CDialog* e, tagMSG* pMsg)
 	{
 		return 0;
 	}
 
-	internal static CImageList* hrw(int hImageList)
+	internal static CImageList* CImageList_FromHandle(int hImageList)
 	{
 		return null;
 	}
 
-	internal static AFX_MSGMAP* eur()
+	internal static AFX_MSGMAP* CAufspannPosListCtrl_GetThisMessageMap()
 	{
 		return null;
 	}
 
-	internal static AFX_MSGMAP* evj()
+	internal static AFX_MSGMAP* CAufspannCComboBox_GetThisMessageMap()
 	{
 		return null;
 	}
 
-	internal static AFX_MSGMAP* evt()
+	internal static AFX_MSGMAP* CAufspannEdit_GetThisMessageMap()
 	{
 		return null;
 	}
 
-	internal static AFX_MSGMAP* ewe()
+	internal static AFX_MSGMAP* CAufspannpositionDialog_GetThisMessageMap()
 	{
 		return null;
 	}
@@ -924,12 +925,12 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// CContourClamp_Drateria constructor: the zeroed record.
 	/// </summary>
-	internal static CContourClamp_Drateria* ext(CContourClamp_Drateria* e)
+	internal static CContourClamp_Drateria* CContourClamp_Drateria_Construct(CContourClamp_Drateria* e)
 	{
 		return e;
 	}
 
-	internal static void hpt(CProfilDaten* e)
+	internal static void CProfilDaten_Destruct(CProfilDaten* e)
 	{
 	}
 
@@ -937,12 +938,12 @@ internal unsafe partial class Module1
 	{
 	}
 
-	internal static bool hvf(CCoordinateSystem* e, CVektor* Vector, bool bIsPoint, CCoordinateSystem* pMainCoordinateSystem)
+	internal static bool CCoordinateSystem_Transform(CCoordinateSystem* e, CVektor* Vector, bool bIsPoint, CCoordinateSystem* pMainCoordinateSystem)
 	{
 		return false;
 	}
 
-	internal static bool hvg(CCoordinateSystem* e, CVektor* Vector, bool bIsPoint, CCoordinateSystem* pMainCoordinateSystem)
+	internal static bool CCoordinateSystem_TransformBack(CCoordinateSystem* e, CVektor* Vector, bool bIsPoint, CCoordinateSystem* pMainCoordinateSystem)
 	{
 		return false;
 	}
