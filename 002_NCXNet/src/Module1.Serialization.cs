@@ -24,9 +24,9 @@ internal partial class Module1
             uint byteCount = chunk * 208u;
             if (isStoring)
             {
-                gcd(ar, current, byteCount);
+                CArchive_Write(ar, current, byteCount);
             }
-            else if (gcc(ar, current, byteCount) != byteCount)
+            else if (CArchive_Read(ar, current, byteCount) != byteCount)
             {
                 AfxThrowArchiveException(3, 0);
                 return;
@@ -53,9 +53,9 @@ internal partial class Module1
             uint byteCount = chunk * 200u;
             if (isStoring)
             {
-                gcd(ar, current, byteCount);
+                CArchive_Write(ar, current, byteCount);
             }
-            else if (gcc(ar, current, byteCount) != byteCount)
+            else if (CArchive_Read(ar, current, byteCount) != byteCount)
             {
                 AfxThrowArchiveException(3, 0);
                 return;
@@ -85,9 +85,9 @@ internal partial class Module1
             uint byteCount = chunk * 4u;
             if (isStoring)
             {
-                gcd(ar, current, byteCount);
+                CArchive_Write(ar, current, byteCount);
             }
-            else if (gcc(ar, current, byteCount) != byteCount)
+            else if (CArchive_Read(ar, current, byteCount) != byteCount)
             {
                 AfxThrowArchiveException(3, 0);
                 return;
@@ -127,9 +127,9 @@ internal partial class Module1
             uint byteCount = chunk * 4u;
             if (isStoring)
             {
-                gcd(ar, current, byteCount);
+                CArchive_Write(ar, current, byteCount);
             }
-            else if (gcc(ar, current, byteCount) != byteCount)
+            else if (CArchive_Read(ar, current, byteCount) != byteCount)
             {
                 AfxThrowArchiveException(3, 0);
                 return;
@@ -154,9 +154,9 @@ internal partial class Module1
             uint byteCount = chunk * 4u;
             if (isStoring)
             {
-                gcd(ar, current, byteCount);
+                CArchive_Write(ar, current, byteCount);
             }
-            else if (gcc(ar, current, byteCount) != byteCount)
+            else if (CArchive_Read(ar, current, byteCount) != byteCount)
             {
                 AfxThrowArchiveException(3, 0);
                 return;
@@ -181,9 +181,9 @@ internal partial class Module1
             uint byteCount = chunk * 4u;
             if (isStoring)
             {
-                gcd(ar, current, byteCount);
+                CArchive_Write(ar, current, byteCount);
             }
-            else if (gcc(ar, current, byteCount) != byteCount)
+            else if (CArchive_Read(ar, current, byteCount) != byteCount)
             {
                 AfxThrowArchiveException(3, 0);
                 return;
@@ -208,9 +208,9 @@ internal partial class Module1
             uint byteCount = chunk * 4u;
             if (isStoring)
             {
-                gcd(ar, current, byteCount);
+                CArchive_Write(ar, current, byteCount);
             }
-            else if (gcc(ar, current, byteCount) != byteCount)
+            else if (CArchive_Read(ar, current, byteCount) != byteCount)
             {
                 AfxThrowArchiveException(3, 0);
                 return;
@@ -235,9 +235,9 @@ internal partial class Module1
             uint byteCount = chunk * 4u;
             if (isStoring)
             {
-                gcd(ar, current, byteCount);
+                CArchive_Write(ar, current, byteCount);
             }
-            else if (gcc(ar, current, byteCount) != byteCount)
+            else if (CArchive_Read(ar, current, byteCount) != byteCount)
             {
                 AfxThrowArchiveException(3, 0);
                 return;
@@ -276,9 +276,9 @@ internal partial class Module1
             uint byteCount = chunk * 4u;
             if (isStoring)
             {
-                gcd(ar, current, byteCount);
+                CArchive_Write(ar, current, byteCount);
             }
-            else if (gcc(ar, current, byteCount) != byteCount)
+            else if (CArchive_Read(ar, current, byteCount) != byteCount)
             {
                 AfxThrowArchiveException(3, 0);
                 return;

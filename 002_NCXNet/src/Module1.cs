@@ -24,7 +24,7 @@ internal partial class Module1
 	/// Bounds-checked element access: valid indices are 0 to m_nSize-1, anything else throws. The
 	/// trailing return is never reached.
 	/// </summary>
-	internal unsafe static CObject** dpf(CObArray* e, int nIndex)
+	internal unsafe static CObject** CObArray_ElementAt(CObArray* e, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < e->m_nSize)
 		{
@@ -119,7 +119,7 @@ internal partial class Module1
 
 	internal unsafe static void dqd(CVektorArray* e)
 	{
-		ecq((em*)e);
+		CArray_CVektor_Destruct((CArray_CVektor*)e);
 	}
 
 	internal unsafe static void dqf(CKollQaderArray* e)
@@ -129,7 +129,7 @@ internal partial class Module1
 
 	internal unsafe static void dql(cd* e)
 	{
-		gev((CObArray*)e);
+		CObArray_Destruct((CObArray*)e);
 	}
 
 	internal unsafe static void dqs(CToolPlaceArray* e)
@@ -148,7 +148,7 @@ internal partial class Module1
 
 	internal unsafe static void dqy(CVectorArrayWithType* e)
 	{
-		ecq((em*)e);
+		CArray_CVektor_Destruct((CArray_CVektor*)e);
 	}
 
 	internal unsafe static void drm(CMagazinePlaceMainDataArray* e)
@@ -158,12 +158,12 @@ internal partial class Module1
 
 	internal unsafe static void drq(cj* e)
 	{
-		gev((CObArray*)e);
+		CObArray_Destruct((CObArray*)e);
 	}
 
 	internal unsafe static void drt(ck* e)
 	{
-		gev((CObArray*)e);
+		CObArray_Destruct((CObArray*)e);
 	}
 
 	internal unsafe static void dry(CClampPositionArray* e)
@@ -219,9 +219,9 @@ internal partial class Module1
 		CStringT_Destroy((ATL.CStringT*)&e->m_strNotation);
 	}
 
-	internal unsafe static void dtz(cl* e)
+	internal unsafe static void CTypedPtrArray_CCoordinateSystem_Destruct(CTypedPtrArray_CCoordinateSystem* e)
 	{
-		gev((CObArray*)e);
+		CObArray_Destruct((CObArray*)e);
 	}
 
 	/// <summary>
@@ -230,38 +230,38 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static CPresetting* dun(CPresetting* e, CPresetting* Presetting)
 	{
-		ff* ptr = (ff*)&Presetting->m_ClampPresetting_Array;
-		ff* ptr2 = (ff*)&e->m_ClampPresetting_Array;
+		CArray_CClampPresetting* ptr = (CArray_CClampPresetting*)&Presetting->m_ClampPresetting_Array;
+		CArray_CClampPresetting* ptr2 = (CArray_CClampPresetting*)&e->m_ClampPresetting_Array;
 		if (ptr2 != ptr)
 		{
-			efm(ptr2, ptr->m_nSize, -1);
-			efn(ptr2->m_pData, ptr->m_pData, ptr->m_nSize);
+			CArray_CClampPresetting_SetSize(ptr2, ptr->m_nSize, -1);
+			CopyElements(ptr2->m_pData, ptr->m_pData, ptr->m_nSize);
 		}
-		fg* ptr3 = (fg*)&Presetting->m_Machining_Array;
-		fg* ptr4 = (fg*)&e->m_Machining_Array;
+		CArray_CMachiningSetting* ptr3 = (CArray_CMachiningSetting*)&Presetting->m_Machining_Array;
+		CArray_CMachiningSetting* ptr4 = (CArray_CMachiningSetting*)&e->m_Machining_Array;
 		if (ptr4 != ptr3)
 		{
-			efo(ptr4, ptr3->m_nSize, -1);
-			efp(ptr4->m_pData, ptr3->m_pData, ptr3->m_nSize);
+			CArray_CMachiningSetting_SetSize(ptr4, ptr3->m_nSize, -1);
+			CopyElements(ptr4->m_pData, ptr3->m_pData, ptr3->m_nSize);
 		}
-		em* ptr5 = (em*)&Presetting->m_Profile;
-		em* ptr6 = (em*)&e->m_Profile;
+		CArray_CVektor* ptr5 = (CArray_CVektor*)&Presetting->m_Profile;
+		CArray_CVektor* ptr6 = (CArray_CVektor*)&e->m_Profile;
 		if (ptr6 != ptr5)
 		{
-			efe(ptr6, ptr5->m_nSize, -1);
-			eff(ptr6->m_pData, ptr5->m_pData, ptr5->m_nSize);
+			CArray_CVektor_SetSize(ptr6, ptr5->m_nSize, -1);
+			CopyElements(ptr6->m_pData, ptr5->m_pData, ptr5->m_nSize);
 		}
 		return e;
 	}
 
 	internal unsafe static void dup(CClampPresetting_Array* e)
 	{
-		edi((ff*)e);
+		CArray_CClampPresetting_Destruct((CArray_CClampPresetting*)e);
 	}
 
 	internal unsafe static void duq(CMachining_Array* e)
 	{
-		edj((fg*)e);
+		CArray_CMachiningSetting_Destruct((CArray_CMachiningSetting*)e);
 	}
 
 	internal unsafe static void duz(CCurve* e)
@@ -310,22 +310,22 @@ internal partial class Module1
 
 	internal unsafe static void dvu(CGeoCurve* e)
 	{
-		edr((fo*)e);
+		CArray_CGeoCurveElement_Destruct((CArray_CGeoCurveElement*)e);
 	}
 
 	internal unsafe static void dwf(cm* e)
 	{
-		gev((CObArray*)e);
+		CObArray_Destruct((CObArray*)e);
 	}
 
 	internal unsafe static void dwh(CCamParameterArray* e)
 	{
-		edg((fc*)e);
+		CArray_CCamParameter_Destruct((CArray_CCamParameter*)e);
 	}
 
 	internal unsafe static void dwv(cn* e)
 	{
-		gev((CObArray*)e);
+		CObArray_Destruct((CObArray*)e);
 	}
 
 	internal unsafe static COldMacroData* dwy(COldMacroData* e, COldMacroData* OldMacroData)
@@ -346,7 +346,7 @@ internal partial class Module1
 
 	internal unsafe static void dxg(CPresetting_Array* e)
 	{
-		edl((fh*)e);
+		CArray_CPresetting_Destruct((CArray_CPresetting*)e);
 	}
 
 	/// <summary>
@@ -363,7 +363,7 @@ internal partial class Module1
 
 	internal unsafe static void dxm(CStabPtrArray* e)
 	{
-		gev((CObArray*)e);
+		CObArray_Destruct((CObArray*)e);
 	}
 
 	internal unsafe static void dxy(ARRAY_SPANNBOCKLISTE* e)
@@ -373,12 +373,12 @@ internal partial class Module1
 
 	internal unsafe static void dyg(CProfilePresetting_Array* e)
 	{
-		edm((fi*)e);
+		CArray_CProfilePresetting_Destruct((CArray_CProfilePresetting*)e);
 	}
 
 	internal unsafe static void dyh(CBarLink_Array* e)
 	{
-		edv((ft*)e);
+		CArray_CBarLink_Destruct((CArray_CBarLink*)e);
 	}
 
 	internal unsafe static CXml_Exception* dym(CXml_Exception* e, CXml_Exception* Xml_Exception)
@@ -571,27 +571,27 @@ internal partial class Module1
 		e->m_pStack = null;
 	}
 
-	internal unsafe static int eds(fq* e)
+	internal unsafe static int CArray_CTeilabschnitt_GetSize(CArray_CTeilabschnitt* e)
 	{
 		return e->m_nSize;
 	}
 
 	/// <summary>
 	/// Writes the element count when storing, or reads it and resizes the array before loading, so
-	/// efu always sees a buffer of m_nSize elements.
+	/// SerializeElements always sees a buffer of m_nSize elements.
 	/// </summary>
-	internal unsafe static void edw(ft* e, CArchive* A_0)
+	internal unsafe static void CArray_CBarLink_Serialize(CArray_CBarLink* e, CArchive* A_0)
 	{
 		if ((*((int*)A_0 + 6) & 1) == 0)
 		{
-			gcf(A_0, (uint)e->m_nSize);
+			CArchive_WriteCount(A_0, (uint)e->m_nSize);
 		}
 		else
 		{
-			uint num = gce(A_0);
-			eft(e, (int)num, -1);
+			uint num = CArchive_ReadCount(A_0);
+			CArray_CBarLink_SetSize(e, (int)num, -1);
 		}
-		efu(A_0, (CBarLink*)e->m_pData, e->m_nSize);
+		SerializeElements(A_0, (CBarLink*)e->m_pData, e->m_nSize);
 	}
 
 	/// <summary>
@@ -662,7 +662,7 @@ internal partial class Module1
 	/// Copies element by element using the fixed distance between the two buffers. A non-zero count
 	/// with a null pointer throws; a count of zero touches nothing.
 	/// </summary>
-	internal unsafe static void eff(CVektor* pDest, CVektor* pSrc, int nCount)
+	internal unsafe static void CopyElements(CVektor* pDest, CVektor* pSrc, int nCount)
 	{
 		if (nCount != 0)
 		{
@@ -686,7 +686,7 @@ internal partial class Module1
 	/// loaded. Ints are moved in chunks of at most 536870911 elements, so count*4 bytes never
 	/// overflows the 32-bit length.
 	/// </summary>
-	internal unsafe static void efi(CArchive* ar, int* pElements, int nCount)
+	internal unsafe static void SerializeElements(CArchive* ar, int* pElements, int nCount)
 	{
 		if (nCount != 0 && pElements == null)
 		{
@@ -698,7 +698,7 @@ internal partial class Module1
 			while (num2 > 0)
 			{
 				uint num = (num2 >= 536870911) ? 536870911u : num2;
-				gcd(ar, pElements, num * 4);
+				CArchive_Write(ar, pElements, num * 4);
 				num2 -= num;
 				pElements += num;
 			}
@@ -711,7 +711,7 @@ internal partial class Module1
 			uint num6 = num5 * 4;
 			// A short read means a truncated archive and raises an archive exception instead of
 			// leaving part of the array unfilled.
-			if (gcc(ar, pElements, num6) != num6)
+			if (CArchive_Read(ar, pElements, num6) != num6)
 			{
 				AfxThrowArchiveException(3, null);
 				return;
@@ -725,7 +725,7 @@ internal partial class Module1
 	/// A negative index throws. An index past the end grows the array to index+1 before the item is
 	/// assigned.
 	/// </summary>
-	internal unsafe static void efk(fa* e, int nIndex, CProdTableItem* newElement)
+	internal unsafe static void CArray_CProdTableItem_SetAtGrow(CArray_CProdTableItem* e, int nIndex, CProdTableItem* newElement)
 	{
 		if (nIndex < 0)
 		{
@@ -733,14 +733,14 @@ internal partial class Module1
 		}
 		if (nIndex >= e->m_nSize)
 		{
-			efj(e, nIndex + 1, -1);
+			CArray_CProdTableItem_SetSize(e, nIndex + 1, -1);
 		}
 		CProdTableItem* ptr = e->m_pData + nIndex;
 		CStringT_CopyConstruct((ATL.CStringT*)&ptr->strCamFileName, (ATL.CStringT*)&newElement->strCamFileName);
 		ptr->lProduction_number = newElement->lProduction_number;
 	}
 
-	internal unsafe static void efn(CClampPresetting* pDest, CClampPresetting* pSrc, int nCount)
+	internal unsafe static void CopyElements(CClampPresetting* pDest, CClampPresetting* pSrc, int nCount)
 	{
 		if (nCount != 0)
 		{
@@ -759,7 +759,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void efp(CMachiningSetting* pDest, CMachiningSetting* pSrc, int nCount)
+	internal unsafe static void CopyElements(CMachiningSetting* pDest, CMachiningSetting* pSrc, int nCount)
 	{
 		if (nCount != 0)
 		{
@@ -782,7 +782,7 @@ internal partial class Module1
 	/// The record is 64 bytes each; chunks are capped at 33554431 elements so the byte count stays
 	/// within 32 bits.
 	/// </summary>
-	internal unsafe static void efu(CArchive* ar, CBarLink* pElements, int nCount)
+	internal unsafe static void SerializeElements(CArchive* ar, CBarLink* pElements, int nCount)
 	{
 		if (nCount != 0 && pElements == null)
 		{
@@ -795,7 +795,7 @@ internal partial class Module1
 			{
 				uint num3 = (num2 >= 33554431) ? 33554431u : num2;
 				uint num4 = num3 * 64;
-				gcd(ar, pElements, num4);
+				CArchive_Write(ar, pElements, num4);
 				num2 -= num3;
 				pElements += num3;
 			}
@@ -806,7 +806,7 @@ internal partial class Module1
 		{
 			uint num = (num5 >= 33554431) ? 33554431u : num5;
 			uint num7 = num * 64;
-			if (gcc(ar, pElements, num7) != num7)
+			if (CArchive_Read(ar, pElements, num7) != num7)
 			{
 				AfxThrowArchiveException(3, null);
 				return;
@@ -882,17 +882,17 @@ internal partial class Module1
 		switch (a_nWorkUnit)
 		{
 		case 0:
-			gik(a_anToolTypes, a_anToolTypes->m_nSize, 2u);
+			CUIntArray_SetAtGrow(a_anToolTypes, a_anToolTypes->m_nSize, 2u);
 			break;
 		case 1:
-			gik(a_anToolTypes, a_anToolTypes->m_nSize, 4u);
+			CUIntArray_SetAtGrow(a_anToolTypes, a_anToolTypes->m_nSize, 4u);
 			break;
 		case 2:
-			gik(a_anToolTypes, a_anToolTypes->m_nSize, 2u);
-			gik(a_anToolTypes, a_anToolTypes->m_nSize, 6u);
-			gik(a_anToolTypes, a_anToolTypes->m_nSize, 7u);
-			gik(a_anToolTypes, a_anToolTypes->m_nSize, 4u);
-			gik(a_anToolTypes, a_anToolTypes->m_nSize, 10u);
+			CUIntArray_SetAtGrow(a_anToolTypes, a_anToolTypes->m_nSize, 2u);
+			CUIntArray_SetAtGrow(a_anToolTypes, a_anToolTypes->m_nSize, 6u);
+			CUIntArray_SetAtGrow(a_anToolTypes, a_anToolTypes->m_nSize, 7u);
+			CUIntArray_SetAtGrow(a_anToolTypes, a_anToolTypes->m_nSize, 4u);
+			CUIntArray_SetAtGrow(a_anToolTypes, a_anToolTypes->m_nSize, 10u);
 			break;
 		default:
 			result = false;
@@ -1041,7 +1041,7 @@ internal partial class Module1
 		return (IXMLDOMDocument*)num;
 	}
 
-	internal unsafe static CCoordinateSystem** ekh(cl* e, int nIndex)
+	internal unsafe static CCoordinateSystem** CTypedPtrArray_CCoordinateSystem_ElementAt(CTypedPtrArray_CCoordinateSystem* e, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < e->m_nSize)
 		{
@@ -1051,7 +1051,7 @@ internal partial class Module1
 		return null;
 	}
 
-	internal unsafe static CParameterEintrag* ekj(fj* e, int nIndex)
+	internal unsafe static CParameterEintrag* CArray_CParameterEintrag_ElementAt(CArray_CParameterEintrag* e, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < e->m_nSize)
 		{
@@ -1061,7 +1061,7 @@ internal partial class Module1
 		return null;
 	}
 
-	internal unsafe static CGraphikElement* ekk(fn* e, int nIndex)
+	internal unsafe static CGraphikElement* CArray_CGraphikElement_ElementAt(CArray_CGraphikElement* e, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < e->m_nSize)
 		{

@@ -132,7 +132,7 @@ internal partial class Module1
 	/// here are 208 bytes, so index 3 is 624 bytes past the base. An out-of-range index raises an
 	/// invalid-argument exception instead of returning a pointer.
 	/// </summary>
-	internal static unsafe CTeilabschnitt* GetAt(fq* self, int nIndex)
+	internal static unsafe CTeilabschnitt* GetAt(CArray_CTeilabschnitt* self, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
 		{
@@ -306,7 +306,7 @@ internal partial class Module1
 
 	internal static unsafe void Destroy(CToolDataArray* self)
 	{
-		Module1.eyx((es*)self);
+		Module1.CArray_CToolData_Destruct((CArray_CToolData*)self);
 	}
 
 	internal static unsafe void Destroy(CXmlToolTable* self)
@@ -378,7 +378,7 @@ internal partial class Module1
 		return (std.lk*)ptr;
 	}
 
-	internal static unsafe CToolData* GetAt(es* self, int nIndex)
+	internal static unsafe CToolData* GetAt(CArray_CToolData* self, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
 		{
@@ -733,7 +733,7 @@ internal partial class Module1
 
 	internal static unsafe void Destroy(CWandungArray* self)
 	{
-		fjy((fd*)self);
+		CArray_CWandung_Destruct((CArray_CWandung*)self);
 	}
 
 	internal static unsafe void Destroy(CWandung* self)
@@ -844,7 +844,7 @@ internal partial class Module1
 	/// The array grows to count + 1 and the new element is copied into the last slot. The returned
 	/// value is the new element's index, i.e. the old count.
 	/// </summary>
-	internal static unsafe int Add(em* self, CVektor* newElement)
+	internal static unsafe int Add(CArray_CVektor* self, CVektor* newElement)
 	{
 		int num = *(int*)((nint)self + 8);
 		if (num < 0)
@@ -852,12 +852,12 @@ internal partial class Module1
 			AfxThrowInvalidArgException();
 		}
 
-		efe(self, num + 1, -1);
+		CArray_CVektor_SetSize(self, num + 1, -1);
 		ggb((CVektor*)(num * 32 + *(int*)((nint)self + 4)), newElement);
 		return num;
 	}
 
-	internal static unsafe int Add(fg* self, CMachiningSetting* newElement)
+	internal static unsafe int Add(CArray_CMachiningSetting* self, CMachiningSetting* newElement)
 	{
 		int num = *(int*)((nint)self + 8);
 		if (num < 0)
@@ -865,12 +865,12 @@ internal partial class Module1
 			AfxThrowInvalidArgException();
 		}
 
-		efo(self, num + 1, -1);
+		CArray_CMachiningSetting_SetSize(self, num + 1, -1);
 		gcw((CMachiningSetting*)(num * 96 + *(int*)((nint)self + 4)), newElement);
 		return num;
 	}
 
-	internal static unsafe CPresetting* GetAt(fh* self, int nIndex)
+	internal static unsafe CPresetting* GetAt(CArray_CPresetting* self, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
 		{
@@ -881,7 +881,7 @@ internal partial class Module1
 		return null;
 	}
 
-	internal static unsafe CWandung* GetAt(fd* self, int nIndex)
+	internal static unsafe CWandung* GetAt(CArray_CWandung* self, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
 		{
@@ -892,12 +892,12 @@ internal partial class Module1
 		return null;
 	}
 
-	internal static unsafe void RemoveAll(fo* self)
+	internal static unsafe void RemoveAll(CArray_CGeoCurveElement* self)
 	{
-		efs(self, 0, -1);
+		CArray_CGeoCurveElement_SetSize(self, 0, -1);
 	}
 
-	internal static unsafe int Add(fo* self, CGeoCurveElement* newElement)
+	internal static unsafe int Add(CArray_CGeoCurveElement* self, CGeoCurveElement* newElement)
 	{
 		int num = *(int*)((nint)self + 8);
 		if (num < 0)
@@ -905,12 +905,12 @@ internal partial class Module1
 			AfxThrowInvalidArgException();
 		}
 
-		efs(self, num + 1, -1);
+		CArray_CGeoCurveElement_SetSize(self, num + 1, -1);
 		dvq((CGeoCurveElement*)(num * 536 + *(int*)((nint)self + 4)), newElement);
 		return num;
 	}
 
-	internal static unsafe CGeoCurveElement* GetAt(fo* self, int nIndex)
+	internal static unsafe CGeoCurveElement* GetAt(CArray_CGeoCurveElement* self, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
 		{
@@ -921,7 +921,7 @@ internal partial class Module1
 		return null;
 	}
 
-	internal static unsafe int Add(fq* self, CTeilabschnitt* newElement)
+	internal static unsafe int Add(CArray_CTeilabschnitt* self, CTeilabschnitt* newElement)
 	{
 		int num = *(int*)((nint)self + 8);
 		if (num < 0)
@@ -929,12 +929,12 @@ internal partial class Module1
 			AfxThrowInvalidArgException();
 		}
 
-		fkt(self, num + 1, -1);
+		CArray_CTeilabschnitt_SetSize(self, num + 1, -1);
 		gnh((CTeilabschnitt*)(num * 208 + *(int*)((nint)self + 4)), newElement);
 		return num;
 	}
 
-	internal static unsafe CVektor* GetAt(em* self, int nIndex)
+	internal static unsafe CVektor* GetAt(CArray_CVektor* self, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
 		{
@@ -949,7 +949,7 @@ internal partial class Module1
 	/// An index at or past the count grows the array to nIndex + 1, e.g. index 5 on a 2-element
 	/// array gives 6 elements. The gap is filled by the grow routine.
 	/// </summary>
-	internal static unsafe void SetAtGrow(em* self, int nIndex, CVektor* newElement)
+	internal static unsafe void SetAtGrow(CArray_CVektor* self, int nIndex, CVektor* newElement)
 	{
 		if (nIndex < 0)
 		{
@@ -958,13 +958,13 @@ internal partial class Module1
 
 		if (nIndex >= *(int*)((nint)self + 8))
 		{
-			efe(self, nIndex + 1, -1);
+			CArray_CVektor_SetSize(self, nIndex + 1, -1);
 		}
 
 		ggb((CVektor*)(nIndex * 32 + *(int*)((nint)self + 4)), newElement);
 	}
 
-	internal static unsafe void SetAtGrow(fg* self, int nIndex, CMachiningSetting* newElement)
+	internal static unsafe void SetAtGrow(CArray_CMachiningSetting* self, int nIndex, CMachiningSetting* newElement)
 	{
 		if (nIndex < 0)
 		{
@@ -973,13 +973,13 @@ internal partial class Module1
 
 		if (nIndex >= *(int*)((nint)self + 8))
 		{
-			efo(self, nIndex + 1, -1);
+			CArray_CMachiningSetting_SetSize(self, nIndex + 1, -1);
 		}
 
 		gcw((CMachiningSetting*)(nIndex * 96 + *(int*)((nint)self + 4)), newElement);
 	}
 
-	internal static unsafe void SetAtGrow(fh* self, int nIndex, CPresetting* newElement)
+	internal static unsafe void SetAtGrow(CArray_CPresetting* self, int nIndex, CPresetting* newElement)
 	{
 		if (nIndex < 0)
 		{
@@ -988,13 +988,13 @@ internal partial class Module1
 
 		if (nIndex >= *(int*)((nint)self + 8))
 		{
-			efq(self, nIndex + 1, -1);
+			CArray_CPresetting_SetSize(self, nIndex + 1, -1);
 		}
 
 		dun((CPresetting*)(nIndex * 64 + *(int*)((nint)self + 4)), newElement);
 	}
 
-	internal static unsafe void SetAtGrow(fi* self, int nIndex, CProfilePresetting* newElement)
+	internal static unsafe void SetAtGrow(CArray_CProfilePresetting* self, int nIndex, CProfilePresetting* newElement)
 	{
 		if (nIndex < 0)
 		{
@@ -1003,7 +1003,7 @@ internal partial class Module1
 
 		if (nIndex >= *(int*)((nint)self + 8))
 		{
-			efr(self, nIndex + 1, -1);
+			CArray_CProfilePresetting_SetSize(self, nIndex + 1, -1);
 		}
 
 		// Elements are 72 bytes. The shared base part is copied first, then the extra double at
@@ -1013,7 +1013,7 @@ internal partial class Module1
 		*(double*)((nint)ptr + 64) = *(double*)((nint)newElement + 64);
 	}
 
-	internal static unsafe void SetAtGrow(fc* self, int nIndex, CCamParameter* newElement)
+	internal static unsafe void SetAtGrow(CArray_CCamParameter* self, int nIndex, CCamParameter* newElement)
 	{
 		if (nIndex < 0)
 		{
@@ -1022,13 +1022,13 @@ internal partial class Module1
 
 		if (nIndex >= *(int*)((nint)self + 8))
 		{
-			efl(self, nIndex + 1, -1);
+			CArray_CCamParameter_SetSize(self, nIndex + 1, -1);
 		}
 
 		ggi((CCamParameter*)(nIndex * 32 + *(int*)((nint)self + 4)), newElement);
 	}
 
-	internal static unsafe void SetAtGrow(fd* self, int nIndex, CWandung* newElement)
+	internal static unsafe void SetAtGrow(CArray_CWandung* self, int nIndex, CWandung* newElement)
 	{
 		if (nIndex < 0)
 		{
@@ -1037,7 +1037,7 @@ internal partial class Module1
 
 		if (nIndex >= *(int*)((nint)self + 8))
 		{
-			fko(self, nIndex + 1, -1);
+			CArray_CWandung_SetSize(self, nIndex + 1, -1);
 		}
 
 		// Each 40-byte element holds a double at offset 0 and a vector at offset 8. Both are
@@ -1047,7 +1047,7 @@ internal partial class Module1
 		ggb((CVektor*)((nint)ptr + 8), (CVektor*)((nint)newElement + 8));
 	}
 
-	internal static unsafe CGeoCurveElement* ElementAt(fo* self, int nIndex)
+	internal static unsafe CGeoCurveElement* ElementAt(CArray_CGeoCurveElement* self, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
 		{
@@ -1058,7 +1058,7 @@ internal partial class Module1
 		return null;
 	}
 
-	internal static unsafe void SetAtGrow(fo* self, int nIndex, CGeoCurveElement* newElement)
+	internal static unsafe void SetAtGrow(CArray_CGeoCurveElement* self, int nIndex, CGeoCurveElement* newElement)
 	{
 		if (nIndex < 0)
 		{
@@ -1067,7 +1067,7 @@ internal partial class Module1
 
 		if (nIndex >= *(int*)((nint)self + 8))
 		{
-			efs(self, nIndex + 1, -1);
+			CArray_CGeoCurveElement_SetSize(self, nIndex + 1, -1);
 		}
 
 		dvq((CGeoCurveElement*)(nIndex * 536 + *(int*)((nint)self + 4)), newElement);
@@ -1137,7 +1137,7 @@ internal partial class Module1
 
 		// The object is appended at the current count (CObArray at offset 24, count 8 bytes
 		// further), i.e. at the end.
-		Module1.ges((CObArray*)((nint)self + 24), *(int*)((nint)self + 24 + 8), (CObject*)result);
+		Module1.CObArray_SetAtGrow((CObArray*)((nint)self + 24), *(int*)((nint)self + 24 + 8), (CObject*)result);
 		return true;
 	}
 

@@ -235,42 +235,42 @@ namespace ModulMachineHs100
 		{
 			return global::Module1.TreeHead(24);
 		}
-		internal static void efe(em* e, int nNewSize, int nGrowBy)
+		internal static void CArray_CVektor_SetSize(CArray_CVektor* e, int nNewSize, int nGrowBy)
 		{
-			global::Module1.efe(e, nNewSize, nGrowBy);
+			global::Module1.CArray_CVektor_SetSize(e, nNewSize, nGrowBy);
 		}
 
-		internal static void efl(fc* e, int nNewSize, int nGrowBy)
+		internal static void CArray_CCamParameter_SetSize(CArray_CCamParameter* e, int nNewSize, int nGrowBy)
 		{
 			global::Module1.SetArraySize(e, nNewSize, nGrowBy, 32);
 		}
 
-		internal static void efo(fg* e, int nNewSize, int nGrowBy)
+		internal static void CArray_CMachiningSetting_SetSize(CArray_CMachiningSetting* e, int nNewSize, int nGrowBy)
 		{
-			global::Module1.efo(e, nNewSize, nGrowBy);
+			global::Module1.CArray_CMachiningSetting_SetSize(e, nNewSize, nGrowBy);
 		}
 
-		internal static void efq(fh* e, int nNewSize, int nGrowBy)
+		internal static void CArray_CPresetting_SetSize(CArray_CPresetting* e, int nNewSize, int nGrowBy)
 		{
 			global::Module1.SetArraySize(e, nNewSize, nGrowBy, 64);
 		}
 
-		internal static void efr(fi* e, int nNewSize, int nGrowBy)
+		internal static void CArray_CProfilePresetting_SetSize(CArray_CProfilePresetting* e, int nNewSize, int nGrowBy)
 		{
 			global::Module1.SetArraySize(e, nNewSize, nGrowBy, 72);
 		}
 
-		internal static void efs(fo* e, int nNewSize, int nGrowBy)
+		internal static void CArray_CGeoCurveElement_SetSize(CArray_CGeoCurveElement* e, int nNewSize, int nGrowBy)
 		{
 			global::Module1.SetArraySize(e, nNewSize, nGrowBy, 536);
 		}
 
-		internal static void fko(fd* e, int nNewSize, int nGrowBy)
+		internal static void CArray_CWandung_SetSize(CArray_CWandung* e, int nNewSize, int nGrowBy)
 		{
 			global::Module1.SetArraySize(e, nNewSize, nGrowBy, 40);
 		}
 
-		internal static void fkt(fq* e, int nNewSize, int nGrowBy)
+		internal static void CArray_CTeilabschnitt_SetSize(CArray_CTeilabschnitt* e, int nNewSize, int nGrowBy)
 		{
 			global::Module1.SetArraySize(e, nNewSize, nGrowBy, 208);
 		}
@@ -278,7 +278,7 @@ namespace ModulMachineHs100
 		/// <summary>
 		/// CObArray::SetAtGrow: 4-byte object pointers.
 		/// </summary>
-		internal static void ges(CObArray* e, int nIndex, CObject* newElement)
+		internal static void CObArray_SetAtGrow(CObArray* e, int nIndex, CObject* newElement)
 		{
 			if (nIndex < 0)
 			{
@@ -294,7 +294,7 @@ namespace ModulMachineHs100
 		/// <summary>
 		/// Tool record array destructor: each record releases its texts, then the buffer goes.
 		/// </summary>
-		internal static void eyx(es* e)
+		internal static void CArray_CToolData_Destruct(CArray_CToolData* e)
 		{
 			for (int i = 0; i < *(int*)((byte*)e + 8); i++)
 			{
@@ -303,7 +303,7 @@ namespace ModulMachineHs100
 			global::Module1.FreeArray(e);
 		}
 
-		internal static void fjy(fd* e)
+		internal static void CArray_CWandung_Destruct(CArray_CWandung* e)
 		{
 			global::Module1.FreeArray(e);
 		}

@@ -25,37 +25,37 @@ internal struct CWandung
 
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 20)]
-internal struct fc
+internal struct CArray_CCamParameter
 {
 }
 
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 20)]
-internal struct fh
+internal struct CArray_CPresetting
 {
 }
 
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 20)]
-internal struct fi
+internal struct CArray_CProfilePresetting
 {
 }
 
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 20)]
-internal struct fo
+internal struct CArray_CGeoCurveElement
 {
 }
 
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 20)]
-internal struct fd
+internal struct CArray_CWandung
 {
 }
 
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 20)]
-internal struct es
+internal struct CArray_CToolData
 {
 }
 

@@ -134,7 +134,7 @@ internal unsafe partial class Module1
 		}
 	}
 
-	internal static void gcd(CArchive* ar, void* lpBuf, uint nMax)
+	internal static void CArchive_Write(CArchive* ar, void* lpBuf, uint nMax)
 	{
 		byte[] bytes = new byte[nMax];
 		Marshal.Copy((IntPtr)lpBuf, bytes, 0, (int)nMax);
@@ -148,7 +148,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// Reads up to nMax bytes; returns how many there were.
 	/// </summary>
-	internal static uint gcc(CArchive* ar, void* lpBuf, uint nMax)
+	internal static uint CArchive_Read(CArchive* ar, void* lpBuf, uint nMax)
 	{
 		byte[] bytes = new byte[nMax];
 		int count = ArchiveFile(ar).Read(bytes, 0, (int)nMax);
@@ -159,20 +159,20 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// WriteCount: a WORD, or 0xFFFF and a DWORD for larger counts.
 	/// </summary>
-	internal static void gcf(CArchive* ar, uint dwCount)
+	internal static void CArchive_WriteCount(CArchive* ar, uint dwCount)
 	{
 		ushort word = dwCount < 0xFFFF ? (ushort)dwCount : (ushort)0xFFFF;
-		gcd(ar, &word, 2);
+		CArchive_Write(ar, &word, 2);
 		if (word == 0xFFFF)
 		{
-			gcd(ar, &dwCount, 4);
+			CArchive_Write(ar, &dwCount, 4);
 		}
 	}
 
-	internal static uint gce(CArchive* ar)
+	internal static uint CArchive_ReadCount(CArchive* ar)
 	{
 		ushort word = 0;
-		if (gcc(ar, &word, 2) != 2)
+		if (CArchive_Read(ar, &word, 2) != 2)
 		{
 			AfxThrowArchiveException(3, null);
 		}
@@ -181,7 +181,7 @@ internal unsafe partial class Module1
 			return word;
 		}
 		uint count = 0;
-		if (gcc(ar, &count, 4) != 4)
+		if (CArchive_Read(ar, &count, 4) != 4)
 		{
 			AfxThrowArchiveException(3, null);
 		}
@@ -247,27 +247,27 @@ internal unsafe partial class Module1
 		a[3] = 0;
 	}
 
-	internal static void efe(em* e, int nNewSize, int nGrowBy)
+	internal static void CArray_CVektor_SetSize(CArray_CVektor* e, int nNewSize, int nGrowBy)
 	{
 		SetArraySize(e, nNewSize, nGrowBy, sizeof(CVektor));
 	}
 
-	internal static void efj(fa* e, int nNewSize, int nGrowBy)
+	internal static void CArray_CProdTableItem_SetSize(CArray_CProdTableItem* e, int nNewSize, int nGrowBy)
 	{
 		SetArraySize(e, nNewSize, nGrowBy, sizeof(CProdTableItem));
 	}
 
-	internal static void efm(ff* e, int nNewSize, int nGrowBy)
+	internal static void CArray_CClampPresetting_SetSize(CArray_CClampPresetting* e, int nNewSize, int nGrowBy)
 	{
 		SetArraySize(e, nNewSize, nGrowBy, sizeof(CClampPresetting));
 	}
 
-	internal static void efo(fg* e, int nNewSize, int nGrowBy)
+	internal static void CArray_CMachiningSetting_SetSize(CArray_CMachiningSetting* e, int nNewSize, int nGrowBy)
 	{
 		SetArraySize(e, nNewSize, nGrowBy, sizeof(CMachiningSetting));
 	}
 
-	internal static void eft(ft* e, int nNewSize, int nGrowBy)
+	internal static void CArray_CBarLink_SetSize(CArray_CBarLink* e, int nNewSize, int nGrowBy)
 	{
 		SetArraySize(e, nNewSize, nGrowBy, sizeof(CBarLink));
 	}
@@ -275,7 +275,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// CUIntArray::SetAtGrow.
 	/// </summary>
-	internal static void gik(CUIntArray* e, int nIndex, uint newElement)
+	internal static void CUIntArray_SetAtGrow(CUIntArray* e, int nIndex, uint newElement)
 	{
 		if (nIndex < 0)
 		{
@@ -288,22 +288,22 @@ internal unsafe partial class Module1
 		((uint*)*((int*)e + 1))[nIndex] = newElement;
 	}
 
-	internal static void gev(CObArray* e) => FreeArray(e);
-	internal static void ecq(em* e) => FreeArray(e);
+	internal static void CObArray_Destruct(CObArray* e) => FreeArray(e);
+	internal static void CArray_CVektor_Destruct(CArray_CVektor* e) => FreeArray(e);
 	internal static void ecs(eo* e) => FreeArray(e);
 	internal static void ecu(eq* e) => FreeArray(e);
 	internal static void ecv(er* e) => FreeArray(e);
 	internal static void ecz(ev* e) => FreeArray(e);
 	internal static void edc(ey* e) => FreeArray(e);
-	internal static void edg(fc* e) => FreeArray(e);
-	internal static void edi(ff* e) => FreeArray(e);
-	internal static void edj(fg* e) => FreeArray(e);
-	internal static void edl(fh* e) => FreeArray(e);
-	internal static void edm(fi* e) => FreeArray(e);
+	internal static void CArray_CCamParameter_Destruct(CArray_CCamParameter* e) => FreeArray(e);
+	internal static void CArray_CClampPresetting_Destruct(CArray_CClampPresetting* e) => FreeArray(e);
+	internal static void CArray_CMachiningSetting_Destruct(CArray_CMachiningSetting* e) => FreeArray(e);
+	internal static void CArray_CPresetting_Destruct(CArray_CPresetting* e) => FreeArray(e);
+	internal static void CArray_CProfilePresetting_Destruct(CArray_CProfilePresetting* e) => FreeArray(e);
 	internal static void edo(fk* e) => FreeArray(e);
-	internal static void edr(fo* e) => FreeArray(e);
+	internal static void CArray_CGeoCurveElement_Destruct(CArray_CGeoCurveElement* e) => FreeArray(e);
 	internal static void edu(fs* e) => FreeArray(e);
-	internal static void edv(ft* e) => FreeArray(e);
+	internal static void CArray_CBarLink_Destruct(CArray_CBarLink* e) => FreeArray(e);
 
 	/// <summary>
 	/// Head node of an empty list: next and previous point at itself.

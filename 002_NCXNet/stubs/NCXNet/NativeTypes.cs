@@ -57,7 +57,7 @@ internal struct CUIntArray
 
 [NativeCppClass]
 [StructLayout(LayoutKind.Explicit, Size = 20)]
-internal unsafe struct cl
+internal unsafe struct CTypedPtrArray_CCoordinateSystem
 {
 	[FieldOffset(4)]
 	private int pData;
@@ -82,7 +82,7 @@ internal unsafe struct cl
 // MFC CArray instantiations: data at 4, size at 8, capacity at 12, grow-by at 16.
 [NativeCppClass]
 [StructLayout(LayoutKind.Explicit, Size = 20)]
-internal unsafe struct em
+internal unsafe struct CArray_CVektor
 {
 	[FieldOffset(4)]
 	private int pData;
@@ -105,7 +105,7 @@ internal unsafe struct em
 
 [NativeCppClass]
 [StructLayout(LayoutKind.Explicit, Size = 20)]
-internal unsafe struct fa
+internal unsafe struct CArray_CProdTableItem
 {
 	[FieldOffset(4)]
 	private int pData;
@@ -118,7 +118,7 @@ internal unsafe struct fa
 
 [NativeCppClass]
 [StructLayout(LayoutKind.Explicit, Size = 20)]
-internal unsafe struct ff
+internal unsafe struct CArray_CClampPresetting
 {
 	[FieldOffset(4)]
 	private int pData;
@@ -131,7 +131,7 @@ internal unsafe struct ff
 
 [NativeCppClass]
 [StructLayout(LayoutKind.Explicit, Size = 20)]
-internal unsafe struct fg
+internal unsafe struct CArray_CMachiningSetting
 {
 	[FieldOffset(4)]
 	private int pData;
@@ -144,7 +144,7 @@ internal unsafe struct fg
 
 [NativeCppClass]
 [StructLayout(LayoutKind.Explicit, Size = 20)]
-internal unsafe struct fj
+internal unsafe struct CArray_CParameterEintrag
 {
 	[FieldOffset(4)]
 	private int pData;
@@ -159,7 +159,7 @@ internal unsafe struct fj
 
 [NativeCppClass]
 [StructLayout(LayoutKind.Explicit, Size = 20)]
-internal unsafe struct fn
+internal unsafe struct CArray_CGraphikElement
 {
 	[FieldOffset(4)]
 	private int pData;
@@ -172,7 +172,7 @@ internal unsafe struct fn
 
 [NativeCppClass]
 [StructLayout(LayoutKind.Explicit, Size = 20)]
-internal struct fq
+internal struct CArray_CTeilabschnitt
 {
 	[FieldOffset(8)]
 	public int m_nSize;
@@ -182,7 +182,7 @@ internal struct fq
 
 [NativeCppClass]
 [StructLayout(LayoutKind.Explicit, Size = 20)]
-internal unsafe struct ft
+internal unsafe struct CArray_CBarLink
 {
 	[FieldOffset(4)]
 	private int pData;
