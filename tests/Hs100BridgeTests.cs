@@ -130,7 +130,7 @@ public unsafe class Hs100BridgeTests
 			CGeoCurveElement* target = New<CGeoCurveElement>(536);
 			Fill(target, 8, 528, 0xAA);
 			source->m_nGeoElementType = type;
-			Assert.True(Module1.dvq(target, source) == target);
+			Assert.True(Module1.CGeoCurveElement_Assign(target, source) == target);
 			Assert.Equal(type, target->m_nGeoElementType);
 			Assert.Equal(type == 1, Same((byte*)target + 8, (byte*)source + 8, 312));
 			Assert.Equal(type == 2, Same(&target->m_LineElement, &source->m_LineElement, 208));
@@ -158,7 +158,7 @@ public unsafe class Hs100BridgeTests
 		Fill(profile->m_pData, 0, 96, 0x33);
 
 		CPresetting* target = New<CPresetting>(64);
-		Assert.True(Module1.dun(target, source) == target);
+		Assert.True(Module1.CPresetting_Assign(target, source) == target);
 		CArray_CClampPresetting* targetClamps = (CArray_CClampPresetting*)&target->m_ClampPresetting_Array;
 		Assert.Equal(2, targetClamps->m_nSize);
 		Assert.Equal(101.0, targetClamps->m_pData[1].m_dClampPosition);
@@ -215,7 +215,7 @@ public unsafe class Hs100BridgeTests
 		CCoordinateSystemIdentifer.Assign(target, source);
 		Assert.Equal(54, *((int*)target + 1));
 		Assert.Equal("G54", new string(Module1.CStringT_GetString(&target->m_strNotation)));
-		Module1.dtw(target);
+		Module1.CCoordinateSystemIdentifer_Destruct(target);
 		Assert.Equal(0, *((int*)target + 2));
 		Assert.Equal("G54", new string(Module1.CStringT_GetString(&source->m_strNotation)));
 	}

@@ -72,7 +72,7 @@ public unsafe class Hs100MapTests
 		Assert.Same(number, endWork.GetToolWkzNrEntry(tool));
 		*(int*)((byte*)tool + 12) = 1;
 		Assert.Null(endWork.GetToolWkzNrEntry(tool));
-		Module1.gid(tool);
+		Module1.CToolData_Destruct(tool);
 	}
 
 	[Fact]

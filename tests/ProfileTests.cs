@@ -108,7 +108,7 @@ public class ProfileTests
 	[Fact]
 	public unsafe void SurfaceListAssignmentCopiesTheSurfacesInOrder()
 	{
-		CCamSurfaces* source = Module1.dxi((CCamSurfaces*)NativeHeap.Alloc(8));
+		CCamSurfaces* source = Module1.CCamSurfaces_Construct((CCamSurfaces*)NativeHeap.Alloc(8));
 		int* head = (int*)*(int*)source;
 		foreach (string colour in new[] { "White", "Red" })
 		{
@@ -120,9 +120,9 @@ public class ProfileTests
 			head[1] = (int)node;
 			source->m_nAnzahlFlaeche++;
 		}
-		CCamSurfaces* target = Module1.dxi((CCamSurfaces*)NativeHeap.Alloc(8));
-		Module1.eah(target, source);
-		Module1.eah(target, source);
+		CCamSurfaces* target = Module1.CCamSurfaces_Construct((CCamSurfaces*)NativeHeap.Alloc(8));
+		Module1.CCamSurfaces_Assign(target, source);
+		Module1.CCamSurfaces_Assign(target, source);
 		Assert.Equal(new[] { "White", "Red" }, Colours(target));
 		Assert.Equal(2, target->m_nAnzahlFlaeche);
 		int firstCopy = *(int*)*(int*)target;

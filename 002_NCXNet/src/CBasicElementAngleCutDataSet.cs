@@ -15,6 +15,6 @@ unsafe struct CBasicElementAngleCutDataSet
 	[SpecialName]
 	public static void _002Ector(CBasicElementAngleCutDataSet* A_0, CBasicElementAngleCutDataSet* A_1)
 	{
-		dzx(A_0, A_1);
+		CBasicElementAngleCutDataSet_CopyConstruct(A_0, A_1);
 	}
 }

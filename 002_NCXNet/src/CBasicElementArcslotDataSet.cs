@@ -15,7 +15,7 @@ unsafe struct CBasicElementArcslotDataSet
 	[SpecialName]
 	public static void _002Ector(CBasicElementArcslotDataSet* A_0, CBasicElementArcslotDataSet* A_1)
 	{
-		dzs(A_0, A_1);
+		CBasicElementArcslotDataSet_CopyConstruct(A_0, A_1);
 	}
 
 	/// <summary>
@@ -24,6 +24,6 @@ unsafe struct CBasicElementArcslotDataSet
 	[SpecialName]
 	public static void _002Edtor(CBasicElementArcslotDataSet* A_0)
 	{
-		dwl(A_0);
+		CBasicElementArcslotDataSet_Destruct(A_0);
 	}
 }

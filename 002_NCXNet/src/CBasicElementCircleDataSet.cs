@@ -18,6 +18,6 @@ unsafe struct CBasicElementCircleDataSet
 	[SpecialName]
 	public static void _002Ector(CBasicElementCircleDataSet* A_0, CBasicElementCircleDataSet* A_1)
 	{
-		dzp(A_0, A_1);
+		CBasicElementCircleDataSet_CopyConstruct(A_0, A_1);
 	}
 }

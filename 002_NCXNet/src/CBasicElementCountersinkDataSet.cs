@@ -19,6 +19,6 @@ unsafe struct CBasicElementCountersinkDataSet
 	[SpecialName]
 	public static void _002Ector(CBasicElementCountersinkDataSet* A_0, CBasicElementCountersinkDataSet* A_1)
 	{
-		dzq(A_0, A_1);
+		CBasicElementCountersinkDataSet_CopyConstruct(A_0, A_1);
 	}
 }

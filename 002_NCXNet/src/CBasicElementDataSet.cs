@@ -15,7 +15,7 @@ unsafe struct CBasicElementDataSet
 	[SpecialName]
 	public static void _002Ector(CBasicElementDataSet* A_0, CBasicElementDataSet* A_1)
 	{
-		fja(A_0, A_1);
+		CBasicElementDataSet_CopyConstruct(A_0, A_1);
 	}
 
 	/// <summary>
@@ -24,6 +24,6 @@ unsafe struct CBasicElementDataSet
 	[SpecialName]
 	public static void _002Edtor(CBasicElementDataSet* A_0)
 	{
-		fcr(A_0);
+		CBasicElementDataSet_Destruct(A_0);
 	}
 }

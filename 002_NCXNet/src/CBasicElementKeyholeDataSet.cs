@@ -15,7 +15,7 @@ unsafe struct CBasicElementKeyholeDataSet
 	[SpecialName]
 	public static void _002Ector(CBasicElementKeyholeDataSet* A_0, CBasicElementKeyholeDataSet* A_1)
 	{
-		dzu(A_0, A_1);
+		CBasicElementKeyholeDataSet_CopyConstruct(A_0, A_1);
 	}
 
 	/// <summary>
@@ -24,6 +24,6 @@ unsafe struct CBasicElementKeyholeDataSet
 	[SpecialName]
 	public static void _002Edtor(CBasicElementKeyholeDataSet* A_0)
 	{
-		dwn(A_0);
+		CBasicElementKeyholeDataSet_Destruct(A_0);
 	}
 }

@@ -16,7 +16,7 @@ unsafe struct CBasicElementLineDataSet
 	[SpecialName]
 	public static void _002Ector(CBasicElementLineDataSet* A_0, CBasicElementLineDataSet* A_1)
 	{
-		gcu(A_0, A_1);
+		CBasicElementLineDataSet_CopyConstruct(A_0, A_1);
 	}
 
 	/// <summary>
@@ -25,6 +25,6 @@ unsafe struct CBasicElementLineDataSet
 	[SpecialName]
 	public static void _002Edtor(CBasicElementLineDataSet* A_0)
 	{
-		dvv(A_0);
+		CBasicElementLineDataSet_Destruct(A_0);
 	}
 }

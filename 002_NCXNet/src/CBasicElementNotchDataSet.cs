@@ -16,7 +16,7 @@ unsafe struct CBasicElementNotchDataSet
 	[SpecialName]
 	public static void _002Ector(CBasicElementNotchDataSet* A_0, CBasicElementNotchDataSet* A_1)
 	{
-		ggz(A_0, A_1);
+		CBasicElementNotchDataSet_CopyConstruct(A_0, A_1);
 	}
 
 	/// <summary>
@@ -26,6 +26,6 @@ unsafe struct CBasicElementNotchDataSet
 	[SpecialName]
 	public static void _002Edtor(CBasicElementNotchDataSet* A_0)
 	{
-		dvs(A_0);
+		CBasicElementNotchDataSet_Destruct(A_0);
 	}
 }

@@ -15,6 +15,6 @@ unsafe struct CBasicElementPolylineDataSet
 	[SpecialName]
 	public static void _002Ector(CBasicElementPolylineDataSet* A_0, CBasicElementPolylineDataSet* A_1)
 	{
-		ghb(A_0, A_1);
+		CBasicElementPolylineDataSet_CopyConstruct(A_0, A_1);
 	}
 }

@@ -15,7 +15,7 @@ unsafe struct CBasicElementRectangleDataSet
 	[SpecialName]
 	public static void _002Ector(CBasicElementRectangleDataSet* A_0, CBasicElementRectangleDataSet* A_1)
 	{
-		dzt(A_0, A_1);
+		CBasicElementRectangleDataSet_CopyConstruct(A_0, A_1);
 	}
 
 	/// <summary>
@@ -24,6 +24,6 @@ unsafe struct CBasicElementRectangleDataSet
 	[SpecialName]
 	public static void _002Edtor(CBasicElementRectangleDataSet* A_0)
 	{
-		dwm(A_0);
+		CBasicElementRectangleDataSet_Destruct(A_0);
 	}
 }

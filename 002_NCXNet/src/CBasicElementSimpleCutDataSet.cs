@@ -15,6 +15,6 @@ unsafe struct CBasicElementSimpleCutDataSet
 	[SpecialName]
 	public static void _002Ector(CBasicElementSimpleCutDataSet* A_0, CBasicElementSimpleCutDataSet* A_1)
 	{
-		dzw(A_0, A_1);
+		CBasicElementSimpleCutDataSet_CopyConstruct(A_0, A_1);
 	}
 }

@@ -15,6 +15,6 @@ unsafe struct CBasicElementSlotDataSet
 	[SpecialName]
 	public static void _002Ector(CBasicElementSlotDataSet* A_0, CBasicElementSlotDataSet* A_1)
 	{
-		dzr(A_0, A_1);
+		CBasicElementSlotDataSet_CopyConstruct(A_0, A_1);
 	}
 }

@@ -15,6 +15,6 @@ unsafe struct CBasicElementTapedholeDataSet
 	[SpecialName]
 	public static void _002Ector(CBasicElementTapedholeDataSet* A_0, CBasicElementTapedholeDataSet* A_1)
 	{
-		dzv(A_0, A_1);
+		CBasicElementTapedholeDataSet_CopyConstruct(A_0, A_1);
 	}
 }

@@ -15,7 +15,7 @@ unsafe struct CSpannbock
 	[SpecialName]
 	public static void _002Ector(CSpannbock* A_0, CSpannbock* A_1)
 	{
-		dxv(A_0, A_1);
+		CSpannbock_CopyConstruct(A_0, A_1);
 	}
 
 	/// <summary>
@@ -24,6 +24,6 @@ unsafe struct CSpannbock
 	[SpecialName]
 	public static void _002Edtor(CSpannbock* A_0)
 	{
-		ghg(A_0);
+		CSpannbock_Destruct(A_0);
 	}
 }

@@ -15,7 +15,7 @@ unsafe struct CStab
 	[SpecialName]
 	public static void _002Ector(CStab* A_0, CStab* A_1)
 	{
-		gmm(A_0, A_1);
+		CStab_CopyConstruct(A_0, A_1);
 	}
 
 	/// <summary>
@@ -24,6 +24,6 @@ unsafe struct CStab
 	[SpecialName]
 	public static void _002Edtor(CStab* A_0)
 	{
-		gsd(A_0);
+		CStab_Destruct(A_0);
 	}
 }

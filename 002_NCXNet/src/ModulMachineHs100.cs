@@ -544,12 +544,12 @@ public partial struct CToolData
 {
     public static unsafe void Assign(CToolData* target, CToolData* source)
     {
-        Module1.gic(target, source);
+        Module1.CToolData_Assign(target, source);
     }
 
     public static unsafe void Destroy(CToolData* target)
     {
-        Module1.gid(target);
+        Module1.CToolData_Destruct(target);
     }
 }
 [NativeCppClass]
@@ -558,7 +558,7 @@ public struct CToolPlace
 {
     public static unsafe void Assign(CToolPlace* target, CToolPlace* source)
     {
-        Module1.gee(target, source);
+        Module1.CToolPlace_Assign(target, source);
     }
 
     /// <summary>
@@ -574,7 +574,7 @@ internal struct CVektor
 {
     public static unsafe void Destroy(CVektor* target)
     {
-        Module1.gga(target);
+        Module1.CVektor_Destruct(target);
     }
 }
 
@@ -643,12 +643,12 @@ internal struct CFlaeche
 {
     public static unsafe void Assign(CFlaeche* target, CFlaeche* source)
     {
-        Module1.fum(target, source);
+        Module1.CFlaeche_Assign(target, source);
     }
 
     public static unsafe void Destroy(CFlaeche* target)
     {
-        Module1.fuo(target);
+        Module1.CFlaeche_Destruct(target);
     }
 }
 
@@ -669,7 +669,7 @@ internal struct CMachineIdentifier
 {
     public static unsafe void Assign(CMachineIdentifier* target, CMachineIdentifier* source)
     {
-        Module1.dtd(target, source);
+        Module1.CMachineIdentifier_Assign(target, source);
     }
 }
 [NativeCppClass]
@@ -678,7 +678,7 @@ internal struct CCamParameter
 {
     public static unsafe void Destroy(CCamParameter* target)
     {
-        Module1.ggh(target);
+        Module1.CCamParameter_Destruct(target);
     }
 }
 
@@ -693,7 +693,7 @@ internal struct CCamVector
 
     public static unsafe void Destroy(CCamVector* target)
     {
-        Module1.dtj(target);
+        Module1.CCamVector_Destruct(target);
     }
 }
 

@@ -34,16 +34,16 @@ internal partial class Module1
 		return null;
 	}
 
-	internal unsafe static void dpg(CObject* e)
+	internal unsafe static void CObject_Destruct(CObject* e)
 	{
 	}
 
-	internal unsafe static void dph(void* p)
+	internal unsafe static void DeleteBlock(void* p)
 	{
 		delete(p);
 	}
 
-	internal unsafe static void* dpi(uint nSize)
+	internal unsafe static void* NewBlock(uint nSize)
 	{
 		return @new(nSize);
 	}
@@ -117,12 +117,12 @@ internal partial class Module1
 		VariantClear((tagVARIANT*)e);
 	}
 
-	internal unsafe static void dqd(CVektorArray* e)
+	internal unsafe static void CVektorArray_Destruct(CVektorArray* e)
 	{
 		CArray_CVektor_Destruct((CArray_CVektor*)e);
 	}
 
-	internal unsafe static void dqf(CKollQaderArray* e)
+	internal unsafe static void CKollQaderArray_Destruct(CKollQaderArray* e)
 	{
 		ecs((eo*)e);
 	}
@@ -132,26 +132,26 @@ internal partial class Module1
 		CObArray_Destruct((CObArray*)e);
 	}
 
-	internal unsafe static void dqs(CToolPlaceArray* e)
+	internal unsafe static void CToolPlaceArray_Destruct(CToolPlaceArray* e)
 	{
 		ecu((eq*)e);
 	}
 
-	internal unsafe static void dqu(CTringleArray* e)
+	internal unsafe static void CTringleArray_Destruct(CTringleArray* e)
 	{
 		ecv((er*)e);
 	}
 
-	internal unsafe static void dqw(CToolPlace* e)
+	internal unsafe static void CToolPlace_Destruct(CToolPlace* e)
 	{
 	}
 
-	internal unsafe static void dqy(CVectorArrayWithType* e)
+	internal unsafe static void CVectorArrayWithType_Destruct(CVectorArrayWithType* e)
 	{
 		CArray_CVektor_Destruct((CArray_CVektor*)e);
 	}
 
-	internal unsafe static void drm(CMagazinePlaceMainDataArray* e)
+	internal unsafe static void CMagazinePlaceMainDataArray_Destruct(CMagazinePlaceMainDataArray* e)
 	{
 		ecz((ev*)e);
 	}
@@ -166,40 +166,40 @@ internal partial class Module1
 		CObArray_Destruct((CObArray*)e);
 	}
 
-	internal unsafe static void dry(CClampPositionArray* e)
+	internal unsafe static void CClampPositionArray_Destruct(CClampPositionArray* e)
 	{
 		edc((ey*)e);
 	}
 
-	internal unsafe static void dsc(CProfileDataDrateria* e)
+	internal unsafe static void CProfileDataDrateria_Destruct(CProfileDataDrateria* e)
 	{
-		ghj((CProfilDaten*)e);
+		CProfilDaten_Destruct((CProfilDaten*)e);
 	}
 
-	internal unsafe static void dsg(PROFIL_KENNDATEN_MACHINING_CENTER* e)
-	{
-	}
-
-	internal unsafe static void dsj(CProfileDataPbs* e)
-	{
-		ghj((CProfilDaten*)e);
-	}
-
-	internal unsafe static void dsl(CProfileDataPbz* e)
-	{
-		ghj((CProfilDaten*)e);
-	}
-
-	internal unsafe static void dsn(CProfileDataAF500* e)
-	{
-		ghj((CProfilDaten*)e);
-	}
-
-	internal unsafe static void dsp(PROFIL_KENNDATEN_AS100* e)
+	internal unsafe static void PROFIL_KENNDATEN_MACHINING_CENTER_Destruct(PROFIL_KENNDATEN_MACHINING_CENTER* e)
 	{
 	}
 
-	internal unsafe static CCamArticle* dtn(CCamArticle* e, CCamArticle* CamArticle)
+	internal unsafe static void CProfileDataPbs_Destruct(CProfileDataPbs* e)
+	{
+		CProfilDaten_Destruct((CProfilDaten*)e);
+	}
+
+	internal unsafe static void CProfileDataPbz_Destruct(CProfileDataPbz* e)
+	{
+		CProfilDaten_Destruct((CProfilDaten*)e);
+	}
+
+	internal unsafe static void CProfileDataAF500_Destruct(CProfileDataAF500* e)
+	{
+		CProfilDaten_Destruct((CProfilDaten*)e);
+	}
+
+	internal unsafe static void PROFIL_KENNDATEN_AS100_Destruct(PROFIL_KENNDATEN_AS100* e)
+	{
+	}
+
+	internal unsafe static CCamArticle* CCamArticle_CopyConstruct(CCamArticle* e, CCamArticle* CamArticle)
 	{
 		CStringT_CopyConstruct((ATL.CStringT*)&e->m_strGeoFileName, (ATL.CStringT*)&CamArticle->m_strGeoFileName);
 		CStringT_CopyConstruct((ATL.CStringT*)&e->m_strAddParamFileName, (ATL.CStringT*)&CamArticle->m_strAddParamFileName);
@@ -210,11 +210,11 @@ internal partial class Module1
 		return e;
 	}
 
-	internal unsafe static void dtt(CCamElementPointer* e)
+	internal unsafe static void CCamElementPointer_Destruct(CCamElementPointer* e)
 	{
 	}
 
-	internal unsafe static void dtw(CCoordinateSystemIdentifer* e)
+	internal unsafe static void CCoordinateSystemIdentifer_Destruct(CCoordinateSystemIdentifer* e)
 	{
 		CStringT_Destroy((ATL.CStringT*)&e->m_strNotation);
 	}
@@ -228,7 +228,7 @@ internal partial class Module1
 	/// Each array is resized to the source size and then copied element-wise. Copying onto itself
 	/// is skipped, because resizing first would alter the source.
 	/// </summary>
-	internal unsafe static CPresetting* dun(CPresetting* e, CPresetting* Presetting)
+	internal unsafe static CPresetting* CPresetting_Assign(CPresetting* e, CPresetting* Presetting)
 	{
 		CArray_CClampPresetting* ptr = (CArray_CClampPresetting*)&Presetting->m_ClampPresetting_Array;
 		CArray_CClampPresetting* ptr2 = (CArray_CClampPresetting*)&e->m_ClampPresetting_Array;
@@ -254,33 +254,33 @@ internal partial class Module1
 		return e;
 	}
 
-	internal unsafe static void dup(CClampPresetting_Array* e)
+	internal unsafe static void CClampPresetting_Array_Destruct(CClampPresetting_Array* e)
 	{
 		CArray_CClampPresetting_Destruct((CArray_CClampPresetting*)e);
 	}
 
-	internal unsafe static void duq(CMachining_Array* e)
+	internal unsafe static void CMachining_Array_Destruct(CMachining_Array* e)
 	{
 		CArray_CMachiningSetting_Destruct((CArray_CMachiningSetting*)e);
 	}
 
-	internal unsafe static void duz(CCurve* e)
+	internal unsafe static void CCurve_Destruct(CCurve* e)
 	{
 		edo((fk*)e);
 	}
 
-	internal unsafe static CGeoArcElement* dvk(CGeoArcElement* e, CGeoArcElement* GeoArcElement)
+	internal unsafe static CGeoArcElement* CGeoArcElement_Assign(CGeoArcElement* e, CGeoArcElement* GeoArcElement)
 	{
-		ggw((CCamVector*)e, (CCamVector*)GeoArcElement);
-		ggw((CCamVector*)&e->m_StartPosition, (CCamVector*)&GeoArcElement->m_StartPosition);
-		ggw((CCamVector*)&e->m_CenterPosition, (CCamVector*)&GeoArcElement->m_CenterPosition);
+		CCamVector_Assign((CCamVector*)e, (CCamVector*)GeoArcElement);
+		CCamVector_Assign((CCamVector*)&e->m_StartPosition, (CCamVector*)&GeoArcElement->m_StartPosition);
+		CCamVector_Assign((CCamVector*)&e->m_CenterPosition, (CCamVector*)&GeoArcElement->m_CenterPosition);
 		return e;
 	}
 
-	internal unsafe static CGeoLineElement* dvn(CGeoLineElement* e, CGeoLineElement* GeoLineElement)
+	internal unsafe static CGeoLineElement* CGeoLineElement_Assign(CGeoLineElement* e, CGeoLineElement* GeoLineElement)
 	{
-		ggw((CCamVector*)e, (CCamVector*)GeoLineElement);
-		ggw((CCamVector*)&e->m_StartPosition, (CCamVector*)&GeoLineElement->m_StartPosition);
+		CCamVector_Assign((CCamVector*)e, (CCamVector*)GeoLineElement);
+		CCamVector_Assign((CCamVector*)&e->m_StartPosition, (CCamVector*)&GeoLineElement->m_StartPosition);
 		return e;
 	}
 
@@ -288,27 +288,27 @@ internal partial class Module1
 	/// Only the variant matching the element type is copied: 1 is arc, 2 is line. Other types copy
 	/// just the type field.
 	/// </summary>
-	internal unsafe static CGeoCurveElement* dvq(CGeoCurveElement* e, CGeoCurveElement* GeoCurveElement)
+	internal unsafe static CGeoCurveElement* CGeoCurveElement_Assign(CGeoCurveElement* e, CGeoCurveElement* GeoCurveElement)
 	{
 		e->m_nGeoElementType = GeoCurveElement->m_nGeoElementType;
 		switch (e->m_nGeoElementType)
 		{
 		case 1:
-			dvk(&e->m_ArcElement, &GeoCurveElement->m_ArcElement);
+			CGeoArcElement_Assign(&e->m_ArcElement, &GeoCurveElement->m_ArcElement);
 			break;
 		case 2:
 		{
 			CGeoLineElement* source = &GeoCurveElement->m_LineElement;
 			CGeoLineElement* target = &e->m_LineElement;
-			ggw((CCamVector*)target, (CCamVector*)source);
-			ggw((CCamVector*)&target->m_StartPosition, (CCamVector*)&source->m_StartPosition);
+			CCamVector_Assign((CCamVector*)target, (CCamVector*)source);
+			CCamVector_Assign((CCamVector*)&target->m_StartPosition, (CCamVector*)&source->m_StartPosition);
 			break;
 		}
 		}
 		return e;
 	}
 
-	internal unsafe static void dvu(CGeoCurve* e)
+	internal unsafe static void CGeoCurve_Destruct(CGeoCurve* e)
 	{
 		CArray_CGeoCurveElement_Destruct((CArray_CGeoCurveElement*)e);
 	}
@@ -318,7 +318,7 @@ internal partial class Module1
 		CObArray_Destruct((CObArray*)e);
 	}
 
-	internal unsafe static void dwh(CCamParameterArray* e)
+	internal unsafe static void CCamParameterArray_Destruct(CCamParameterArray* e)
 	{
 		CArray_CCamParameter_Destruct((CArray_CCamParameter*)e);
 	}
@@ -328,7 +328,7 @@ internal partial class Module1
 		CObArray_Destruct((CObArray*)e);
 	}
 
-	internal unsafe static COldMacroData* dwy(COldMacroData* e, COldMacroData* OldMacroData)
+	internal unsafe static COldMacroData* COldMacroData_CopyConstruct(COldMacroData* e, COldMacroData* OldMacroData)
 	{
 		CStringT_CopyConstruct((ATL.CStringT*)&e->strSubPath, (ATL.CStringT*)&OldMacroData->strSubPath);
 		CStringT_CopyConstruct((ATL.CStringT*)&e->NCFileName, (ATL.CStringT*)&OldMacroData->NCFileName);
@@ -340,11 +340,11 @@ internal partial class Module1
 		return e;
 	}
 
-	internal unsafe static void dxc(CShiftCut* e)
+	internal unsafe static void CShiftCut_Destruct(CShiftCut* e)
 	{
 	}
 
-	internal unsafe static void dxg(CPresetting_Array* e)
+	internal unsafe static void CPresetting_Array_Destruct(CPresetting_Array* e)
 	{
 		CArray_CPresetting_Destruct((CArray_CPresetting*)e);
 	}
@@ -353,7 +353,7 @@ internal partial class Module1
 	/// The head pointer and size are zeroed before eci runs, so the container is consistent if
 	/// allocating the head node fails.
 	/// </summary>
-	internal unsafe static CCamSurfaces* dxi(CCamSurfaces* e)
+	internal unsafe static CCamSurfaces* CCamSurfaces_Construct(CCamSurfaces* e)
 	{
 		*(int*)e = 0;
 		e->m_nAnzahlFlaeche = 0;
@@ -361,27 +361,27 @@ internal partial class Module1
 		return e;
 	}
 
-	internal unsafe static void dxm(CStabPtrArray* e)
+	internal unsafe static void CStabPtrArray_Destruct(CStabPtrArray* e)
 	{
 		CObArray_Destruct((CObArray*)e);
 	}
 
-	internal unsafe static void dxy(ARRAY_SPANNBOCKLISTE* e)
+	internal unsafe static void ARRAY_SPANNBOCKLISTE_Destruct(ARRAY_SPANNBOCKLISTE* e)
 	{
 		edu((fs*)e);
 	}
 
-	internal unsafe static void dyg(CProfilePresetting_Array* e)
+	internal unsafe static void CProfilePresetting_Array_Destruct(CProfilePresetting_Array* e)
 	{
 		CArray_CProfilePresetting_Destruct((CArray_CProfilePresetting*)e);
 	}
 
-	internal unsafe static void dyh(CBarLink_Array* e)
+	internal unsafe static void CBarLink_Array_Destruct(CBarLink_Array* e)
 	{
 		CArray_CBarLink_Destruct((CArray_CBarLink*)e);
 	}
 
-	internal unsafe static CXml_Exception* dym(CXml_Exception* e, CXml_Exception* Xml_Exception)
+	internal unsafe static CXml_Exception* CXml_Exception_CopyConstruct(CXml_Exception* e, CXml_Exception* Xml_Exception)
 	{
 		CStringT_CopyConstruct((ATL.CStringT*)&e->m_strFilename, (ATL.CStringT*)&Xml_Exception->m_strFilename);
 		CStringT_CopyConstruct((ATL.CStringT*)&e->m_strModulNameAndError, (ATL.CStringT*)&Xml_Exception->m_strModulNameAndError);
@@ -389,16 +389,16 @@ internal partial class Module1
 		return e;
 	}
 
-	internal unsafe static void dyr(CXmlBarOffset* e)
+	internal unsafe static void CXmlBarOffset_Destruct(CXmlBarOffset* e)
 	{
-		dyq((CXml_Base*)e);
+		CXml_Base_Destruct((CXml_Base*)e);
 	}
 
-	internal unsafe static void dzh(CXmlVector* e)
+	internal unsafe static void CXmlVector_Destruct(CXmlVector* e)
 	{
 	}
 
-	internal unsafe static CCamSurfaces* eah(CCamSurfaces* e, CCamSurfaces* A_0)
+	internal unsafe static CCamSurfaces* CCamSurfaces_Assign(CCamSurfaces* e, CCamSurfaces* A_0)
 	{
 		ebc((std.cz*)e, (std.cz*)A_0);
 		return e;
@@ -674,7 +674,7 @@ internal partial class Module1
 			do
 			{
 				nCount--;
-				ggb((CVektor*)((byte*)pSrc + num), pSrc);
+				CVektor_Assign((CVektor*)((byte*)pSrc + num), pSrc);
 				pSrc++;
 			}
 			while (nCount != 0);
@@ -771,7 +771,7 @@ internal partial class Module1
 			do
 			{
 				nCount--;
-				gcw((CMachiningSetting*)((byte*)pSrc + num), pSrc);
+				CMachiningSetting_Assign((CMachiningSetting*)((byte*)pSrc + num), pSrc);
 				pSrc++;
 			}
 			while (nCount != 0);
@@ -1128,7 +1128,7 @@ internal partial class Module1
 	{
 	}
 
-	internal unsafe static void emp(CArtikleData* e)
+	internal unsafe static void CArtikleData_Destruct(CArtikleData* e)
 	{
 		CStringT_Destroy((ATL.CStringT*)&e->m_PlacedOnTrayDateTime);
 	}

@@ -188,7 +188,7 @@ internal partial class Module1
 
 	internal static unsafe void Destroy(CMagazinplatz_Hs100* self)
 	{
-		Module1.glc((CMagazinplatz*)self);
+		Module1.CMagazinplatz_Destruct((CMagazinplatz*)self);
 	}
 
 	internal static unsafe void Destroy(CXmlProfildaten_Auflagen* self)
@@ -228,37 +228,37 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void Destroy(CXmlProfildaten_Auflagen_V1* self)
 	{
-		Module1.esi((CXmlProfildaten_Auflagen*)self);
+		Module1.CXmlProfildaten_Auflagen_Destruct((CXmlProfildaten_Auflagen*)self);
 	}
 
 	internal static unsafe void Destroy(CXmlProfildaten_Saege_V1* self)
 	{
-		Module1.esn((CXmlProfildaten_Saege*)self);
+		Module1.CXmlProfildaten_Saege_Destruct((CXmlProfildaten_Saege*)self);
 	}
 
 	internal static unsafe void Destroy(CXmlProfildaten_ProfilhoehenBreitenmessung_V1* self)
 	{
-		Module1.ess((CXmlProfildaten_ProfilhoehenBreitenmessung*)self);
+		Module1.CXmlProfildaten_ProfilhoehenBreitenmessung_Destruct((CXmlProfildaten_ProfilhoehenBreitenmessung*)self);
 	}
 
 	internal static unsafe void Destroy(CXmlProfildaten_SpannerWz_V1* self)
 	{
-		Module1.esx((CXmlProfildaten_SpannerWz*)self);
+		Module1.CXmlProfildaten_SpannerWz_Destruct((CXmlProfildaten_SpannerWz*)self);
 	}
 
 	internal static unsafe void Destroy(CXmlProfildaten_Spanner_V1* self)
 	{
-		Module1.etc((CXmlProfildaten_Spanner*)self);
+		Module1.CXmlProfildaten_Spanner_Destruct((CXmlProfildaten_Spanner*)self);
 	}
 
 	internal static unsafe void Destroy(CXmlProfildaten_Transport_V1* self)
 	{
-		Module1.eth((CXmlProfildaten_Transport*)self);
+		Module1.CXmlProfildaten_Transport_Destruct((CXmlProfildaten_Transport*)self);
 	}
 
 	internal static unsafe void Destroy(CXmlProfildaten_Kopfdaten_V1* self)
 	{
-		Module1.etm((CXmlProfildaten_Kopfdaten*)self);
+		Module1.CXmlProfildaten_Kopfdaten_Destruct((CXmlProfildaten_Kopfdaten*)self);
 	}
 
 	internal static unsafe void DestroyMembers(CXmlProfildaten_Kopfdaten_V1* self)
@@ -267,37 +267,37 @@ internal partial class Module1
 
 	internal static unsafe void Destroy(CXmlProfildaten_Auflagen_V2* self)
 	{
-		Module1.esi((CXmlProfildaten_Auflagen*)self);
+		Module1.CXmlProfildaten_Auflagen_Destruct((CXmlProfildaten_Auflagen*)self);
 	}
 
 	internal static unsafe void Destroy(CXmlProfildaten_Saege_V2* self)
 	{
-		Module1.esn((CXmlProfildaten_Saege*)self);
+		Module1.CXmlProfildaten_Saege_Destruct((CXmlProfildaten_Saege*)self);
 	}
 
 	internal static unsafe void Destroy(CXmlProfildaten_ProfilhoehenBreitenmessung_V2* self)
 	{
-		Module1.ess((CXmlProfildaten_ProfilhoehenBreitenmessung*)self);
+		Module1.CXmlProfildaten_ProfilhoehenBreitenmessung_Destruct((CXmlProfildaten_ProfilhoehenBreitenmessung*)self);
 	}
 
 	internal static unsafe void Destroy(CXmlProfildaten_SpannerWz_V2* self)
 	{
-		Module1.esx((CXmlProfildaten_SpannerWz*)self);
+		Module1.CXmlProfildaten_SpannerWz_Destruct((CXmlProfildaten_SpannerWz*)self);
 	}
 
 	internal static unsafe void Destroy(CXmlProfildaten_Spanner_V2* self)
 	{
-		Module1.etc((CXmlProfildaten_Spanner*)self);
+		Module1.CXmlProfildaten_Spanner_Destruct((CXmlProfildaten_Spanner*)self);
 	}
 
 	internal static unsafe void Destroy(CXmlProfildaten_Transport_V2* self)
 	{
-		Module1.eth((CXmlProfildaten_Transport*)self);
+		Module1.CXmlProfildaten_Transport_Destruct((CXmlProfildaten_Transport*)self);
 	}
 
 	internal static unsafe void Destroy(CXmlProfildaten_Kopfdaten_V2* self)
 	{
-		Module1.etm((CXmlProfildaten_Kopfdaten*)self);
+		Module1.CXmlProfildaten_Kopfdaten_Destruct((CXmlProfildaten_Kopfdaten*)self);
 	}
 
 	internal static unsafe void DestroyMembers(CXmlProfildaten_Kopfdaten_V2* self)
@@ -701,8 +701,8 @@ internal partial class Module1
 	internal static unsafe bool SetOrigin(CTwinCoordinateSystem* self, CCoordinateSystem* Origin_CoordinateSystem)
 	{
 		CCoordinateSystem* ptr = (CCoordinateSystem*)((nint)self + 8);
-		gha(ptr, Origin_CoordinateSystem);
-		gob(ptr);
+		CCoordinateSystem_Assign(ptr, Origin_CoordinateSystem);
+		CCoordinateSystem_Update(ptr);
 		return true;
 	}
 
@@ -715,9 +715,9 @@ internal partial class Module1
 	{
 		CCoordinateSystem* ptr = (CCoordinateSystem*)*(int*)((nint)self + 936);
 		CCoordinateSystem* zeroPoint = (CCoordinateSystem*)((nint)self + 480);
-		gha(zeroPoint, ZeroPoint_CoordinateSystem);
+		CCoordinateSystem_Assign(zeroPoint, ZeroPoint_CoordinateSystem);
 		*(int*)((nint)self + 936) = (int)ptr;
-		gob(zeroPoint);
+		CCoordinateSystem_Update(zeroPoint);
 		return true;
 	}
 
@@ -738,12 +738,12 @@ internal partial class Module1
 
 	internal static unsafe void Destroy(CWandung* self)
 	{
-		gga((CVektor*)((nint)self + 8));
+		CVektor_Destruct((CVektor*)((nint)self + 8));
 	}
 
 	internal static unsafe void Destroy(CXmlShiftCut* self)
 	{
-		dyq((CXml_Base*)self);
+		CXml_Base_Destruct((CXml_Base*)self);
 	}
 
 	internal static unsafe CProfilDatenListe* GetProfilDatenListe(CGlobalMachineManager* self)
@@ -831,7 +831,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void* DestroyAndDelete(COldMacroData* self, uint flags)
 	{
-		fcu(self);
+		COldMacroData_Destruct(self);
 		if ((flags & 1) != 0)
 		{
 			Module1.@delete((void*)self);
@@ -853,7 +853,7 @@ internal partial class Module1
 		}
 
 		CArray_CVektor_SetSize(self, num + 1, -1);
-		ggb((CVektor*)(num * 32 + *(int*)((nint)self + 4)), newElement);
+		CVektor_Assign((CVektor*)(num * 32 + *(int*)((nint)self + 4)), newElement);
 		return num;
 	}
 
@@ -866,7 +866,7 @@ internal partial class Module1
 		}
 
 		CArray_CMachiningSetting_SetSize(self, num + 1, -1);
-		gcw((CMachiningSetting*)(num * 96 + *(int*)((nint)self + 4)), newElement);
+		CMachiningSetting_Assign((CMachiningSetting*)(num * 96 + *(int*)((nint)self + 4)), newElement);
 		return num;
 	}
 
@@ -906,7 +906,7 @@ internal partial class Module1
 		}
 
 		CArray_CGeoCurveElement_SetSize(self, num + 1, -1);
-		dvq((CGeoCurveElement*)(num * 536 + *(int*)((nint)self + 4)), newElement);
+		CGeoCurveElement_Assign((CGeoCurveElement*)(num * 536 + *(int*)((nint)self + 4)), newElement);
 		return num;
 	}
 
@@ -930,7 +930,7 @@ internal partial class Module1
 		}
 
 		CArray_CTeilabschnitt_SetSize(self, num + 1, -1);
-		gnh((CTeilabschnitt*)(num * 208 + *(int*)((nint)self + 4)), newElement);
+		CTeilabschnitt_Assign((CTeilabschnitt*)(num * 208 + *(int*)((nint)self + 4)), newElement);
 		return num;
 	}
 
@@ -961,7 +961,7 @@ internal partial class Module1
 			CArray_CVektor_SetSize(self, nIndex + 1, -1);
 		}
 
-		ggb((CVektor*)(nIndex * 32 + *(int*)((nint)self + 4)), newElement);
+		CVektor_Assign((CVektor*)(nIndex * 32 + *(int*)((nint)self + 4)), newElement);
 	}
 
 	internal static unsafe void SetAtGrow(CArray_CMachiningSetting* self, int nIndex, CMachiningSetting* newElement)
@@ -976,7 +976,7 @@ internal partial class Module1
 			CArray_CMachiningSetting_SetSize(self, nIndex + 1, -1);
 		}
 
-		gcw((CMachiningSetting*)(nIndex * 96 + *(int*)((nint)self + 4)), newElement);
+		CMachiningSetting_Assign((CMachiningSetting*)(nIndex * 96 + *(int*)((nint)self + 4)), newElement);
 	}
 
 	internal static unsafe void SetAtGrow(CArray_CPresetting* self, int nIndex, CPresetting* newElement)
@@ -991,7 +991,7 @@ internal partial class Module1
 			CArray_CPresetting_SetSize(self, nIndex + 1, -1);
 		}
 
-		dun((CPresetting*)(nIndex * 64 + *(int*)((nint)self + 4)), newElement);
+		CPresetting_Assign((CPresetting*)(nIndex * 64 + *(int*)((nint)self + 4)), newElement);
 	}
 
 	internal static unsafe void SetAtGrow(CArray_CProfilePresetting* self, int nIndex, CProfilePresetting* newElement)
@@ -1009,7 +1009,7 @@ internal partial class Module1
 		// Elements are 72 bytes. The shared base part is copied first, then the extra double at
 		// offset 64 is copied separately.
 		CProfilePresetting* ptr = (CProfilePresetting*)(nIndex * 72 + *(int*)((nint)self + 4));
-		dun((CPresetting*)ptr, (CPresetting*)newElement);
+		CPresetting_Assign((CPresetting*)ptr, (CPresetting*)newElement);
 		*(double*)((nint)ptr + 64) = *(double*)((nint)newElement + 64);
 	}
 
@@ -1025,7 +1025,7 @@ internal partial class Module1
 			CArray_CCamParameter_SetSize(self, nIndex + 1, -1);
 		}
 
-		ggi((CCamParameter*)(nIndex * 32 + *(int*)((nint)self + 4)), newElement);
+		CCamParameter_Assign((CCamParameter*)(nIndex * 32 + *(int*)((nint)self + 4)), newElement);
 	}
 
 	internal static unsafe void SetAtGrow(CArray_CWandung* self, int nIndex, CWandung* newElement)
@@ -1044,7 +1044,7 @@ internal partial class Module1
 		// copied.
 		CWandung* ptr = (CWandung*)(nIndex * 40 + *(int*)((nint)self + 4));
 		*(double*)ptr = *(double*)newElement;
-		ggb((CVektor*)((nint)ptr + 8), (CVektor*)((nint)newElement + 8));
+		CVektor_Assign((CVektor*)((nint)ptr + 8), (CVektor*)((nint)newElement + 8));
 	}
 
 	internal static unsafe CGeoCurveElement* ElementAt(CArray_CGeoCurveElement* self, int nIndex)
@@ -1070,7 +1070,7 @@ internal partial class Module1
 			CArray_CGeoCurveElement_SetSize(self, nIndex + 1, -1);
 		}
 
-		dvq((CGeoCurveElement*)(nIndex * 536 + *(int*)((nint)self + 4)), newElement);
+		CGeoCurveElement_Assign((CGeoCurveElement*)(nIndex * 536 + *(int*)((nint)self + 4)), newElement);
 	}
 
 	/// <summary>
@@ -1081,9 +1081,9 @@ internal partial class Module1
 	{
 		if (bSetDefault)
 		{
-			gqi((CCoordinateSystem*)((nint)self + 480));
+			CCoordinateSystem_SetDefault((CCoordinateSystem*)((nint)self + 480));
 			CCoordinateSystem* ptr = (CCoordinateSystem*)((nint)self + 8);
-			gqi(ptr);
+			CCoordinateSystem_SetDefault(ptr);
 			*(int*)((nint)self + 936) = (int)ptr;
 		}
 
@@ -1091,17 +1091,17 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Flips byte 36 of each system. gob runs after each flip, so each system is updated on its own
-	/// new state.
+	/// Flips byte 36 of each system. CCoordinateSystem_Update runs after each flip, so each system
+	/// is updated on its own new state.
 	/// </summary>
 	internal static unsafe void ToggleSystemFlags(CTwinCoordinateSystem* self)
 	{
 		CCoordinateSystem* ptr = (CCoordinateSystem*)((nint)self + 8);
 		*(sbyte*)((nint)ptr + 36) = (sbyte)(*(byte*)((nint)ptr + 36) == 0 ? 1 : 0);
-		gob(ptr);
+		CCoordinateSystem_Update(ptr);
 		CCoordinateSystem* ptr2 = (CCoordinateSystem*)((nint)self + 480);
 		*(sbyte*)((nint)ptr2 + 36) = (sbyte)(*(byte*)((nint)ptr2 + 36) == 0 ? 1 : 0);
-		gob(ptr2);
+		CCoordinateSystem_Update(ptr2);
 	}
 
 	/// <summary>
@@ -1118,7 +1118,7 @@ internal partial class Module1
 		{
 			if (ptr != null)
 			{
-				result = Module1.gmm(ptr, pStab);
+				result = Module1.CStab_CopyConstruct(ptr, pStab);
 				constructed = true;
 			}
 			else
@@ -1131,7 +1131,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				___CxxCallUnwindDelDtor((delegate*<void*, void>)(&dph), (void*)ptr);
+				___CxxCallUnwindDelDtor((delegate*<void*, void>)(&DeleteBlock), (void*)ptr);
 			}
 		}
 

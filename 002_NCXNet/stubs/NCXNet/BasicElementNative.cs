@@ -24,92 +24,92 @@ public struct CCamSurface
 
 internal unsafe partial class Module1
 {
-	internal static void dzp(CBasicElementCircleDataSet* target, CBasicElementCircleDataSet* source)
+	internal static void CBasicElementCircleDataSet_CopyConstruct(CBasicElementCircleDataSet* target, CBasicElementCircleDataSet* source)
 	{
 		CopyRecord(target, source, 64);
 	}
 
-	internal static void dzq(CBasicElementCountersinkDataSet* target, CBasicElementCountersinkDataSet* source)
+	internal static void CBasicElementCountersinkDataSet_CopyConstruct(CBasicElementCountersinkDataSet* target, CBasicElementCountersinkDataSet* source)
 	{
 		CopyRecord(target, source, 96);
 	}
 
-	internal static void dzr(CBasicElementSlotDataSet* target, CBasicElementSlotDataSet* source)
+	internal static void CBasicElementSlotDataSet_CopyConstruct(CBasicElementSlotDataSet* target, CBasicElementSlotDataSet* source)
 	{
 		CopyRecord(target, source, 96);
 	}
 
-	internal static void dzs(CBasicElementArcslotDataSet* target, CBasicElementArcslotDataSet* source)
+	internal static void CBasicElementArcslotDataSet_CopyConstruct(CBasicElementArcslotDataSet* target, CBasicElementArcslotDataSet* source)
 	{
 		CopyRecord(target, source, 160);
 	}
 
-	internal static void dzt(CBasicElementRectangleDataSet* target, CBasicElementRectangleDataSet* source)
+	internal static void CBasicElementRectangleDataSet_CopyConstruct(CBasicElementRectangleDataSet* target, CBasicElementRectangleDataSet* source)
 	{
 		CopyRecord(target, source, 128);
 	}
 
-	internal static void dzu(CBasicElementKeyholeDataSet* target, CBasicElementKeyholeDataSet* source)
+	internal static void CBasicElementKeyholeDataSet_CopyConstruct(CBasicElementKeyholeDataSet* target, CBasicElementKeyholeDataSet* source)
 	{
 		CopyRecord(target, source, 128);
 	}
 
-	internal static void dzv(CBasicElementTapedholeDataSet* target, CBasicElementTapedholeDataSet* source)
+	internal static void CBasicElementTapedholeDataSet_CopyConstruct(CBasicElementTapedholeDataSet* target, CBasicElementTapedholeDataSet* source)
 	{
 		CopyRecord(target, source, 96);
 	}
 
-	internal static void dzw(CBasicElementSimpleCutDataSet* target, CBasicElementSimpleCutDataSet* source)
+	internal static void CBasicElementSimpleCutDataSet_CopyConstruct(CBasicElementSimpleCutDataSet* target, CBasicElementSimpleCutDataSet* source)
 	{
 		CopyRecord(target, source, 112);
 	}
 
-	internal static void dzx(CBasicElementAngleCutDataSet* target, CBasicElementAngleCutDataSet* source)
+	internal static void CBasicElementAngleCutDataSet_CopyConstruct(CBasicElementAngleCutDataSet* target, CBasicElementAngleCutDataSet* source)
 	{
 		CopyRecord(target, source, 248);
 	}
 
-	internal static void gcu(CBasicElementLineDataSet* target, CBasicElementLineDataSet* source)
+	internal static void CBasicElementLineDataSet_CopyConstruct(CBasicElementLineDataSet* target, CBasicElementLineDataSet* source)
 	{
 		CopyRecord(target, source, 184);
 	}
 
-	internal static void ggz(CBasicElementNotchDataSet* target, CBasicElementNotchDataSet* source)
+	internal static void CBasicElementNotchDataSet_CopyConstruct(CBasicElementNotchDataSet* target, CBasicElementNotchDataSet* source)
 	{
 		CopyRecord(target, source, 176);
 	}
 
-	internal static void ghb(CBasicElementPolylineDataSet* target, CBasicElementPolylineDataSet* source)
+	internal static void CBasicElementPolylineDataSet_CopyConstruct(CBasicElementPolylineDataSet* target, CBasicElementPolylineDataSet* source)
 	{
 		CopyRecord(target, source, 56);
 	}
 
-	internal static void fja(CBasicElementDataSet* target, CBasicElementDataSet* source)
+	internal static void CBasicElementDataSet_CopyConstruct(CBasicElementDataSet* target, CBasicElementDataSet* source)
 	{
 		CopyRecord(target, source, 1560);
 	}
 
-	internal static void dwl(CBasicElementArcslotDataSet* e)
+	internal static void CBasicElementArcslotDataSet_Destruct(CBasicElementArcslotDataSet* e)
 	{
 	}
 
-	internal static void dwm(CBasicElementRectangleDataSet* e)
+	internal static void CBasicElementRectangleDataSet_Destruct(CBasicElementRectangleDataSet* e)
 	{
 	}
 
-	internal static void dwn(CBasicElementKeyholeDataSet* e)
+	internal static void CBasicElementKeyholeDataSet_Destruct(CBasicElementKeyholeDataSet* e)
 	{
 	}
 
-	internal static void dvv(CBasicElementLineDataSet* e)
+	internal static void CBasicElementLineDataSet_Destruct(CBasicElementLineDataSet* e)
 	{
 	}
 
-	internal static void dvs(CBasicElementNotchDataSet* e)
+	internal static void CBasicElementNotchDataSet_Destruct(CBasicElementNotchDataSet* e)
 	{
 	}
 
-	internal static void fcr(CBasicElementDataSet* e)
+	internal static void CBasicElementDataSet_Destruct(CBasicElementDataSet* e)
 	{
 	}
 }

@@ -100,29 +100,29 @@ namespace ModulMachineHs100
 			global::Module1.dpd(hr);
 		}
 
-		internal static void dph(void* p)
+		internal static void DeleteBlock(void* p)
 		{
-			global::Module1.dph(p);
+			global::Module1.DeleteBlock(p);
 		}
 
-		internal static void gga(CVektor* e)
+		internal static void CVektor_Destruct(CVektor* e)
 		{
-			global::Module1.gga(e);
+			global::Module1.CVektor_Destruct(e);
 		}
 
-		internal static CStab* gmm(CStab* target, CStab* source)
+		internal static CStab* CStab_CopyConstruct(CStab* target, CStab* source)
 		{
-			return global::Module1.gmm(target, source);
+			return global::Module1.CStab_CopyConstruct(target, source);
 		}
 
-		internal static CPresetting* dun(CPresetting* e, CPresetting* Presetting)
+		internal static CPresetting* CPresetting_Assign(CPresetting* e, CPresetting* Presetting)
 		{
-			return global::Module1.dun(e, Presetting);
+			return global::Module1.CPresetting_Assign(e, Presetting);
 		}
 
-		internal static CGeoCurveElement* dvq(CGeoCurveElement* e, CGeoCurveElement* GeoCurveElement)
+		internal static CGeoCurveElement* CGeoCurveElement_Assign(CGeoCurveElement* e, CGeoCurveElement* GeoCurveElement)
 		{
-			return global::Module1.dvq(e, GeoCurveElement);
+			return global::Module1.CGeoCurveElement_Assign(e, GeoCurveElement);
 		}
 
 		internal static void AfxThrowInvalidArgException()
@@ -298,7 +298,7 @@ namespace ModulMachineHs100
 		{
 			for (int i = 0; i < *(int*)((byte*)e + 8); i++)
 			{
-				global::Module1.gid((CToolData*)(*(int*)((byte*)e + 4) + i * 608));
+				global::Module1.CToolData_Destruct((CToolData*)(*(int*)((byte*)e + 4) + i * 608));
 			}
 			global::Module1.FreeArray(e);
 		}
@@ -307,27 +307,27 @@ namespace ModulMachineHs100
 		{
 			global::Module1.FreeArray(e);
 		}
-		internal static void ggb(CVektor* target, CVektor* source)
+		internal static void CVektor_Assign(CVektor* target, CVektor* source)
 		{
-			global::Module1.ggb(target, source);
+			global::Module1.CVektor_Assign(target, source);
 		}
 
-		internal static void ggi(CCamParameter* target, CCamParameter* source)
+		internal static void CCamParameter_Assign(CCamParameter* target, CCamParameter* source)
 		{
 			global::Module1.CopyRecord(target, source, 32);
 		}
 
-		internal static void gcw(CMachiningSetting* target, CMachiningSetting* source)
+		internal static void CMachiningSetting_Assign(CMachiningSetting* target, CMachiningSetting* source)
 		{
-			global::Module1.gcw(target, source);
+			global::Module1.CMachiningSetting_Assign(target, source);
 		}
 
-		internal static void gnh(CTeilabschnitt* target, CTeilabschnitt* source)
+		internal static void CTeilabschnitt_Assign(CTeilabschnitt* target, CTeilabschnitt* source)
 		{
 			global::Module1.CopyRecord(target, source, 208);
 		}
 
-		internal static void gha(CCoordinateSystem* target, CCoordinateSystem* source)
+		internal static void CCoordinateSystem_Assign(CCoordinateSystem* target, CCoordinateSystem* source)
 		{
 			global::Module1.CopyRecord(target, source, 456);
 		}
@@ -335,52 +335,52 @@ namespace ModulMachineHs100
 		/// <summary>
 		/// Recomputes the system's transform from its state: nothing to compute in the stand-in.
 		/// </summary>
-		internal static void gob(CCoordinateSystem* e)
+		internal static void CCoordinateSystem_Update(CCoordinateSystem* e)
 		{
 		}
 
-		internal static void gqi(CCoordinateSystem* e)
+		internal static void CCoordinateSystem_SetDefault(CCoordinateSystem* e)
 		{
 		}
 
-		internal static void glc(CMagazinplatz* e)
+		internal static void CMagazinplatz_Destruct(CMagazinplatz* e)
 		{
 		}
 
-		internal static void esi(CXmlProfildaten_Auflagen* e)
+		internal static void CXmlProfildaten_Auflagen_Destruct(CXmlProfildaten_Auflagen* e)
 		{
 		}
 
-		internal static void esn(CXmlProfildaten_Saege* e)
+		internal static void CXmlProfildaten_Saege_Destruct(CXmlProfildaten_Saege* e)
 		{
 		}
 
-		internal static void ess(CXmlProfildaten_ProfilhoehenBreitenmessung* e)
+		internal static void CXmlProfildaten_ProfilhoehenBreitenmessung_Destruct(CXmlProfildaten_ProfilhoehenBreitenmessung* e)
 		{
 		}
 
-		internal static void esx(CXmlProfildaten_SpannerWz* e)
+		internal static void CXmlProfildaten_SpannerWz_Destruct(CXmlProfildaten_SpannerWz* e)
 		{
 		}
 
-		internal static void etc(CXmlProfildaten_Spanner* e)
+		internal static void CXmlProfildaten_Spanner_Destruct(CXmlProfildaten_Spanner* e)
 		{
 		}
 
-		internal static void eth(CXmlProfildaten_Transport* e)
+		internal static void CXmlProfildaten_Transport_Destruct(CXmlProfildaten_Transport* e)
 		{
 		}
 
-		internal static void etm(CXmlProfildaten_Kopfdaten* e)
+		internal static void CXmlProfildaten_Kopfdaten_Destruct(CXmlProfildaten_Kopfdaten* e)
 		{
 		}
 
-		internal static void dyq(CXml_Base* e)
+		internal static void CXml_Base_Destruct(CXml_Base* e)
 		{
-			global::Module1.dyq(e);
+			global::Module1.CXml_Base_Destruct(e);
 		}
 
-		internal static void fcu(COldMacroData* e)
+		internal static void COldMacroData_Destruct(COldMacroData* e)
 		{
 		}
 

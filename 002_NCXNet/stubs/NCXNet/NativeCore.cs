@@ -225,7 +225,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// Tool record: the numbers as bytes, the four texts (156, 248, 312, 408) as own copies.
 	/// </summary>
-	internal static void gic(CToolData* target, CToolData* source)
+	internal static void CToolData_Assign(CToolData* target, CToolData* source)
 	{
 		if (target == source)
 		{
@@ -243,7 +243,7 @@ internal unsafe partial class Module1
 		}
 	}
 
-	internal static void gid(CToolData* e)
+	internal static void CToolData_Destruct(CToolData* e)
 	{
 		foreach (int offset in new[] { 156, 248, 312, 408 })
 		{
@@ -251,30 +251,30 @@ internal unsafe partial class Module1
 		}
 	}
 
-	internal static void gee(CToolPlace* target, CToolPlace* source)
+	internal static void CToolPlace_Assign(CToolPlace* target, CToolPlace* source)
 	{
 		CopyRecord(target, source, 32);
 	}
 
-	internal static void gga(CVektor* e)
+	internal static void CVektor_Destruct(CVektor* e)
 	{
 	}
 
-	internal static void fum(CFlaeche* target, CFlaeche* source)
+	internal static void CFlaeche_Assign(CFlaeche* target, CFlaeche* source)
 	{
 		CopyRecord(target, source, 200);
 	}
 
-	internal static void fuo(CFlaeche* e)
+	internal static void CFlaeche_Destruct(CFlaeche* e)
 	{
 	}
 
-	internal static void dtd(CMachineIdentifier* target, CMachineIdentifier* source)
+	internal static void CMachineIdentifier_Assign(CMachineIdentifier* target, CMachineIdentifier* source)
 	{
 		CopyRecord(target, source, 36);
 	}
 
-	internal static void ggh(CCamParameter* e)
+	internal static void CCamParameter_Destruct(CCamParameter* e)
 	{
 	}
 
@@ -283,7 +283,7 @@ internal unsafe partial class Module1
 		CopyRecord(target, source, 104);
 	}
 
-	internal static void dtj(CCamVector* e)
+	internal static void CCamVector_Destruct(CCamVector* e)
 	{
 	}
 
@@ -292,21 +292,21 @@ internal unsafe partial class Module1
 		CopyRecord(target, source, 208);
 	}
 
-	internal static CStab* gmm(CStab* target, CStab* source)
+	internal static CStab* CStab_CopyConstruct(CStab* target, CStab* source)
 	{
 		return CopyRecord(target, source, 504);
 	}
 
-	internal static void gsd(CStab* e)
+	internal static void CStab_Destruct(CStab* e)
 	{
 	}
 
-	internal static void dxv(CSpannbock* target, CSpannbock* source)
+	internal static void CSpannbock_CopyConstruct(CSpannbock* target, CSpannbock* source)
 	{
 		CopyRecord(target, source, 160);
 	}
 
-	internal static void ghg(CSpannbock* e)
+	internal static void CSpannbock_Destruct(CSpannbock* e)
 	{
 	}
 }

@@ -381,17 +381,17 @@ internal unsafe partial class Module1
 		e->_Mysize = right->_Mysize;
 	}
 
-	internal static void ggb(CVektor* e, CVektor* right)
+	internal static void CVektor_Assign(CVektor* e, CVektor* right)
 	{
 		CopyRecord(e, right, sizeof(CVektor));
 	}
 
-	internal static void ggw(CCamVector* e, CCamVector* right)
+	internal static void CCamVector_Assign(CCamVector* e, CCamVector* right)
 	{
 		CopyRecord(e, right, sizeof(CCamVector));
 	}
 
-	internal static void gcw(CMachiningSetting* e, CMachiningSetting* right)
+	internal static void CMachiningSetting_Assign(CMachiningSetting* e, CMachiningSetting* right)
 	{
 		CopyRecord(e, right, sizeof(CMachiningSetting));
 	}
@@ -444,11 +444,11 @@ internal unsafe partial class Module1
 	{
 	}
 
-	internal static void ghj(CProfilDaten* e)
+	internal static void CProfilDaten_Destruct(CProfilDaten* e)
 	{
 	}
 
-	internal static void dyq(CXml_Base* e)
+	internal static void CXml_Base_Destruct(CXml_Base* e)
 	{
 	}
 
