@@ -97,7 +97,7 @@ public unsafe class Hs100BridgeTests
 		string text = new string('x', 333);
 		fixed (char* s = text)
 		{
-			Module1.ejb(first, (ushort*)s);
+			Module1._bstr_t_Construct(first, (ushort*)s);
 		}
 		_bstr_t.Data_t* data = (_bstr_t.Data_t*)*(int*)first;
 		int* slots = (int*)data;
@@ -109,11 +109,11 @@ public unsafe class Hs100BridgeTests
 
 		_bstr_t.Assign(second, first);
 		Assert.Equal(2, slots[2]);
-		Assert.Equal(1u, Module1.dpx(data));
+		Assert.Equal(1u, Module1.Data_t_Release(data));
 		Assert.Equal(text, new string(wide));
 		Assert.Equal((int)narrow, slots[1]);
 
-		Module1.dpv(second);
+		Module1._bstr_t_Destruct(second);
 		Assert.Equal(0, *(int*)second);
 		// Both strings went back to the heap, which hands their blocks out again.
 		Assert.True(NativeHeap.Alloc(1001) == narrow);
@@ -179,7 +179,7 @@ public unsafe class Hs100BridgeTests
 			*(int*)((byte*)source + 8) = (int)Module1.SysAllocString((ushort*)s);
 		}
 		_variant_t* copy = New<_variant_t>(16);
-		Module1.ekn(copy, (tagVARIANT*)source);
+		Module1._variant_t_Construct(copy, (tagVARIANT*)source);
 		Assert.Equal(8, *(ushort*)copy);
 		Assert.NotEqual(*(int*)((byte*)source + 8), *(int*)((byte*)copy + 8));
 		Assert.Equal("Kopf", new string((char*)*(int*)((byte*)copy + 8)));
@@ -187,7 +187,7 @@ public unsafe class Hs100BridgeTests
 		byte[] narrow = System.Text.Encoding.Default.GetBytes("W\u00e4r\0");
 		fixed (byte* s = narrow)
 		{
-			Module1.eko(copy, (sbyte*)s);
+			Module1._variant_t_Assign(copy, (sbyte*)s);
 		}
 		Assert.Equal(8, *(ushort*)copy);
 		Assert.Equal("W\u00e4r", new string((char*)*(int*)((byte*)copy + 8)));
@@ -196,12 +196,12 @@ public unsafe class Hs100BridgeTests
 		*(long*)ole = -1;
 		ATL.CStringT* text = New<ATL.CStringT>(4);
 		Module1.SetText(text, "G54");
-		Module1.ekm(ole, text);
+		Module1.COleVariant_Construct(ole, text);
 		Assert.Equal(8, *(ushort*)ole);
 		Assert.Equal("G54", new string((char*)*(int*)((byte*)ole + 8)));
 
-		Assert.Throws<OutOfMemoryException>(() => Module1.dpd(-2147024882));
-		Assert.Equal(-2147467259, Assert.Throws<COMException>(() => Module1.dpd(-2147467259)).ErrorCode);
+		Assert.Throws<OutOfMemoryException>(() => Module1.AtlThrowImpl(-2147024882));
+		Assert.Equal(-2147467259, Assert.Throws<COMException>(() => Module1.AtlThrowImpl(-2147467259)).ErrorCode);
 	}
 
 	[Fact]

@@ -11,7 +11,7 @@ internal partial class Module1
 	/// Out-of-memory HRESULTs become the memory exception; every other code, including success
 	/// codes, becomes an OLE exception. The caller should pass only failures.
 	/// </summary>
-	internal static void dpd(int hr)
+	internal static void AtlThrowImpl(int hr)
 	{
 		if (hr == -2147024882)
 		{
@@ -57,22 +57,22 @@ internal partial class Module1
 	/// Releases the held data block and zeroes the slot, so a later release on the same object does
 	/// nothing.
 	/// </summary>
-	internal unsafe static void dpv(_bstr_t* e)
+	internal unsafe static void _bstr_t_Destruct(_bstr_t* e)
 	{
 		uint num = *(uint*)e;
 		if (num != 0)
 		{
-			dpx((_bstr_t.Data_t*)num);
+			Data_t_Release((_bstr_t.Data_t*)num);
 			*(int*)e = 0;
 		}
 	}
 
-	internal unsafe static void dpw(_bstr_t* e)
+	internal unsafe static void _bstr_t_Free(_bstr_t* e)
 	{
 		uint num = *(uint*)e;
 		if (num != 0)
 		{
-			dpx((_bstr_t.Data_t*)num);
+			Data_t_Release((_bstr_t.Data_t*)num);
 			*(int*)e = 0;
 		}
 	}
@@ -81,12 +81,12 @@ internal partial class Module1
 	/// Drops one reference on the shared string data; the counter sits at byte offset 8. When it
 	/// reaches zero, the owned strings are released first, then the block itself.
 	/// </summary>
-	internal unsafe static uint dpx(_bstr_t.Data_t* e)
+	internal unsafe static uint Data_t_Release(_bstr_t.Data_t* e)
 	{
 		uint num = (uint)Interlocked.Decrement(ref *(int*)((byte*)e + 8));
 		if (num == 0 && e != null)
 		{
-			dpy(e);
+			Data_t_Free(e);
 			delete(e);
 		}
 		return num;
@@ -96,7 +96,7 @@ internal partial class Module1
 	/// Frees the wide string at offset 0 and the narrow copy at offset 4 independently. Each slot
 	/// is zeroed so a second release is harmless.
 	/// </summary>
-	internal unsafe static void dpy(_bstr_t.Data_t* e)
+	internal unsafe static void Data_t_Free(_bstr_t.Data_t* e)
 	{
 		uint num = *(uint*)e;
 		if (num != 0)
@@ -107,12 +107,12 @@ internal partial class Module1
 		num = *(uint*)((byte*)e + 4);
 		if (num != 0)
 		{
-			gfp(num);
+			DeleteArray(num);
 			*(int*)((byte*)e + 4) = 0;
 		}
 	}
 
-	internal unsafe static void dpz(_variant_t* e)
+	internal unsafe static void _variant_t_Destruct(_variant_t* e)
 	{
 		VariantClear((tagVARIANT*)e);
 	}
@@ -905,7 +905,7 @@ internal partial class Module1
 	/// Builds a 12-byte shared block (wide string, narrow cache, count 1). An allocation failure of
 	/// either the block or a non-null source string raises E_OUTOFMEMORY.
 	/// </summary>
-	internal unsafe static _bstr_t* ejb(_bstr_t* e, ushort* s)
+	internal unsafe static _bstr_t* _bstr_t_Construct(_bstr_t* e, ushort* s)
 	{
 		_bstr_t.Data_t* ptr = (_bstr_t.Data_t*)@new(12u);
 		bool flag = false;
@@ -947,10 +947,10 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Same layout as the wide-string overload, but the wide string comes from gki. Only a failed
-	/// block allocation is reported here.
+	/// Same layout as the wide-string overload, but the wide string comes from
+	/// ConvertStringToBSTR. Only a failed block allocation is reported here.
 	/// </summary>
-	internal unsafe static _bstr_t* ejb(_bstr_t* e, sbyte* s)
+	internal unsafe static _bstr_t* _bstr_t_Construct(_bstr_t* e, sbyte* s)
 	{
 		_bstr_t.Data_t* ptr = (_bstr_t.Data_t*)@new(12u);
 		bool flag = false;
@@ -961,7 +961,7 @@ internal partial class Module1
 			{
 				*(int*)((byte*)ptr + 4) = 0;
 				*(int*)((byte*)ptr + 8) = 1;
-				*(int*)ptr = (int)gki(s);
+				*(int*)ptr = (int)ConvertStringToBSTR(s);
 				ptr2 = ptr;
 				flag = true;
 			}
@@ -1031,7 +1031,7 @@ internal partial class Module1
 	/// <summary>
 	/// A null interface pointer raises E_POINTER instead of returning null.
 	/// </summary>
-	internal unsafe static IXMLDOMDocument* ekg(cg* e)
+	internal unsafe static IXMLDOMDocument* IXMLDOMDocumentPtr_OperatorArrow(IXMLDOMDocumentPtr* e)
 	{
 		uint num = *(uint*)e;
 		if (num == 0)
@@ -1071,19 +1071,19 @@ internal partial class Module1
 		return null;
 	}
 
-	internal unsafe static void ekl(COleVariant* e)
+	internal unsafe static void COleVariant_Destruct(COleVariant* e)
 	{
 		VariantClear((tagVARIANT*)e);
 	}
 
 	/// <summary>
-	/// The type is zeroed (VT_EMPTY) first so gko does not treat uninitialised memory as an old
-	/// value.
+	/// The type is zeroed (VT_EMPTY) first so COleVariant_Assign does not treat uninitialised
+	/// memory as an old value.
 	/// </summary>
-	internal unsafe static COleVariant* ekm(COleVariant* e, ATL.CStringT* strSrc)
+	internal unsafe static COleVariant* COleVariant_Construct(COleVariant* e, ATL.CStringT* strSrc)
 	{
 		*(short*)e = 0;
-		gko(e, strSrc);
+		COleVariant_Assign(e, strSrc);
 		return e;
 	}
 
@@ -1091,7 +1091,7 @@ internal partial class Module1
 	/// Initialised before copying so VariantCopy never clears garbage. A failed copy is raised as a
 	/// COM error.
 	/// </summary>
-	internal unsafe static _variant_t* ekn(_variant_t* e, tagVARIANT* varSrc)
+	internal unsafe static _variant_t* _variant_t_Construct(_variant_t* e, tagVARIANT* varSrc)
 	{
 		VariantInit((tagVARIANT*)e);
 		int num = VariantCopy((tagVARIANT*)e, varSrc);
@@ -1106,7 +1106,7 @@ internal partial class Module1
 	/// The old content is cleared before the variant is retyped as a BSTR (VT 8) holding the
 	/// converted string.
 	/// </summary>
-	internal unsafe static _variant_t* eko(_variant_t* e, sbyte* pSrc)
+	internal unsafe static _variant_t* _variant_t_Assign(_variant_t* e, sbyte* pSrc)
 	{
 		int num = VariantClear((tagVARIANT*)e);
 		if (num < 0)
@@ -1114,7 +1114,7 @@ internal partial class Module1
 			_com_issue_error(num);
 		}
 		*(short*)e = 8;
-		*(int*)((byte*)e + 8) = (int)gki(pSrc);
+		*(int*)((byte*)e + 8) = (int)ConvertStringToBSTR(pSrc);
 		return e;
 	}
 
@@ -1133,7 +1133,7 @@ internal partial class Module1
 		CStringT_Destroy((ATL.CStringT*)&e->m_PlacedOnTrayDateTime);
 	}
 
-	internal unsafe static IXMLDOMNode* emt(cf* e)
+	internal unsafe static IXMLDOMNode* IXMLDOMNodePtr_OperatorArrow(IXMLDOMNodePtr* e)
 	{
 		uint num = *(uint*)e;
 		if (num == 0)
@@ -1143,7 +1143,7 @@ internal partial class Module1
 		return (IXMLDOMNode*)num;
 	}
 
-	internal unsafe static IXMLDOMElement* emw(ch* e)
+	internal unsafe static IXMLDOMElement* IXMLDOMElementPtr_OperatorArrow(IXMLDOMElementPtr* e)
 	{
 		uint num = *(uint*)e;
 		if (num == 0)
@@ -1153,7 +1153,7 @@ internal partial class Module1
 		return (IXMLDOMElement*)num;
 	}
 
-	internal unsafe static IXMLDOMElement* emx(ch* e)
+	internal unsafe static IXMLDOMElement* emx(IXMLDOMElementPtr* e)
 	{
 		uint num = *(uint*)e;
 		if (num == 0)

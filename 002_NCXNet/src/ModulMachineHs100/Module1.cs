@@ -437,7 +437,7 @@ internal partial class Module1
 	{
 		if (*(int*)((nint)self + 4) == 0)
 		{
-			*(int*)((nint)self + 4) = (int)glz((ushort*)*(int*)self);
+			*(int*)((nint)self + 4) = (int)ConvertBSTRToString((ushort*)*(int*)self);
 		}
 
 		return (sbyte*)*(int*)((nint)self + 4);
@@ -538,7 +538,7 @@ internal partial class Module1
 		}
 		else
 		{
-			dpd(-2147024362);
+			AtlThrowImpl(-2147024362);
 		}
 
 		return result;

@@ -95,9 +95,9 @@ namespace ModulMachineHs100
 			global::Module1._com_issue_error(hr);
 		}
 
-		internal static void dpd(int hr)
+		internal static void AtlThrowImpl(int hr)
 		{
-			global::Module1.dpd(hr);
+			global::Module1.AtlThrowImpl(hr);
 		}
 
 		internal static void DeleteBlock(void* p)
@@ -199,7 +199,7 @@ namespace ModulMachineHs100
 		/// <summary>
 		/// _com_util::ConvertBSTRToString: a new narrow copy (system code page) of the wide text; null stays null.
 		/// </summary>
-		internal static sbyte* glz(ushort* s)
+		internal static sbyte* ConvertBSTRToString(ushort* s)
 		{
 			if (s == null)
 			{

@@ -112,7 +112,10 @@ internal unsafe partial class Module1
 		delete((void*)p);
 	}
 
-	internal static void gfp(uint p)
+	/// <summary>
+	/// delete[] of the narrow copy of a _bstr_t.
+	/// </summary>
+	internal static void DeleteArray(uint p)
 	{
 		delete((void*)p);
 	}
@@ -399,7 +402,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// _com_util::ConvertStringToBSTR: the narrow text (system code page) as a new BSTR; null stays null.
 	/// </summary>
-	internal static ushort* gki(sbyte* pSrc)
+	internal static ushort* ConvertStringToBSTR(sbyte* pSrc)
 	{
 		if (pSrc == null)
 		{
@@ -424,10 +427,10 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// COleVariant = CString: clears the variant, then holds the text as a BSTR.
 	/// </summary>
-	internal static void gko(COleVariant* e, ATL.CStringT* strSrc)
+	internal static void COleVariant_Assign(COleVariant* e, ATL.CStringT* strSrc)
 	{
 		VariantClear((tagVARIANT*)e);
-		*(int*)((byte*)e + 8) = (int)gki(CStringT_GetString(strSrc));
+		*(int*)((byte*)e + 8) = (int)ConvertStringToBSTR(CStringT_GetString(strSrc));
 		*(ushort*)e = VT_BSTR;
 	}
 

@@ -73,11 +73,11 @@ internal unsafe struct CTypedPtrArray_CCoordinateSystem
 [NativeCppClass] [StructLayout(LayoutKind.Sequential)] internal struct cn { }
 
 // COM smart pointers: the interface pointer at 0.
-[NativeCppClass] [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct cf { }
+[NativeCppClass] [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct IXMLDOMNodePtr { }
 
-[NativeCppClass] [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct cg { }
+[NativeCppClass] [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct IXMLDOMDocumentPtr { }
 
-[NativeCppClass] [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ch { }
+[NativeCppClass] [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct IXMLDOMElementPtr { }
 
 // MFC CArray instantiations: data at 4, size at 8, capacity at 12, grow-by at 16.
 [NativeCppClass]
