@@ -260,16 +260,16 @@ public unsafe class Hs100BridgeTests
 	public void ContourMapIsFreedNodeByNode()
 	{
 		std.da* map = New<std.da>(8);
-		Module1.ebe(map, null, null);
+		Module1.ConstructTree(map, null, null);
 		int head = *(int*)map;
-		int* root = (int*)Module1.eea(1, null);
-		int* child = (int*)Module1.eea(1, null);
+		int* root = (int*)Module1.AllocateNodes(1, (std.dp*)null);
+		int* child = (int*)Module1.AllocateNodes(1, (std.dp*)null);
 		root[0] = (int)child;
 		root[1] = root[2] = child[0] = child[2] = head;
 		child[1] = (int)root;
 		byte* rootText = SetContour(root, 'r');
 		byte* childText = SetContour(child, 'c');
-		Module1.eca(map, (std.dp*)root);
+		Module1.EraseSubtree(map, (std.dp*)root);
 		// Both contour texts went back to the heap; the head node stays.
 		Assert.True(NativeHeap.Alloc(501) == childText);
 		Assert.True(NativeHeap.Alloc(501) == rootText);

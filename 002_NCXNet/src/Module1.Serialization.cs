@@ -108,7 +108,7 @@ internal partial class Module1
         *(int*)((byte*)list + 16) = 0;
         *(int*)((byte*)list + 8) = 0;
         *(int*)((byte*)list + 4) = 0;
-        gfh(*(int*)((byte*)list + 20));
+        CPlex_FreeDataChain(*(int*)((byte*)list + 20));
         *(int*)((byte*)list + 20) = 0;
     }
 
@@ -257,7 +257,7 @@ internal partial class Module1
         *(int*)((byte*)list + 16) = 0;
         *(int*)((byte*)list + 8) = 0;
         *(int*)((byte*)list + 4) = 0;
-        gfh(*(int*)((byte*)list + 20));
+        CPlex_FreeDataChain(*(int*)((byte*)list + 20));
         *(int*)((byte*)list + 20) = 0;
     }
 

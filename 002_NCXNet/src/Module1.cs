@@ -350,14 +350,14 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// The head pointer and size are zeroed before eci runs, so the container is consistent if
-	/// allocating the head node fails.
+	/// The head pointer and size are zeroed before AllocateHeadNode runs, so the container is
+	/// consistent if allocating the head node fails.
 	/// </summary>
 	internal unsafe static CCamSurfaces* CCamSurfaces_Construct(CCamSurfaces* e)
 	{
 		*(int*)e = 0;
 		e->m_nAnzahlFlaeche = 0;
-		*(int*)e = eci((std.dl*)e);
+		*(int*)e = AllocateHeadNode((std.dl*)e);
 		return e;
 	}
 
@@ -400,7 +400,7 @@ internal partial class Module1
 
 	internal unsafe static CCamSurfaces* CCamSurfaces_Assign(CCamSurfaces* e, CCamSurfaces* A_0)
 	{
-		ebc((std.cz*)e, (std.cz*)A_0);
+		SurfaceList_Assign((std.cz*)e, (std.cz*)A_0);
 		return e;
 	}
 
@@ -423,11 +423,11 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static std.cq* eaq(std.cq* e)
+	internal unsafe static std.cq* ConstructTree(std.cq* e)
 	{
 		*(int*)e = 0;
 		e->_Mysize = 0;
-		*(int*)e = ecj((std.dq*)e);
+		*(int*)e = AllocateHeadNode((std.dq*)e);
 		return e;
 	}
 
@@ -441,69 +441,69 @@ internal partial class Module1
 		delete(e->_Myptr);
 	}
 
-	internal unsafe static void eaw(std.de* e)
+	internal unsafe static void FreeHeadNode(std.de* e)
 	{
 		delete(e->_Myptr);
 	}
 
-	internal unsafe static std.cz* ebb(std.cz* e, std.dj* _Parg, std.dk* _Al)
+	internal unsafe static std.cz* ConstructList(std.cz* e, std.dj* _Parg, std.dk* _Al)
 	{
 		*(int*)e = 0;
 		e->_Mysize = 0;
-		*(int*)e = eci((std.dl*)e);
+		*(int*)e = AllocateHeadNode((std.dl*)e);
 		return e;
 	}
 
-	internal unsafe static std.da* ebe(std.da* e, std.dj* _Parg, std.dm* _Al)
+	internal unsafe static std.da* ConstructTree(std.da* e, std.dj* _Parg, std.dm* _Al)
 	{
 		*(int*)e = 0;
 		e->_Mysize = 0;
-		*(int*)e = ecj((std.dq*)e);
+		*(int*)e = AllocateHeadNode((std.dq*)e);
 		return e;
 	}
 
-	internal unsafe static std.dn* ebf(std.da* e, std.dn* p)
+	internal unsafe static std.dn* End(std.da* e, std.dn* p)
 	{
 		*(int*)p = *(int*)e;
 		return p;
 	}
 
-	internal unsafe static std.ds* ebh(std.db* e, std.ds* p)
+	internal unsafe static std.ds* End(std.db* e, std.ds* p)
 	{
 		*(int*)p = *(int*)e;
 		return p;
 	}
 
-	internal unsafe static bool ebj(std.bz* e, std.bz* _Right)
+	internal unsafe static bool IteratorEquals(std.bz* e, std.bz* _Right)
 	{
 		return *(int*)e == *(int*)_Right;
 	}
 
-	internal unsafe static bool ebk(std.ca* e, std.ca* _Right)
+	internal unsafe static bool IteratorEquals(std.ca* e, std.ca* _Right)
 	{
 		return *(int*)e == *(int*)_Right;
 	}
 
-	internal unsafe static std.dz* ebl(std.cz* e, std.dz* p)
+	internal unsafe static std.dz* End(std.cz* e, std.dz* p)
 	{
 		*(int*)p = *(int*)e;
 		return p;
 	}
 
-	internal unsafe static void ebo(std.dl* e, std.eb* _Pnode)
+	internal unsafe static void FreeNode(std.dl* e, std.eb* _Pnode)
 	{
 		delete(_Pnode);
 	}
 
-	internal unsafe static std.de* ebt(std.de* e, std.dj* unused, std.dr* _Al)
+	internal unsafe static std.de* ConstructList(std.de* e, std.dj* unused, std.dr* _Al)
 	{
 		*(int*)e = 0;
 		e->_Mysize = 0;
-		*(int*)e = eck((std.du*)e);
+		*(int*)e = AllocateHeadNode((std.du*)e);
 		return e;
 	}
 
-	internal unsafe static bool ebx(std.cc* e, std.cc* _Right)
+	internal unsafe static bool IteratorEquals(std.cc* e, std.cc* _Right)
 	{
 		return *(int*)e == *(int*)_Right;
 	}
@@ -512,14 +512,14 @@ internal partial class Module1
 	/// Frees a tree. It recurses into the right subtree and walks left iteratively. A non-zero byte
 	/// at offset 13 marks the sentinel node, which is never freed.
 	/// </summary>
-	internal unsafe static void eca(std.da* e, std.dp* _Rootnode)
+	internal unsafe static void EraseSubtree(std.da* e, std.dp* _Rootnode)
 	{
 		std.dp* ptr = _Rootnode;
 		if (*((byte*)_Rootnode + 13) == 0)
 		{
 			do
 			{
-				eca(e, _Rootnode->_Right);
+				EraseSubtree(e, _Rootnode->_Right);
 				ptr = (std.dp*)*(int*)ptr;
 				std.dv* sheredArrysOfAlreadyPassedContours = &_Rootnode->_Myval.second.sheredArrysOfAlreadyPassedContours;
 				CStringT_Destroy((ATL.CStringT*)sheredArrysOfAlreadyPassedContours);
@@ -530,19 +530,19 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static std.dw* ecg(std.dw* e, std.dp* _Pnode, std.ec* _Plist)
+	internal unsafe static std.dw* ConstructIterator(std.dw* e, std.dp* _Pnode, std.ec* _Plist)
 	{
 		*(int*)e = (int)_Pnode;
 		return e;
 	}
 
-	internal unsafe static std.dy* ech(std.dy* e, std.dt* _Pnode, std.ed* _Plist)
+	internal unsafe static std.dy* ConstructIterator(std.dy* e, std.dt* _Pnode, std.ed* _Plist)
 	{
 		*(int*)e = (int)_Pnode;
 		return e;
 	}
 
-	internal unsafe static std.el* ecn(std.el* e, std.eb* _Pnode, std.ee* _Plist)
+	internal unsafe static std.el* ConstructIterator(std.el* e, std.eb* _Pnode, std.ee* _Plist)
 	{
 		*(int*)e = (int)_Pnode;
 		return e;
@@ -552,7 +552,7 @@ internal partial class Module1
 	/// Resets all counters and frees the stack buffer. The list is only walked; its nodes are not
 	/// freed here.
 	/// </summary>
-	internal unsafe static void ecx(eu* e)
+	internal unsafe static void RemoveAllNodes(eu* e)
 	{
 		eu.CNode* left = e->_Head._Left;
 		if (left != null)
@@ -567,7 +567,7 @@ internal partial class Module1
 		e->m_uStackTop = 0;
 		e->m_uStackSize = 0;
 		e->_Head._Left = null;
-		gfh(e->m_pStack);
+		CPlex_FreeDataChain(e->m_pStack);
 		e->m_pStack = null;
 	}
 
@@ -596,9 +596,10 @@ internal partial class Module1
 
 	/// <summary>
 	/// Node allocators: the count limit is 0xFFFFFFFF / element size (40 bytes here), which
-	/// prevents the multiply from wrapping. An oversized count or a failed allocation ends in ghd.
+	/// prevents the multiply from wrapping. An oversized count or a failed allocation ends in
+	/// _Xbad_alloc.
 	/// </summary>
-	internal unsafe static std.eb* edz(uint _Count, std.eb* hint)
+	internal unsafe static std.eb* AllocateNodes(uint _Count, std.eb* hint)
 	{
 		void* ptr = null;
 		if (_Count != 0)
@@ -609,7 +610,7 @@ internal partial class Module1
 			}
 			if (ptr == null)
 			{
-				ghd();
+				_Xbad_alloc();
 				return null;
 			}
 		}
@@ -619,7 +620,7 @@ internal partial class Module1
 	/// <summary>
 	/// Same guard for 28-byte nodes.
 	/// </summary>
-	internal unsafe static std.dp* eea(uint _Count, std.dp* hint)
+	internal unsafe static std.dp* AllocateNodes(uint _Count, std.dp* hint)
 	{
 		void* ptr = null;
 		if (_Count != 0)
@@ -630,7 +631,7 @@ internal partial class Module1
 			}
 			if (ptr == null)
 			{
-				ghd();
+				_Xbad_alloc();
 				return null;
 			}
 		}
@@ -640,7 +641,7 @@ internal partial class Module1
 	/// <summary>
 	/// Same guard for 24-byte nodes.
 	/// </summary>
-	internal unsafe static std.dt* eeb(uint _Count, std.dt* hint)
+	internal unsafe static std.dt* AllocateNodes(uint _Count, std.dt* hint)
 	{
 		void* ptr = null;
 		if (_Count != 0)
@@ -651,7 +652,7 @@ internal partial class Module1
 			}
 			if (ptr == null)
 			{
-				ghd();
+				_Xbad_alloc();
 				return null;
 			}
 		}
@@ -816,7 +817,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void ega(std.da* e, std.dp* _Newnode)
+	internal unsafe static void FreeNode(std.da* e, std.dp* _Newnode)
 	{
 		std.dv* sheredArrysOfAlreadyPassedContours = &_Newnode->_Myval.second.sheredArrysOfAlreadyPassedContours;
 		CStringT_Destroy((ATL.CStringT*)sheredArrysOfAlreadyPassedContours);
@@ -1163,19 +1164,19 @@ internal partial class Module1
 		return (IXMLDOMElement*)num;
 	}
 
-	internal unsafe static std.ka* emz(std.jz* e, std.ka* p)
+	internal unsafe static std.ka* End(std.jz* e, std.ka* p)
 	{
 		*(int*)p = *(int*)e;
 		return p;
 	}
 
-	internal unsafe static std.ke* enf(std.kd* e, std.ke* p)
+	internal unsafe static std.ke* End(std.kd* e, std.ke* p)
 	{
 		*(int*)p = *(int*)e;
 		return p;
 	}
 
-	internal unsafe static void enh(std.kg* e)
+	internal unsafe static void FreeHeadNode(std.kg* e)
 	{
 		delete(e->_Myptr);
 	}
@@ -1185,25 +1186,25 @@ internal partial class Module1
 		delete(e->_Myptr);
 	}
 
-	internal unsafe static std.jz* enl(std.jz* e, std.di* _Parg, std.kl* _Al)
+	internal unsafe static std.jz* ConstructTree(std.jz* e, std.di* _Parg, std.kl* _Al)
 	{
 		*(int*)e = 0;
 		e->_Mysize = 0;
-		*(int*)e = eol((std.kn*)e);
+		*(int*)e = AllocateHeadNode((std.kn*)e);
 		return e;
 	}
 
 	/// <summary>
-	/// Same teardown as eca, for nodes without a string payload.
+	/// Same teardown as the EraseSubtree above, for nodes without a string payload.
 	/// </summary>
-	internal unsafe static void enm(std.jz* e, std.km* _Rootnode)
+	internal unsafe static void EraseSubtree(std.jz* e, std.km* _Rootnode)
 	{
 		std.km* ptr = _Rootnode;
 		if (*((byte*)_Rootnode + 13) == 0)
 		{
 			do
 			{
-				enm(e, _Rootnode->_Right);
+				EraseSubtree(e, _Rootnode->_Right);
 				ptr = (std.km*)*(int*)ptr;
 				delete(_Rootnode);
 				_Rootnode = ptr;

@@ -23,7 +23,7 @@ internal partial class Module1
 	{
 		*(int*)self = 0;
 		*(int*)((nint)self + 4) = 0;
-		*(int*)self = eom((std.kr*)self);
+		*(int*)self = AllocateHeadNode((std.kr*)self);
 		return self;
 	}
 
@@ -43,7 +43,7 @@ internal partial class Module1
 	{
 		*(int*)self = 0;
 		*(int*)((nint)self + 4) = 0;
-		*(int*)self = eol((std.kn*)self);
+		*(int*)self = AllocateHeadNode((std.kn*)self);
 		return self;
 	}
 
@@ -95,7 +95,7 @@ internal partial class Module1
 
 			if (ptr == null)
 			{
-				ghd();
+				_Xbad_alloc();
 				return null;
 			}
 		}
@@ -119,7 +119,7 @@ internal partial class Module1
 
 			if (ptr == null)
 			{
-				ghd();
+				_Xbad_alloc();
 				return null;
 			}
 		}
@@ -322,7 +322,7 @@ internal partial class Module1
 	{
 		*(int*)self = 0;
 		*(int*)((nint)self + 4) = 0;
-		*(int*)self = eyu((std.lj*)self);
+		*(int*)self = AllocateHeadNode((std.lj*)self);
 		return self;
 	}
 
@@ -370,7 +370,7 @@ internal partial class Module1
 
 			if (ptr == null)
 			{
-				ghd();
+				_Xbad_alloc();
 				return null;
 			}
 		}

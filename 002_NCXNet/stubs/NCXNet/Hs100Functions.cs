@@ -133,9 +133,9 @@ namespace ModulMachineHs100
 		/// <summary>
 		/// std::bad_alloc of the node allocators.
 		/// </summary>
-		internal static void ghd()
+		internal static void _Xbad_alloc()
 		{
-			global::Module1.ghd();
+			global::Module1._Xbad_alloc();
 		}
 
 		internal static int isspace(int c)
@@ -221,17 +221,17 @@ namespace ModulMachineHs100
 		{
 			dtor(p);
 		}
-		internal static int eom(std.kr* e)
+		internal static int AllocateHeadNode(std.kr* e)
 		{
 			return global::Module1.TreeHead(48);
 		}
 
-		internal static int eol(std.kn* e)
+		internal static int AllocateHeadNode(std.kn* e)
 		{
-			return global::Module1.eol(e);
+			return global::Module1.AllocateHeadNode(e);
 		}
 
-		internal static int eyu(std.lj* e)
+		internal static int AllocateHeadNode(std.lj* e)
 		{
 			return global::Module1.TreeHead(24);
 		}

@@ -1,9 +1,9 @@
 // Stand-in for the native functions src/Module1.cs and src/Module1.Serialization.cs call and no
 // file defines: the MFC exceptions (AfxThrow*), CArchive on an in-memory file, CArray SetSize/SetAtGrow and
-// destructors, the STL head nodes and allocation failure, BSTR/VARIANT conversions, the C runtime's
-// free and the managed atexit, the program's rounding (DoubleRound) and record assignments; the
-// rest (dialog items, ADS notifications, locks, runtime classes, destructors of records that own
-// nothing here) is a plain stand-in.
+// destructors, the STL head nodes and allocation failure, BSTR/VARIANT conversions, the MFC
+// lists' block chain (CPlex::FreeDataChain), delete[] and the managed atexit, the program's
+// rounding (DoubleRound) and record assignments; the rest (dialog items, ADS notifications,
+// locks, runtime classes, destructors of records that own nothing here) is a plain stand-in.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -56,7 +56,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// std::_Xbad_alloc: an allocation that cannot be made.
 	/// </summary>
-	internal static void ghd()
+	internal static void _Xbad_alloc()
 	{
 		throw new OutOfMemoryException();
 	}
@@ -102,12 +102,15 @@ internal unsafe partial class Module1
 	{
 	}
 
-	internal static void gfh(void* p)
+	/// <summary>
+	/// CPlex::FreeDataChain; the stand-in frees only the first block, at p.
+	/// </summary>
+	internal static void CPlex_FreeDataChain(void* p)
 	{
 		delete(p);
 	}
 
-	internal static void gfh(int p)
+	internal static void CPlex_FreeDataChain(int p)
 	{
 		delete((void*)p);
 	}
@@ -316,7 +319,7 @@ internal unsafe partial class Module1
 		int* node = (int*)@new(size);
 		if (node == null)
 		{
-			ghd();
+			_Xbad_alloc();
 		}
 		node[0] = (int)node;
 		node[1] = (int)node;
@@ -331,7 +334,7 @@ internal unsafe partial class Module1
 		int* node = (int*)@new(size);
 		if (node == null)
 		{
-			ghd();
+			_Xbad_alloc();
 		}
 		node[0] = node[1] = node[2] = (int)node;
 		((byte*)node)[12] = 1;
@@ -339,17 +342,17 @@ internal unsafe partial class Module1
 		return (int)node;
 	}
 
-	internal static int eci(std.dl* e) => ListHead((uint)sizeof(std.eb));
-	internal static int eck(std.du* e) => ListHead((uint)sizeof(std.dt));
-	internal static int ecj(std.dq* e) => TreeHead((uint)sizeof(std.dp));
-	internal static int eol(std.kn* e) => TreeHead((uint)sizeof(std.km));
+	internal static int AllocateHeadNode(std.dl* e) => ListHead((uint)sizeof(std.eb));
+	internal static int AllocateHeadNode(std.du* e) => ListHead((uint)sizeof(std.dt));
+	internal static int AllocateHeadNode(std.dq* e) => TreeHead((uint)sizeof(std.dp));
+	internal static int AllocateHeadNode(std.kn* e) => TreeHead((uint)sizeof(std.km));
 
 	/// <summary>
 	/// std::list assignment of the surface list (CCamSurfaces): the target's nodes are released, then
 	/// it gets a copy of each of the source's surfaces, in order, in a node of its own (next at 0,
 	/// previous at 4, the surface at 8 with its four texts at 12 to 24 as own copies).
 	/// </summary>
-	internal static void ebc(std.cz* e, std.cz* right)
+	internal static void SurfaceList_Assign(std.cz* e, std.cz* right)
 	{
 		if (e == right)
 		{
@@ -370,7 +373,7 @@ internal unsafe partial class Module1
 		int* source = (int*)*(int*)right;
 		for (int* node = (int*)source[0]; node != source; node = (int*)node[0])
 		{
-			int* copy = (int*)edz(1, null);
+			int* copy = (int*)AllocateNodes(1, (std.eb*)null);
 			CopyRecord((byte*)copy, (byte*)node, sizeof(std.eb));
 			for (int offset = 12; offset <= 24; offset += 4)
 			{
