@@ -217,11 +217,11 @@ public unsafe class Hs100MapTests
 	[Fact]
 	public void ContainersStartWithASentinelAndBoundTheirNodeCounts()
 	{
-		byte* list = Record(8);
-		*(int*)(list + 4) = 9;
-		Hs.ConstructList((std.kd*)list, null, null);
-		int head = *(int*)list;
-		Assert.Equal(0, *(int*)(list + 4));
+		byte* tree = Record(8);
+		*(int*)(tree + 4) = 9;
+		Hs.ConstructTree((std.kd*)tree, null, null);
+		int head = *(int*)tree;
+		Assert.Equal(0, *(int*)(tree + 4));
 		Assert.Equal(head, *(int*)head);
 		Assert.Equal(1, *((byte*)head + 13));
 
@@ -241,7 +241,7 @@ public unsafe class Hs100MapTests
 		// A set of strings: root, its left child and that child's right child; the head is the
 		// sentinel and keeps its own string.
 		byte* set = Record(8);
-		Hs.ConstructList((std.lf*)set, null, null);
+		Hs.ConstructTree((std.lf*)set, null, null);
 		byte* sentinel = (byte*)*(int*)set;
 		Module1.SetText((ATL.CStringT*)(sentinel + 16), "head");
 		byte* root = (byte*)Hs.AllocateNodes(1u, (std.lk*)null);

@@ -19,7 +19,7 @@ internal partial class Module1
 	/// <summary>
 	/// The size at offset 4 is zeroed and the head node is stored at offset 0.
 	/// </summary>
-	internal static unsafe std.kd* ConstructList(std.kd* self, std.dj* _Parg, std.kp* _Al)
+	internal static unsafe std.kd* ConstructTree(std.kd* self, std.dj* _Parg, std.kp* _Al)
 	{
 		*(int*)self = 0;
 		*(int*)((nint)self + 4) = 0;
@@ -39,7 +39,7 @@ internal partial class Module1
 		return *(int*)self == *(int*)_Right;
 	}
 
-	internal static unsafe std.kg* ConstructList(std.kg* self, std.di* _Parg, std.kl* _Al)
+	internal static unsafe std.kg* ConstructTree(std.kg* self, std.di* _Parg, std.kl* _Al)
 	{
 		*(int*)self = 0;
 		*(int*)((nint)self + 4) = 0;
@@ -318,7 +318,7 @@ internal partial class Module1
 		Module1.@delete((void*)*(int*)self);
 	}
 
-	internal static unsafe std.lf* ConstructList(std.lf* self, std.dj* _Parg, std.li* _Al)
+	internal static unsafe std.lf* ConstructTree(std.lf* self, std.dj* _Parg, std.li* _Al)
 	{
 		*(int*)self = 0;
 		*(int*)((nint)self + 4) = 0;
