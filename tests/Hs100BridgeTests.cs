@@ -43,16 +43,16 @@ public unsafe class Hs100BridgeTests
 		for (int i = 0; i < types.Length; i++)
 		{
 			tool->m_nToolProductionTyp = types[i];
-			Assert.True(Module1.ekc(&fraes, &bohr, tool));
+			Assert.True(Module1.GetFeedRatesFromToolData(&fraes, &bohr, tool));
 			Assert.Equal(expected[i, 0], bohr);
 			Assert.Equal(expected[i, 1], fraes);
 		}
 		tool->m_dToolProductionLeistung = 600;
 		tool->m_nToolProductionTyp = 5;
-		Assert.True(Module1.ekc(&fraes, &bohr, tool));
+		Assert.True(Module1.GetFeedRatesFromToolData(&fraes, &bohr, tool));
 		Assert.Equal(10000.0, bohr);
 		tool->m_nToolProductionTyp = 8;
-		Assert.False(Module1.ekc(&fraes, &bohr, tool));
+		Assert.False(Module1.GetFeedRatesFromToolData(&fraes, &bohr, tool));
 		Assert.Equal(0.0, bohr);
 		Assert.Equal(0.0, fraes);
 	}
@@ -249,9 +249,9 @@ public unsafe class Hs100BridgeTests
 	public void ToolTypesAreAddedPerWorkUnit()
 	{
 		CUIntArray* types = New<CUIntArray>(20);
-		Assert.True(Module1.ein(null, 2, types));
-		Assert.True(Module1.ein(null, 1, types));
-		Assert.False(Module1.ein(null, 3, types));
+		Assert.True(Module1.CToolStockManager_Hs100_GetToolTypes(null, 2, types));
+		Assert.True(Module1.CToolStockManager_Hs100_GetToolTypes(null, 1, types));
+		Assert.False(Module1.CToolStockManager_Hs100_GetToolTypes(null, 3, types));
 		Assert.Equal(6, types->m_nSize);
 		uint* data = (uint*)*((int*)types + 1);
 		Assert.Equal(new uint[] { 2, 6, 7, 4, 10, 4 }, new[] { data[0], data[1], data[2], data[3], data[4], data[5] });

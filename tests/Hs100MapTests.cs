@@ -199,13 +199,13 @@ public unsafe class Hs100MapTests
 		Hs.__native_startup_state = 1;
 		Assert.True(Hs.NeedsInitialization());
 		Hs.__native_startup_state = 0;
-		Hs.dgq = true;
+		Hs.InitializedPerProcess = true;
 		Assert.False(Hs.NeedsInitialization());
 		Hs.hasNative = true;
 		Assert.True(Hs.NeedsInitialization());
 		Hs.__native_startup_state = 1;
 		Assert.False(Hs.NeedsInitialization());
-		Hs.hasPerProcess = Hs.hasNative = Hs.dgq = false;
+		Hs.hasPerProcess = Hs.hasNative = Hs.InitializedPerProcess = false;
 		Hs.__native_startup_state = 0;
 
 		Guid guid = Guid.NewGuid();

@@ -408,15 +408,15 @@ internal partial class Module1
 	/// The notification handle is cleared even when it was already zero, but only if the control
 	/// with ID 1822 exists.
 	/// </summary>
-	internal unsafe static void eam(CAdsOcxDialog_Hs100* e)
+	internal unsafe static void CAdsOcxDialog_Hs100_ReleaseNotification(CAdsOcxDialog_Hs100* e)
 	{
-		CAdsOcx* adsOcx = (CAdsOcx*)gci((CWnd*)e, 1822);
+		CAdsOcx* adsOcx = (CAdsOcx*)CWnd_GetDlgItem((CWnd*)e, 1822);
 		if (adsOcx != null)
 		{
 			int num = e->m_hAdsNotification;
 			if (num != 0)
 			{
-				gcq(adsOcx, num);
+				CAdsOcx_ReleaseHandle(adsOcx, num);
 			}
 			e->m_hAdsNotification = 0;
 			e->m_bAdsNotificationActive = false;
@@ -824,9 +824,9 @@ internal partial class Module1
 		delete(_Newnode);
 	}
 
-	internal unsafe static void egv(CSingleLock* e)
+	internal unsafe static void CSingleLock_Destruct(CSingleLock* e)
 	{
-		ghw(e);
+		CSingleLock_Unlock(e);
 	}
 
 	internal unsafe static CRuntimeClass* ehi()
@@ -877,7 +877,7 @@ internal partial class Module1
 	/// Appends the tool types allowed for the work unit to the existing list. Unknown units append
 	/// nothing and return false.
 	/// </summary>
-	internal unsafe static bool ein(CToolStockManager_Hs100* e, int a_nWorkUnit, CUIntArray* a_anToolTypes)
+	internal unsafe static bool CToolStockManager_Hs100_GetToolTypes(CToolStockManager_Hs100* e, int a_nWorkUnit, CUIntArray* a_anToolTypes)
 	{
 		bool result = true;
 		switch (a_nWorkUnit)
@@ -996,7 +996,7 @@ internal partial class Module1
 	/// 60 (for example 600 becomes 10). Which source field feeds drilling and which feeds milling
 	/// depends on the production type.
 	/// </summary>
-	internal unsafe static bool ekc(double* rdFraesVorschub, double* rdBohrVorschub, CToolData* rToolData)
+	internal unsafe static bool GetFeedRatesFromToolData(double* rdFraesVorschub, double* rdBohrVorschub, CToolData* rToolData)
 	{
 		switch (rToolData->m_nToolProductionTyp)
 		{

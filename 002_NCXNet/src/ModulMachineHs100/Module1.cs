@@ -1154,7 +1154,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecuritySafeCritical]
-	internal static unsafe lq* AllocHandle(lq* self)
+	internal static unsafe gcroot_CWindowPositioning* AllocHandle(gcroot_CWindowPositioning* self)
 	{
 		// The handle starts with a null target, and SetTarget fills it later. FreeHandle zeroes
 		// the field after freeing.
@@ -1165,7 +1165,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal static unsafe void FreeHandle(lq* self)
+	internal static unsafe void FreeHandle(gcroot_CWindowPositioning* self)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)self);
 
@@ -1177,7 +1177,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe lq* SetTarget(lq* self, CWindowPositioning t)
+	internal static unsafe gcroot_CWindowPositioning* SetTarget(gcroot_CWindowPositioning* self, CWindowPositioning t)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)self);
 
@@ -1188,7 +1188,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe CWindowPositioning GetTarget(lq* self)
+	internal static unsafe CWindowPositioning GetTarget(gcroot_CWindowPositioning* self)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)self);
 
@@ -1199,7 +1199,7 @@ internal partial class Module1
 
 	[SecuritySafeCritical]
 	[DebuggerStepThrough]
-	internal static unsafe lr* AllocHandle(lr* self)
+	internal static unsafe gcroot_WindowResolution* AllocHandle(gcroot_WindowResolution* self)
 	{
 		IntPtr value = (IntPtr)GCHandle.Alloc((object)null);
 		*(int*)self = (int)value.ToPointer();
@@ -1208,7 +1208,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe void FreeHandle(lr* self)
+	internal static unsafe void FreeHandle(gcroot_WindowResolution* self)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)self);
 
@@ -1220,7 +1220,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe lr* SetTarget(lr* self, WindowResolution t)
+	internal static unsafe gcroot_WindowResolution* SetTarget(gcroot_WindowResolution* self, WindowResolution t)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)self);
 
@@ -1310,7 +1310,7 @@ internal partial class Module1
 	{
 		int result;
 		// && binds tighter than ||, so the startup-state test applies only to the second clause.
-		if (fqr() && !Module1.dgq || fqs() && !Module1.dgs && Module1.__native_startup_state == 0)
+		if (HasPerProcess() && !Module1.InitializedPerProcess || HasNative() && !Module1.InitializedNative && Module1.__native_startup_state == 0)
 		{
 			result = 1;
 		}

@@ -19,11 +19,11 @@ namespace ModulMachineHs100
 
 		internal static bool dgd;
 
-		internal static bool dgq;
+		internal static bool InitializedPerProcess;
 
 		internal static bool dgr;
 
-		internal static bool dgs;
+		internal static bool InitializedNative;
 
 		internal static b.Progress.State dgg;
 
@@ -39,7 +39,8 @@ namespace ModulMachineHs100
 		internal static int __native_startup_state;
 
 		/// <summary>
-		/// Whether the module has per-process (fqr) and native (fqs) initializers.
+		/// Whether the module has per-process and native initializers (what HasPerProcess and
+		/// HasNative report).
 		/// </summary>
 		internal static bool hasPerProcess;
 
@@ -384,12 +385,12 @@ namespace ModulMachineHs100
 		{
 		}
 
-		internal static bool fqr()
+		internal static bool HasPerProcess()
 		{
 			return hasPerProcess;
 		}
 
-		internal static bool fqs()
+		internal static bool HasNative()
 		{
 			return hasNative;
 		}

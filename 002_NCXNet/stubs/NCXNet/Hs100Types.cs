@@ -67,13 +67,13 @@ internal struct CTwinCoordinateSystem
 
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct lq
+internal struct gcroot_CWindowPositioning
 {
 }
 
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct lr
+internal struct gcroot_WindowResolution
 {
 }
 

@@ -437,16 +437,16 @@ internal unsafe partial class Module1
 		*(ushort*)e = VT_BSTR;
 	}
 
-	internal static CWnd* gci(CWnd* e, int nID)
+	internal static CWnd* CWnd_GetDlgItem(CWnd* e, int nID)
 	{
 		return null;
 	}
 
-	internal static void gcq(CAdsOcx* e, int hNotification)
+	internal static void CAdsOcx_ReleaseHandle(CAdsOcx* e, int hNotification)
 	{
 	}
 
-	internal static void ghw(CSingleLock* e)
+	internal static void CSingleLock_Unlock(CSingleLock* e)
 	{
 	}
 
