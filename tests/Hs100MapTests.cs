@@ -177,9 +177,9 @@ public unsafe class Hs100MapTests
 	public void ModuleStartUpReportsLoadFailuresAndTheLoaderLock()
 	{
 		Exception inner = new InvalidOperationException("inner");
-		Assert.Same(inner, Assert.Throws<b.ModuleLoadException>(() => Hs.ThrowModuleLoadException("load", inner)).InnerException);
-		Assert.Equal("load", Assert.Throws<b.ModuleLoadException>(() => Hs.ThrowModuleLoadException("load")).Message);
-		b.ModuleLoadExceptionHandlerException nested = Assert.Throws<b.ModuleLoadExceptionHandlerException>(
+		Assert.Same(inner, Assert.Throws<CrtImplementationDetails.ModuleLoadException>(() => Hs.ThrowModuleLoadException("load", inner)).InnerException);
+		Assert.Equal("load", Assert.Throws<CrtImplementationDetails.ModuleLoadException>(() => Hs.ThrowModuleLoadException("load")).Message);
+		CrtImplementationDetails.ModuleLoadExceptionHandlerException nested = Assert.Throws<CrtImplementationDetails.ModuleLoadExceptionHandlerException>(
 			() => Hs.ThrowNestedModuleLoadException(inner, new Exception("nested")));
 		Assert.Same(inner, nested.InnerException);
 		Assert.Equal("nested", nested.NestedException.Message);

@@ -1267,22 +1267,22 @@ internal partial class Module1
 
 	internal static void ThrowNestedModuleLoadException(Exception innerException, Exception nestedException)
 	{
-		throw new b.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
+		throw new CrtImplementationDetails.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
 	}
 
 	internal static void ThrowModuleLoadException(string errorMessage)
 	{
-		throw new b.ModuleLoadException(errorMessage);
+		throw new CrtImplementationDetails.ModuleLoadException(errorMessage);
 	}
 
 	internal static void ThrowModuleLoadException(string errorMessage, Exception innerException)
 	{
-		throw new b.ModuleLoadException(errorMessage, innerException);
+		throw new CrtImplementationDetails.ModuleLoadException(errorMessage, innerException);
 	}
 
 	internal static void RegisterModuleUninitializer(EventHandler handler)
 	{
-		b.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
+		CrtImplementationDetails.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
 	}
 
 	[SecuritySafeCritical]
@@ -1345,16 +1345,16 @@ internal partial class Module1
 
 	internal static void ResetProgressA()
 	{
-		Module1.dgl = b.Progress.State.NotStarted;
+		Module1.dgl = CrtImplementationDetails.Progress.State.NotStarted;
 	}
 
 	internal static void ResetProgressB()
 	{
-		Module1.dgg = b.Progress.State.NotStarted;
+		Module1.dgg = CrtImplementationDetails.Progress.State.NotStarted;
 	}
 
 	internal static void ResetProgressC()
 	{
-		Module1.dgo = b.Progress.State.NotStarted;
+		Module1.dgo = CrtImplementationDetails.Progress.State.NotStarted;
 	}
 }

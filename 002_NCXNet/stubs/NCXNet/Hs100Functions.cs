@@ -25,11 +25,11 @@ namespace ModulMachineHs100
 
 		internal static bool InitializedNative;
 
-		internal static b.Progress.State dgg;
+		internal static CrtImplementationDetails.Progress.State dgg;
 
-		internal static b.Progress.State dgl;
+		internal static CrtImplementationDetails.Progress.State dgl;
 
-		internal static b.Progress.State dgo;
+		internal static CrtImplementationDetails.Progress.State dgo;
 
 		/// <summary>
 		/// No DllMain reason recorded yet.

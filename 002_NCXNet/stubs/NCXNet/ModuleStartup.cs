@@ -1,11 +1,13 @@
 // Stand-in for the C++/CLI runtime's module start-up types that src/ModulMachineHs100/Module1.cs
 // throws, registers with and resets: the module load exceptions, the module uninitializer (handlers
-// run last-in first-out when the domain unloads or the process exits) and the start-up progress.
+// run last-in first-out when the domain unloads or the process exits) and the start-up progress,
+// in the runtime's namespace <CrtImplementationDetails> (here without the angle brackets, which C#
+// does not allow).
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 
-namespace b
+namespace CrtImplementationDetails
 {
 	[Serializable]
 	internal class ModuleLoadException : Exception
