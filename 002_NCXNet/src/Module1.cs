@@ -398,9 +398,9 @@ internal partial class Module1
 	{
 	}
 
-	internal unsafe static CCamSurfaces* CCamSurfaces_Assign(CCamSurfaces* e, CCamSurfaces* A_0)
+	internal unsafe static CCamSurfaces* CCamSurfaces_Assign(CCamSurfaces* e, CCamSurfaces* CamSurfaces)
 	{
-		SurfaceList_Assign((std.cz*)e, (std.cz*)A_0);
+		SurfaceList_Assign((std.cz*)e, (std.cz*)CamSurfaces);
 		return e;
 	}
 
@@ -580,18 +580,17 @@ internal partial class Module1
 	/// Writes the element count when storing, or reads it and resizes the array before loading, so
 	/// SerializeElements always sees a buffer of m_nSize elements.
 	/// </summary>
-	internal unsafe static void CArray_CBarLink_Serialize(CArray_CBarLink* e, CArchive* A_0)
+	internal unsafe static void CArray_CBarLink_Serialize(CArray_CBarLink* e, CArchive* ar)
 	{
-		if ((*((int*)A_0 + 6) & 1) == 0)
+		if ((*((int*)ar + 6) & 1) == 0)
 		{
-			CArchive_WriteCount(A_0, (uint)e->m_nSize);
+			CArchive_WriteCount(ar, (uint)e->m_nSize);
 		}
 		else
 		{
-			uint num = CArchive_ReadCount(A_0);
-			CArray_CBarLink_SetSize(e, (int)num, -1);
+			CArray_CBarLink_SetSize(e, (int)CArchive_ReadCount(ar), -1);
 		}
-		SerializeElements(A_0, (CBarLink*)e->m_pData, e->m_nSize);
+		SerializeElements(ar, (CBarLink*)e->m_pData, e->m_nSize);
 	}
 
 	/// <summary>

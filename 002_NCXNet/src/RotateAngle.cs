@@ -112,11 +112,11 @@ public class Surface
     /// </summary>
     public Surface()
     {
-        string jojo = "";
-        this.CoatingID = jojo;
-        this.Coating = jojo;
-        ColourID = jojo;
-        Colour = jojo;
+        string empty = "";
+        this.CoatingID = empty;
+        this.Coating = empty;
+        ColourID = empty;
+        Colour = empty;
     }
 }
 
