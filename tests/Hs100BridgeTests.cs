@@ -43,16 +43,16 @@ public unsafe class Hs100BridgeTests
 		for (int i = 0; i < types.Length; i++)
 		{
 			tool->m_nToolProductionTyp = types[i];
-			Assert.True(Module1.ekc(&fraes, &bohr, tool));
+			Assert.True(Module1.GetFeedRatesFromToolData(&fraes, &bohr, tool));
 			Assert.Equal(expected[i, 0], bohr);
 			Assert.Equal(expected[i, 1], fraes);
 		}
 		tool->m_dToolProductionLeistung = 600;
 		tool->m_nToolProductionTyp = 5;
-		Assert.True(Module1.ekc(&fraes, &bohr, tool));
+		Assert.True(Module1.GetFeedRatesFromToolData(&fraes, &bohr, tool));
 		Assert.Equal(10000.0, bohr);
 		tool->m_nToolProductionTyp = 8;
-		Assert.False(Module1.ekc(&fraes, &bohr, tool));
+		Assert.False(Module1.GetFeedRatesFromToolData(&fraes, &bohr, tool));
 		Assert.Equal(0.0, bohr);
 		Assert.Equal(0.0, fraes);
 	}
@@ -71,17 +71,17 @@ public unsafe class Hs100BridgeTests
 		int* slots = (int*)*((int*)array + 1);
 		for (int i = 0; i < 3; i++)
 		{
-			Assert.Equal(slots[i], *(int*)Module1.dpf(array, i));
+			Assert.Equal(slots[i], *(int*)Module1.CObArray_ElementAt(array, i));
 		}
-		Assert.Throws<ArgumentException>(() => Module1.dpf(array, 3));
-		Assert.Throws<ArgumentException>(() => Module1.dpf(array, -1));
+		Assert.Throws<ArgumentException>(() => Module1.CObArray_ElementAt(array, 3));
+		Assert.Throws<ArgumentException>(() => Module1.CObArray_ElementAt(array, -1));
 
-		fa* items = New<fa>(20);
+		CArray_CProdTableItem* items = New<CArray_CProdTableItem>(20);
 		CProdTableItem* item = New<CProdTableItem>(8);
 		Module1.SetText(&item->strCamFileName, "bar.cam");
 		item->lProduction_number = 42;
-		Assert.Throws<ArgumentException>(() => Module1.efk(items, -1, item));
-		Module1.efk(items, 2, item);
+		Assert.Throws<ArgumentException>(() => Module1.CArray_CProdTableItem_SetAtGrow(items, -1, item));
+		Module1.CArray_CProdTableItem_SetAtGrow(items, 2, item);
 		Assert.Equal(3, items->m_nSize);
 		Assert.Equal("bar.cam", new string(Module1.CStringT_GetString(&items->m_pData[2].strCamFileName)));
 		Assert.Equal(42, items->m_pData[2].lProduction_number);
@@ -97,7 +97,7 @@ public unsafe class Hs100BridgeTests
 		string text = new string('x', 333);
 		fixed (char* s = text)
 		{
-			Module1.ejb(first, (ushort*)s);
+			Module1._bstr_t_Construct(first, (ushort*)s);
 		}
 		_bstr_t.Data_t* data = (_bstr_t.Data_t*)*(int*)first;
 		int* slots = (int*)data;
@@ -109,11 +109,11 @@ public unsafe class Hs100BridgeTests
 
 		_bstr_t.Assign(second, first);
 		Assert.Equal(2, slots[2]);
-		Assert.Equal(1u, Module1.dpx(data));
+		Assert.Equal(1u, Module1.Data_t_Release(data));
 		Assert.Equal(text, new string(wide));
 		Assert.Equal((int)narrow, slots[1]);
 
-		Module1.dpv(second);
+		Module1._bstr_t_Destruct(second);
 		Assert.Equal(0, *(int*)second);
 		// Both strings went back to the heap, which hands their blocks out again.
 		Assert.True(NativeHeap.Alloc(1001) == narrow);
@@ -130,7 +130,7 @@ public unsafe class Hs100BridgeTests
 			CGeoCurveElement* target = New<CGeoCurveElement>(536);
 			Fill(target, 8, 528, 0xAA);
 			source->m_nGeoElementType = type;
-			Assert.True(Module1.dvq(target, source) == target);
+			Assert.True(Module1.CGeoCurveElement_Assign(target, source) == target);
 			Assert.Equal(type, target->m_nGeoElementType);
 			Assert.Equal(type == 1, Same((byte*)target + 8, (byte*)source + 8, 312));
 			Assert.Equal(type == 2, Same(&target->m_LineElement, &source->m_LineElement, 208));
@@ -143,12 +143,12 @@ public unsafe class Hs100BridgeTests
 	public void PresettingCopiesItsArrays()
 	{
 		CPresetting* source = New<CPresetting>(64);
-		ff* clamps = (ff*)&source->m_ClampPresetting_Array;
-		fg* machinings = (fg*)&source->m_Machining_Array;
-		em* profile = (em*)&source->m_Profile;
-		Module1.efm(clamps, 2, -1);
-		Module1.efo(machinings, 1, -1);
-		Module1.efe(profile, 3, -1);
+		CArray_CClampPresetting* clamps = (CArray_CClampPresetting*)&source->m_ClampPresetting_Array;
+		CArray_CMachiningSetting* machinings = (CArray_CMachiningSetting*)&source->m_Machining_Array;
+		CArray_CVektor* profile = (CArray_CVektor*)&source->m_Profile;
+		Module1.CArray_CClampPresetting_SetSize(clamps, 2, -1);
+		Module1.CArray_CMachiningSetting_SetSize(machinings, 1, -1);
+		Module1.CArray_CVektor_SetSize(profile, 3, -1);
 		for (int i = 0; i < 2; i++)
 		{
 			clamps->m_pData[i].m_dClampPosition = 100 + i;
@@ -158,15 +158,15 @@ public unsafe class Hs100BridgeTests
 		Fill(profile->m_pData, 0, 96, 0x33);
 
 		CPresetting* target = New<CPresetting>(64);
-		Assert.True(Module1.dun(target, source) == target);
-		ff* targetClamps = (ff*)&target->m_ClampPresetting_Array;
+		Assert.True(Module1.CPresetting_Assign(target, source) == target);
+		CArray_CClampPresetting* targetClamps = (CArray_CClampPresetting*)&target->m_ClampPresetting_Array;
 		Assert.Equal(2, targetClamps->m_nSize);
 		Assert.Equal(101.0, targetClamps->m_pData[1].m_dClampPosition);
 		Assert.Equal(0.0, *(double*)&targetClamps->m_pData[1]);
-		Assert.Equal(1, ((fg*)&target->m_Machining_Array)->m_nSize);
-		Assert.True(Same(((fg*)&target->m_Machining_Array)->m_pData, machinings->m_pData, 96));
-		Assert.Equal(3, ((em*)&target->m_Profile)->m_nSize);
-		Assert.True(Same(((em*)&target->m_Profile)->m_pData, profile->m_pData, 96));
+		Assert.Equal(1, ((CArray_CMachiningSetting*)&target->m_Machining_Array)->m_nSize);
+		Assert.True(Same(((CArray_CMachiningSetting*)&target->m_Machining_Array)->m_pData, machinings->m_pData, 96));
+		Assert.Equal(3, ((CArray_CVektor*)&target->m_Profile)->m_nSize);
+		Assert.True(Same(((CArray_CVektor*)&target->m_Profile)->m_pData, profile->m_pData, 96));
 	}
 
 	[Fact]
@@ -179,7 +179,7 @@ public unsafe class Hs100BridgeTests
 			*(int*)((byte*)source + 8) = (int)Module1.SysAllocString((ushort*)s);
 		}
 		_variant_t* copy = New<_variant_t>(16);
-		Module1.ekn(copy, (tagVARIANT*)source);
+		Module1._variant_t_Construct(copy, (tagVARIANT*)source);
 		Assert.Equal(8, *(ushort*)copy);
 		Assert.NotEqual(*(int*)((byte*)source + 8), *(int*)((byte*)copy + 8));
 		Assert.Equal("Kopf", new string((char*)*(int*)((byte*)copy + 8)));
@@ -187,7 +187,7 @@ public unsafe class Hs100BridgeTests
 		byte[] narrow = System.Text.Encoding.Default.GetBytes("W\u00e4r\0");
 		fixed (byte* s = narrow)
 		{
-			Module1.eko(copy, (sbyte*)s);
+			Module1._variant_t_Assign(copy, (sbyte*)s);
 		}
 		Assert.Equal(8, *(ushort*)copy);
 		Assert.Equal("W\u00e4r", new string((char*)*(int*)((byte*)copy + 8)));
@@ -196,12 +196,12 @@ public unsafe class Hs100BridgeTests
 		*(long*)ole = -1;
 		ATL.CStringT* text = New<ATL.CStringT>(4);
 		Module1.SetText(text, "G54");
-		Module1.ekm(ole, text);
+		Module1.COleVariant_Construct(ole, text);
 		Assert.Equal(8, *(ushort*)ole);
 		Assert.Equal("G54", new string((char*)*(int*)((byte*)ole + 8)));
 
-		Assert.Throws<OutOfMemoryException>(() => Module1.dpd(-2147024882));
-		Assert.Equal(-2147467259, Assert.Throws<COMException>(() => Module1.dpd(-2147467259)).ErrorCode);
+		Assert.Throws<OutOfMemoryException>(() => Module1.AtlThrowImpl(-2147024882));
+		Assert.Equal(-2147467259, Assert.Throws<COMException>(() => Module1.AtlThrowImpl(-2147467259)).ErrorCode);
 	}
 
 	[Fact]
@@ -215,7 +215,7 @@ public unsafe class Hs100BridgeTests
 		CCoordinateSystemIdentifer.Assign(target, source);
 		Assert.Equal(54, *((int*)target + 1));
 		Assert.Equal("G54", new string(Module1.CStringT_GetString(&target->m_strNotation)));
-		Module1.dtw(target);
+		Module1.CCoordinateSystemIdentifer_Destruct(target);
 		Assert.Equal(0, *((int*)target + 2));
 		Assert.Equal("G54", new string(Module1.CStringT_GetString(&source->m_strNotation)));
 	}
@@ -223,35 +223,35 @@ public unsafe class Hs100BridgeTests
 	[Fact]
 	public void BarLinkArrayGoesThroughAnArchiveAndBack()
 	{
-		ft* links = New<ft>(20);
-		Module1.eft(links, 2, -1);
+		CArray_CBarLink* links = New<CArray_CBarLink>(20);
+		Module1.CArray_CBarLink_SetSize(links, 2, -1);
 		for (int i = 0; i < 128; i++)
 		{
 			((byte*)links->m_pData)[i] = (byte)i;
 		}
 		CArchive* archive = New<CArchive>(28);
-		Module1.edw(links, archive);
+		Module1.CArray_CBarLink_Serialize(links, archive);
 		*((int*)archive + 6) |= 1;
-		ft* loaded = New<ft>(20);
-		Module1.edw(loaded, archive);
+		CArray_CBarLink* loaded = New<CArray_CBarLink>(20);
+		Module1.CArray_CBarLink_Serialize(loaded, archive);
 		Assert.Equal(2, loaded->m_nSize);
 		Assert.True(Same(loaded->m_pData, links->m_pData, 128));
 
 		// A count promising more elements than the archive holds is an end-of-file error.
 		CArchive* truncated = New<CArchive>(28);
-		Module1.gcf(truncated, 3);
-		Module1.gcd(truncated, links->m_pData, 128);
+		Module1.CArchive_WriteCount(truncated, 3);
+		Module1.CArchive_Write(truncated, links->m_pData, 128);
 		*((int*)truncated + 6) |= 1;
-		Assert.Equal(3, Assert.Throws<IOException>(() => Module1.edw(loaded, truncated)).HResult);
+		Assert.Equal(3, Assert.Throws<IOException>(() => Module1.CArray_CBarLink_Serialize(loaded, truncated)).HResult);
 	}
 
 	[Fact]
 	public void ToolTypesAreAddedPerWorkUnit()
 	{
 		CUIntArray* types = New<CUIntArray>(20);
-		Assert.True(Module1.ein(null, 2, types));
-		Assert.True(Module1.ein(null, 1, types));
-		Assert.False(Module1.ein(null, 3, types));
+		Assert.True(Module1.CToolStockManager_Hs100_GetToolTypes(null, 2, types));
+		Assert.True(Module1.CToolStockManager_Hs100_GetToolTypes(null, 1, types));
+		Assert.False(Module1.CToolStockManager_Hs100_GetToolTypes(null, 3, types));
 		Assert.Equal(6, types->m_nSize);
 		uint* data = (uint*)*((int*)types + 1);
 		Assert.Equal(new uint[] { 2, 6, 7, 4, 10, 4 }, new[] { data[0], data[1], data[2], data[3], data[4], data[5] });
@@ -260,16 +260,16 @@ public unsafe class Hs100BridgeTests
 	public void ContourMapIsFreedNodeByNode()
 	{
 		std.da* map = New<std.da>(8);
-		Module1.ebe(map, null, null);
+		Module1.ConstructTree(map, null, null);
 		int head = *(int*)map;
-		int* root = (int*)Module1.eea(1, null);
-		int* child = (int*)Module1.eea(1, null);
+		int* root = (int*)Module1.AllocateNodes(1, (std.dp*)null);
+		int* child = (int*)Module1.AllocateNodes(1, (std.dp*)null);
 		root[0] = (int)child;
 		root[1] = root[2] = child[0] = child[2] = head;
 		child[1] = (int)root;
 		byte* rootText = SetContour(root, 'r');
 		byte* childText = SetContour(child, 'c');
-		Module1.eca(map, (std.dp*)root);
+		Module1.EraseSubtree(map, (std.dp*)root);
 		// Both contour texts went back to the heap; the head node stays.
 		Assert.True(NativeHeap.Alloc(501) == childText);
 		Assert.True(NativeHeap.Alloc(501) == rootText);

@@ -72,7 +72,7 @@ public unsafe class Hs100MapTests
 		Assert.Same(number, endWork.GetToolWkzNrEntry(tool));
 		*(int*)((byte*)tool + 12) = 1;
 		Assert.Null(endWork.GetToolWkzNrEntry(tool));
-		Module1.gid(tool);
+		Module1.CToolData_Destruct(tool);
 	}
 
 	[Fact]
@@ -177,9 +177,9 @@ public unsafe class Hs100MapTests
 	public void ModuleStartUpReportsLoadFailuresAndTheLoaderLock()
 	{
 		Exception inner = new InvalidOperationException("inner");
-		Assert.Same(inner, Assert.Throws<b.ModuleLoadException>(() => Hs.ThrowModuleLoadException("load", inner)).InnerException);
-		Assert.Equal("load", Assert.Throws<b.ModuleLoadException>(() => Hs.ThrowModuleLoadException("load")).Message);
-		b.ModuleLoadExceptionHandlerException nested = Assert.Throws<b.ModuleLoadExceptionHandlerException>(
+		Assert.Same(inner, Assert.Throws<CrtImplementationDetails.ModuleLoadException>(() => Hs.ThrowModuleLoadException("load", inner)).InnerException);
+		Assert.Equal("load", Assert.Throws<CrtImplementationDetails.ModuleLoadException>(() => Hs.ThrowModuleLoadException("load")).Message);
+		CrtImplementationDetails.ModuleLoadExceptionHandlerException nested = Assert.Throws<CrtImplementationDetails.ModuleLoadExceptionHandlerException>(
 			() => Hs.ThrowNestedModuleLoadException(inner, new Exception("nested")));
 		Assert.Same(inner, nested.InnerException);
 		Assert.Equal("nested", nested.NestedException.Message);
@@ -199,13 +199,13 @@ public unsafe class Hs100MapTests
 		Hs.__native_startup_state = 1;
 		Assert.True(Hs.NeedsInitialization());
 		Hs.__native_startup_state = 0;
-		Hs.dgq = true;
+		Hs.InitializedPerProcess = true;
 		Assert.False(Hs.NeedsInitialization());
 		Hs.hasNative = true;
 		Assert.True(Hs.NeedsInitialization());
 		Hs.__native_startup_state = 1;
 		Assert.False(Hs.NeedsInitialization());
-		Hs.hasPerProcess = Hs.hasNative = Hs.dgq = false;
+		Hs.hasPerProcess = Hs.hasNative = Hs.InitializedPerProcess = false;
 		Hs.__native_startup_state = 0;
 
 		Guid guid = Guid.NewGuid();
@@ -217,11 +217,11 @@ public unsafe class Hs100MapTests
 	[Fact]
 	public void ContainersStartWithASentinelAndBoundTheirNodeCounts()
 	{
-		byte* list = Record(8);
-		*(int*)(list + 4) = 9;
-		Hs.ConstructList((std.kd*)list, null, null);
-		int head = *(int*)list;
-		Assert.Equal(0, *(int*)(list + 4));
+		byte* tree = Record(8);
+		*(int*)(tree + 4) = 9;
+		Hs.ConstructTree((std.kd*)tree, null, null);
+		int head = *(int*)tree;
+		Assert.Equal(0, *(int*)(tree + 4));
 		Assert.Equal(head, *(int*)head);
 		Assert.Equal(1, *((byte*)head + 13));
 
@@ -241,7 +241,7 @@ public unsafe class Hs100MapTests
 		// A set of strings: root, its left child and that child's right child; the head is the
 		// sentinel and keeps its own string.
 		byte* set = Record(8);
-		Hs.ConstructList((std.lf*)set, null, null);
+		Hs.ConstructTree((std.lf*)set, null, null);
 		byte* sentinel = (byte*)*(int*)set;
 		Module1.SetText((ATL.CStringT*)(sentinel + 16), "head");
 		byte* root = (byte*)Hs.AllocateNodes(1u, (std.lk*)null);
@@ -265,7 +265,7 @@ public unsafe class Hs100MapTests
 	[Fact]
 	public void ArraysGrowOnAddAndCheckTheirIndex()
 	{
-		em* vectors = (em*)Record(20);
+		CArray_CVektor* vectors = (CArray_CVektor*)Record(20);
 		byte* vector = Record(32);
 		*(double*)(vector + 8) = 1.5;
 		Assert.Equal(0, Hs.Add(vectors, (CVektor*)vector));
@@ -282,14 +282,14 @@ public unsafe class Hs100MapTests
 		Assert.Throws<ArgumentException>(() => { Hs.SetAtGrow(vectors, -1, (CVektor*)vector); });
 
 		// A wall copies its thickness and its vector; a profile presetting its extra double at 64.
-		fd* walls = (fd*)Record(20);
+		CArray_CWandung* walls = (CArray_CWandung*)Record(20);
 		byte* wall = Record(40);
 		*(double*)wall = 3;
 		*(double*)(wall + 16) = 4;
 		Hs.SetAtGrow(walls, 1, (CWandung*)wall);
 		Assert.Equal(3, *(double*)Hs.GetAt(walls, 1));
 		Assert.Equal(4, *(double*)((byte*)Hs.GetAt(walls, 1) + 16));
-		fi* presettings = (fi*)Record(20);
+		CArray_CProfilePresetting* presettings = (CArray_CProfilePresetting*)Record(20);
 		byte* presetting = Record(72);
 		*(double*)(presetting + 64) = 7;
 		Hs.SetAtGrow(presettings, 0, (CProfilePresetting*)presetting);

@@ -11,7 +11,7 @@ internal partial class Module1
 	/// Out-of-memory HRESULTs become the memory exception; every other code, including success
 	/// codes, becomes an OLE exception. The caller should pass only failures.
 	/// </summary>
-	internal static void dpd(int hr)
+	internal static void AtlThrowImpl(int hr)
 	{
 		if (hr == -2147024882)
 		{
@@ -24,7 +24,7 @@ internal partial class Module1
 	/// Bounds-checked element access: valid indices are 0 to m_nSize-1, anything else throws. The
 	/// trailing return is never reached.
 	/// </summary>
-	internal unsafe static CObject** dpf(CObArray* e, int nIndex)
+	internal unsafe static CObject** CObArray_ElementAt(CObArray* e, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < e->m_nSize)
 		{
@@ -34,16 +34,16 @@ internal partial class Module1
 		return null;
 	}
 
-	internal unsafe static void dpg(CObject* e)
+	internal unsafe static void CObject_Destruct(CObject* e)
 	{
 	}
 
-	internal unsafe static void dph(void* p)
+	internal unsafe static void DeleteBlock(void* p)
 	{
 		delete(p);
 	}
 
-	internal unsafe static void* dpi(uint nSize)
+	internal unsafe static void* NewBlock(uint nSize)
 	{
 		return @new(nSize);
 	}
@@ -57,22 +57,22 @@ internal partial class Module1
 	/// Releases the held data block and zeroes the slot, so a later release on the same object does
 	/// nothing.
 	/// </summary>
-	internal unsafe static void dpv(_bstr_t* e)
+	internal unsafe static void _bstr_t_Destruct(_bstr_t* e)
 	{
 		uint num = *(uint*)e;
 		if (num != 0)
 		{
-			dpx((_bstr_t.Data_t*)num);
+			Data_t_Release((_bstr_t.Data_t*)num);
 			*(int*)e = 0;
 		}
 	}
 
-	internal unsafe static void dpw(_bstr_t* e)
+	internal unsafe static void _bstr_t_Free(_bstr_t* e)
 	{
 		uint num = *(uint*)e;
 		if (num != 0)
 		{
-			dpx((_bstr_t.Data_t*)num);
+			Data_t_Release((_bstr_t.Data_t*)num);
 			*(int*)e = 0;
 		}
 	}
@@ -81,12 +81,12 @@ internal partial class Module1
 	/// Drops one reference on the shared string data; the counter sits at byte offset 8. When it
 	/// reaches zero, the owned strings are released first, then the block itself.
 	/// </summary>
-	internal unsafe static uint dpx(_bstr_t.Data_t* e)
+	internal unsafe static uint Data_t_Release(_bstr_t.Data_t* e)
 	{
 		uint num = (uint)Interlocked.Decrement(ref *(int*)((byte*)e + 8));
 		if (num == 0 && e != null)
 		{
-			dpy(e);
+			Data_t_Free(e);
 			delete(e);
 		}
 		return num;
@@ -96,7 +96,7 @@ internal partial class Module1
 	/// Frees the wide string at offset 0 and the narrow copy at offset 4 independently. Each slot
 	/// is zeroed so a second release is harmless.
 	/// </summary>
-	internal unsafe static void dpy(_bstr_t.Data_t* e)
+	internal unsafe static void Data_t_Free(_bstr_t.Data_t* e)
 	{
 		uint num = *(uint*)e;
 		if (num != 0)
@@ -107,99 +107,99 @@ internal partial class Module1
 		num = *(uint*)((byte*)e + 4);
 		if (num != 0)
 		{
-			gfp(num);
+			DeleteArray(num);
 			*(int*)((byte*)e + 4) = 0;
 		}
 	}
 
-	internal unsafe static void dpz(_variant_t* e)
+	internal unsafe static void _variant_t_Destruct(_variant_t* e)
 	{
 		VariantClear((tagVARIANT*)e);
 	}
 
-	internal unsafe static void dqd(CVektorArray* e)
+	internal unsafe static void CVektorArray_Destruct(CVektorArray* e)
 	{
-		ecq((em*)e);
+		CArray_CVektor_Destruct((CArray_CVektor*)e);
 	}
 
-	internal unsafe static void dqf(CKollQaderArray* e)
+	internal unsafe static void CKollQaderArray_Destruct(CKollQaderArray* e)
 	{
 		ecs((eo*)e);
 	}
 
 	internal unsafe static void dql(cd* e)
 	{
-		gev((CObArray*)e);
+		CObArray_Destruct((CObArray*)e);
 	}
 
-	internal unsafe static void dqs(CToolPlaceArray* e)
+	internal unsafe static void CToolPlaceArray_Destruct(CToolPlaceArray* e)
 	{
 		ecu((eq*)e);
 	}
 
-	internal unsafe static void dqu(CTringleArray* e)
+	internal unsafe static void CTringleArray_Destruct(CTringleArray* e)
 	{
 		ecv((er*)e);
 	}
 
-	internal unsafe static void dqw(CToolPlace* e)
+	internal unsafe static void CToolPlace_Destruct(CToolPlace* e)
 	{
 	}
 
-	internal unsafe static void dqy(CVectorArrayWithType* e)
+	internal unsafe static void CVectorArrayWithType_Destruct(CVectorArrayWithType* e)
 	{
-		ecq((em*)e);
+		CArray_CVektor_Destruct((CArray_CVektor*)e);
 	}
 
-	internal unsafe static void drm(CMagazinePlaceMainDataArray* e)
+	internal unsafe static void CMagazinePlaceMainDataArray_Destruct(CMagazinePlaceMainDataArray* e)
 	{
 		ecz((ev*)e);
 	}
 
 	internal unsafe static void drq(cj* e)
 	{
-		gev((CObArray*)e);
+		CObArray_Destruct((CObArray*)e);
 	}
 
 	internal unsafe static void drt(ck* e)
 	{
-		gev((CObArray*)e);
+		CObArray_Destruct((CObArray*)e);
 	}
 
-	internal unsafe static void dry(CClampPositionArray* e)
+	internal unsafe static void CClampPositionArray_Destruct(CClampPositionArray* e)
 	{
 		edc((ey*)e);
 	}
 
-	internal unsafe static void dsc(CProfileDataDrateria* e)
+	internal unsafe static void CProfileDataDrateria_Destruct(CProfileDataDrateria* e)
 	{
-		ghj((CProfilDaten*)e);
+		CProfilDaten_Destruct((CProfilDaten*)e);
 	}
 
-	internal unsafe static void dsg(PROFIL_KENNDATEN_MACHINING_CENTER* e)
-	{
-	}
-
-	internal unsafe static void dsj(CProfileDataPbs* e)
-	{
-		ghj((CProfilDaten*)e);
-	}
-
-	internal unsafe static void dsl(CProfileDataPbz* e)
-	{
-		ghj((CProfilDaten*)e);
-	}
-
-	internal unsafe static void dsn(CProfileDataAF500* e)
-	{
-		ghj((CProfilDaten*)e);
-	}
-
-	internal unsafe static void dsp(PROFIL_KENNDATEN_AS100* e)
+	internal unsafe static void PROFIL_KENNDATEN_MACHINING_CENTER_Destruct(PROFIL_KENNDATEN_MACHINING_CENTER* e)
 	{
 	}
 
-	internal unsafe static CCamArticle* dtn(CCamArticle* e, CCamArticle* CamArticle)
+	internal unsafe static void CProfileDataPbs_Destruct(CProfileDataPbs* e)
+	{
+		CProfilDaten_Destruct((CProfilDaten*)e);
+	}
+
+	internal unsafe static void CProfileDataPbz_Destruct(CProfileDataPbz* e)
+	{
+		CProfilDaten_Destruct((CProfilDaten*)e);
+	}
+
+	internal unsafe static void CProfileDataAF500_Destruct(CProfileDataAF500* e)
+	{
+		CProfilDaten_Destruct((CProfilDaten*)e);
+	}
+
+	internal unsafe static void PROFIL_KENNDATEN_AS100_Destruct(PROFIL_KENNDATEN_AS100* e)
+	{
+	}
+
+	internal unsafe static CCamArticle* CCamArticle_CopyConstruct(CCamArticle* e, CCamArticle* CamArticle)
 	{
 		CStringT_CopyConstruct((ATL.CStringT*)&e->m_strGeoFileName, (ATL.CStringT*)&CamArticle->m_strGeoFileName);
 		CStringT_CopyConstruct((ATL.CStringT*)&e->m_strAddParamFileName, (ATL.CStringT*)&CamArticle->m_strAddParamFileName);
@@ -210,77 +210,77 @@ internal partial class Module1
 		return e;
 	}
 
-	internal unsafe static void dtt(CCamElementPointer* e)
+	internal unsafe static void CCamElementPointer_Destruct(CCamElementPointer* e)
 	{
 	}
 
-	internal unsafe static void dtw(CCoordinateSystemIdentifer* e)
+	internal unsafe static void CCoordinateSystemIdentifer_Destruct(CCoordinateSystemIdentifer* e)
 	{
 		CStringT_Destroy((ATL.CStringT*)&e->m_strNotation);
 	}
 
-	internal unsafe static void dtz(cl* e)
+	internal unsafe static void CTypedPtrArray_CCoordinateSystem_Destruct(CTypedPtrArray_CCoordinateSystem* e)
 	{
-		gev((CObArray*)e);
+		CObArray_Destruct((CObArray*)e);
 	}
 
 	/// <summary>
 	/// Each array is resized to the source size and then copied element-wise. Copying onto itself
 	/// is skipped, because resizing first would alter the source.
 	/// </summary>
-	internal unsafe static CPresetting* dun(CPresetting* e, CPresetting* Presetting)
+	internal unsafe static CPresetting* CPresetting_Assign(CPresetting* e, CPresetting* Presetting)
 	{
-		ff* ptr = (ff*)&Presetting->m_ClampPresetting_Array;
-		ff* ptr2 = (ff*)&e->m_ClampPresetting_Array;
+		CArray_CClampPresetting* ptr = (CArray_CClampPresetting*)&Presetting->m_ClampPresetting_Array;
+		CArray_CClampPresetting* ptr2 = (CArray_CClampPresetting*)&e->m_ClampPresetting_Array;
 		if (ptr2 != ptr)
 		{
-			efm(ptr2, ptr->m_nSize, -1);
-			efn(ptr2->m_pData, ptr->m_pData, ptr->m_nSize);
+			CArray_CClampPresetting_SetSize(ptr2, ptr->m_nSize, -1);
+			CopyElements(ptr2->m_pData, ptr->m_pData, ptr->m_nSize);
 		}
-		fg* ptr3 = (fg*)&Presetting->m_Machining_Array;
-		fg* ptr4 = (fg*)&e->m_Machining_Array;
+		CArray_CMachiningSetting* ptr3 = (CArray_CMachiningSetting*)&Presetting->m_Machining_Array;
+		CArray_CMachiningSetting* ptr4 = (CArray_CMachiningSetting*)&e->m_Machining_Array;
 		if (ptr4 != ptr3)
 		{
-			efo(ptr4, ptr3->m_nSize, -1);
-			efp(ptr4->m_pData, ptr3->m_pData, ptr3->m_nSize);
+			CArray_CMachiningSetting_SetSize(ptr4, ptr3->m_nSize, -1);
+			CopyElements(ptr4->m_pData, ptr3->m_pData, ptr3->m_nSize);
 		}
-		em* ptr5 = (em*)&Presetting->m_Profile;
-		em* ptr6 = (em*)&e->m_Profile;
+		CArray_CVektor* ptr5 = (CArray_CVektor*)&Presetting->m_Profile;
+		CArray_CVektor* ptr6 = (CArray_CVektor*)&e->m_Profile;
 		if (ptr6 != ptr5)
 		{
-			efe(ptr6, ptr5->m_nSize, -1);
-			eff(ptr6->m_pData, ptr5->m_pData, ptr5->m_nSize);
+			CArray_CVektor_SetSize(ptr6, ptr5->m_nSize, -1);
+			CopyElements(ptr6->m_pData, ptr5->m_pData, ptr5->m_nSize);
 		}
 		return e;
 	}
 
-	internal unsafe static void dup(CClampPresetting_Array* e)
+	internal unsafe static void CClampPresetting_Array_Destruct(CClampPresetting_Array* e)
 	{
-		edi((ff*)e);
+		CArray_CClampPresetting_Destruct((CArray_CClampPresetting*)e);
 	}
 
-	internal unsafe static void duq(CMachining_Array* e)
+	internal unsafe static void CMachining_Array_Destruct(CMachining_Array* e)
 	{
-		edj((fg*)e);
+		CArray_CMachiningSetting_Destruct((CArray_CMachiningSetting*)e);
 	}
 
-	internal unsafe static void duz(CCurve* e)
+	internal unsafe static void CCurve_Destruct(CCurve* e)
 	{
 		edo((fk*)e);
 	}
 
-	internal unsafe static CGeoArcElement* dvk(CGeoArcElement* e, CGeoArcElement* GeoArcElement)
+	internal unsafe static CGeoArcElement* CGeoArcElement_Assign(CGeoArcElement* e, CGeoArcElement* GeoArcElement)
 	{
-		ggw((CCamVector*)e, (CCamVector*)GeoArcElement);
-		ggw((CCamVector*)&e->m_StartPosition, (CCamVector*)&GeoArcElement->m_StartPosition);
-		ggw((CCamVector*)&e->m_CenterPosition, (CCamVector*)&GeoArcElement->m_CenterPosition);
+		CCamVector_Assign((CCamVector*)e, (CCamVector*)GeoArcElement);
+		CCamVector_Assign((CCamVector*)&e->m_StartPosition, (CCamVector*)&GeoArcElement->m_StartPosition);
+		CCamVector_Assign((CCamVector*)&e->m_CenterPosition, (CCamVector*)&GeoArcElement->m_CenterPosition);
 		return e;
 	}
 
-	internal unsafe static CGeoLineElement* dvn(CGeoLineElement* e, CGeoLineElement* GeoLineElement)
+	internal unsafe static CGeoLineElement* CGeoLineElement_Assign(CGeoLineElement* e, CGeoLineElement* GeoLineElement)
 	{
-		ggw((CCamVector*)e, (CCamVector*)GeoLineElement);
-		ggw((CCamVector*)&e->m_StartPosition, (CCamVector*)&GeoLineElement->m_StartPosition);
+		CCamVector_Assign((CCamVector*)e, (CCamVector*)GeoLineElement);
+		CCamVector_Assign((CCamVector*)&e->m_StartPosition, (CCamVector*)&GeoLineElement->m_StartPosition);
 		return e;
 	}
 
@@ -288,47 +288,47 @@ internal partial class Module1
 	/// Only the variant matching the element type is copied: 1 is arc, 2 is line. Other types copy
 	/// just the type field.
 	/// </summary>
-	internal unsafe static CGeoCurveElement* dvq(CGeoCurveElement* e, CGeoCurveElement* GeoCurveElement)
+	internal unsafe static CGeoCurveElement* CGeoCurveElement_Assign(CGeoCurveElement* e, CGeoCurveElement* GeoCurveElement)
 	{
 		e->m_nGeoElementType = GeoCurveElement->m_nGeoElementType;
 		switch (e->m_nGeoElementType)
 		{
 		case 1:
-			dvk(&e->m_ArcElement, &GeoCurveElement->m_ArcElement);
+			CGeoArcElement_Assign(&e->m_ArcElement, &GeoCurveElement->m_ArcElement);
 			break;
 		case 2:
 		{
 			CGeoLineElement* source = &GeoCurveElement->m_LineElement;
 			CGeoLineElement* target = &e->m_LineElement;
-			ggw((CCamVector*)target, (CCamVector*)source);
-			ggw((CCamVector*)&target->m_StartPosition, (CCamVector*)&source->m_StartPosition);
+			CCamVector_Assign((CCamVector*)target, (CCamVector*)source);
+			CCamVector_Assign((CCamVector*)&target->m_StartPosition, (CCamVector*)&source->m_StartPosition);
 			break;
 		}
 		}
 		return e;
 	}
 
-	internal unsafe static void dvu(CGeoCurve* e)
+	internal unsafe static void CGeoCurve_Destruct(CGeoCurve* e)
 	{
-		edr((fo*)e);
+		CArray_CGeoCurveElement_Destruct((CArray_CGeoCurveElement*)e);
 	}
 
 	internal unsafe static void dwf(cm* e)
 	{
-		gev((CObArray*)e);
+		CObArray_Destruct((CObArray*)e);
 	}
 
-	internal unsafe static void dwh(CCamParameterArray* e)
+	internal unsafe static void CCamParameterArray_Destruct(CCamParameterArray* e)
 	{
-		edg((fc*)e);
+		CArray_CCamParameter_Destruct((CArray_CCamParameter*)e);
 	}
 
 	internal unsafe static void dwv(cn* e)
 	{
-		gev((CObArray*)e);
+		CObArray_Destruct((CObArray*)e);
 	}
 
-	internal unsafe static COldMacroData* dwy(COldMacroData* e, COldMacroData* OldMacroData)
+	internal unsafe static COldMacroData* COldMacroData_CopyConstruct(COldMacroData* e, COldMacroData* OldMacroData)
 	{
 		CStringT_CopyConstruct((ATL.CStringT*)&e->strSubPath, (ATL.CStringT*)&OldMacroData->strSubPath);
 		CStringT_CopyConstruct((ATL.CStringT*)&e->NCFileName, (ATL.CStringT*)&OldMacroData->NCFileName);
@@ -340,48 +340,48 @@ internal partial class Module1
 		return e;
 	}
 
-	internal unsafe static void dxc(CShiftCut* e)
+	internal unsafe static void CShiftCut_Destruct(CShiftCut* e)
 	{
 	}
 
-	internal unsafe static void dxg(CPresetting_Array* e)
+	internal unsafe static void CPresetting_Array_Destruct(CPresetting_Array* e)
 	{
-		edl((fh*)e);
+		CArray_CPresetting_Destruct((CArray_CPresetting*)e);
 	}
 
 	/// <summary>
-	/// The head pointer and size are zeroed before eci runs, so the container is consistent if
-	/// allocating the head node fails.
+	/// The head pointer and size are zeroed before AllocateHeadNode runs, so the container is
+	/// consistent if allocating the head node fails.
 	/// </summary>
-	internal unsafe static CCamSurfaces* dxi(CCamSurfaces* e)
+	internal unsafe static CCamSurfaces* CCamSurfaces_Construct(CCamSurfaces* e)
 	{
 		*(int*)e = 0;
 		e->m_nAnzahlFlaeche = 0;
-		*(int*)e = eci((std.dl*)e);
+		*(int*)e = AllocateHeadNode((std.dl*)e);
 		return e;
 	}
 
-	internal unsafe static void dxm(CStabPtrArray* e)
+	internal unsafe static void CStabPtrArray_Destruct(CStabPtrArray* e)
 	{
-		gev((CObArray*)e);
+		CObArray_Destruct((CObArray*)e);
 	}
 
-	internal unsafe static void dxy(ARRAY_SPANNBOCKLISTE* e)
+	internal unsafe static void ARRAY_SPANNBOCKLISTE_Destruct(ARRAY_SPANNBOCKLISTE* e)
 	{
 		edu((fs*)e);
 	}
 
-	internal unsafe static void dyg(CProfilePresetting_Array* e)
+	internal unsafe static void CProfilePresetting_Array_Destruct(CProfilePresetting_Array* e)
 	{
-		edm((fi*)e);
+		CArray_CProfilePresetting_Destruct((CArray_CProfilePresetting*)e);
 	}
 
-	internal unsafe static void dyh(CBarLink_Array* e)
+	internal unsafe static void CBarLink_Array_Destruct(CBarLink_Array* e)
 	{
-		edv((ft*)e);
+		CArray_CBarLink_Destruct((CArray_CBarLink*)e);
 	}
 
-	internal unsafe static CXml_Exception* dym(CXml_Exception* e, CXml_Exception* Xml_Exception)
+	internal unsafe static CXml_Exception* CXml_Exception_CopyConstruct(CXml_Exception* e, CXml_Exception* Xml_Exception)
 	{
 		CStringT_CopyConstruct((ATL.CStringT*)&e->m_strFilename, (ATL.CStringT*)&Xml_Exception->m_strFilename);
 		CStringT_CopyConstruct((ATL.CStringT*)&e->m_strModulNameAndError, (ATL.CStringT*)&Xml_Exception->m_strModulNameAndError);
@@ -389,18 +389,18 @@ internal partial class Module1
 		return e;
 	}
 
-	internal unsafe static void dyr(CXmlBarOffset* e)
+	internal unsafe static void CXmlBarOffset_Destruct(CXmlBarOffset* e)
 	{
-		dyq((CXml_Base*)e);
+		CXml_Base_Destruct((CXml_Base*)e);
 	}
 
-	internal unsafe static void dzh(CXmlVector* e)
+	internal unsafe static void CXmlVector_Destruct(CXmlVector* e)
 	{
 	}
 
-	internal unsafe static CCamSurfaces* eah(CCamSurfaces* e, CCamSurfaces* A_0)
+	internal unsafe static CCamSurfaces* CCamSurfaces_Assign(CCamSurfaces* e, CCamSurfaces* CamSurfaces)
 	{
-		ebc((std.cz*)e, (std.cz*)A_0);
+		SurfaceList_Assign((std.cz*)e, (std.cz*)CamSurfaces);
 		return e;
 	}
 
@@ -408,26 +408,26 @@ internal partial class Module1
 	/// The notification handle is cleared even when it was already zero, but only if the control
 	/// with ID 1822 exists.
 	/// </summary>
-	internal unsafe static void eam(CAdsOcxDialog_Hs100* e)
+	internal unsafe static void CAdsOcxDialog_Hs100_ReleaseNotification(CAdsOcxDialog_Hs100* e)
 	{
-		CAdsOcx* adsOcx = (CAdsOcx*)gci((CWnd*)e, 1822);
+		CAdsOcx* adsOcx = (CAdsOcx*)CWnd_GetDlgItem((CWnd*)e, 1822);
 		if (adsOcx != null)
 		{
 			int num = e->m_hAdsNotification;
 			if (num != 0)
 			{
-				gcq(adsOcx, num);
+				CAdsOcx_ReleaseHandle(adsOcx, num);
 			}
 			e->m_hAdsNotification = 0;
 			e->m_bAdsNotificationActive = false;
 		}
 	}
 
-	internal unsafe static std.cq* eaq(std.cq* e)
+	internal unsafe static std.cq* ConstructTree(std.cq* e)
 	{
 		*(int*)e = 0;
 		e->_Mysize = 0;
-		*(int*)e = ecj((std.dq*)e);
+		*(int*)e = AllocateHeadNode((std.dq*)e);
 		return e;
 	}
 
@@ -441,69 +441,69 @@ internal partial class Module1
 		delete(e->_Myptr);
 	}
 
-	internal unsafe static void eaw(std.de* e)
+	internal unsafe static void FreeHeadNode(std.de* e)
 	{
 		delete(e->_Myptr);
 	}
 
-	internal unsafe static std.cz* ebb(std.cz* e, std.dj* _Parg, std.dk* _Al)
+	internal unsafe static std.cz* ConstructList(std.cz* e, std.dj* _Parg, std.dk* _Al)
 	{
 		*(int*)e = 0;
 		e->_Mysize = 0;
-		*(int*)e = eci((std.dl*)e);
+		*(int*)e = AllocateHeadNode((std.dl*)e);
 		return e;
 	}
 
-	internal unsafe static std.da* ebe(std.da* e, std.dj* _Parg, std.dm* _Al)
+	internal unsafe static std.da* ConstructTree(std.da* e, std.dj* _Parg, std.dm* _Al)
 	{
 		*(int*)e = 0;
 		e->_Mysize = 0;
-		*(int*)e = ecj((std.dq*)e);
+		*(int*)e = AllocateHeadNode((std.dq*)e);
 		return e;
 	}
 
-	internal unsafe static std.dn* ebf(std.da* e, std.dn* p)
+	internal unsafe static std.dn* End(std.da* e, std.dn* p)
 	{
 		*(int*)p = *(int*)e;
 		return p;
 	}
 
-	internal unsafe static std.ds* ebh(std.db* e, std.ds* p)
+	internal unsafe static std.ds* End(std.db* e, std.ds* p)
 	{
 		*(int*)p = *(int*)e;
 		return p;
 	}
 
-	internal unsafe static bool ebj(std.bz* e, std.bz* _Right)
+	internal unsafe static bool IteratorEquals(std.bz* e, std.bz* _Right)
 	{
 		return *(int*)e == *(int*)_Right;
 	}
 
-	internal unsafe static bool ebk(std.ca* e, std.ca* _Right)
+	internal unsafe static bool IteratorEquals(std.ca* e, std.ca* _Right)
 	{
 		return *(int*)e == *(int*)_Right;
 	}
 
-	internal unsafe static std.dz* ebl(std.cz* e, std.dz* p)
+	internal unsafe static std.dz* End(std.cz* e, std.dz* p)
 	{
 		*(int*)p = *(int*)e;
 		return p;
 	}
 
-	internal unsafe static void ebo(std.dl* e, std.eb* _Pnode)
+	internal unsafe static void FreeNode(std.dl* e, std.eb* _Pnode)
 	{
 		delete(_Pnode);
 	}
 
-	internal unsafe static std.de* ebt(std.de* e, std.dj* unused, std.dr* _Al)
+	internal unsafe static std.de* ConstructList(std.de* e, std.dj* unused, std.dr* _Al)
 	{
 		*(int*)e = 0;
 		e->_Mysize = 0;
-		*(int*)e = eck((std.du*)e);
+		*(int*)e = AllocateHeadNode((std.du*)e);
 		return e;
 	}
 
-	internal unsafe static bool ebx(std.cc* e, std.cc* _Right)
+	internal unsafe static bool IteratorEquals(std.cc* e, std.cc* _Right)
 	{
 		return *(int*)e == *(int*)_Right;
 	}
@@ -512,14 +512,14 @@ internal partial class Module1
 	/// Frees a tree. It recurses into the right subtree and walks left iteratively. A non-zero byte
 	/// at offset 13 marks the sentinel node, which is never freed.
 	/// </summary>
-	internal unsafe static void eca(std.da* e, std.dp* _Rootnode)
+	internal unsafe static void EraseSubtree(std.da* e, std.dp* _Rootnode)
 	{
 		std.dp* ptr = _Rootnode;
 		if (*((byte*)_Rootnode + 13) == 0)
 		{
 			do
 			{
-				eca(e, _Rootnode->_Right);
+				EraseSubtree(e, _Rootnode->_Right);
 				ptr = (std.dp*)*(int*)ptr;
 				std.dv* sheredArrysOfAlreadyPassedContours = &_Rootnode->_Myval.second.sheredArrysOfAlreadyPassedContours;
 				CStringT_Destroy((ATL.CStringT*)sheredArrysOfAlreadyPassedContours);
@@ -530,19 +530,19 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static std.dw* ecg(std.dw* e, std.dp* _Pnode, std.ec* _Plist)
+	internal unsafe static std.dw* ConstructIterator(std.dw* e, std.dp* _Pnode, std.ec* _Plist)
 	{
 		*(int*)e = (int)_Pnode;
 		return e;
 	}
 
-	internal unsafe static std.dy* ech(std.dy* e, std.dt* _Pnode, std.ed* _Plist)
+	internal unsafe static std.dy* ConstructIterator(std.dy* e, std.dt* _Pnode, std.ed* _Plist)
 	{
 		*(int*)e = (int)_Pnode;
 		return e;
 	}
 
-	internal unsafe static std.el* ecn(std.el* e, std.eb* _Pnode, std.ee* _Plist)
+	internal unsafe static std.el* ConstructIterator(std.el* e, std.eb* _Pnode, std.ee* _Plist)
 	{
 		*(int*)e = (int)_Pnode;
 		return e;
@@ -552,7 +552,7 @@ internal partial class Module1
 	/// Resets all counters and frees the stack buffer. The list is only walked; its nodes are not
 	/// freed here.
 	/// </summary>
-	internal unsafe static void ecx(eu* e)
+	internal unsafe static void RemoveAllNodes(eu* e)
 	{
 		eu.CNode* left = e->_Head._Left;
 		if (left != null)
@@ -567,38 +567,38 @@ internal partial class Module1
 		e->m_uStackTop = 0;
 		e->m_uStackSize = 0;
 		e->_Head._Left = null;
-		gfh(e->m_pStack);
+		CPlex_FreeDataChain(e->m_pStack);
 		e->m_pStack = null;
 	}
 
-	internal unsafe static int eds(fq* e)
+	internal unsafe static int CArray_CTeilabschnitt_GetSize(CArray_CTeilabschnitt* e)
 	{
 		return e->m_nSize;
 	}
 
 	/// <summary>
 	/// Writes the element count when storing, or reads it and resizes the array before loading, so
-	/// efu always sees a buffer of m_nSize elements.
+	/// SerializeElements always sees a buffer of m_nSize elements.
 	/// </summary>
-	internal unsafe static void edw(ft* e, CArchive* A_0)
+	internal unsafe static void CArray_CBarLink_Serialize(CArray_CBarLink* e, CArchive* ar)
 	{
-		if ((*((int*)A_0 + 6) & 1) == 0)
+		if ((*((int*)ar + 6) & 1) == 0)
 		{
-			gcf(A_0, (uint)e->m_nSize);
+			CArchive_WriteCount(ar, (uint)e->m_nSize);
 		}
 		else
 		{
-			uint num = gce(A_0);
-			eft(e, (int)num, -1);
+			CArray_CBarLink_SetSize(e, (int)CArchive_ReadCount(ar), -1);
 		}
-		efu(A_0, (CBarLink*)e->m_pData, e->m_nSize);
+		SerializeElements(ar, (CBarLink*)e->m_pData, e->m_nSize);
 	}
 
 	/// <summary>
 	/// Node allocators: the count limit is 0xFFFFFFFF / element size (40 bytes here), which
-	/// prevents the multiply from wrapping. An oversized count or a failed allocation ends in ghd.
+	/// prevents the multiply from wrapping. An oversized count or a failed allocation ends in
+	/// _Xbad_alloc.
 	/// </summary>
-	internal unsafe static std.eb* edz(uint _Count, std.eb* hint)
+	internal unsafe static std.eb* AllocateNodes(uint _Count, std.eb* hint)
 	{
 		void* ptr = null;
 		if (_Count != 0)
@@ -609,7 +609,7 @@ internal partial class Module1
 			}
 			if (ptr == null)
 			{
-				ghd();
+				_Xbad_alloc();
 				return null;
 			}
 		}
@@ -619,7 +619,7 @@ internal partial class Module1
 	/// <summary>
 	/// Same guard for 28-byte nodes.
 	/// </summary>
-	internal unsafe static std.dp* eea(uint _Count, std.dp* hint)
+	internal unsafe static std.dp* AllocateNodes(uint _Count, std.dp* hint)
 	{
 		void* ptr = null;
 		if (_Count != 0)
@@ -630,7 +630,7 @@ internal partial class Module1
 			}
 			if (ptr == null)
 			{
-				ghd();
+				_Xbad_alloc();
 				return null;
 			}
 		}
@@ -640,7 +640,7 @@ internal partial class Module1
 	/// <summary>
 	/// Same guard for 24-byte nodes.
 	/// </summary>
-	internal unsafe static std.dt* eeb(uint _Count, std.dt* hint)
+	internal unsafe static std.dt* AllocateNodes(uint _Count, std.dt* hint)
 	{
 		void* ptr = null;
 		if (_Count != 0)
@@ -651,7 +651,7 @@ internal partial class Module1
 			}
 			if (ptr == null)
 			{
-				ghd();
+				_Xbad_alloc();
 				return null;
 			}
 		}
@@ -662,7 +662,7 @@ internal partial class Module1
 	/// Copies element by element using the fixed distance between the two buffers. A non-zero count
 	/// with a null pointer throws; a count of zero touches nothing.
 	/// </summary>
-	internal unsafe static void eff(CVektor* pDest, CVektor* pSrc, int nCount)
+	internal unsafe static void CopyElements(CVektor* pDest, CVektor* pSrc, int nCount)
 	{
 		if (nCount != 0)
 		{
@@ -674,7 +674,7 @@ internal partial class Module1
 			do
 			{
 				nCount--;
-				ggb((CVektor*)((byte*)pSrc + num), pSrc);
+				CVektor_Assign((CVektor*)((byte*)pSrc + num), pSrc);
 				pSrc++;
 			}
 			while (nCount != 0);
@@ -686,7 +686,7 @@ internal partial class Module1
 	/// loaded. Ints are moved in chunks of at most 536870911 elements, so count*4 bytes never
 	/// overflows the 32-bit length.
 	/// </summary>
-	internal unsafe static void efi(CArchive* ar, int* pElements, int nCount)
+	internal unsafe static void SerializeElements(CArchive* ar, int* pElements, int nCount)
 	{
 		if (nCount != 0 && pElements == null)
 		{
@@ -698,7 +698,7 @@ internal partial class Module1
 			while (num2 > 0)
 			{
 				uint num = (num2 >= 536870911) ? 536870911u : num2;
-				gcd(ar, pElements, num * 4);
+				CArchive_Write(ar, pElements, num * 4);
 				num2 -= num;
 				pElements += num;
 			}
@@ -711,7 +711,7 @@ internal partial class Module1
 			uint num6 = num5 * 4;
 			// A short read means a truncated archive and raises an archive exception instead of
 			// leaving part of the array unfilled.
-			if (gcc(ar, pElements, num6) != num6)
+			if (CArchive_Read(ar, pElements, num6) != num6)
 			{
 				AfxThrowArchiveException(3, null);
 				return;
@@ -725,7 +725,7 @@ internal partial class Module1
 	/// A negative index throws. An index past the end grows the array to index+1 before the item is
 	/// assigned.
 	/// </summary>
-	internal unsafe static void efk(fa* e, int nIndex, CProdTableItem* newElement)
+	internal unsafe static void CArray_CProdTableItem_SetAtGrow(CArray_CProdTableItem* e, int nIndex, CProdTableItem* newElement)
 	{
 		if (nIndex < 0)
 		{
@@ -733,14 +733,14 @@ internal partial class Module1
 		}
 		if (nIndex >= e->m_nSize)
 		{
-			efj(e, nIndex + 1, -1);
+			CArray_CProdTableItem_SetSize(e, nIndex + 1, -1);
 		}
 		CProdTableItem* ptr = e->m_pData + nIndex;
 		CStringT_CopyConstruct((ATL.CStringT*)&ptr->strCamFileName, (ATL.CStringT*)&newElement->strCamFileName);
 		ptr->lProduction_number = newElement->lProduction_number;
 	}
 
-	internal unsafe static void efn(CClampPresetting* pDest, CClampPresetting* pSrc, int nCount)
+	internal unsafe static void CopyElements(CClampPresetting* pDest, CClampPresetting* pSrc, int nCount)
 	{
 		if (nCount != 0)
 		{
@@ -759,7 +759,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void efp(CMachiningSetting* pDest, CMachiningSetting* pSrc, int nCount)
+	internal unsafe static void CopyElements(CMachiningSetting* pDest, CMachiningSetting* pSrc, int nCount)
 	{
 		if (nCount != 0)
 		{
@@ -771,7 +771,7 @@ internal partial class Module1
 			do
 			{
 				nCount--;
-				gcw((CMachiningSetting*)((byte*)pSrc + num), pSrc);
+				CMachiningSetting_Assign((CMachiningSetting*)((byte*)pSrc + num), pSrc);
 				pSrc++;
 			}
 			while (nCount != 0);
@@ -782,7 +782,7 @@ internal partial class Module1
 	/// The record is 64 bytes each; chunks are capped at 33554431 elements so the byte count stays
 	/// within 32 bits.
 	/// </summary>
-	internal unsafe static void efu(CArchive* ar, CBarLink* pElements, int nCount)
+	internal unsafe static void SerializeElements(CArchive* ar, CBarLink* pElements, int nCount)
 	{
 		if (nCount != 0 && pElements == null)
 		{
@@ -795,7 +795,7 @@ internal partial class Module1
 			{
 				uint num3 = (num2 >= 33554431) ? 33554431u : num2;
 				uint num4 = num3 * 64;
-				gcd(ar, pElements, num4);
+				CArchive_Write(ar, pElements, num4);
 				num2 -= num3;
 				pElements += num3;
 			}
@@ -806,7 +806,7 @@ internal partial class Module1
 		{
 			uint num = (num5 >= 33554431) ? 33554431u : num5;
 			uint num7 = num * 64;
-			if (gcc(ar, pElements, num7) != num7)
+			if (CArchive_Read(ar, pElements, num7) != num7)
 			{
 				AfxThrowArchiveException(3, null);
 				return;
@@ -816,16 +816,16 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void ega(std.da* e, std.dp* _Newnode)
+	internal unsafe static void FreeNode(std.da* e, std.dp* _Newnode)
 	{
 		std.dv* sheredArrysOfAlreadyPassedContours = &_Newnode->_Myval.second.sheredArrysOfAlreadyPassedContours;
 		CStringT_Destroy((ATL.CStringT*)sheredArrysOfAlreadyPassedContours);
 		delete(_Newnode);
 	}
 
-	internal unsafe static void egv(CSingleLock* e)
+	internal unsafe static void CSingleLock_Destruct(CSingleLock* e)
 	{
-		ghw(e);
+		CSingleLock_Unlock(e);
 	}
 
 	internal unsafe static CRuntimeClass* ehi()
@@ -876,23 +876,23 @@ internal partial class Module1
 	/// Appends the tool types allowed for the work unit to the existing list. Unknown units append
 	/// nothing and return false.
 	/// </summary>
-	internal unsafe static bool ein(CToolStockManager_Hs100* e, int a_nWorkUnit, CUIntArray* a_anToolTypes)
+	internal unsafe static bool CToolStockManager_Hs100_GetToolTypes(CToolStockManager_Hs100* e, int a_nWorkUnit, CUIntArray* a_anToolTypes)
 	{
 		bool result = true;
 		switch (a_nWorkUnit)
 		{
 		case 0:
-			gik(a_anToolTypes, a_anToolTypes->m_nSize, 2u);
+			CUIntArray_SetAtGrow(a_anToolTypes, a_anToolTypes->m_nSize, 2u);
 			break;
 		case 1:
-			gik(a_anToolTypes, a_anToolTypes->m_nSize, 4u);
+			CUIntArray_SetAtGrow(a_anToolTypes, a_anToolTypes->m_nSize, 4u);
 			break;
 		case 2:
-			gik(a_anToolTypes, a_anToolTypes->m_nSize, 2u);
-			gik(a_anToolTypes, a_anToolTypes->m_nSize, 6u);
-			gik(a_anToolTypes, a_anToolTypes->m_nSize, 7u);
-			gik(a_anToolTypes, a_anToolTypes->m_nSize, 4u);
-			gik(a_anToolTypes, a_anToolTypes->m_nSize, 10u);
+			CUIntArray_SetAtGrow(a_anToolTypes, a_anToolTypes->m_nSize, 2u);
+			CUIntArray_SetAtGrow(a_anToolTypes, a_anToolTypes->m_nSize, 6u);
+			CUIntArray_SetAtGrow(a_anToolTypes, a_anToolTypes->m_nSize, 7u);
+			CUIntArray_SetAtGrow(a_anToolTypes, a_anToolTypes->m_nSize, 4u);
+			CUIntArray_SetAtGrow(a_anToolTypes, a_anToolTypes->m_nSize, 10u);
 			break;
 		default:
 			result = false;
@@ -905,7 +905,7 @@ internal partial class Module1
 	/// Builds a 12-byte shared block (wide string, narrow cache, count 1). An allocation failure of
 	/// either the block or a non-null source string raises E_OUTOFMEMORY.
 	/// </summary>
-	internal unsafe static _bstr_t* ejb(_bstr_t* e, ushort* s)
+	internal unsafe static _bstr_t* _bstr_t_Construct(_bstr_t* e, ushort* s)
 	{
 		_bstr_t.Data_t* ptr = (_bstr_t.Data_t*)@new(12u);
 		bool flag = false;
@@ -947,10 +947,10 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Same layout as the wide-string overload, but the wide string comes from gki. Only a failed
-	/// block allocation is reported here.
+	/// Same layout as the wide-string overload, but the wide string comes from
+	/// ConvertStringToBSTR. Only a failed block allocation is reported here.
 	/// </summary>
-	internal unsafe static _bstr_t* ejb(_bstr_t* e, sbyte* s)
+	internal unsafe static _bstr_t* _bstr_t_Construct(_bstr_t* e, sbyte* s)
 	{
 		_bstr_t.Data_t* ptr = (_bstr_t.Data_t*)@new(12u);
 		bool flag = false;
@@ -961,7 +961,7 @@ internal partial class Module1
 			{
 				*(int*)((byte*)ptr + 4) = 0;
 				*(int*)((byte*)ptr + 8) = 1;
-				*(int*)ptr = (int)gki(s);
+				*(int*)ptr = (int)ConvertStringToBSTR(s);
 				ptr2 = ptr;
 				flag = true;
 			}
@@ -995,7 +995,7 @@ internal partial class Module1
 	/// 60 (for example 600 becomes 10). Which source field feeds drilling and which feeds milling
 	/// depends on the production type.
 	/// </summary>
-	internal unsafe static bool ekc(double* rdFraesVorschub, double* rdBohrVorschub, CToolData* rToolData)
+	internal unsafe static bool GetFeedRatesFromToolData(double* rdFraesVorschub, double* rdBohrVorschub, CToolData* rToolData)
 	{
 		switch (rToolData->m_nToolProductionTyp)
 		{
@@ -1031,7 +1031,7 @@ internal partial class Module1
 	/// <summary>
 	/// A null interface pointer raises E_POINTER instead of returning null.
 	/// </summary>
-	internal unsafe static IXMLDOMDocument* ekg(cg* e)
+	internal unsafe static IXMLDOMDocument* IXMLDOMDocumentPtr_OperatorArrow(IXMLDOMDocumentPtr* e)
 	{
 		uint num = *(uint*)e;
 		if (num == 0)
@@ -1041,7 +1041,7 @@ internal partial class Module1
 		return (IXMLDOMDocument*)num;
 	}
 
-	internal unsafe static CCoordinateSystem** ekh(cl* e, int nIndex)
+	internal unsafe static CCoordinateSystem** CTypedPtrArray_CCoordinateSystem_ElementAt(CTypedPtrArray_CCoordinateSystem* e, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < e->m_nSize)
 		{
@@ -1051,7 +1051,7 @@ internal partial class Module1
 		return null;
 	}
 
-	internal unsafe static CParameterEintrag* ekj(fj* e, int nIndex)
+	internal unsafe static CParameterEintrag* CArray_CParameterEintrag_ElementAt(CArray_CParameterEintrag* e, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < e->m_nSize)
 		{
@@ -1061,7 +1061,7 @@ internal partial class Module1
 		return null;
 	}
 
-	internal unsafe static CGraphikElement* ekk(fn* e, int nIndex)
+	internal unsafe static CGraphikElement* CArray_CGraphikElement_ElementAt(CArray_CGraphikElement* e, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < e->m_nSize)
 		{
@@ -1071,19 +1071,19 @@ internal partial class Module1
 		return null;
 	}
 
-	internal unsafe static void ekl(COleVariant* e)
+	internal unsafe static void COleVariant_Destruct(COleVariant* e)
 	{
 		VariantClear((tagVARIANT*)e);
 	}
 
 	/// <summary>
-	/// The type is zeroed (VT_EMPTY) first so gko does not treat uninitialised memory as an old
-	/// value.
+	/// The type is zeroed (VT_EMPTY) first so COleVariant_Assign does not treat uninitialised
+	/// memory as an old value.
 	/// </summary>
-	internal unsafe static COleVariant* ekm(COleVariant* e, ATL.CStringT* strSrc)
+	internal unsafe static COleVariant* COleVariant_Construct(COleVariant* e, ATL.CStringT* strSrc)
 	{
 		*(short*)e = 0;
-		gko(e, strSrc);
+		COleVariant_Assign(e, strSrc);
 		return e;
 	}
 
@@ -1091,7 +1091,7 @@ internal partial class Module1
 	/// Initialised before copying so VariantCopy never clears garbage. A failed copy is raised as a
 	/// COM error.
 	/// </summary>
-	internal unsafe static _variant_t* ekn(_variant_t* e, tagVARIANT* varSrc)
+	internal unsafe static _variant_t* _variant_t_Construct(_variant_t* e, tagVARIANT* varSrc)
 	{
 		VariantInit((tagVARIANT*)e);
 		int num = VariantCopy((tagVARIANT*)e, varSrc);
@@ -1106,7 +1106,7 @@ internal partial class Module1
 	/// The old content is cleared before the variant is retyped as a BSTR (VT 8) holding the
 	/// converted string.
 	/// </summary>
-	internal unsafe static _variant_t* eko(_variant_t* e, sbyte* pSrc)
+	internal unsafe static _variant_t* _variant_t_Assign(_variant_t* e, sbyte* pSrc)
 	{
 		int num = VariantClear((tagVARIANT*)e);
 		if (num < 0)
@@ -1114,7 +1114,7 @@ internal partial class Module1
 			_com_issue_error(num);
 		}
 		*(short*)e = 8;
-		*(int*)((byte*)e + 8) = (int)gki(pSrc);
+		*(int*)((byte*)e + 8) = (int)ConvertStringToBSTR(pSrc);
 		return e;
 	}
 
@@ -1128,12 +1128,12 @@ internal partial class Module1
 	{
 	}
 
-	internal unsafe static void emp(CArtikleData* e)
+	internal unsafe static void CArtikleData_Destruct(CArtikleData* e)
 	{
 		CStringT_Destroy((ATL.CStringT*)&e->m_PlacedOnTrayDateTime);
 	}
 
-	internal unsafe static IXMLDOMNode* emt(cf* e)
+	internal unsafe static IXMLDOMNode* IXMLDOMNodePtr_OperatorArrow(IXMLDOMNodePtr* e)
 	{
 		uint num = *(uint*)e;
 		if (num == 0)
@@ -1143,7 +1143,7 @@ internal partial class Module1
 		return (IXMLDOMNode*)num;
 	}
 
-	internal unsafe static IXMLDOMElement* emw(ch* e)
+	internal unsafe static IXMLDOMElement* IXMLDOMElementPtr_OperatorArrow(IXMLDOMElementPtr* e)
 	{
 		uint num = *(uint*)e;
 		if (num == 0)
@@ -1153,7 +1153,7 @@ internal partial class Module1
 		return (IXMLDOMElement*)num;
 	}
 
-	internal unsafe static IXMLDOMElement* emx(ch* e)
+	internal unsafe static IXMLDOMElement* emx(IXMLDOMElementPtr* e)
 	{
 		uint num = *(uint*)e;
 		if (num == 0)
@@ -1163,19 +1163,19 @@ internal partial class Module1
 		return (IXMLDOMElement*)num;
 	}
 
-	internal unsafe static std.ka* emz(std.jz* e, std.ka* p)
+	internal unsafe static std.ka* End(std.jz* e, std.ka* p)
 	{
 		*(int*)p = *(int*)e;
 		return p;
 	}
 
-	internal unsafe static std.ke* enf(std.kd* e, std.ke* p)
+	internal unsafe static std.ke* End(std.kd* e, std.ke* p)
 	{
 		*(int*)p = *(int*)e;
 		return p;
 	}
 
-	internal unsafe static void enh(std.kg* e)
+	internal unsafe static void FreeHeadNode(std.kg* e)
 	{
 		delete(e->_Myptr);
 	}
@@ -1185,25 +1185,25 @@ internal partial class Module1
 		delete(e->_Myptr);
 	}
 
-	internal unsafe static std.jz* enl(std.jz* e, std.di* _Parg, std.kl* _Al)
+	internal unsafe static std.jz* ConstructTree(std.jz* e, std.di* _Parg, std.kl* _Al)
 	{
 		*(int*)e = 0;
 		e->_Mysize = 0;
-		*(int*)e = eol((std.kn*)e);
+		*(int*)e = AllocateHeadNode((std.kn*)e);
 		return e;
 	}
 
 	/// <summary>
-	/// Same teardown as eca, for nodes without a string payload.
+	/// Same teardown as the EraseSubtree above, for nodes without a string payload.
 	/// </summary>
-	internal unsafe static void enm(std.jz* e, std.km* _Rootnode)
+	internal unsafe static void EraseSubtree(std.jz* e, std.km* _Rootnode)
 	{
 		std.km* ptr = _Rootnode;
 		if (*((byte*)_Rootnode + 13) == 0)
 		{
 			do
 			{
-				enm(e, _Rootnode->_Right);
+				EraseSubtree(e, _Rootnode->_Right);
 				ptr = (std.km*)*(int*)ptr;
 				delete(_Rootnode);
 				_Rootnode = ptr;

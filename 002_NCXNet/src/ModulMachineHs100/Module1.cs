@@ -19,11 +19,11 @@ internal partial class Module1
 	/// <summary>
 	/// The size at offset 4 is zeroed and the head node is stored at offset 0.
 	/// </summary>
-	internal static unsafe std.kd* ConstructList(std.kd* self, std.dj* _Parg, std.kp* _Al)
+	internal static unsafe std.kd* ConstructTree(std.kd* self, std.dj* _Parg, std.kp* _Al)
 	{
 		*(int*)self = 0;
 		*(int*)((nint)self + 4) = 0;
-		*(int*)self = eom((std.kr*)self);
+		*(int*)self = AllocateHeadNode((std.kr*)self);
 		return self;
 	}
 
@@ -39,11 +39,11 @@ internal partial class Module1
 		return *(int*)self == *(int*)_Right;
 	}
 
-	internal static unsafe std.kg* ConstructList(std.kg* self, std.di* _Parg, std.kl* _Al)
+	internal static unsafe std.kg* ConstructTree(std.kg* self, std.di* _Parg, std.kl* _Al)
 	{
 		*(int*)self = 0;
 		*(int*)((nint)self + 4) = 0;
-		*(int*)self = eol((std.kn*)self);
+		*(int*)self = AllocateHeadNode((std.kn*)self);
 		return self;
 	}
 
@@ -95,7 +95,7 @@ internal partial class Module1
 
 			if (ptr == null)
 			{
-				ghd();
+				_Xbad_alloc();
 				return null;
 			}
 		}
@@ -119,7 +119,7 @@ internal partial class Module1
 
 			if (ptr == null)
 			{
-				ghd();
+				_Xbad_alloc();
 				return null;
 			}
 		}
@@ -132,7 +132,7 @@ internal partial class Module1
 	/// here are 208 bytes, so index 3 is 624 bytes past the base. An out-of-range index raises an
 	/// invalid-argument exception instead of returning a pointer.
 	/// </summary>
-	internal static unsafe CTeilabschnitt* GetAt(fq* self, int nIndex)
+	internal static unsafe CTeilabschnitt* GetAt(CArray_CTeilabschnitt* self, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
 		{
@@ -188,7 +188,7 @@ internal partial class Module1
 
 	internal static unsafe void Destroy(CMagazinplatz_Hs100* self)
 	{
-		Module1.glc((CMagazinplatz*)self);
+		Module1.CMagazinplatz_Destruct((CMagazinplatz*)self);
 	}
 
 	internal static unsafe void Destroy(CXmlProfildaten_Auflagen* self)
@@ -228,37 +228,37 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void Destroy(CXmlProfildaten_Auflagen_V1* self)
 	{
-		Module1.esi((CXmlProfildaten_Auflagen*)self);
+		Module1.CXmlProfildaten_Auflagen_Destruct((CXmlProfildaten_Auflagen*)self);
 	}
 
 	internal static unsafe void Destroy(CXmlProfildaten_Saege_V1* self)
 	{
-		Module1.esn((CXmlProfildaten_Saege*)self);
+		Module1.CXmlProfildaten_Saege_Destruct((CXmlProfildaten_Saege*)self);
 	}
 
 	internal static unsafe void Destroy(CXmlProfildaten_ProfilhoehenBreitenmessung_V1* self)
 	{
-		Module1.ess((CXmlProfildaten_ProfilhoehenBreitenmessung*)self);
+		Module1.CXmlProfildaten_ProfilhoehenBreitenmessung_Destruct((CXmlProfildaten_ProfilhoehenBreitenmessung*)self);
 	}
 
 	internal static unsafe void Destroy(CXmlProfildaten_SpannerWz_V1* self)
 	{
-		Module1.esx((CXmlProfildaten_SpannerWz*)self);
+		Module1.CXmlProfildaten_SpannerWz_Destruct((CXmlProfildaten_SpannerWz*)self);
 	}
 
 	internal static unsafe void Destroy(CXmlProfildaten_Spanner_V1* self)
 	{
-		Module1.etc((CXmlProfildaten_Spanner*)self);
+		Module1.CXmlProfildaten_Spanner_Destruct((CXmlProfildaten_Spanner*)self);
 	}
 
 	internal static unsafe void Destroy(CXmlProfildaten_Transport_V1* self)
 	{
-		Module1.eth((CXmlProfildaten_Transport*)self);
+		Module1.CXmlProfildaten_Transport_Destruct((CXmlProfildaten_Transport*)self);
 	}
 
 	internal static unsafe void Destroy(CXmlProfildaten_Kopfdaten_V1* self)
 	{
-		Module1.etm((CXmlProfildaten_Kopfdaten*)self);
+		Module1.CXmlProfildaten_Kopfdaten_Destruct((CXmlProfildaten_Kopfdaten*)self);
 	}
 
 	internal static unsafe void DestroyMembers(CXmlProfildaten_Kopfdaten_V1* self)
@@ -267,37 +267,37 @@ internal partial class Module1
 
 	internal static unsafe void Destroy(CXmlProfildaten_Auflagen_V2* self)
 	{
-		Module1.esi((CXmlProfildaten_Auflagen*)self);
+		Module1.CXmlProfildaten_Auflagen_Destruct((CXmlProfildaten_Auflagen*)self);
 	}
 
 	internal static unsafe void Destroy(CXmlProfildaten_Saege_V2* self)
 	{
-		Module1.esn((CXmlProfildaten_Saege*)self);
+		Module1.CXmlProfildaten_Saege_Destruct((CXmlProfildaten_Saege*)self);
 	}
 
 	internal static unsafe void Destroy(CXmlProfildaten_ProfilhoehenBreitenmessung_V2* self)
 	{
-		Module1.ess((CXmlProfildaten_ProfilhoehenBreitenmessung*)self);
+		Module1.CXmlProfildaten_ProfilhoehenBreitenmessung_Destruct((CXmlProfildaten_ProfilhoehenBreitenmessung*)self);
 	}
 
 	internal static unsafe void Destroy(CXmlProfildaten_SpannerWz_V2* self)
 	{
-		Module1.esx((CXmlProfildaten_SpannerWz*)self);
+		Module1.CXmlProfildaten_SpannerWz_Destruct((CXmlProfildaten_SpannerWz*)self);
 	}
 
 	internal static unsafe void Destroy(CXmlProfildaten_Spanner_V2* self)
 	{
-		Module1.etc((CXmlProfildaten_Spanner*)self);
+		Module1.CXmlProfildaten_Spanner_Destruct((CXmlProfildaten_Spanner*)self);
 	}
 
 	internal static unsafe void Destroy(CXmlProfildaten_Transport_V2* self)
 	{
-		Module1.eth((CXmlProfildaten_Transport*)self);
+		Module1.CXmlProfildaten_Transport_Destruct((CXmlProfildaten_Transport*)self);
 	}
 
 	internal static unsafe void Destroy(CXmlProfildaten_Kopfdaten_V2* self)
 	{
-		Module1.etm((CXmlProfildaten_Kopfdaten*)self);
+		Module1.CXmlProfildaten_Kopfdaten_Destruct((CXmlProfildaten_Kopfdaten*)self);
 	}
 
 	internal static unsafe void DestroyMembers(CXmlProfildaten_Kopfdaten_V2* self)
@@ -306,7 +306,7 @@ internal partial class Module1
 
 	internal static unsafe void Destroy(CToolDataArray* self)
 	{
-		Module1.eyx((es*)self);
+		Module1.CArray_CToolData_Destruct((CArray_CToolData*)self);
 	}
 
 	internal static unsafe void Destroy(CXmlToolTable* self)
@@ -318,11 +318,11 @@ internal partial class Module1
 		Module1.@delete((void*)*(int*)self);
 	}
 
-	internal static unsafe std.lf* ConstructList(std.lf* self, std.dj* _Parg, std.li* _Al)
+	internal static unsafe std.lf* ConstructTree(std.lf* self, std.dj* _Parg, std.li* _Al)
 	{
 		*(int*)self = 0;
 		*(int*)((nint)self + 4) = 0;
-		*(int*)self = eyu((std.lj*)self);
+		*(int*)self = AllocateHeadNode((std.lj*)self);
 		return self;
 	}
 
@@ -370,7 +370,7 @@ internal partial class Module1
 
 			if (ptr == null)
 			{
-				ghd();
+				_Xbad_alloc();
 				return null;
 			}
 		}
@@ -378,7 +378,7 @@ internal partial class Module1
 		return (std.lk*)ptr;
 	}
 
-	internal static unsafe CToolData* GetAt(es* self, int nIndex)
+	internal static unsafe CToolData* GetAt(CArray_CToolData* self, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
 		{
@@ -437,7 +437,7 @@ internal partial class Module1
 	{
 		if (*(int*)((nint)self + 4) == 0)
 		{
-			*(int*)((nint)self + 4) = (int)glz((ushort*)*(int*)self);
+			*(int*)((nint)self + 4) = (int)ConvertBSTRToString((ushort*)*(int*)self);
 		}
 
 		return (sbyte*)*(int*)((nint)self + 4);
@@ -538,7 +538,7 @@ internal partial class Module1
 		}
 		else
 		{
-			dpd(-2147024362);
+			AtlThrowImpl(-2147024362);
 		}
 
 		return result;
@@ -701,8 +701,8 @@ internal partial class Module1
 	internal static unsafe bool SetOrigin(CTwinCoordinateSystem* self, CCoordinateSystem* Origin_CoordinateSystem)
 	{
 		CCoordinateSystem* ptr = (CCoordinateSystem*)((nint)self + 8);
-		gha(ptr, Origin_CoordinateSystem);
-		gob(ptr);
+		CCoordinateSystem_Assign(ptr, Origin_CoordinateSystem);
+		CCoordinateSystem_Update(ptr);
 		return true;
 	}
 
@@ -715,9 +715,9 @@ internal partial class Module1
 	{
 		CCoordinateSystem* ptr = (CCoordinateSystem*)*(int*)((nint)self + 936);
 		CCoordinateSystem* zeroPoint = (CCoordinateSystem*)((nint)self + 480);
-		gha(zeroPoint, ZeroPoint_CoordinateSystem);
+		CCoordinateSystem_Assign(zeroPoint, ZeroPoint_CoordinateSystem);
 		*(int*)((nint)self + 936) = (int)ptr;
-		gob(zeroPoint);
+		CCoordinateSystem_Update(zeroPoint);
 		return true;
 	}
 
@@ -733,17 +733,17 @@ internal partial class Module1
 
 	internal static unsafe void Destroy(CWandungArray* self)
 	{
-		fjy((fd*)self);
+		CArray_CWandung_Destruct((CArray_CWandung*)self);
 	}
 
 	internal static unsafe void Destroy(CWandung* self)
 	{
-		gga((CVektor*)((nint)self + 8));
+		CVektor_Destruct((CVektor*)((nint)self + 8));
 	}
 
 	internal static unsafe void Destroy(CXmlShiftCut* self)
 	{
-		dyq((CXml_Base*)self);
+		CXml_Base_Destruct((CXml_Base*)self);
 	}
 
 	internal static unsafe CProfilDatenListe* GetProfilDatenListe(CGlobalMachineManager* self)
@@ -831,7 +831,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void* DestroyAndDelete(COldMacroData* self, uint flags)
 	{
-		fcu(self);
+		COldMacroData_Destruct(self);
 		if ((flags & 1) != 0)
 		{
 			Module1.@delete((void*)self);
@@ -844,7 +844,7 @@ internal partial class Module1
 	/// The array grows to count + 1 and the new element is copied into the last slot. The returned
 	/// value is the new element's index, i.e. the old count.
 	/// </summary>
-	internal static unsafe int Add(em* self, CVektor* newElement)
+	internal static unsafe int Add(CArray_CVektor* self, CVektor* newElement)
 	{
 		int num = *(int*)((nint)self + 8);
 		if (num < 0)
@@ -852,12 +852,12 @@ internal partial class Module1
 			AfxThrowInvalidArgException();
 		}
 
-		efe(self, num + 1, -1);
-		ggb((CVektor*)(num * 32 + *(int*)((nint)self + 4)), newElement);
+		CArray_CVektor_SetSize(self, num + 1, -1);
+		CVektor_Assign((CVektor*)(num * 32 + *(int*)((nint)self + 4)), newElement);
 		return num;
 	}
 
-	internal static unsafe int Add(fg* self, CMachiningSetting* newElement)
+	internal static unsafe int Add(CArray_CMachiningSetting* self, CMachiningSetting* newElement)
 	{
 		int num = *(int*)((nint)self + 8);
 		if (num < 0)
@@ -865,12 +865,12 @@ internal partial class Module1
 			AfxThrowInvalidArgException();
 		}
 
-		efo(self, num + 1, -1);
-		gcw((CMachiningSetting*)(num * 96 + *(int*)((nint)self + 4)), newElement);
+		CArray_CMachiningSetting_SetSize(self, num + 1, -1);
+		CMachiningSetting_Assign((CMachiningSetting*)(num * 96 + *(int*)((nint)self + 4)), newElement);
 		return num;
 	}
 
-	internal static unsafe CPresetting* GetAt(fh* self, int nIndex)
+	internal static unsafe CPresetting* GetAt(CArray_CPresetting* self, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
 		{
@@ -881,7 +881,7 @@ internal partial class Module1
 		return null;
 	}
 
-	internal static unsafe CWandung* GetAt(fd* self, int nIndex)
+	internal static unsafe CWandung* GetAt(CArray_CWandung* self, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
 		{
@@ -892,12 +892,12 @@ internal partial class Module1
 		return null;
 	}
 
-	internal static unsafe void RemoveAll(fo* self)
+	internal static unsafe void RemoveAll(CArray_CGeoCurveElement* self)
 	{
-		efs(self, 0, -1);
+		CArray_CGeoCurveElement_SetSize(self, 0, -1);
 	}
 
-	internal static unsafe int Add(fo* self, CGeoCurveElement* newElement)
+	internal static unsafe int Add(CArray_CGeoCurveElement* self, CGeoCurveElement* newElement)
 	{
 		int num = *(int*)((nint)self + 8);
 		if (num < 0)
@@ -905,12 +905,12 @@ internal partial class Module1
 			AfxThrowInvalidArgException();
 		}
 
-		efs(self, num + 1, -1);
-		dvq((CGeoCurveElement*)(num * 536 + *(int*)((nint)self + 4)), newElement);
+		CArray_CGeoCurveElement_SetSize(self, num + 1, -1);
+		CGeoCurveElement_Assign((CGeoCurveElement*)(num * 536 + *(int*)((nint)self + 4)), newElement);
 		return num;
 	}
 
-	internal static unsafe CGeoCurveElement* GetAt(fo* self, int nIndex)
+	internal static unsafe CGeoCurveElement* GetAt(CArray_CGeoCurveElement* self, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
 		{
@@ -921,7 +921,7 @@ internal partial class Module1
 		return null;
 	}
 
-	internal static unsafe int Add(fq* self, CTeilabschnitt* newElement)
+	internal static unsafe int Add(CArray_CTeilabschnitt* self, CTeilabschnitt* newElement)
 	{
 		int num = *(int*)((nint)self + 8);
 		if (num < 0)
@@ -929,12 +929,12 @@ internal partial class Module1
 			AfxThrowInvalidArgException();
 		}
 
-		fkt(self, num + 1, -1);
-		gnh((CTeilabschnitt*)(num * 208 + *(int*)((nint)self + 4)), newElement);
+		CArray_CTeilabschnitt_SetSize(self, num + 1, -1);
+		CTeilabschnitt_Assign((CTeilabschnitt*)(num * 208 + *(int*)((nint)self + 4)), newElement);
 		return num;
 	}
 
-	internal static unsafe CVektor* GetAt(em* self, int nIndex)
+	internal static unsafe CVektor* GetAt(CArray_CVektor* self, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
 		{
@@ -949,7 +949,7 @@ internal partial class Module1
 	/// An index at or past the count grows the array to nIndex + 1, e.g. index 5 on a 2-element
 	/// array gives 6 elements. The gap is filled by the grow routine.
 	/// </summary>
-	internal static unsafe void SetAtGrow(em* self, int nIndex, CVektor* newElement)
+	internal static unsafe void SetAtGrow(CArray_CVektor* self, int nIndex, CVektor* newElement)
 	{
 		if (nIndex < 0)
 		{
@@ -958,13 +958,13 @@ internal partial class Module1
 
 		if (nIndex >= *(int*)((nint)self + 8))
 		{
-			efe(self, nIndex + 1, -1);
+			CArray_CVektor_SetSize(self, nIndex + 1, -1);
 		}
 
-		ggb((CVektor*)(nIndex * 32 + *(int*)((nint)self + 4)), newElement);
+		CVektor_Assign((CVektor*)(nIndex * 32 + *(int*)((nint)self + 4)), newElement);
 	}
 
-	internal static unsafe void SetAtGrow(fg* self, int nIndex, CMachiningSetting* newElement)
+	internal static unsafe void SetAtGrow(CArray_CMachiningSetting* self, int nIndex, CMachiningSetting* newElement)
 	{
 		if (nIndex < 0)
 		{
@@ -973,13 +973,13 @@ internal partial class Module1
 
 		if (nIndex >= *(int*)((nint)self + 8))
 		{
-			efo(self, nIndex + 1, -1);
+			CArray_CMachiningSetting_SetSize(self, nIndex + 1, -1);
 		}
 
-		gcw((CMachiningSetting*)(nIndex * 96 + *(int*)((nint)self + 4)), newElement);
+		CMachiningSetting_Assign((CMachiningSetting*)(nIndex * 96 + *(int*)((nint)self + 4)), newElement);
 	}
 
-	internal static unsafe void SetAtGrow(fh* self, int nIndex, CPresetting* newElement)
+	internal static unsafe void SetAtGrow(CArray_CPresetting* self, int nIndex, CPresetting* newElement)
 	{
 		if (nIndex < 0)
 		{
@@ -988,13 +988,13 @@ internal partial class Module1
 
 		if (nIndex >= *(int*)((nint)self + 8))
 		{
-			efq(self, nIndex + 1, -1);
+			CArray_CPresetting_SetSize(self, nIndex + 1, -1);
 		}
 
-		dun((CPresetting*)(nIndex * 64 + *(int*)((nint)self + 4)), newElement);
+		CPresetting_Assign((CPresetting*)(nIndex * 64 + *(int*)((nint)self + 4)), newElement);
 	}
 
-	internal static unsafe void SetAtGrow(fi* self, int nIndex, CProfilePresetting* newElement)
+	internal static unsafe void SetAtGrow(CArray_CProfilePresetting* self, int nIndex, CProfilePresetting* newElement)
 	{
 		if (nIndex < 0)
 		{
@@ -1003,17 +1003,17 @@ internal partial class Module1
 
 		if (nIndex >= *(int*)((nint)self + 8))
 		{
-			efr(self, nIndex + 1, -1);
+			CArray_CProfilePresetting_SetSize(self, nIndex + 1, -1);
 		}
 
 		// Elements are 72 bytes. The shared base part is copied first, then the extra double at
 		// offset 64 is copied separately.
 		CProfilePresetting* ptr = (CProfilePresetting*)(nIndex * 72 + *(int*)((nint)self + 4));
-		dun((CPresetting*)ptr, (CPresetting*)newElement);
+		CPresetting_Assign((CPresetting*)ptr, (CPresetting*)newElement);
 		*(double*)((nint)ptr + 64) = *(double*)((nint)newElement + 64);
 	}
 
-	internal static unsafe void SetAtGrow(fc* self, int nIndex, CCamParameter* newElement)
+	internal static unsafe void SetAtGrow(CArray_CCamParameter* self, int nIndex, CCamParameter* newElement)
 	{
 		if (nIndex < 0)
 		{
@@ -1022,13 +1022,13 @@ internal partial class Module1
 
 		if (nIndex >= *(int*)((nint)self + 8))
 		{
-			efl(self, nIndex + 1, -1);
+			CArray_CCamParameter_SetSize(self, nIndex + 1, -1);
 		}
 
-		ggi((CCamParameter*)(nIndex * 32 + *(int*)((nint)self + 4)), newElement);
+		CCamParameter_Assign((CCamParameter*)(nIndex * 32 + *(int*)((nint)self + 4)), newElement);
 	}
 
-	internal static unsafe void SetAtGrow(fd* self, int nIndex, CWandung* newElement)
+	internal static unsafe void SetAtGrow(CArray_CWandung* self, int nIndex, CWandung* newElement)
 	{
 		if (nIndex < 0)
 		{
@@ -1037,17 +1037,17 @@ internal partial class Module1
 
 		if (nIndex >= *(int*)((nint)self + 8))
 		{
-			fko(self, nIndex + 1, -1);
+			CArray_CWandung_SetSize(self, nIndex + 1, -1);
 		}
 
 		// Each 40-byte element holds a double at offset 0 and a vector at offset 8. Both are
 		// copied.
 		CWandung* ptr = (CWandung*)(nIndex * 40 + *(int*)((nint)self + 4));
 		*(double*)ptr = *(double*)newElement;
-		ggb((CVektor*)((nint)ptr + 8), (CVektor*)((nint)newElement + 8));
+		CVektor_Assign((CVektor*)((nint)ptr + 8), (CVektor*)((nint)newElement + 8));
 	}
 
-	internal static unsafe CGeoCurveElement* ElementAt(fo* self, int nIndex)
+	internal static unsafe CGeoCurveElement* ElementAt(CArray_CGeoCurveElement* self, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
 		{
@@ -1058,7 +1058,7 @@ internal partial class Module1
 		return null;
 	}
 
-	internal static unsafe void SetAtGrow(fo* self, int nIndex, CGeoCurveElement* newElement)
+	internal static unsafe void SetAtGrow(CArray_CGeoCurveElement* self, int nIndex, CGeoCurveElement* newElement)
 	{
 		if (nIndex < 0)
 		{
@@ -1067,10 +1067,10 @@ internal partial class Module1
 
 		if (nIndex >= *(int*)((nint)self + 8))
 		{
-			efs(self, nIndex + 1, -1);
+			CArray_CGeoCurveElement_SetSize(self, nIndex + 1, -1);
 		}
 
-		dvq((CGeoCurveElement*)(nIndex * 536 + *(int*)((nint)self + 4)), newElement);
+		CGeoCurveElement_Assign((CGeoCurveElement*)(nIndex * 536 + *(int*)((nint)self + 4)), newElement);
 	}
 
 	/// <summary>
@@ -1081,9 +1081,9 @@ internal partial class Module1
 	{
 		if (bSetDefault)
 		{
-			gqi((CCoordinateSystem*)((nint)self + 480));
+			CCoordinateSystem_SetDefault((CCoordinateSystem*)((nint)self + 480));
 			CCoordinateSystem* ptr = (CCoordinateSystem*)((nint)self + 8);
-			gqi(ptr);
+			CCoordinateSystem_SetDefault(ptr);
 			*(int*)((nint)self + 936) = (int)ptr;
 		}
 
@@ -1091,17 +1091,17 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Flips byte 36 of each system. gob runs after each flip, so each system is updated on its own
-	/// new state.
+	/// Flips byte 36 of each system. CCoordinateSystem_Update runs after each flip, so each system
+	/// is updated on its own new state.
 	/// </summary>
 	internal static unsafe void ToggleSystemFlags(CTwinCoordinateSystem* self)
 	{
 		CCoordinateSystem* ptr = (CCoordinateSystem*)((nint)self + 8);
 		*(sbyte*)((nint)ptr + 36) = (sbyte)(*(byte*)((nint)ptr + 36) == 0 ? 1 : 0);
-		gob(ptr);
+		CCoordinateSystem_Update(ptr);
 		CCoordinateSystem* ptr2 = (CCoordinateSystem*)((nint)self + 480);
 		*(sbyte*)((nint)ptr2 + 36) = (sbyte)(*(byte*)((nint)ptr2 + 36) == 0 ? 1 : 0);
-		gob(ptr2);
+		CCoordinateSystem_Update(ptr2);
 	}
 
 	/// <summary>
@@ -1118,7 +1118,7 @@ internal partial class Module1
 		{
 			if (ptr != null)
 			{
-				result = Module1.gmm(ptr, pStab);
+				result = Module1.CStab_CopyConstruct(ptr, pStab);
 				constructed = true;
 			}
 			else
@@ -1131,13 +1131,13 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				___CxxCallUnwindDelDtor((delegate*<void*, void>)(&dph), (void*)ptr);
+				___CxxCallUnwindDelDtor((delegate*<void*, void>)(&DeleteBlock), (void*)ptr);
 			}
 		}
 
 		// The object is appended at the current count (CObArray at offset 24, count 8 bytes
 		// further), i.e. at the end.
-		Module1.ges((CObArray*)((nint)self + 24), *(int*)((nint)self + 24 + 8), (CObject*)result);
+		Module1.CObArray_SetAtGrow((CObArray*)((nint)self + 24), *(int*)((nint)self + 24 + 8), (CObject*)result);
 		return true;
 	}
 
@@ -1154,7 +1154,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecuritySafeCritical]
-	internal static unsafe lq* AllocHandle(lq* self)
+	internal static unsafe gcroot_CWindowPositioning* AllocHandle(gcroot_CWindowPositioning* self)
 	{
 		// The handle starts with a null target, and SetTarget fills it later. FreeHandle zeroes
 		// the field after freeing.
@@ -1165,7 +1165,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal static unsafe void FreeHandle(lq* self)
+	internal static unsafe void FreeHandle(gcroot_CWindowPositioning* self)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)self);
 
@@ -1177,7 +1177,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe lq* SetTarget(lq* self, CWindowPositioning t)
+	internal static unsafe gcroot_CWindowPositioning* SetTarget(gcroot_CWindowPositioning* self, CWindowPositioning t)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)self);
 
@@ -1188,7 +1188,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe CWindowPositioning GetTarget(lq* self)
+	internal static unsafe CWindowPositioning GetTarget(gcroot_CWindowPositioning* self)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)self);
 
@@ -1199,7 +1199,7 @@ internal partial class Module1
 
 	[SecuritySafeCritical]
 	[DebuggerStepThrough]
-	internal static unsafe lr* AllocHandle(lr* self)
+	internal static unsafe gcroot_WindowResolution* AllocHandle(gcroot_WindowResolution* self)
 	{
 		IntPtr value = (IntPtr)GCHandle.Alloc((object)null);
 		*(int*)self = (int)value.ToPointer();
@@ -1208,7 +1208,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe void FreeHandle(lr* self)
+	internal static unsafe void FreeHandle(gcroot_WindowResolution* self)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)self);
 
@@ -1220,7 +1220,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe lr* SetTarget(lr* self, WindowResolution t)
+	internal static unsafe gcroot_WindowResolution* SetTarget(gcroot_WindowResolution* self, WindowResolution t)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)self);
 
@@ -1267,22 +1267,22 @@ internal partial class Module1
 
 	internal static void ThrowNestedModuleLoadException(Exception innerException, Exception nestedException)
 	{
-		throw new b.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
+		throw new CrtImplementationDetails.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
 	}
 
 	internal static void ThrowModuleLoadException(string errorMessage)
 	{
-		throw new b.ModuleLoadException(errorMessage);
+		throw new CrtImplementationDetails.ModuleLoadException(errorMessage);
 	}
 
 	internal static void ThrowModuleLoadException(string errorMessage, Exception innerException)
 	{
-		throw new b.ModuleLoadException(errorMessage, innerException);
+		throw new CrtImplementationDetails.ModuleLoadException(errorMessage, innerException);
 	}
 
 	internal static void RegisterModuleUninitializer(EventHandler handler)
 	{
-		b.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
+		CrtImplementationDetails.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
 	}
 
 	[SecuritySafeCritical]
@@ -1310,7 +1310,7 @@ internal partial class Module1
 	{
 		int result;
 		// && binds tighter than ||, so the startup-state test applies only to the second clause.
-		if (fqr() && !Module1.dgq || fqs() && !Module1.dgs && Module1.__native_startup_state == 0)
+		if (HasPerProcess() && !Module1.InitializedPerProcess || HasNative() && !Module1.InitializedNative && Module1.__native_startup_state == 0)
 		{
 			result = 1;
 		}
@@ -1345,16 +1345,16 @@ internal partial class Module1
 
 	internal static void ResetProgressA()
 	{
-		Module1.dgl = b.Progress.State.NotStarted;
+		Module1.dgl = CrtImplementationDetails.Progress.State.NotStarted;
 	}
 
 	internal static void ResetProgressB()
 	{
-		Module1.dgg = b.Progress.State.NotStarted;
+		Module1.dgg = CrtImplementationDetails.Progress.State.NotStarted;
 	}
 
 	internal static void ResetProgressC()
 	{
-		Module1.dgo = b.Progress.State.NotStarted;
+		Module1.dgo = CrtImplementationDetails.Progress.State.NotStarted;
 	}
 }

@@ -19,17 +19,17 @@ namespace ModulMachineHs100
 
 		internal static bool dgd;
 
-		internal static bool dgq;
+		internal static bool InitializedPerProcess;
 
 		internal static bool dgr;
 
-		internal static bool dgs;
+		internal static bool InitializedNative;
 
-		internal static b.Progress.State dgg;
+		internal static CrtImplementationDetails.Progress.State dgg;
 
-		internal static b.Progress.State dgl;
+		internal static CrtImplementationDetails.Progress.State dgl;
 
-		internal static b.Progress.State dgo;
+		internal static CrtImplementationDetails.Progress.State dgo;
 
 		/// <summary>
 		/// No DllMain reason recorded yet.
@@ -39,7 +39,8 @@ namespace ModulMachineHs100
 		internal static int __native_startup_state;
 
 		/// <summary>
-		/// Whether the module has per-process (fqr) and native (fqs) initializers.
+		/// Whether the module has per-process and native initializers (what HasPerProcess and
+		/// HasNative report).
 		/// </summary>
 		internal static bool hasPerProcess;
 
@@ -95,34 +96,34 @@ namespace ModulMachineHs100
 			global::Module1._com_issue_error(hr);
 		}
 
-		internal static void dpd(int hr)
+		internal static void AtlThrowImpl(int hr)
 		{
-			global::Module1.dpd(hr);
+			global::Module1.AtlThrowImpl(hr);
 		}
 
-		internal static void dph(void* p)
+		internal static void DeleteBlock(void* p)
 		{
-			global::Module1.dph(p);
+			global::Module1.DeleteBlock(p);
 		}
 
-		internal static void gga(CVektor* e)
+		internal static void CVektor_Destruct(CVektor* e)
 		{
-			global::Module1.gga(e);
+			global::Module1.CVektor_Destruct(e);
 		}
 
-		internal static CStab* gmm(CStab* target, CStab* source)
+		internal static CStab* CStab_CopyConstruct(CStab* target, CStab* source)
 		{
-			return global::Module1.gmm(target, source);
+			return global::Module1.CStab_CopyConstruct(target, source);
 		}
 
-		internal static CPresetting* dun(CPresetting* e, CPresetting* Presetting)
+		internal static CPresetting* CPresetting_Assign(CPresetting* e, CPresetting* Presetting)
 		{
-			return global::Module1.dun(e, Presetting);
+			return global::Module1.CPresetting_Assign(e, Presetting);
 		}
 
-		internal static CGeoCurveElement* dvq(CGeoCurveElement* e, CGeoCurveElement* GeoCurveElement)
+		internal static CGeoCurveElement* CGeoCurveElement_Assign(CGeoCurveElement* e, CGeoCurveElement* GeoCurveElement)
 		{
-			return global::Module1.dvq(e, GeoCurveElement);
+			return global::Module1.CGeoCurveElement_Assign(e, GeoCurveElement);
 		}
 
 		internal static void AfxThrowInvalidArgException()
@@ -133,9 +134,9 @@ namespace ModulMachineHs100
 		/// <summary>
 		/// std::bad_alloc of the node allocators.
 		/// </summary>
-		internal static void ghd()
+		internal static void _Xbad_alloc()
 		{
-			global::Module1.ghd();
+			global::Module1._Xbad_alloc();
 		}
 
 		internal static int isspace(int c)
@@ -199,7 +200,7 @@ namespace ModulMachineHs100
 		/// <summary>
 		/// _com_util::ConvertBSTRToString: a new narrow copy (system code page) of the wide text; null stays null.
 		/// </summary>
-		internal static sbyte* glz(ushort* s)
+		internal static sbyte* ConvertBSTRToString(ushort* s)
 		{
 			if (s == null)
 			{
@@ -221,56 +222,56 @@ namespace ModulMachineHs100
 		{
 			dtor(p);
 		}
-		internal static int eom(std.kr* e)
+		internal static int AllocateHeadNode(std.kr* e)
 		{
 			return global::Module1.TreeHead(48);
 		}
 
-		internal static int eol(std.kn* e)
+		internal static int AllocateHeadNode(std.kn* e)
 		{
-			return global::Module1.eol(e);
+			return global::Module1.AllocateHeadNode(e);
 		}
 
-		internal static int eyu(std.lj* e)
+		internal static int AllocateHeadNode(std.lj* e)
 		{
 			return global::Module1.TreeHead(24);
 		}
-		internal static void efe(em* e, int nNewSize, int nGrowBy)
+		internal static void CArray_CVektor_SetSize(CArray_CVektor* e, int nNewSize, int nGrowBy)
 		{
-			global::Module1.efe(e, nNewSize, nGrowBy);
+			global::Module1.CArray_CVektor_SetSize(e, nNewSize, nGrowBy);
 		}
 
-		internal static void efl(fc* e, int nNewSize, int nGrowBy)
+		internal static void CArray_CCamParameter_SetSize(CArray_CCamParameter* e, int nNewSize, int nGrowBy)
 		{
 			global::Module1.SetArraySize(e, nNewSize, nGrowBy, 32);
 		}
 
-		internal static void efo(fg* e, int nNewSize, int nGrowBy)
+		internal static void CArray_CMachiningSetting_SetSize(CArray_CMachiningSetting* e, int nNewSize, int nGrowBy)
 		{
-			global::Module1.efo(e, nNewSize, nGrowBy);
+			global::Module1.CArray_CMachiningSetting_SetSize(e, nNewSize, nGrowBy);
 		}
 
-		internal static void efq(fh* e, int nNewSize, int nGrowBy)
+		internal static void CArray_CPresetting_SetSize(CArray_CPresetting* e, int nNewSize, int nGrowBy)
 		{
 			global::Module1.SetArraySize(e, nNewSize, nGrowBy, 64);
 		}
 
-		internal static void efr(fi* e, int nNewSize, int nGrowBy)
+		internal static void CArray_CProfilePresetting_SetSize(CArray_CProfilePresetting* e, int nNewSize, int nGrowBy)
 		{
 			global::Module1.SetArraySize(e, nNewSize, nGrowBy, 72);
 		}
 
-		internal static void efs(fo* e, int nNewSize, int nGrowBy)
+		internal static void CArray_CGeoCurveElement_SetSize(CArray_CGeoCurveElement* e, int nNewSize, int nGrowBy)
 		{
 			global::Module1.SetArraySize(e, nNewSize, nGrowBy, 536);
 		}
 
-		internal static void fko(fd* e, int nNewSize, int nGrowBy)
+		internal static void CArray_CWandung_SetSize(CArray_CWandung* e, int nNewSize, int nGrowBy)
 		{
 			global::Module1.SetArraySize(e, nNewSize, nGrowBy, 40);
 		}
 
-		internal static void fkt(fq* e, int nNewSize, int nGrowBy)
+		internal static void CArray_CTeilabschnitt_SetSize(CArray_CTeilabschnitt* e, int nNewSize, int nGrowBy)
 		{
 			global::Module1.SetArraySize(e, nNewSize, nGrowBy, 208);
 		}
@@ -278,7 +279,7 @@ namespace ModulMachineHs100
 		/// <summary>
 		/// CObArray::SetAtGrow: 4-byte object pointers.
 		/// </summary>
-		internal static void ges(CObArray* e, int nIndex, CObject* newElement)
+		internal static void CObArray_SetAtGrow(CObArray* e, int nIndex, CObject* newElement)
 		{
 			if (nIndex < 0)
 			{
@@ -294,40 +295,40 @@ namespace ModulMachineHs100
 		/// <summary>
 		/// Tool record array destructor: each record releases its texts, then the buffer goes.
 		/// </summary>
-		internal static void eyx(es* e)
+		internal static void CArray_CToolData_Destruct(CArray_CToolData* e)
 		{
 			for (int i = 0; i < *(int*)((byte*)e + 8); i++)
 			{
-				global::Module1.gid((CToolData*)(*(int*)((byte*)e + 4) + i * 608));
+				global::Module1.CToolData_Destruct((CToolData*)(*(int*)((byte*)e + 4) + i * 608));
 			}
 			global::Module1.FreeArray(e);
 		}
 
-		internal static void fjy(fd* e)
+		internal static void CArray_CWandung_Destruct(CArray_CWandung* e)
 		{
 			global::Module1.FreeArray(e);
 		}
-		internal static void ggb(CVektor* target, CVektor* source)
+		internal static void CVektor_Assign(CVektor* target, CVektor* source)
 		{
-			global::Module1.ggb(target, source);
+			global::Module1.CVektor_Assign(target, source);
 		}
 
-		internal static void ggi(CCamParameter* target, CCamParameter* source)
+		internal static void CCamParameter_Assign(CCamParameter* target, CCamParameter* source)
 		{
 			global::Module1.CopyRecord(target, source, 32);
 		}
 
-		internal static void gcw(CMachiningSetting* target, CMachiningSetting* source)
+		internal static void CMachiningSetting_Assign(CMachiningSetting* target, CMachiningSetting* source)
 		{
-			global::Module1.gcw(target, source);
+			global::Module1.CMachiningSetting_Assign(target, source);
 		}
 
-		internal static void gnh(CTeilabschnitt* target, CTeilabschnitt* source)
+		internal static void CTeilabschnitt_Assign(CTeilabschnitt* target, CTeilabschnitt* source)
 		{
 			global::Module1.CopyRecord(target, source, 208);
 		}
 
-		internal static void gha(CCoordinateSystem* target, CCoordinateSystem* source)
+		internal static void CCoordinateSystem_Assign(CCoordinateSystem* target, CCoordinateSystem* source)
 		{
 			global::Module1.CopyRecord(target, source, 456);
 		}
@@ -335,61 +336,61 @@ namespace ModulMachineHs100
 		/// <summary>
 		/// Recomputes the system's transform from its state: nothing to compute in the stand-in.
 		/// </summary>
-		internal static void gob(CCoordinateSystem* e)
+		internal static void CCoordinateSystem_Update(CCoordinateSystem* e)
 		{
 		}
 
-		internal static void gqi(CCoordinateSystem* e)
+		internal static void CCoordinateSystem_SetDefault(CCoordinateSystem* e)
 		{
 		}
 
-		internal static void glc(CMagazinplatz* e)
+		internal static void CMagazinplatz_Destruct(CMagazinplatz* e)
 		{
 		}
 
-		internal static void esi(CXmlProfildaten_Auflagen* e)
+		internal static void CXmlProfildaten_Auflagen_Destruct(CXmlProfildaten_Auflagen* e)
 		{
 		}
 
-		internal static void esn(CXmlProfildaten_Saege* e)
+		internal static void CXmlProfildaten_Saege_Destruct(CXmlProfildaten_Saege* e)
 		{
 		}
 
-		internal static void ess(CXmlProfildaten_ProfilhoehenBreitenmessung* e)
+		internal static void CXmlProfildaten_ProfilhoehenBreitenmessung_Destruct(CXmlProfildaten_ProfilhoehenBreitenmessung* e)
 		{
 		}
 
-		internal static void esx(CXmlProfildaten_SpannerWz* e)
+		internal static void CXmlProfildaten_SpannerWz_Destruct(CXmlProfildaten_SpannerWz* e)
 		{
 		}
 
-		internal static void etc(CXmlProfildaten_Spanner* e)
+		internal static void CXmlProfildaten_Spanner_Destruct(CXmlProfildaten_Spanner* e)
 		{
 		}
 
-		internal static void eth(CXmlProfildaten_Transport* e)
+		internal static void CXmlProfildaten_Transport_Destruct(CXmlProfildaten_Transport* e)
 		{
 		}
 
-		internal static void etm(CXmlProfildaten_Kopfdaten* e)
+		internal static void CXmlProfildaten_Kopfdaten_Destruct(CXmlProfildaten_Kopfdaten* e)
 		{
 		}
 
-		internal static void dyq(CXml_Base* e)
+		internal static void CXml_Base_Destruct(CXml_Base* e)
 		{
-			global::Module1.dyq(e);
+			global::Module1.CXml_Base_Destruct(e);
 		}
 
-		internal static void fcu(COldMacroData* e)
+		internal static void COldMacroData_Destruct(COldMacroData* e)
 		{
 		}
 
-		internal static bool fqr()
+		internal static bool HasPerProcess()
 		{
 			return hasPerProcess;
 		}
 
-		internal static bool fqs()
+		internal static bool HasNative()
 		{
 			return hasNative;
 		}

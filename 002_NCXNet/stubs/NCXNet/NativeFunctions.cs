@@ -1,9 +1,9 @@
 // Stand-in for the native functions src/Module1.cs and src/Module1.Serialization.cs call and no
 // file defines: the MFC exceptions (AfxThrow*), CArchive on an in-memory file, CArray SetSize/SetAtGrow and
-// destructors, the STL head nodes and allocation failure, BSTR/VARIANT conversions, the C runtime's
-// free and the managed atexit, the program's rounding (DoubleRound) and record assignments; the
-// rest (dialog items, ADS notifications, locks, runtime classes, destructors of records that own
-// nothing here) is a plain stand-in.
+// destructors, the STL head nodes and allocation failure, BSTR/VARIANT conversions, the MFC
+// lists' block chain (CPlex::FreeDataChain), delete[] and the managed atexit, the program's
+// rounding (DoubleRound) and record assignments; the rest (dialog items, ADS notifications,
+// locks, runtime classes, destructors of records that own nothing here) is a plain stand-in.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -56,7 +56,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// std::_Xbad_alloc: an allocation that cannot be made.
 	/// </summary>
-	internal static void ghd()
+	internal static void _Xbad_alloc()
 	{
 		throw new OutOfMemoryException();
 	}
@@ -102,17 +102,23 @@ internal unsafe partial class Module1
 	{
 	}
 
-	internal static void gfh(void* p)
+	/// <summary>
+	/// CPlex::FreeDataChain; the stand-in frees only the first block, at p.
+	/// </summary>
+	internal static void CPlex_FreeDataChain(void* p)
 	{
 		delete(p);
 	}
 
-	internal static void gfh(int p)
+	internal static void CPlex_FreeDataChain(int p)
 	{
 		delete((void*)p);
 	}
 
-	internal static void gfp(uint p)
+	/// <summary>
+	/// delete[] of the narrow copy of a _bstr_t.
+	/// </summary>
+	internal static void DeleteArray(uint p)
 	{
 		delete((void*)p);
 	}
@@ -134,7 +140,7 @@ internal unsafe partial class Module1
 		}
 	}
 
-	internal static void gcd(CArchive* ar, void* lpBuf, uint nMax)
+	internal static void CArchive_Write(CArchive* ar, void* lpBuf, uint nMax)
 	{
 		byte[] bytes = new byte[nMax];
 		Marshal.Copy((IntPtr)lpBuf, bytes, 0, (int)nMax);
@@ -148,7 +154,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// Reads up to nMax bytes; returns how many there were.
 	/// </summary>
-	internal static uint gcc(CArchive* ar, void* lpBuf, uint nMax)
+	internal static uint CArchive_Read(CArchive* ar, void* lpBuf, uint nMax)
 	{
 		byte[] bytes = new byte[nMax];
 		int count = ArchiveFile(ar).Read(bytes, 0, (int)nMax);
@@ -159,20 +165,20 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// WriteCount: a WORD, or 0xFFFF and a DWORD for larger counts.
 	/// </summary>
-	internal static void gcf(CArchive* ar, uint dwCount)
+	internal static void CArchive_WriteCount(CArchive* ar, uint dwCount)
 	{
 		ushort word = dwCount < 0xFFFF ? (ushort)dwCount : (ushort)0xFFFF;
-		gcd(ar, &word, 2);
+		CArchive_Write(ar, &word, 2);
 		if (word == 0xFFFF)
 		{
-			gcd(ar, &dwCount, 4);
+			CArchive_Write(ar, &dwCount, 4);
 		}
 	}
 
-	internal static uint gce(CArchive* ar)
+	internal static uint CArchive_ReadCount(CArchive* ar)
 	{
 		ushort word = 0;
-		if (gcc(ar, &word, 2) != 2)
+		if (CArchive_Read(ar, &word, 2) != 2)
 		{
 			AfxThrowArchiveException(3, null);
 		}
@@ -181,7 +187,7 @@ internal unsafe partial class Module1
 			return word;
 		}
 		uint count = 0;
-		if (gcc(ar, &count, 4) != 4)
+		if (CArchive_Read(ar, &count, 4) != 4)
 		{
 			AfxThrowArchiveException(3, null);
 		}
@@ -247,27 +253,27 @@ internal unsafe partial class Module1
 		a[3] = 0;
 	}
 
-	internal static void efe(em* e, int nNewSize, int nGrowBy)
+	internal static void CArray_CVektor_SetSize(CArray_CVektor* e, int nNewSize, int nGrowBy)
 	{
 		SetArraySize(e, nNewSize, nGrowBy, sizeof(CVektor));
 	}
 
-	internal static void efj(fa* e, int nNewSize, int nGrowBy)
+	internal static void CArray_CProdTableItem_SetSize(CArray_CProdTableItem* e, int nNewSize, int nGrowBy)
 	{
 		SetArraySize(e, nNewSize, nGrowBy, sizeof(CProdTableItem));
 	}
 
-	internal static void efm(ff* e, int nNewSize, int nGrowBy)
+	internal static void CArray_CClampPresetting_SetSize(CArray_CClampPresetting* e, int nNewSize, int nGrowBy)
 	{
 		SetArraySize(e, nNewSize, nGrowBy, sizeof(CClampPresetting));
 	}
 
-	internal static void efo(fg* e, int nNewSize, int nGrowBy)
+	internal static void CArray_CMachiningSetting_SetSize(CArray_CMachiningSetting* e, int nNewSize, int nGrowBy)
 	{
 		SetArraySize(e, nNewSize, nGrowBy, sizeof(CMachiningSetting));
 	}
 
-	internal static void eft(ft* e, int nNewSize, int nGrowBy)
+	internal static void CArray_CBarLink_SetSize(CArray_CBarLink* e, int nNewSize, int nGrowBy)
 	{
 		SetArraySize(e, nNewSize, nGrowBy, sizeof(CBarLink));
 	}
@@ -275,7 +281,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// CUIntArray::SetAtGrow.
 	/// </summary>
-	internal static void gik(CUIntArray* e, int nIndex, uint newElement)
+	internal static void CUIntArray_SetAtGrow(CUIntArray* e, int nIndex, uint newElement)
 	{
 		if (nIndex < 0)
 		{
@@ -288,22 +294,22 @@ internal unsafe partial class Module1
 		((uint*)*((int*)e + 1))[nIndex] = newElement;
 	}
 
-	internal static void gev(CObArray* e) => FreeArray(e);
-	internal static void ecq(em* e) => FreeArray(e);
+	internal static void CObArray_Destruct(CObArray* e) => FreeArray(e);
+	internal static void CArray_CVektor_Destruct(CArray_CVektor* e) => FreeArray(e);
 	internal static void ecs(eo* e) => FreeArray(e);
 	internal static void ecu(eq* e) => FreeArray(e);
 	internal static void ecv(er* e) => FreeArray(e);
 	internal static void ecz(ev* e) => FreeArray(e);
 	internal static void edc(ey* e) => FreeArray(e);
-	internal static void edg(fc* e) => FreeArray(e);
-	internal static void edi(ff* e) => FreeArray(e);
-	internal static void edj(fg* e) => FreeArray(e);
-	internal static void edl(fh* e) => FreeArray(e);
-	internal static void edm(fi* e) => FreeArray(e);
+	internal static void CArray_CCamParameter_Destruct(CArray_CCamParameter* e) => FreeArray(e);
+	internal static void CArray_CClampPresetting_Destruct(CArray_CClampPresetting* e) => FreeArray(e);
+	internal static void CArray_CMachiningSetting_Destruct(CArray_CMachiningSetting* e) => FreeArray(e);
+	internal static void CArray_CPresetting_Destruct(CArray_CPresetting* e) => FreeArray(e);
+	internal static void CArray_CProfilePresetting_Destruct(CArray_CProfilePresetting* e) => FreeArray(e);
 	internal static void edo(fk* e) => FreeArray(e);
-	internal static void edr(fo* e) => FreeArray(e);
+	internal static void CArray_CGeoCurveElement_Destruct(CArray_CGeoCurveElement* e) => FreeArray(e);
 	internal static void edu(fs* e) => FreeArray(e);
-	internal static void edv(ft* e) => FreeArray(e);
+	internal static void CArray_CBarLink_Destruct(CArray_CBarLink* e) => FreeArray(e);
 
 	/// <summary>
 	/// Head node of an empty list: next and previous point at itself.
@@ -313,7 +319,7 @@ internal unsafe partial class Module1
 		int* node = (int*)@new(size);
 		if (node == null)
 		{
-			ghd();
+			_Xbad_alloc();
 		}
 		node[0] = (int)node;
 		node[1] = (int)node;
@@ -328,7 +334,7 @@ internal unsafe partial class Module1
 		int* node = (int*)@new(size);
 		if (node == null)
 		{
-			ghd();
+			_Xbad_alloc();
 		}
 		node[0] = node[1] = node[2] = (int)node;
 		((byte*)node)[12] = 1;
@@ -336,17 +342,17 @@ internal unsafe partial class Module1
 		return (int)node;
 	}
 
-	internal static int eci(std.dl* e) => ListHead((uint)sizeof(std.eb));
-	internal static int eck(std.du* e) => ListHead((uint)sizeof(std.dt));
-	internal static int ecj(std.dq* e) => TreeHead((uint)sizeof(std.dp));
-	internal static int eol(std.kn* e) => TreeHead((uint)sizeof(std.km));
+	internal static int AllocateHeadNode(std.dl* e) => ListHead((uint)sizeof(std.eb));
+	internal static int AllocateHeadNode(std.du* e) => ListHead((uint)sizeof(std.dt));
+	internal static int AllocateHeadNode(std.dq* e) => TreeHead((uint)sizeof(std.dp));
+	internal static int AllocateHeadNode(std.kn* e) => TreeHead((uint)sizeof(std.km));
 
 	/// <summary>
 	/// std::list assignment of the surface list (CCamSurfaces): the target's nodes are released, then
 	/// it gets a copy of each of the source's surfaces, in order, in a node of its own (next at 0,
 	/// previous at 4, the surface at 8 with its four texts at 12 to 24 as own copies).
 	/// </summary>
-	internal static void ebc(std.cz* e, std.cz* right)
+	internal static void SurfaceList_Assign(std.cz* e, std.cz* right)
 	{
 		if (e == right)
 		{
@@ -367,7 +373,7 @@ internal unsafe partial class Module1
 		int* source = (int*)*(int*)right;
 		for (int* node = (int*)source[0]; node != source; node = (int*)node[0])
 		{
-			int* copy = (int*)edz(1, null);
+			int* copy = (int*)AllocateNodes(1, (std.eb*)null);
 			CopyRecord((byte*)copy, (byte*)node, sizeof(std.eb));
 			for (int offset = 12; offset <= 24; offset += 4)
 			{
@@ -381,17 +387,17 @@ internal unsafe partial class Module1
 		e->_Mysize = right->_Mysize;
 	}
 
-	internal static void ggb(CVektor* e, CVektor* right)
+	internal static void CVektor_Assign(CVektor* e, CVektor* right)
 	{
 		CopyRecord(e, right, sizeof(CVektor));
 	}
 
-	internal static void ggw(CCamVector* e, CCamVector* right)
+	internal static void CCamVector_Assign(CCamVector* e, CCamVector* right)
 	{
 		CopyRecord(e, right, sizeof(CCamVector));
 	}
 
-	internal static void gcw(CMachiningSetting* e, CMachiningSetting* right)
+	internal static void CMachiningSetting_Assign(CMachiningSetting* e, CMachiningSetting* right)
 	{
 		CopyRecord(e, right, sizeof(CMachiningSetting));
 	}
@@ -399,7 +405,7 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// _com_util::ConvertStringToBSTR: the narrow text (system code page) as a new BSTR; null stays null.
 	/// </summary>
-	internal static ushort* gki(sbyte* pSrc)
+	internal static ushort* ConvertStringToBSTR(sbyte* pSrc)
 	{
 		if (pSrc == null)
 		{
@@ -424,31 +430,31 @@ internal unsafe partial class Module1
 	/// <summary>
 	/// COleVariant = CString: clears the variant, then holds the text as a BSTR.
 	/// </summary>
-	internal static void gko(COleVariant* e, ATL.CStringT* strSrc)
+	internal static void COleVariant_Assign(COleVariant* e, ATL.CStringT* strSrc)
 	{
 		VariantClear((tagVARIANT*)e);
-		*(int*)((byte*)e + 8) = (int)gki(CStringT_GetString(strSrc));
+		*(int*)((byte*)e + 8) = (int)ConvertStringToBSTR(CStringT_GetString(strSrc));
 		*(ushort*)e = VT_BSTR;
 	}
 
-	internal static CWnd* gci(CWnd* e, int nID)
+	internal static CWnd* CWnd_GetDlgItem(CWnd* e, int nID)
 	{
 		return null;
 	}
 
-	internal static void gcq(CAdsOcx* e, int hNotification)
+	internal static void CAdsOcx_ReleaseHandle(CAdsOcx* e, int hNotification)
 	{
 	}
 
-	internal static void ghw(CSingleLock* e)
+	internal static void CSingleLock_Unlock(CSingleLock* e)
 	{
 	}
 
-	internal static void ghj(CProfilDaten* e)
+	internal static void CProfilDaten_Destruct(CProfilDaten* e)
 	{
 	}
 
-	internal static void dyq(CXml_Base* e)
+	internal static void CXml_Base_Destruct(CXml_Base* e)
 	{
 	}
 
