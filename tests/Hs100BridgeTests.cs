@@ -76,12 +76,12 @@ public unsafe class Hs100BridgeTests
 		Assert.Throws<ArgumentException>(() => Module1.CObArray_ElementAt(array, 3));
 		Assert.Throws<ArgumentException>(() => Module1.CObArray_ElementAt(array, -1));
 
-		CArray_CProdTableItem* items = New<CArray_CProdTableItem>(20);
+		ProdTableItemArray* items = New<ProdTableItemArray>(20);
 		CProdTableItem* item = New<CProdTableItem>(8);
 		Module1.SetText(&item->strCamFileName, "bar.cam");
 		item->lProduction_number = 42;
-		Assert.Throws<ArgumentException>(() => Module1.CArray_CProdTableItem_SetAtGrow(items, -1, item));
-		Module1.CArray_CProdTableItem_SetAtGrow(items, 2, item);
+		Assert.Throws<ArgumentException>(() => Module1.ProdTableItemArray_SetAtGrow(items, -1, item));
+		Module1.ProdTableItemArray_SetAtGrow(items, 2, item);
 		Assert.Equal(3, items->m_nSize);
 		Assert.Equal("bar.cam", new string(Module1.CStringT_GetString(&items->m_pData[2].strCamFileName)));
 		Assert.Equal(42, items->m_pData[2].lProduction_number);
@@ -109,7 +109,7 @@ public unsafe class Hs100BridgeTests
 
 		_bstr_t.Assign(second, first);
 		Assert.Equal(2, slots[2]);
-		Assert.Equal(1u, Module1.Data_t_Release(data));
+		Assert.Equal(1u, Module1._bstr_t_Data_t_Release(data));
 		Assert.Equal(text, new string(wide));
 		Assert.Equal((int)narrow, slots[1]);
 
@@ -143,12 +143,12 @@ public unsafe class Hs100BridgeTests
 	public void PresettingCopiesItsArrays()
 	{
 		CPresetting* source = New<CPresetting>(64);
-		CArray_CClampPresetting* clamps = (CArray_CClampPresetting*)&source->m_ClampPresetting_Array;
-		CArray_CMachiningSetting* machinings = (CArray_CMachiningSetting*)&source->m_Machining_Array;
-		CArray_CVektor* profile = (CArray_CVektor*)&source->m_Profile;
-		Module1.CArray_CClampPresetting_SetSize(clamps, 2, -1);
-		Module1.CArray_CMachiningSetting_SetSize(machinings, 1, -1);
-		Module1.CArray_CVektor_SetSize(profile, 3, -1);
+		ClampPresettingArray* clamps = (ClampPresettingArray*)&source->m_ClampPresetting_Array;
+		MachiningSettingArray* machinings = (MachiningSettingArray*)&source->m_Machining_Array;
+		VektorArray* profile = (VektorArray*)&source->m_Profile;
+		Module1.ClampPresettingArray_SetSize(clamps, 2, -1);
+		Module1.MachiningSettingArray_SetSize(machinings, 1, -1);
+		Module1.VektorArray_SetSize(profile, 3, -1);
 		for (int i = 0; i < 2; i++)
 		{
 			clamps->m_pData[i].m_dClampPosition = 100 + i;
@@ -159,14 +159,14 @@ public unsafe class Hs100BridgeTests
 
 		CPresetting* target = New<CPresetting>(64);
 		Assert.True(Module1.CPresetting_Assign(target, source) == target);
-		CArray_CClampPresetting* targetClamps = (CArray_CClampPresetting*)&target->m_ClampPresetting_Array;
+		ClampPresettingArray* targetClamps = (ClampPresettingArray*)&target->m_ClampPresetting_Array;
 		Assert.Equal(2, targetClamps->m_nSize);
 		Assert.Equal(101.0, targetClamps->m_pData[1].m_dClampPosition);
 		Assert.Equal(0.0, *(double*)&targetClamps->m_pData[1]);
-		Assert.Equal(1, ((CArray_CMachiningSetting*)&target->m_Machining_Array)->m_nSize);
-		Assert.True(Same(((CArray_CMachiningSetting*)&target->m_Machining_Array)->m_pData, machinings->m_pData, 96));
-		Assert.Equal(3, ((CArray_CVektor*)&target->m_Profile)->m_nSize);
-		Assert.True(Same(((CArray_CVektor*)&target->m_Profile)->m_pData, profile->m_pData, 96));
+		Assert.Equal(1, ((MachiningSettingArray*)&target->m_Machining_Array)->m_nSize);
+		Assert.True(Same(((MachiningSettingArray*)&target->m_Machining_Array)->m_pData, machinings->m_pData, 96));
+		Assert.Equal(3, ((VektorArray*)&target->m_Profile)->m_nSize);
+		Assert.True(Same(((VektorArray*)&target->m_Profile)->m_pData, profile->m_pData, 96));
 	}
 
 	[Fact]
@@ -223,17 +223,17 @@ public unsafe class Hs100BridgeTests
 	[Fact]
 	public void BarLinkArrayGoesThroughAnArchiveAndBack()
 	{
-		CArray_CBarLink* links = New<CArray_CBarLink>(20);
-		Module1.CArray_CBarLink_SetSize(links, 2, -1);
+		BarLinkArray* links = New<BarLinkArray>(20);
+		Module1.BarLinkArray_SetSize(links, 2, -1);
 		for (int i = 0; i < 128; i++)
 		{
 			((byte*)links->m_pData)[i] = (byte)i;
 		}
 		CArchive* archive = New<CArchive>(28);
-		Module1.CArray_CBarLink_Serialize(links, archive);
+		Module1.BarLinkArray_Serialize(links, archive);
 		*((int*)archive + 6) |= 1;
-		CArray_CBarLink* loaded = New<CArray_CBarLink>(20);
-		Module1.CArray_CBarLink_Serialize(loaded, archive);
+		BarLinkArray* loaded = New<BarLinkArray>(20);
+		Module1.BarLinkArray_Serialize(loaded, archive);
 		Assert.Equal(2, loaded->m_nSize);
 		Assert.True(Same(loaded->m_pData, links->m_pData, 128));
 
@@ -242,7 +242,7 @@ public unsafe class Hs100BridgeTests
 		Module1.CArchive_WriteCount(truncated, 3);
 		Module1.CArchive_Write(truncated, links->m_pData, 128);
 		*((int*)truncated + 6) |= 1;
-		Assert.Equal(3, Assert.Throws<IOException>(() => Module1.CArray_CBarLink_Serialize(loaded, truncated)).HResult);
+		Assert.Equal(3, Assert.Throws<IOException>(() => Module1.BarLinkArray_Serialize(loaded, truncated)).HResult);
 	}
 
 	[Fact]

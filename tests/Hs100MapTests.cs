@@ -265,7 +265,7 @@ public unsafe class Hs100MapTests
 	[Fact]
 	public void ArraysGrowOnAddAndCheckTheirIndex()
 	{
-		CArray_CVektor* vectors = (CArray_CVektor*)Record(20);
+		VektorArray* vectors = (VektorArray*)Record(20);
 		byte* vector = Record(32);
 		*(double*)(vector + 8) = 1.5;
 		Assert.Equal(0, Hs.Add(vectors, (CVektor*)vector));
@@ -282,14 +282,14 @@ public unsafe class Hs100MapTests
 		Assert.Throws<ArgumentException>(() => { Hs.SetAtGrow(vectors, -1, (CVektor*)vector); });
 
 		// A wall copies its thickness and its vector; a profile presetting its extra double at 64.
-		CArray_CWandung* walls = (CArray_CWandung*)Record(20);
+		WandungArray* walls = (WandungArray*)Record(20);
 		byte* wall = Record(40);
 		*(double*)wall = 3;
 		*(double*)(wall + 16) = 4;
 		Hs.SetAtGrow(walls, 1, (CWandung*)wall);
 		Assert.Equal(3, *(double*)Hs.GetAt(walls, 1));
 		Assert.Equal(4, *(double*)((byte*)Hs.GetAt(walls, 1) + 16));
-		CArray_CProfilePresetting* presettings = (CArray_CProfilePresetting*)Record(20);
+		ProfilePresettingArray* presettings = (ProfilePresettingArray*)Record(20);
 		byte* presetting = Record(72);
 		*(double*)(presetting + 64) = 7;
 		Hs.SetAtGrow(presettings, 0, (CProfilePresetting*)presetting);

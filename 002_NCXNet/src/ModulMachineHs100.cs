@@ -606,7 +606,7 @@ internal partial struct _bstr_t
         uint num = (uint)(*(int*)target);
         if (num != 0U)
         {
-            Module1.Data_t_Release((_bstr_t.Data_t*)num);
+            Module1._bstr_t_Data_t_Release((_bstr_t.Data_t*)num);
             *(int*)target = 0;
         }
     }

@@ -62,7 +62,7 @@ internal partial class Module1
 		uint num = *(uint*)e;
 		if (num != 0)
 		{
-			Data_t_Release((_bstr_t.Data_t*)num);
+			_bstr_t_Data_t_Release((_bstr_t.Data_t*)num);
 			*(int*)e = 0;
 		}
 	}
@@ -72,7 +72,7 @@ internal partial class Module1
 		uint num = *(uint*)e;
 		if (num != 0)
 		{
-			Data_t_Release((_bstr_t.Data_t*)num);
+			_bstr_t_Data_t_Release((_bstr_t.Data_t*)num);
 			*(int*)e = 0;
 		}
 	}
@@ -81,12 +81,12 @@ internal partial class Module1
 	/// Drops one reference on the shared string data; the counter sits at byte offset 8. When it
 	/// reaches zero, the owned strings are released first, then the block itself.
 	/// </summary>
-	internal unsafe static uint Data_t_Release(_bstr_t.Data_t* e)
+	internal unsafe static uint _bstr_t_Data_t_Release(_bstr_t.Data_t* e)
 	{
 		uint num = (uint)Interlocked.Decrement(ref *(int*)((byte*)e + 8));
 		if (num == 0 && e != null)
 		{
-			Data_t_Free(e);
+			_bstr_t_Data_t_Free(e);
 			delete(e);
 		}
 		return num;
@@ -96,7 +96,7 @@ internal partial class Module1
 	/// Frees the wide string at offset 0 and the narrow copy at offset 4 independently. Each slot
 	/// is zeroed so a second release is harmless.
 	/// </summary>
-	internal unsafe static void Data_t_Free(_bstr_t.Data_t* e)
+	internal unsafe static void _bstr_t_Data_t_Free(_bstr_t.Data_t* e)
 	{
 		uint num = *(uint*)e;
 		if (num != 0)
@@ -119,7 +119,7 @@ internal partial class Module1
 
 	internal unsafe static void CVektorArray_Destruct(CVektorArray* e)
 	{
-		CArray_CVektor_Destruct((CArray_CVektor*)e);
+		VektorArray_Destruct((VektorArray*)e);
 	}
 
 	internal unsafe static void CKollQaderArray_Destruct(CKollQaderArray* e)
@@ -148,7 +148,7 @@ internal partial class Module1
 
 	internal unsafe static void CVectorArrayWithType_Destruct(CVectorArrayWithType* e)
 	{
-		CArray_CVektor_Destruct((CArray_CVektor*)e);
+		VektorArray_Destruct((VektorArray*)e);
 	}
 
 	internal unsafe static void CMagazinePlaceMainDataArray_Destruct(CMagazinePlaceMainDataArray* e)
@@ -219,7 +219,7 @@ internal partial class Module1
 		CStringT_Destroy((ATL.CStringT*)&e->m_strNotation);
 	}
 
-	internal unsafe static void CTypedPtrArray_CCoordinateSystem_Destruct(CTypedPtrArray_CCoordinateSystem* e)
+	internal unsafe static void CoordinateSystemPtrArray_Destruct(CoordinateSystemPtrArray* e)
 	{
 		CObArray_Destruct((CObArray*)e);
 	}
@@ -230,25 +230,25 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static CPresetting* CPresetting_Assign(CPresetting* e, CPresetting* Presetting)
 	{
-		CArray_CClampPresetting* ptr = (CArray_CClampPresetting*)&Presetting->m_ClampPresetting_Array;
-		CArray_CClampPresetting* ptr2 = (CArray_CClampPresetting*)&e->m_ClampPresetting_Array;
+		ClampPresettingArray* ptr = (ClampPresettingArray*)&Presetting->m_ClampPresetting_Array;
+		ClampPresettingArray* ptr2 = (ClampPresettingArray*)&e->m_ClampPresetting_Array;
 		if (ptr2 != ptr)
 		{
-			CArray_CClampPresetting_SetSize(ptr2, ptr->m_nSize, -1);
+			ClampPresettingArray_SetSize(ptr2, ptr->m_nSize, -1);
 			CopyElements(ptr2->m_pData, ptr->m_pData, ptr->m_nSize);
 		}
-		CArray_CMachiningSetting* ptr3 = (CArray_CMachiningSetting*)&Presetting->m_Machining_Array;
-		CArray_CMachiningSetting* ptr4 = (CArray_CMachiningSetting*)&e->m_Machining_Array;
+		MachiningSettingArray* ptr3 = (MachiningSettingArray*)&Presetting->m_Machining_Array;
+		MachiningSettingArray* ptr4 = (MachiningSettingArray*)&e->m_Machining_Array;
 		if (ptr4 != ptr3)
 		{
-			CArray_CMachiningSetting_SetSize(ptr4, ptr3->m_nSize, -1);
+			MachiningSettingArray_SetSize(ptr4, ptr3->m_nSize, -1);
 			CopyElements(ptr4->m_pData, ptr3->m_pData, ptr3->m_nSize);
 		}
-		CArray_CVektor* ptr5 = (CArray_CVektor*)&Presetting->m_Profile;
-		CArray_CVektor* ptr6 = (CArray_CVektor*)&e->m_Profile;
+		VektorArray* ptr5 = (VektorArray*)&Presetting->m_Profile;
+		VektorArray* ptr6 = (VektorArray*)&e->m_Profile;
 		if (ptr6 != ptr5)
 		{
-			CArray_CVektor_SetSize(ptr6, ptr5->m_nSize, -1);
+			VektorArray_SetSize(ptr6, ptr5->m_nSize, -1);
 			CopyElements(ptr6->m_pData, ptr5->m_pData, ptr5->m_nSize);
 		}
 		return e;
@@ -256,12 +256,12 @@ internal partial class Module1
 
 	internal unsafe static void CClampPresetting_Array_Destruct(CClampPresetting_Array* e)
 	{
-		CArray_CClampPresetting_Destruct((CArray_CClampPresetting*)e);
+		ClampPresettingArray_Destruct((ClampPresettingArray*)e);
 	}
 
 	internal unsafe static void CMachining_Array_Destruct(CMachining_Array* e)
 	{
-		CArray_CMachiningSetting_Destruct((CArray_CMachiningSetting*)e);
+		MachiningSettingArray_Destruct((MachiningSettingArray*)e);
 	}
 
 	internal unsafe static void CCurve_Destruct(CCurve* e)
@@ -310,7 +310,7 @@ internal partial class Module1
 
 	internal unsafe static void CGeoCurve_Destruct(CGeoCurve* e)
 	{
-		CArray_CGeoCurveElement_Destruct((CArray_CGeoCurveElement*)e);
+		GeoCurveElementArray_Destruct((GeoCurveElementArray*)e);
 	}
 
 	internal unsafe static void dwf(cm* e)
@@ -320,7 +320,7 @@ internal partial class Module1
 
 	internal unsafe static void CCamParameterArray_Destruct(CCamParameterArray* e)
 	{
-		CArray_CCamParameter_Destruct((CArray_CCamParameter*)e);
+		CamParameterArray_Destruct((CamParameterArray*)e);
 	}
 
 	internal unsafe static void dwv(cn* e)
@@ -346,7 +346,7 @@ internal partial class Module1
 
 	internal unsafe static void CPresetting_Array_Destruct(CPresetting_Array* e)
 	{
-		CArray_CPresetting_Destruct((CArray_CPresetting*)e);
+		PresettingArray_Destruct((PresettingArray*)e);
 	}
 
 	/// <summary>
@@ -373,12 +373,12 @@ internal partial class Module1
 
 	internal unsafe static void CProfilePresetting_Array_Destruct(CProfilePresetting_Array* e)
 	{
-		CArray_CProfilePresetting_Destruct((CArray_CProfilePresetting*)e);
+		ProfilePresettingArray_Destruct((ProfilePresettingArray*)e);
 	}
 
 	internal unsafe static void CBarLink_Array_Destruct(CBarLink_Array* e)
 	{
-		CArray_CBarLink_Destruct((CArray_CBarLink*)e);
+		BarLinkArray_Destruct((BarLinkArray*)e);
 	}
 
 	internal unsafe static CXml_Exception* CXml_Exception_CopyConstruct(CXml_Exception* e, CXml_Exception* Xml_Exception)
@@ -571,7 +571,7 @@ internal partial class Module1
 		e->m_pStack = null;
 	}
 
-	internal unsafe static int CArray_CTeilabschnitt_GetSize(CArray_CTeilabschnitt* e)
+	internal unsafe static int TeilabschnittArray_GetSize(TeilabschnittArray* e)
 	{
 		return e->m_nSize;
 	}
@@ -580,7 +580,7 @@ internal partial class Module1
 	/// Writes the element count when storing, or reads it and resizes the array before loading, so
 	/// SerializeElements always sees a buffer of m_nSize elements.
 	/// </summary>
-	internal unsafe static void CArray_CBarLink_Serialize(CArray_CBarLink* e, CArchive* ar)
+	internal unsafe static void BarLinkArray_Serialize(BarLinkArray* e, CArchive* ar)
 	{
 		if ((*((int*)ar + 6) & 1) == 0)
 		{
@@ -588,7 +588,7 @@ internal partial class Module1
 		}
 		else
 		{
-			CArray_CBarLink_SetSize(e, (int)CArchive_ReadCount(ar), -1);
+			BarLinkArray_SetSize(e, (int)CArchive_ReadCount(ar), -1);
 		}
 		SerializeElements(ar, (CBarLink*)e->m_pData, e->m_nSize);
 	}
@@ -725,7 +725,7 @@ internal partial class Module1
 	/// A negative index throws. An index past the end grows the array to index+1 before the item is
 	/// assigned.
 	/// </summary>
-	internal unsafe static void CArray_CProdTableItem_SetAtGrow(CArray_CProdTableItem* e, int nIndex, CProdTableItem* newElement)
+	internal unsafe static void ProdTableItemArray_SetAtGrow(ProdTableItemArray* e, int nIndex, CProdTableItem* newElement)
 	{
 		if (nIndex < 0)
 		{
@@ -733,7 +733,7 @@ internal partial class Module1
 		}
 		if (nIndex >= e->m_nSize)
 		{
-			CArray_CProdTableItem_SetSize(e, nIndex + 1, -1);
+			ProdTableItemArray_SetSize(e, nIndex + 1, -1);
 		}
 		CProdTableItem* ptr = e->m_pData + nIndex;
 		CStringT_CopyConstruct((ATL.CStringT*)&ptr->strCamFileName, (ATL.CStringT*)&newElement->strCamFileName);
@@ -1041,7 +1041,7 @@ internal partial class Module1
 		return (IXMLDOMDocument*)num;
 	}
 
-	internal unsafe static CCoordinateSystem** CTypedPtrArray_CCoordinateSystem_ElementAt(CTypedPtrArray_CCoordinateSystem* e, int nIndex)
+	internal unsafe static CCoordinateSystem** CoordinateSystemPtrArray_ElementAt(CoordinateSystemPtrArray* e, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < e->m_nSize)
 		{
@@ -1051,7 +1051,7 @@ internal partial class Module1
 		return null;
 	}
 
-	internal unsafe static CParameterEintrag* CArray_CParameterEintrag_ElementAt(CArray_CParameterEintrag* e, int nIndex)
+	internal unsafe static CParameterEintrag* ParameterEintragArray_ElementAt(ParameterEintragArray* e, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < e->m_nSize)
 		{
@@ -1061,7 +1061,7 @@ internal partial class Module1
 		return null;
 	}
 
-	internal unsafe static CGraphikElement* CArray_CGraphikElement_ElementAt(CArray_CGraphikElement* e, int nIndex)
+	internal unsafe static CGraphikElement* GraphikElementArray_ElementAt(GraphikElementArray* e, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < e->m_nSize)
 		{

@@ -1,7 +1,7 @@
 internal partial class Module1 {
     internal static unsafe void delete(void* p, void* place) {
     }
-    internal static void AtlThrow(int hr) {
+    internal static void AtlThrowImpl(int hr) {
         // E_OUTOFMEMORY is mapped to the MFC memory exception, so callers can catch it as
         // CMemoryException. Every other failing HRESULT is raised as an OLE exception.
         if (hr == unchecked((System.Int32)0x8007000Eu)) {
@@ -118,13 +118,13 @@ internal partial class Module1 {
             // For each 16-byte clamp entry, only the double at offset 8 is copied.
             ClampPresettingArray_CopyElements((CClampPresetting*)*(int*)((uint)dstClamps + 4), (CClampPresetting*)*(int*)((uint)srcClamps + 4), *(int*)((uint)srcClamps + 8));
         }
-        MachiningArray* srcMachinings = (MachiningArray*)((uint)Presetting + 24);
-        MachiningArray* dstMachinings = (MachiningArray*)((uint)e + 24);
+        MachiningSettingArray* srcMachinings = (MachiningSettingArray*)((uint)Presetting + 24);
+        MachiningSettingArray* dstMachinings = (MachiningSettingArray*)((uint)e + 24);
         if (dstMachinings != srcMachinings) {
-            MachiningArray_SetSize(dstMachinings, *(int*)((uint)srcMachinings + 8), -1);
+            MachiningSettingArray_SetSize(dstMachinings, *(int*)((uint)srcMachinings + 8), -1);
             // Machining settings are 96 bytes each and are copied one by one with
             // CMachiningSetting_Assign rather than as raw bytes.
-            MachiningArray_CopyElements((CMachiningSetting*)*(int*)((uint)dstMachinings + 4), (CMachiningSetting*)*(int*)((uint)srcMachinings + 4), *(int*)((uint)srcMachinings + 8));
+            MachiningSettingArray_CopyElements((CMachiningSetting*)*(int*)((uint)dstMachinings + 4), (CMachiningSetting*)*(int*)((uint)srcMachinings + 4), *(int*)((uint)srcMachinings + 8));
         }
         VektorArray* srcVectors = (VektorArray*)((uint)Presetting + 44);
         VektorArray* dstVectors = (VektorArray*)((uint)e + 44);
@@ -138,7 +138,7 @@ internal partial class Module1 {
         ClampPresettingArray_Destruct((ClampPresettingArray*)e);
     }
     internal static unsafe void CMachining_Array_Destruct(CMachining_Array* e) {
-        MachiningArray_Destruct((MachiningArray*)e);
+        MachiningSettingArray_Destruct((MachiningSettingArray*)e);
     }
     internal static unsafe void CCurve_Destruct(CCurve* e) {
         esf((dr*)e);
@@ -376,7 +376,7 @@ internal partial class Module1 {
             }
         }
     }
-    internal static unsafe void MachiningArray_CopyElements(CMachiningSetting* pDest, CMachiningSetting* pSrc, int nCount) {
+    internal static unsafe void MachiningSettingArray_CopyElements(CMachiningSetting* pDest, CMachiningSetting* pSrc, int nCount) {
         if (nCount != 0) {
             if (pDest == null || pSrc == null)
                 AfxThrowInvalidArgException();
@@ -398,7 +398,7 @@ internal partial class Module1 {
         result1 = MultiByteToWideChar(3, 0, mbstr, -1, wcstr, (System.Int32)count);
         // If the result is longer than the buffer, the call fails with E_FAIL.
         if ((wcstr != null) && (result1 > (System.Int32)count))
-            AtlThrow(-2147467259);
+            AtlThrowImpl(-2147467259);
         if ((result1 > 0) && (wcstr != null))
             *(short*)((uint)wcstr + ((uint)result1 - 1) * 2) = 0;
         return result1;
@@ -689,7 +689,7 @@ internal partial class Module1 {
     internal static unsafe void ezi(ba* e) {
         CObArray_Destruct((CObArray*)e);
     }
-    internal static unsafe void ezp(_bstr_t* e) {
+    internal static unsafe void _bstr_t_Destruct(_bstr_t* e) {
         System.UInt32 wBstrThis;
         // The pointer is cleared after release, so a second call does nothing instead of
         // decrementing the count again.
@@ -698,7 +698,7 @@ internal partial class Module1 {
             *(int*)e = 0;
         }
     }
-    internal static unsafe void ezq(_bstr_t* e) {
+    internal static unsafe void _bstr_t_Free(_bstr_t* e) {
         System.UInt32 wBstrThis;
         if ((wBstrThis = (System.UInt32)(*(int*)e)) != 0U) {
             _bstr_t_Data_t_Release((_bstr_t.Data_t*)wBstrThis);

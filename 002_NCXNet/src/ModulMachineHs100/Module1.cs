@@ -132,7 +132,7 @@ internal partial class Module1
 	/// here are 208 bytes, so index 3 is 624 bytes past the base. An out-of-range index raises an
 	/// invalid-argument exception instead of returning a pointer.
 	/// </summary>
-	internal static unsafe CTeilabschnitt* GetAt(CArray_CTeilabschnitt* self, int nIndex)
+	internal static unsafe CTeilabschnitt* GetAt(TeilabschnittArray* self, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
 		{
@@ -306,7 +306,7 @@ internal partial class Module1
 
 	internal static unsafe void Destroy(CToolDataArray* self)
 	{
-		Module1.CArray_CToolData_Destruct((CArray_CToolData*)self);
+		Module1.ToolDataArray_Destruct((ToolDataArray*)self);
 	}
 
 	internal static unsafe void Destroy(CXmlToolTable* self)
@@ -378,7 +378,7 @@ internal partial class Module1
 		return (std.lk*)ptr;
 	}
 
-	internal static unsafe CToolData* GetAt(CArray_CToolData* self, int nIndex)
+	internal static unsafe CToolData* GetAt(ToolDataArray* self, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
 		{
@@ -733,7 +733,7 @@ internal partial class Module1
 
 	internal static unsafe void Destroy(CWandungArray* self)
 	{
-		CArray_CWandung_Destruct((CArray_CWandung*)self);
+		WandungArray_Destruct((WandungArray*)self);
 	}
 
 	internal static unsafe void Destroy(CWandung* self)
@@ -844,7 +844,7 @@ internal partial class Module1
 	/// The array grows to count + 1 and the new element is copied into the last slot. The returned
 	/// value is the new element's index, i.e. the old count.
 	/// </summary>
-	internal static unsafe int Add(CArray_CVektor* self, CVektor* newElement)
+	internal static unsafe int Add(VektorArray* self, CVektor* newElement)
 	{
 		int num = *(int*)((nint)self + 8);
 		if (num < 0)
@@ -852,12 +852,12 @@ internal partial class Module1
 			AfxThrowInvalidArgException();
 		}
 
-		CArray_CVektor_SetSize(self, num + 1, -1);
+		VektorArray_SetSize(self, num + 1, -1);
 		CVektor_Assign((CVektor*)(num * 32 + *(int*)((nint)self + 4)), newElement);
 		return num;
 	}
 
-	internal static unsafe int Add(CArray_CMachiningSetting* self, CMachiningSetting* newElement)
+	internal static unsafe int Add(MachiningSettingArray* self, CMachiningSetting* newElement)
 	{
 		int num = *(int*)((nint)self + 8);
 		if (num < 0)
@@ -865,12 +865,12 @@ internal partial class Module1
 			AfxThrowInvalidArgException();
 		}
 
-		CArray_CMachiningSetting_SetSize(self, num + 1, -1);
+		MachiningSettingArray_SetSize(self, num + 1, -1);
 		CMachiningSetting_Assign((CMachiningSetting*)(num * 96 + *(int*)((nint)self + 4)), newElement);
 		return num;
 	}
 
-	internal static unsafe CPresetting* GetAt(CArray_CPresetting* self, int nIndex)
+	internal static unsafe CPresetting* GetAt(PresettingArray* self, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
 		{
@@ -881,7 +881,7 @@ internal partial class Module1
 		return null;
 	}
 
-	internal static unsafe CWandung* GetAt(CArray_CWandung* self, int nIndex)
+	internal static unsafe CWandung* GetAt(WandungArray* self, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
 		{
@@ -892,12 +892,12 @@ internal partial class Module1
 		return null;
 	}
 
-	internal static unsafe void RemoveAll(CArray_CGeoCurveElement* self)
+	internal static unsafe void RemoveAll(GeoCurveElementArray* self)
 	{
-		CArray_CGeoCurveElement_SetSize(self, 0, -1);
+		GeoCurveElementArray_SetSize(self, 0, -1);
 	}
 
-	internal static unsafe int Add(CArray_CGeoCurveElement* self, CGeoCurveElement* newElement)
+	internal static unsafe int Add(GeoCurveElementArray* self, CGeoCurveElement* newElement)
 	{
 		int num = *(int*)((nint)self + 8);
 		if (num < 0)
@@ -905,12 +905,12 @@ internal partial class Module1
 			AfxThrowInvalidArgException();
 		}
 
-		CArray_CGeoCurveElement_SetSize(self, num + 1, -1);
+		GeoCurveElementArray_SetSize(self, num + 1, -1);
 		CGeoCurveElement_Assign((CGeoCurveElement*)(num * 536 + *(int*)((nint)self + 4)), newElement);
 		return num;
 	}
 
-	internal static unsafe CGeoCurveElement* GetAt(CArray_CGeoCurveElement* self, int nIndex)
+	internal static unsafe CGeoCurveElement* GetAt(GeoCurveElementArray* self, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
 		{
@@ -921,7 +921,7 @@ internal partial class Module1
 		return null;
 	}
 
-	internal static unsafe int Add(CArray_CTeilabschnitt* self, CTeilabschnitt* newElement)
+	internal static unsafe int Add(TeilabschnittArray* self, CTeilabschnitt* newElement)
 	{
 		int num = *(int*)((nint)self + 8);
 		if (num < 0)
@@ -929,12 +929,12 @@ internal partial class Module1
 			AfxThrowInvalidArgException();
 		}
 
-		CArray_CTeilabschnitt_SetSize(self, num + 1, -1);
+		TeilabschnittArray_SetSize(self, num + 1, -1);
 		CTeilabschnitt_Assign((CTeilabschnitt*)(num * 208 + *(int*)((nint)self + 4)), newElement);
 		return num;
 	}
 
-	internal static unsafe CVektor* GetAt(CArray_CVektor* self, int nIndex)
+	internal static unsafe CVektor* GetAt(VektorArray* self, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
 		{
@@ -949,7 +949,7 @@ internal partial class Module1
 	/// An index at or past the count grows the array to nIndex + 1, e.g. index 5 on a 2-element
 	/// array gives 6 elements. The gap is filled by the grow routine.
 	/// </summary>
-	internal static unsafe void SetAtGrow(CArray_CVektor* self, int nIndex, CVektor* newElement)
+	internal static unsafe void SetAtGrow(VektorArray* self, int nIndex, CVektor* newElement)
 	{
 		if (nIndex < 0)
 		{
@@ -958,13 +958,13 @@ internal partial class Module1
 
 		if (nIndex >= *(int*)((nint)self + 8))
 		{
-			CArray_CVektor_SetSize(self, nIndex + 1, -1);
+			VektorArray_SetSize(self, nIndex + 1, -1);
 		}
 
 		CVektor_Assign((CVektor*)(nIndex * 32 + *(int*)((nint)self + 4)), newElement);
 	}
 
-	internal static unsafe void SetAtGrow(CArray_CMachiningSetting* self, int nIndex, CMachiningSetting* newElement)
+	internal static unsafe void SetAtGrow(MachiningSettingArray* self, int nIndex, CMachiningSetting* newElement)
 	{
 		if (nIndex < 0)
 		{
@@ -973,13 +973,13 @@ internal partial class Module1
 
 		if (nIndex >= *(int*)((nint)self + 8))
 		{
-			CArray_CMachiningSetting_SetSize(self, nIndex + 1, -1);
+			MachiningSettingArray_SetSize(self, nIndex + 1, -1);
 		}
 
 		CMachiningSetting_Assign((CMachiningSetting*)(nIndex * 96 + *(int*)((nint)self + 4)), newElement);
 	}
 
-	internal static unsafe void SetAtGrow(CArray_CPresetting* self, int nIndex, CPresetting* newElement)
+	internal static unsafe void SetAtGrow(PresettingArray* self, int nIndex, CPresetting* newElement)
 	{
 		if (nIndex < 0)
 		{
@@ -988,13 +988,13 @@ internal partial class Module1
 
 		if (nIndex >= *(int*)((nint)self + 8))
 		{
-			CArray_CPresetting_SetSize(self, nIndex + 1, -1);
+			PresettingArray_SetSize(self, nIndex + 1, -1);
 		}
 
 		CPresetting_Assign((CPresetting*)(nIndex * 64 + *(int*)((nint)self + 4)), newElement);
 	}
 
-	internal static unsafe void SetAtGrow(CArray_CProfilePresetting* self, int nIndex, CProfilePresetting* newElement)
+	internal static unsafe void SetAtGrow(ProfilePresettingArray* self, int nIndex, CProfilePresetting* newElement)
 	{
 		if (nIndex < 0)
 		{
@@ -1003,7 +1003,7 @@ internal partial class Module1
 
 		if (nIndex >= *(int*)((nint)self + 8))
 		{
-			CArray_CProfilePresetting_SetSize(self, nIndex + 1, -1);
+			ProfilePresettingArray_SetSize(self, nIndex + 1, -1);
 		}
 
 		// Elements are 72 bytes. The shared base part is copied first, then the extra double at
@@ -1013,7 +1013,7 @@ internal partial class Module1
 		*(double*)((nint)ptr + 64) = *(double*)((nint)newElement + 64);
 	}
 
-	internal static unsafe void SetAtGrow(CArray_CCamParameter* self, int nIndex, CCamParameter* newElement)
+	internal static unsafe void SetAtGrow(CamParameterArray* self, int nIndex, CCamParameter* newElement)
 	{
 		if (nIndex < 0)
 		{
@@ -1022,13 +1022,13 @@ internal partial class Module1
 
 		if (nIndex >= *(int*)((nint)self + 8))
 		{
-			CArray_CCamParameter_SetSize(self, nIndex + 1, -1);
+			CamParameterArray_SetSize(self, nIndex + 1, -1);
 		}
 
 		CCamParameter_Assign((CCamParameter*)(nIndex * 32 + *(int*)((nint)self + 4)), newElement);
 	}
 
-	internal static unsafe void SetAtGrow(CArray_CWandung* self, int nIndex, CWandung* newElement)
+	internal static unsafe void SetAtGrow(WandungArray* self, int nIndex, CWandung* newElement)
 	{
 		if (nIndex < 0)
 		{
@@ -1037,7 +1037,7 @@ internal partial class Module1
 
 		if (nIndex >= *(int*)((nint)self + 8))
 		{
-			CArray_CWandung_SetSize(self, nIndex + 1, -1);
+			WandungArray_SetSize(self, nIndex + 1, -1);
 		}
 
 		// Each 40-byte element holds a double at offset 0 and a vector at offset 8. Both are
@@ -1047,7 +1047,7 @@ internal partial class Module1
 		CVektor_Assign((CVektor*)((nint)ptr + 8), (CVektor*)((nint)newElement + 8));
 	}
 
-	internal static unsafe CGeoCurveElement* ElementAt(CArray_CGeoCurveElement* self, int nIndex)
+	internal static unsafe CGeoCurveElement* ElementAt(GeoCurveElementArray* self, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
 		{
@@ -1058,7 +1058,7 @@ internal partial class Module1
 		return null;
 	}
 
-	internal static unsafe void SetAtGrow(CArray_CGeoCurveElement* self, int nIndex, CGeoCurveElement* newElement)
+	internal static unsafe void SetAtGrow(GeoCurveElementArray* self, int nIndex, CGeoCurveElement* newElement)
 	{
 		if (nIndex < 0)
 		{
@@ -1067,7 +1067,7 @@ internal partial class Module1
 
 		if (nIndex >= *(int*)((nint)self + 8))
 		{
-			CArray_CGeoCurveElement_SetSize(self, nIndex + 1, -1);
+			GeoCurveElementArray_SetSize(self, nIndex + 1, -1);
 		}
 
 		CGeoCurveElement_Assign((CGeoCurveElement*)(nIndex * 536 + *(int*)((nint)self + 4)), newElement);

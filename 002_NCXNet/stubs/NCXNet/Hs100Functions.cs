@@ -236,42 +236,42 @@ namespace ModulMachineHs100
 		{
 			return global::Module1.TreeHead(24);
 		}
-		internal static void CArray_CVektor_SetSize(CArray_CVektor* e, int nNewSize, int nGrowBy)
+		internal static void VektorArray_SetSize(VektorArray* e, int nNewSize, int nGrowBy)
 		{
-			global::Module1.CArray_CVektor_SetSize(e, nNewSize, nGrowBy);
+			global::Module1.VektorArray_SetSize(e, nNewSize, nGrowBy);
 		}
 
-		internal static void CArray_CCamParameter_SetSize(CArray_CCamParameter* e, int nNewSize, int nGrowBy)
+		internal static void CamParameterArray_SetSize(CamParameterArray* e, int nNewSize, int nGrowBy)
 		{
 			global::Module1.SetArraySize(e, nNewSize, nGrowBy, 32);
 		}
 
-		internal static void CArray_CMachiningSetting_SetSize(CArray_CMachiningSetting* e, int nNewSize, int nGrowBy)
+		internal static void MachiningSettingArray_SetSize(MachiningSettingArray* e, int nNewSize, int nGrowBy)
 		{
-			global::Module1.CArray_CMachiningSetting_SetSize(e, nNewSize, nGrowBy);
+			global::Module1.MachiningSettingArray_SetSize(e, nNewSize, nGrowBy);
 		}
 
-		internal static void CArray_CPresetting_SetSize(CArray_CPresetting* e, int nNewSize, int nGrowBy)
+		internal static void PresettingArray_SetSize(PresettingArray* e, int nNewSize, int nGrowBy)
 		{
 			global::Module1.SetArraySize(e, nNewSize, nGrowBy, 64);
 		}
 
-		internal static void CArray_CProfilePresetting_SetSize(CArray_CProfilePresetting* e, int nNewSize, int nGrowBy)
+		internal static void ProfilePresettingArray_SetSize(ProfilePresettingArray* e, int nNewSize, int nGrowBy)
 		{
 			global::Module1.SetArraySize(e, nNewSize, nGrowBy, 72);
 		}
 
-		internal static void CArray_CGeoCurveElement_SetSize(CArray_CGeoCurveElement* e, int nNewSize, int nGrowBy)
+		internal static void GeoCurveElementArray_SetSize(GeoCurveElementArray* e, int nNewSize, int nGrowBy)
 		{
 			global::Module1.SetArraySize(e, nNewSize, nGrowBy, 536);
 		}
 
-		internal static void CArray_CWandung_SetSize(CArray_CWandung* e, int nNewSize, int nGrowBy)
+		internal static void WandungArray_SetSize(WandungArray* e, int nNewSize, int nGrowBy)
 		{
 			global::Module1.SetArraySize(e, nNewSize, nGrowBy, 40);
 		}
 
-		internal static void CArray_CTeilabschnitt_SetSize(CArray_CTeilabschnitt* e, int nNewSize, int nGrowBy)
+		internal static void TeilabschnittArray_SetSize(TeilabschnittArray* e, int nNewSize, int nGrowBy)
 		{
 			global::Module1.SetArraySize(e, nNewSize, nGrowBy, 208);
 		}
@@ -295,7 +295,7 @@ namespace ModulMachineHs100
 		/// <summary>
 		/// Tool record array destructor: each record releases its texts, then the buffer goes.
 		/// </summary>
-		internal static void CArray_CToolData_Destruct(CArray_CToolData* e)
+		internal static void ToolDataArray_Destruct(ToolDataArray* e)
 		{
 			for (int i = 0; i < *(int*)((byte*)e + 8); i++)
 			{
@@ -304,7 +304,7 @@ namespace ModulMachineHs100
 			global::Module1.FreeArray(e);
 		}
 
-		internal static void CArray_CWandung_Destruct(CArray_CWandung* e)
+		internal static void WandungArray_Destruct(WandungArray* e)
 		{
 			global::Module1.FreeArray(e);
 		}

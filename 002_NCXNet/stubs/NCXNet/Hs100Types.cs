@@ -25,37 +25,37 @@ internal struct CWandung
 
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 20)]
-internal struct CArray_CCamParameter
+internal struct CamParameterArray
 {
 }
 
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 20)]
-internal struct CArray_CPresetting
+internal struct PresettingArray
 {
 }
 
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 20)]
-internal struct CArray_CProfilePresetting
+internal struct ProfilePresettingArray
 {
 }
 
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 20)]
-internal struct CArray_CGeoCurveElement
+internal struct GeoCurveElementArray
 {
 }
 
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 20)]
-internal struct CArray_CWandung
+internal struct WandungArray
 {
 }
 
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 20)]
-internal struct CArray_CToolData
+internal struct ToolDataArray
 {
 }
 

@@ -253,27 +253,27 @@ internal unsafe partial class Module1
 		a[3] = 0;
 	}
 
-	internal static void CArray_CVektor_SetSize(CArray_CVektor* e, int nNewSize, int nGrowBy)
+	internal static void VektorArray_SetSize(VektorArray* e, int nNewSize, int nGrowBy)
 	{
 		SetArraySize(e, nNewSize, nGrowBy, sizeof(CVektor));
 	}
 
-	internal static void CArray_CProdTableItem_SetSize(CArray_CProdTableItem* e, int nNewSize, int nGrowBy)
+	internal static void ProdTableItemArray_SetSize(ProdTableItemArray* e, int nNewSize, int nGrowBy)
 	{
 		SetArraySize(e, nNewSize, nGrowBy, sizeof(CProdTableItem));
 	}
 
-	internal static void CArray_CClampPresetting_SetSize(CArray_CClampPresetting* e, int nNewSize, int nGrowBy)
+	internal static void ClampPresettingArray_SetSize(ClampPresettingArray* e, int nNewSize, int nGrowBy)
 	{
 		SetArraySize(e, nNewSize, nGrowBy, sizeof(CClampPresetting));
 	}
 
-	internal static void CArray_CMachiningSetting_SetSize(CArray_CMachiningSetting* e, int nNewSize, int nGrowBy)
+	internal static void MachiningSettingArray_SetSize(MachiningSettingArray* e, int nNewSize, int nGrowBy)
 	{
 		SetArraySize(e, nNewSize, nGrowBy, sizeof(CMachiningSetting));
 	}
 
-	internal static void CArray_CBarLink_SetSize(CArray_CBarLink* e, int nNewSize, int nGrowBy)
+	internal static void BarLinkArray_SetSize(BarLinkArray* e, int nNewSize, int nGrowBy)
 	{
 		SetArraySize(e, nNewSize, nGrowBy, sizeof(CBarLink));
 	}
@@ -295,21 +295,21 @@ internal unsafe partial class Module1
 	}
 
 	internal static void CObArray_Destruct(CObArray* e) => FreeArray(e);
-	internal static void CArray_CVektor_Destruct(CArray_CVektor* e) => FreeArray(e);
+	internal static void VektorArray_Destruct(VektorArray* e) => FreeArray(e);
 	internal static void ecs(eo* e) => FreeArray(e);
 	internal static void ecu(eq* e) => FreeArray(e);
 	internal static void ecv(er* e) => FreeArray(e);
 	internal static void ecz(ev* e) => FreeArray(e);
 	internal static void edc(ey* e) => FreeArray(e);
-	internal static void CArray_CCamParameter_Destruct(CArray_CCamParameter* e) => FreeArray(e);
-	internal static void CArray_CClampPresetting_Destruct(CArray_CClampPresetting* e) => FreeArray(e);
-	internal static void CArray_CMachiningSetting_Destruct(CArray_CMachiningSetting* e) => FreeArray(e);
-	internal static void CArray_CPresetting_Destruct(CArray_CPresetting* e) => FreeArray(e);
-	internal static void CArray_CProfilePresetting_Destruct(CArray_CProfilePresetting* e) => FreeArray(e);
+	internal static void CamParameterArray_Destruct(CamParameterArray* e) => FreeArray(e);
+	internal static void ClampPresettingArray_Destruct(ClampPresettingArray* e) => FreeArray(e);
+	internal static void MachiningSettingArray_Destruct(MachiningSettingArray* e) => FreeArray(e);
+	internal static void PresettingArray_Destruct(PresettingArray* e) => FreeArray(e);
+	internal static void ProfilePresettingArray_Destruct(ProfilePresettingArray* e) => FreeArray(e);
 	internal static void edo(fk* e) => FreeArray(e);
-	internal static void CArray_CGeoCurveElement_Destruct(CArray_CGeoCurveElement* e) => FreeArray(e);
+	internal static void GeoCurveElementArray_Destruct(GeoCurveElementArray* e) => FreeArray(e);
 	internal static void edu(fs* e) => FreeArray(e);
-	internal static void CArray_CBarLink_Destruct(CArray_CBarLink* e) => FreeArray(e);
+	internal static void BarLinkArray_Destruct(BarLinkArray* e) => FreeArray(e);
 
 	/// <summary>
 	/// Head node of an empty list: next and previous point at itself.

@@ -57,7 +57,7 @@ internal struct CUIntArray
 
 [NativeCppClass]
 [StructLayout(LayoutKind.Explicit, Size = 20)]
-internal unsafe struct CTypedPtrArray_CCoordinateSystem
+internal unsafe struct CoordinateSystemPtrArray
 {
 	[FieldOffset(4)]
 	private int pData;
@@ -82,7 +82,7 @@ internal unsafe struct CTypedPtrArray_CCoordinateSystem
 // MFC CArray instantiations: data at 4, size at 8, capacity at 12, grow-by at 16.
 [NativeCppClass]
 [StructLayout(LayoutKind.Explicit, Size = 20)]
-internal unsafe struct CArray_CVektor
+internal unsafe struct VektorArray
 {
 	[FieldOffset(4)]
 	private int pData;
@@ -105,7 +105,7 @@ internal unsafe struct CArray_CVektor
 
 [NativeCppClass]
 [StructLayout(LayoutKind.Explicit, Size = 20)]
-internal unsafe struct CArray_CProdTableItem
+internal unsafe struct ProdTableItemArray
 {
 	[FieldOffset(4)]
 	private int pData;
@@ -118,7 +118,7 @@ internal unsafe struct CArray_CProdTableItem
 
 [NativeCppClass]
 [StructLayout(LayoutKind.Explicit, Size = 20)]
-internal unsafe struct CArray_CClampPresetting
+internal unsafe struct ClampPresettingArray
 {
 	[FieldOffset(4)]
 	private int pData;
@@ -131,7 +131,7 @@ internal unsafe struct CArray_CClampPresetting
 
 [NativeCppClass]
 [StructLayout(LayoutKind.Explicit, Size = 20)]
-internal unsafe struct CArray_CMachiningSetting
+internal unsafe struct MachiningSettingArray
 {
 	[FieldOffset(4)]
 	private int pData;
@@ -144,7 +144,7 @@ internal unsafe struct CArray_CMachiningSetting
 
 [NativeCppClass]
 [StructLayout(LayoutKind.Explicit, Size = 20)]
-internal unsafe struct CArray_CParameterEintrag
+internal unsafe struct ParameterEintragArray
 {
 	[FieldOffset(4)]
 	private int pData;
@@ -159,7 +159,7 @@ internal unsafe struct CArray_CParameterEintrag
 
 [NativeCppClass]
 [StructLayout(LayoutKind.Explicit, Size = 20)]
-internal unsafe struct CArray_CGraphikElement
+internal unsafe struct GraphikElementArray
 {
 	[FieldOffset(4)]
 	private int pData;
@@ -172,7 +172,7 @@ internal unsafe struct CArray_CGraphikElement
 
 [NativeCppClass]
 [StructLayout(LayoutKind.Explicit, Size = 20)]
-internal struct CArray_CTeilabschnitt
+internal struct TeilabschnittArray
 {
 	[FieldOffset(8)]
 	public int m_nSize;
@@ -182,7 +182,7 @@ internal struct CArray_CTeilabschnitt
 
 [NativeCppClass]
 [StructLayout(LayoutKind.Explicit, Size = 20)]
-internal unsafe struct CArray_CBarLink
+internal unsafe struct BarLinkArray
 {
 	[FieldOffset(4)]
 	private int pData;

@@ -435,7 +435,7 @@ internal unsafe partial class Module1
 	private static void DestroyPresetting(void* p)
 	{
 		ClampPresettingArray_Destruct((ClampPresettingArray*)((byte*)p + 4));
-		MachiningArray_Destruct((MachiningArray*)((byte*)p + 24));
+		MachiningSettingArray_Destruct((MachiningSettingArray*)((byte*)p + 24));
 		VektorArray_Destruct((VektorArray*)((byte*)p + 44));
 	}
 
@@ -462,7 +462,7 @@ internal unsafe partial class Module1
 		SetSize(e, nNewSize, nGrowBy, 16);
 	}
 
-	internal static void MachiningArray_SetSize(MachiningArray* e, int nNewSize, int nGrowBy)
+	internal static void MachiningSettingArray_SetSize(MachiningSettingArray* e, int nNewSize, int nGrowBy)
 	{
 		SetSize(e, nNewSize, nGrowBy, 96);
 	}
@@ -557,7 +557,7 @@ internal unsafe partial class Module1
 		FreeArray(e, 16);
 	}
 
-	internal static void MachiningArray_Destruct(MachiningArray* e)
+	internal static void MachiningSettingArray_Destruct(MachiningSettingArray* e)
 	{
 		FreeArray(e, 96);
 	}

@@ -516,7 +516,7 @@ internal struct CCamParameterArray
 [NativeCppClass] [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct DoubleArray { }
 [NativeCppClass] [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct WandungArray { }
 [NativeCppClass] [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct ClampPresettingArray { }
-[NativeCppClass] [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct MachiningArray { }
+[NativeCppClass] [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct MachiningSettingArray { }
 [NativeCppClass] [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct KollQaderArray { }
 [NativeCppClass] [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct ToolPlaceArray { }
 [NativeCppClass] [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct TringleArray { }
